@@ -1,0 +1,6 @@
+public enum AppMessageType
+{
+    Success = 0,
+    Failure = 1,
+    Error = 2
+}
