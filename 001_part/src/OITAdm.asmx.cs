@@ -8,10 +8,10 @@ using System.Xml;
 using System.Data.SqlClient;
 using System.ComponentModel;
 using System.Data;
-using evvoDor.nordetraMaster;
+using static evvoDor.nordetraMaster;
 
 
-    [WebService(Namespace = "http://soap-services.example/")]
+    [WebService(Namespace = "http://nordetra.com.au/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 
     public class OITAdm : System.Web.Services.WebService

@@ -13,12 +13,10 @@ using evvoDor;
 using evvoDor.BLL;
 using evvoDor.BLL.Msc;
 using evvoDor.BLL.Old;
-using evvoDor.BLL.Wf;
 using evvoDor.BLL.Dms;
-using evvoDor.BLL.MusteriIletisimi;
 
 
-[WebService(Namespace = "http://docservice.example/")]
+[WebService(Namespace = "http://nordetra.com.au/")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public class OITDms : System.Web.Services.WebService
 {

@@ -9,7 +9,7 @@ using evvoDor.BLL.Old;
 using evvoDor.BLL.Msc;
 using evvoDor.BLL.Adm;
 using evvoDor.BLL.Dms;
-using evvoDor.nordetraMaster;
+using static evvoDor.nordetraMaster;
 
     [WebService(Namespace = "http://nordetra.com.au/")]
     [WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]

@@ -8,11 +8,8 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml;
 using evvoDor;
-using evvoDor.nordetraCompanyTableAdapters;
 using evvoDor.BLL.Cmn;
 using evvoDor.BLL.Old;
-using evvoDor.BLL.Gen;
-using evvoDor.BLL.Bil;
 using evvoDor.BLL.Msc;
 
 
@@ -25,13 +22,13 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
     public XmlDocument Datatype_GetData(string AppSessionId, int Com_id) {
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            return OITCommunicator.GetSuccessMessage(
                 TCmnDatatype.GetData(Com_id, null, null)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         }
     }
 
@@ -41,13 +38,13 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
     public XmlDocument Datatype_GetDataEligibleForDmn(string AppSessionId, int Com_id) {
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            return OITCommunicator.GetSuccessMessage(
                 TCmnDatatype.GetDataEligibleForDmn(Com_id, null, null)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         }
     }
 
@@ -57,13 +54,13 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
     public XmlDocument Datatype_GetDataEligibleForAtr(string AppSessionId, int Com_id) {
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            return OITCommunicator.GetSuccessMessage(
                 TCmnDatatype.GetDataEligibleForAtr(Com_id, null, null)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         }
     }
 
@@ -84,14 +81,14 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.IsExisting(Com_id, Con_for_Win, null, Dmn_id, ts)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -105,20 +102,20 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
             nordetraCompany.TCmnDmnDataTable Ids = TCmnDmn.GetDataByPk(Com_id, Con_for_Win, null, Dmn_id);
             if (Ids.Count == 0)
-                return VELTEVIKCommunicator.GetReturnMessage(new VELTEVIKException("90007", "Domain", "id", "Dmn_id", Dmn_id));
+                return OITCommunicator.GetReturnMessage(new OITException("90007", "Domain", "id", "Dmn_id", Dmn_id));
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     Ids[0].IsReferredByAnyDmnval(Com_id, Con_for_Win, null)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -133,20 +130,20 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
             nordetraCompany.TCmnDmnDataTable Ids = TCmnDmn.GetDataByPk(Com_id, Con_for_Win, null, Dmn_id);
             if (Ids.Count == 0)
-                return VELTEVIKCommunicator.GetReturnMessage(new VELTEVIKException("90007", "Domain", "id", "Dmn_id", Dmn_id));
+                return OITCommunicator.GetReturnMessage(new OITException("90007", "Domain", "id", "Dmn_id", Dmn_id));
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     Ids[0].IsReferredByAnyAtr(Com_id, Con_for_Win, null)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -161,20 +158,20 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
             nordetraCompany.TCmnDmnDataTable Ids = TCmnDmn.GetDataByPk(Com_id, Con_for_Win, null, Dmn_id);
             if (Ids.Count == 0)
-                return VELTEVIKCommunicator.GetReturnMessage(new VELTEVIKException("90007", "Domain", "id", "Dmn_id", Dmn_id));
+                return OITCommunicator.GetReturnMessage(new OITException("90007", "Domain", "id", "Dmn_id", Dmn_id));
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     Ids[0].IsReferredByAnyMandAtr(Com_id, Con_for_Win, null)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -190,20 +187,20 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
             nordetraCompany.TCmnDmnDataTable Ids = TCmnDmn.GetDataByPk(Com_id, Con_for_Win, null, Dmn_id);
             if (Ids.Count == 0)
-                return VELTEVIKCommunicator.GetReturnMessage(new VELTEVIKException("90007", "Domain", "id", "Dmn_id", Dmn_id));
+                return OITCommunicator.GetReturnMessage(new OITException("90007", "Domain", "id", "Dmn_id", Dmn_id));
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     Ids[0].GetDmnval(Com_id, Con_for_Win, null)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -219,14 +216,14 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.GetData(Com_id, Con_for_Win, null)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -242,14 +239,14 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.GetUsrData(Com_id, Con_for_Win, null)
                 );
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -266,16 +263,16 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
 
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.GetDataByPk(Com_id, Con_for_Win, null, Dmn_id)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -292,16 +289,16 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
 
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.GetDataByName(Com_id, Con_for_Win, null, Dmn_name)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -318,16 +315,16 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
 
 
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
 
-            return VELTEVIKCommunicator.GetSuccessMessage(
+            return OITCommunicator.GetSuccessMessage(
                     TCmnDmn.GetDataByWhere(Com_id, Con_for_Win, null, whereCondition)
                 );
 
         } catch (Exception Ex) {
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (Con_for_Win != null) {
                 Con_for_Win.Close();
@@ -344,25 +341,25 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
         SqlTransaction SqlTra_for_Win = null;
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
 
             if (dataTableDmn.Count > 1)
                 throw new Exception("Domain table contains more than one record");
 
             //Get sql connection and transactions
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
             SqlTra_for_Win = Con_for_Win.BeginTransaction();
 
 
             TCmnDmn.InsertUpdateRecordWithDetails(Com_id, Con_for_Win, SqlTra_for_Win, dataTableDmn, dataTableDmnval);
 
             SqlTra_for_Win.Commit();
-            return VELTEVIKCommunicator.GetSuccessMessage(true);
+            return OITCommunicator.GetSuccessMessage(true);
         } catch (Exception Ex) {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Rollback();
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Dispose();
@@ -381,22 +378,22 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
         SqlTransaction SqlTra_for_Win = null;
         try {
-            if (!VELTEVIKSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
-                throw new VELTEVIKException("00001");
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
 
             //Get sql connection and transactions
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
             SqlTra_for_Win = Con_for_Win.BeginTransaction();
 
 
             TCmnDmn.DeleteRecord(Com_id, Con_for_Win, SqlTra_for_Win, Dmn_id, ts);
 
             SqlTra_for_Win.Commit();
-            return VELTEVIKCommunicator.GetSuccessMessage(true);
+            return OITCommunicator.GetSuccessMessage(true);
         } catch (Exception Ex) {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Rollback();
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Dispose();
@@ -416,18 +413,18 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         try {
 
             //Get sql connection and transactions
-            Con_for_Win = VELTEVIKDatabase.GetComConnectionForWindows(null, null, Com_id);
+            Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
             SqlTra_for_Win = Con_for_Win.BeginTransaction();
 
 
             TCmnDmn.Export(Com_id, Con_for_Win, SqlTra_for_Win, Com_id_from, listDmn_id);
 
             SqlTra_for_Win.Commit();
-            return VELTEVIKCommunicator.GetSuccessMessage(true);
+            return OITCommunicator.GetSuccessMessage(true);
         } catch (Exception Ex) {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Rollback();
-            return VELTEVIKCommunicator.GetReturnMessage(Ex);
+            return OITCommunicator.GetReturnMessage(Ex);
         } finally {
             if (SqlTra_for_Win != null)
                 SqlTra_for_Win.Dispose();

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 
 using evvoDor.BLL.Msc;
 
-[WebService(Namespace = "http://nordetra.example/")]
+[WebService(Namespace = "http://nordetra.com.au/")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public class VELTEVIKSsis : System.Web.Services.WebService
 {
@@ -28,7 +28,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_ACCESS.SsisMainACCESS(AppSessionId, Pack_Name, PackId, PackQry, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
             }
@@ -37,11 +37,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_ACCESS.SsisMainACCESS(AppSessionId, Pack_Name, PackId, PackQry, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -52,7 +52,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_CSV.SsisMainCSV(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
             }
@@ -61,11 +61,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_CSV.SsisMainCSV(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -76,7 +76,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_DeletePackage.SsisDelete_Package(AppSessionId, Pack_Name, DestinationServer, DestinationUserName, DestinationPassword);
             }
@@ -85,11 +85,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_DeletePackage.SsisDelete_Package(AppSessionId, Pack_Name, DestinationServer, DestinationUserName, DestinationPassword);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -100,7 +100,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_EXCEL.SsisMainExcel(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, XlsSheetName, InfTy);
             }
@@ -109,11 +109,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_EXCEL.SsisMainExcel(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, XlsSheetName, InfTy);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -124,7 +124,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisCreate_JOB(AppSessionId, Name, UsrName);
             }
@@ -133,11 +133,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisCreate_JOB(AppSessionId, Name, UsrName);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -148,7 +148,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisCreate_JOB_Shd(AppSessionId, Name, SrvName, freq_type, freq_interval, freq_subday_type, freq_subday_interval, freq_relative_interval, freq_recurrence_factor, active_start_date, active_end_date, active_start_time, active_end_time);
             }
@@ -157,11 +157,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisCreate_JOB_Shd(AppSessionId, Name, SrvName, freq_type, freq_interval, freq_subday_type, freq_subday_interval, freq_relative_interval, freq_recurrence_factor, active_start_date, active_end_date, active_start_time, active_end_time);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -172,7 +172,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisCreate_JOB_Step1(AppSessionId, Name, SrvName, optAuto);
             }
@@ -181,11 +181,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisCreate_JOB_Step1(AppSessionId, Name, SrvName, optAuto);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -196,7 +196,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisCreate_JOB_Server(AppSessionId, Name, SrvName);
             }
@@ -205,11 +205,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisCreate_JOB_Server(AppSessionId, Name, SrvName);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -220,7 +220,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisEnable_JOB(AppSessionId, Name);
             }
@@ -229,11 +229,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisEnable_JOB(AppSessionId, Name);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -244,7 +244,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisDisable_JOB(AppSessionId, Name);
             }
@@ -253,11 +253,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisDisable_JOB(AppSessionId, Name);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 
@@ -268,7 +268,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_Job.SsisDelete_JOB(AppSessionId, Name);
             }
@@ -277,11 +277,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_Job.SsisDelete_JOB(AppSessionId, Name);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
        catch (Exception ex)
        {
-           return VELTEVIKCommunicator.GetReturnMessage(ex);
+           return OITCommunicator.GetReturnMessage(ex);
        }
     }
 
@@ -292,7 +292,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
        {
            string ret = null;
 
-           if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+           if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
            {
                 ret = SSIS9.VELTEVIKSsis_SQL.SsisMainSQL(AppSessionId, Pack_Name, PackId, PackQry, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
            }
@@ -301,11 +301,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_SQL.SsisMainSQL(AppSessionId, Pack_Name, PackId, PackQry, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, InfTy);
            }
 
-           return VELTEVIKCommunicator.GetSuccessMessage(ret);
+           return OITCommunicator.GetSuccessMessage(ret);
        }
        catch (Exception ex)
        {
-           return VELTEVIKCommunicator.GetReturnMessage(ex);
+           return OITCommunicator.GetReturnMessage(ex);
        }
     }
 
@@ -316,7 +316,7 @@ public class VELTEVIKSsis : System.Web.Services.WebService
         {
             string ret = null;
 
-            if (VELTEVIKDatabase.GetSQLVersionMajor(null, null) < 10)
+            if (OITDatabase.GetSQLVersionMajor(null, null) < 10)
             {
                 ret = SSIS9.VELTEVIKSsis_XLSX.SsisMainExcel_XLSX(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, XlsSheetName, InfTy);
             }
@@ -325,11 +325,11 @@ public class VELTEVIKSsis : System.Web.Services.WebService
                 ret = SSIS10.VELTEVIKSsis_XLSX.SsisMainExcel_XLSX(AppSessionId, Pack_Name, PackId, DestSrvName, DestUsrName, DestPwd, DestDatabase_Name, Source_type, SrcDatabase_Name, SrcSrvName, SrcUsrName, SrcPwd, XlsSheetName, InfTy);
             }
 
-            return VELTEVIKCommunicator.GetSuccessMessage(ret);
+            return OITCommunicator.GetSuccessMessage(ret);
         }
         catch (Exception ex)
         {
-            return VELTEVIKCommunicator.GetReturnMessage(ex);
+            return OITCommunicator.GetReturnMessage(ex);
         }
     }
 }

@@ -18,14 +18,14 @@ public partial class supporttasks_aspx : System.Web.UI.Page
         {
             Session.Abandon();
             // Redirect ends the response here, so abandoning the session must come before it.
-            Response.Redirect("SupportLogin.aspx");
+            Response.Redirect("supportlogin.aspx");
         }
 
     }
     protected void elbtnUnRegisterMachines_Click(object sender, System.EventArgs e)
     {
         // Passes the incoming isvalid query value straight on to the next page.
-        Response.Redirect("UnRegisterMachines.aspx?isvalid=" + Request.QueryString["isvalid"]);
+        Response.Redirect("unregistermachines.aspx?isvalid=" + Request.QueryString["isvalid"]);
     }
     protected void elbtnResetAdminPassword_Click(object sender, System.EventArgs e)
     {

@@ -37,7 +37,7 @@ namespace organiseitWeb.SupportSite
 			// The validation result is a string and is forwarded unchanged in the query string.
 			// SupportTasks.aspx decides what to show from it.
 			string isValid = OITSupport.ValidateLogin(etbSupportLogin.Text,etbSupportPassword.Text,Session);
-			Response.Redirect("SupportTasks.aspx?isvalid="+isValid);
+			Response.Redirect("supporttasks.aspx?isvalid="+isValid);
 		}
 	}
 }

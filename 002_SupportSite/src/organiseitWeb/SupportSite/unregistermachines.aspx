@@ -10,7 +10,7 @@
 				<TR>
 					<TD width="240"></TD>
 					<TD style="WIDTH: 436px" align="right">
-						<asp:HyperLink id="ehlSupportTasks" runat="server" NavigateUrl="SupportTasks.aspx">Support Tasks</asp:HyperLink>
+						<asp:HyperLink id="ehlSupportTasks" runat="server" NavigateUrl="supporttasks.aspx">Support Tasks</asp:HyperLink>
 						<asp:LinkButton id="elbtnLogout" runat="server">Logout</asp:LinkButton>
 					</TD>
 					<TD></TD>
@@ -40,7 +40,7 @@
 									</asp:DataGrid></TD>
 							</TR>
 						</TABLE>
-						<asp:HyperLink id="ehlBack" runat="server" NavigateUrl="SupportTasks.aspx">Back</asp:HyperLink>
+						<asp:HyperLink id="ehlBack" runat="server" NavigateUrl="supporttasks.aspx">Back</asp:HyperLink>
 					</TD>
 					<TD style="HEIGHT: 145px"></TD>
 				</TR>
