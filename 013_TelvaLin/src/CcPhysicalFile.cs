@@ -393,7 +393,7 @@ namespace TelvaLin
 			this.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.Name = "CcPhysicalFile";
 			this.Size = new System.Drawing.Size(90, 112);
-			this.Click += new System.EventHandler(this.emitmSplitAll_Click);
+			this.Click += new System.EventHandler(this.CcPhysicalFile_Click);
 			this.Enter += new System.EventHandler(this.CcPhysicalFile_Enter);
 			this.MouseEnter += new System.EventHandler(this.CcPhysicalFile_MouseEnter);
 			this.MouseHover += new System.EventHandler(this.CcPhysicalFile_MouseHover);
@@ -744,7 +744,9 @@ namespace TelvaLin
 				lstrPath = mstrDirectoryNmPath + "\\" + lstrName + "_Page_1 to " + Convert.ToInt32(this.mintPage - 1) + lfil.Extension;
 				lstrSmallName = lstrName + "_Page_1 to " + (this.mintPage - 1) + lfil.Extension;
 				while (System.IO.File.Exists(lstrPath) == true){}
-				lpdfdocSrc.Save(lstrPath);
+				// An import-mode document cannot be saved, so the pages left go into a new one.
+				lpdfdocDest = new PdfDocument(); foreach (PdfPage lpge in lpdfdocSrc.Pages) lpdfdocDest.Pages.Add(lpge);
+				lpdfdocDest.Save(lstrPath);
 				lpdfdocSrc.Close();
 				// Nulled after closing so the check further down does not close the document a
 				// second time.
@@ -841,7 +843,8 @@ namespace TelvaLin
 			litmLvItm.Tag = ((CfDeskTop) this.Parent.Parent.Parent.Parent).etvFolders.SelectedNode.Tag.ToString() + lstrSmallName;
 			int lintItmIndex = ((CfDeskTop) this.Parent.Parent.Parent.Parent).FillImages(((CfDeskTop) this.Parent.Parent.Parent.Parent).etvFolders.SelectedNode.Tag.ToString()+ lstrSmallName);
 			litmLvItm.ImageIndex = lintItmIndex;
-			lpdfdocSrc.Save(mstrNmPath);
+			lpdfdocDest = new PdfDocument(); foreach (PdfPage lpge in lpdfdocSrc.Pages) lpdfdocDest.Pages.Add(lpge);
+			lpdfdocDest.Save(mstrNmPath);
 			// The remainder overwrites the original path, and the total is reduced inside the
 			// expression so the label shows the new count. For a 4-page file on page 2, page 2 is
 			// saved as "_Page_2 of 4", the original keeps 3 pages, and the label reads "2 / 3".
@@ -1427,6 +1430,7 @@ namespace TelvaLin
 			{
 				this.mintPage = this.mintPage - 1;
 				this.elabPage.Text = this.mintPage + " / " + this.mintTotaPages;
+				enudPage_ValueChanged(sender, e);
 			}
 		}
 
@@ -1437,6 +1441,7 @@ namespace TelvaLin
 			{
 				this.mintPage = this.mintPage + 1;
 				this.elabPage.Text = this.mintPage + " / " + this.mintTotaPages;
+				enudPage_ValueChanged(sender, e);
 			}
 		}
 
