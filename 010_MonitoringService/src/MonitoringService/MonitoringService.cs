@@ -7,7 +7,6 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Data;
 using System.Web.Mail;
-using FolderMonitorServiceApp;
 using Microsoft.Win32;
 using System.Xml.XPath;
 using System.Collections.Generic;
@@ -274,7 +273,7 @@ namespace MonitoringService
                 WorkerThread.ostrErrorEmailFrom = ostrErrorEmailFrom;
                 WorkerThread.ostrErrorEmailTo = ostrErrorEmailTo;
                 WorkerThread.ostrSmtpServer = ostrSmtpServer;
-                ostrDatabaseServer = GetRegistryValue("nordetra\\nordetra", "veltevikDatabaseServer");
+                ostrDatabaseServer = GetRegistryValue("nordetra\\nordetra", "oitDatabaseServer");
                 WorkerThread.ostrDatabaseServer = ostrDatabaseServer;
 
                 string dwt = GetRegistryValue("nordetra\\nordetra", "DataFileWaitTime");
@@ -854,7 +853,7 @@ namespace MonitoringService
                         return null;
                     }
 
-                    object regResult = key.GetValue("veltevikDatabaseServerFQ");
+                    object regResult = key.GetValue("oitDatabaseServerFQ");
                     if (regResult == null)
                     {
                         return null;
@@ -877,7 +876,7 @@ namespace MonitoringService
                         return null;
                     }
 
-                    object regResult = key.GetValue("veltevikDatabaseServerFQ");
+                    object regResult = key.GetValue("oitDatabaseServerFQ");
                     if (regResult == null)
                     {
                         return null;
@@ -1010,13 +1009,13 @@ namespace MonitoringService
             result = String.Format(result, database);
             string spn = GetServerSPN();
 
-            // Example: database "veltevik_master", server "SRV,1433", type NP gives "Data
-            // Source=np:SRV;Initial Catalog=veltevik_master;Integrated Security=SSPI;".
+            // Example: database "oit_master", server "SRV,1433", type NP gives "Data
+            // Source=np:SRV;Initial Catalog=oit_master;Integrated Security=SSPI;".
             result = "Data Source={0}{1};" + result;
 
             string protocol = getConnectionProtocol(ConnectionType);
 
-            // With WithSpn, veltevikDatabaseServerFQ is preferred. veltevikDatabaseServer is used
+            // With WithSpn, oitDatabaseServerFQ is preferred. oitDatabaseServer is used
             // when that value is missing or blank.
             if (WithSpn)
             {
@@ -1038,7 +1037,7 @@ namespace MonitoringService
                 }
                 else
                 {
-                    string veltevik_svr1 = GetRegistryValue("nordetra\\nordetra", "veltevikDatabaseServer");
+                    string veltevik_svr1 = GetRegistryValue("nordetra\\nordetra", "oitDatabaseServer");
                     if (ConnectionType.ToLower() == "np")
                     {
                         //remove port number
@@ -1056,7 +1055,7 @@ namespace MonitoringService
             }
             else
             {
-                string veltevik_svr1 = GetRegistryValue("nordetra\\nordetra", "veltevikDatabaseServer");
+                string veltevik_svr1 = GetRegistryValue("nordetra\\nordetra", "oitDatabaseServer");
                 if (ConnectionType.ToLower() == "np")
                 {
                     //remove port number
@@ -1085,7 +1084,7 @@ namespace MonitoringService
                 malWorkers = new ArrayList();
                 VELTEVIKSecurity.VELTEVIKSecurity oVELTEVIKSecurity = new VELTEVIKSecurity.VELTEVIKSecurity();
 
-                string connStr = GetConnectionStringForWindows("veltevik_master", false);
+                string connStr = GetConnectionStringForWindows("oit_master", false);
                 oConn = new SqlConnection(connStr);
                 oConn.Open();
 

@@ -7,7 +7,7 @@ namespace MonitoringService
     /// <summary>
     /// Lets installutil find this installer in the assembly and register the service.
     /// </summary>
-    [System.ComponentModel.RunInstlantaLiattribute(true)]
+    [System.ComponentModel.RunInstaller(true)]
     public class ProjectInstaller : System.Configuration.Install.Installer
     {
         private System.ServiceProcess.ServiceInstaller MonitoringServiceInstaller; 

@@ -113,7 +113,7 @@ namespace MonitoringService
                       string WindowsFolder, System.Collections.ArrayList cmdIds,
                       System.Collections.ArrayList cmdValues)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             String retValStr = "true";
             String DbNm = null;
             int trdapp_id = 0;
@@ -125,7 +125,7 @@ namespace MonitoringService
                 //Read the the Data Flow corresponding to the Windows Folder, among the Flows under this Application
                 String strSQLSelect = "select WinFld_id, Com_id, Usr_id, WinFld_dbfromxml, rec_id, trdapp_id, cast(winfld_nmpath as varchar(2000)) as winfld_nmpath, winfld_isactive from winfld_windowsfolders where (cast(WinFld_nmpath as varchar(2000)) = @WindowsFolder)and(winfld_isactive = 1)";
 
-                string strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                string strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                 myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                 myConnection.Open();
 
@@ -632,7 +632,7 @@ namespace MonitoringService
 
             try
             {
-                string strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                string strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                 myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                 myConnection.Open();
 
@@ -922,7 +922,7 @@ namespace MonitoringService
         /// </summary>
         private void ProcessOITXMLFile2(string lstrDir, string lstrFileNmPath)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             string retVal = null;
             System.Data.SqlClient.SqlConnection myConnection = null;
 
@@ -953,7 +953,7 @@ namespace MonitoringService
                 // Zero-length files are skipped and left in the folder untouched.
                 if (myFileInfo.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from InfWinFldr_WindowsFolder where (cast(Location as varchar(2000)) = @Dir)and(IsActive = 1)";
@@ -1108,7 +1108,7 @@ namespace MonitoringService
         /// </summary>
         private void ProcessOITXMLFile(string lstrDir,string lstrFileNmPath)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             string retVal=null;
             System.Data.SqlClient.SqlConnection myConnection = null;
 
@@ -1135,7 +1135,7 @@ namespace MonitoringService
                 }
                 if (myFileInfo.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from winfld_windowsfolders where (cast(WinFld_nmpath as varchar(2000)) = @Dir)and(WinFld_isactive = 1)";
@@ -1280,7 +1280,7 @@ namespace MonitoringService
         /// </summary>
         private void ProcessDataFile2(string lstrDir, string lstrFileNmPath)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             string retVal = null;
             System.Data.SqlClient.SqlConnection myConnection = null;
 
@@ -1307,7 +1307,7 @@ namespace MonitoringService
                 }
                 if (myFileInfo.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from InfWinFldr_WindowsFolder where (cast(Location as varchar(2000)) = @Dir)and(IsActive = 1)";
@@ -1435,7 +1435,7 @@ namespace MonitoringService
         /// </summary>
         private void ProcessDataFile(string lstrDir, string lstrFileNmPath)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             string retVal=null;
             System.Data.SqlClient.SqlConnection myConnection = null;
 
@@ -1462,7 +1462,7 @@ namespace MonitoringService
                 }
                 if (myFileInfo.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from winfld_windowsfolders where (cast(WinFld_nmpath as varchar(2000)) = @Dir)and(WinFld_isactive = 1)";
@@ -1590,7 +1590,7 @@ namespace MonitoringService
         /// </summary>
         private void ProcessNativeXmlFile2(string lstrDir, string lstrFileNmPath)
         {
-            string veltevikPass = "SERVICE_PASSWORD_PLACEHOLDER";
+            string veltevikPass = "CERTIFICATION_KEY_PLACEHOLDER";
             string retVal = null;
             System.Data.SqlClient.SqlConnection myConnection = null;
 
@@ -1617,7 +1617,7 @@ namespace MonitoringService
                 }
                 if (myFileInfo.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from InfWinFldr_WindowsFolder where (cast(Location as varchar(2000)) = @Dir)and(IsActive = 1)";
@@ -1641,9 +1641,9 @@ namespace MonitoringService
 
                     // The reply is compared case-insensitively against this exact prefix, and it
                     // must be longer than the prefix, so a bare prefix does not count.
-                    int LengthVELTEVIKProcessNativeData = "Error:<DraraRa.VELTEVIKProcessNativeXml>\nError:<DraraRa.VELTEVIKProcessNativeData>\nFile Not Found or size 0 bytes <".Length;
+                    int LengthVELTEVIKProcessNativeData = "Error:<DraraRa.OITProcessNativeXml>\nError:<DraraRa.OITProcessNativeData>\nFile Not Found or size 0 bytes <".Length;
 
-                    if (retVal.Length > LengthVELTEVIKProcessNativeData  && (retVal.Substring(0, LengthVELTEVIKProcessNativeData).ToLower() == "Error:<DraraRa.VELTEVIKProcessNativeXml>\nError:<DraraRa.VELTEVIKProcessNativeData>\nFile Not Found or size 0 bytes <".ToLower()))
+                    if (retVal.Length > LengthVELTEVIKProcessNativeData  && (retVal.Substring(0, LengthVELTEVIKProcessNativeData).ToLower() == "Error:<DraraRa.OITProcessNativeXml>\nError:<DraraRa.OITProcessNativeData>\nFile Not Found or size 0 bytes <".ToLower()))
                     {
                         // Age is measured from the XML file's last write. Example: with
                         // dataFileWaitTime 30, a file written 12 minutes ago is re-queued, and one
@@ -1888,7 +1888,7 @@ namespace MonitoringService
 
             try
             {
-                String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                 myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                 myConnection.Open();
 
@@ -1910,7 +1910,7 @@ namespace MonitoringService
                 myCommand = new System.Data.SqlClient.SqlCommand(strSQLSelect, myConnection, null);
                 myReader = myCommand.ExecuteReader();
                 myReader.Read();
-                String lstrExePath = Application.ExecutablePath;
+                String lstrExePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 FileInfo myMineNorInfo = new FileInfo(lstrExePath);
                 // The stylesheet path depends on the executable's folder, not the watched folder.
                 string lstrXslT = myMineNorInfo.DirectoryName + "\\Xslt\\" + myReader["Xsl_file"].ToString();
@@ -1940,7 +1940,7 @@ namespace MonitoringService
 
                 string myStr = null;
                 myStr = System.IO.File.ReadAllText(lstrVeltevikXmlFileNmPath);
-                string temp = "SERVICE_PASSWORD_PLACEHOLDER";
+                string temp = "CERTIFICATION_KEY_PLACEHOLDER";
                 VELTEVIKSecurity.VELTEVIKSecurity myVeltevikSecurity = new VELTEVIKSecurity.VELTEVIKSecurity();
                 // -1 means no timeout on the web service call, since one file can hold many
                 // operations.
@@ -1960,7 +1960,7 @@ namespace MonitoringService
                 }
                 string retVal = myVeltevikSecurity.VELTEVIKProcessXml(temp, WinFldr_id, myStr, veltevikFileInfo.Name, startOperation);
                 myVeltevikSecurity.Dispose();
-                if (retVal.StartsWith("Error:<DraraRa.VELTEVIKSynchronize>\nError:<DraraRa.InfInsertFileForEntity>\nError:<VELTEVIKWeb.VELTEVIKSecurity.VELTEVIKObjects.VELTEVIKFile.InsertFile>:Cannot insert file because specified file <"))
+                if (retVal.StartsWith("Error:<DraraRa.OITSynchronize>\nError:<DraraRa.InfInsertFileForEntity>\nError:<OITWeb.OITSecurity.OITObjects.OITFile.InsertFile>:Cannot insert file because specified file <"))
                 {
                     // Example: "...Error while processing Operation number 7. ..." gives "7". The
                     // number is taken up to the next '.' after the marker.
@@ -2146,7 +2146,7 @@ namespace MonitoringService
                 }
                 if (myFileInfo1.Length > 0)
                 {
-                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("veltevik_master", false, "Default", false);
+                    String strSQLServerConnString = MonitoringService.GetConnectionStringForWindows("oit_master", false, "Default", false);
                     myConnection = new System.Data.SqlClient.SqlConnection(strSQLServerConnString);
                     myConnection.Open();
                     String strSQLSelect = "select * from winfld_windowsfolders where (cast(WinFld_nmpath as varchar(2000)) = @Dir)and(WinFld_isactive = 1)";

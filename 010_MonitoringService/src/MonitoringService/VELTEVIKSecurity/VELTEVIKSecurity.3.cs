@@ -14,7 +14,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         public event GetOperationListCompletedEventHandler GetOperationListCompleted;
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/GetSqlVersion", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetSqlVersion", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetSqlVersion(string AppSessionId) {
             // The name must match the operation in the SoapDocumentMethod action above. Invoke
             // returns the reply values as an array with the return value at index 0.
@@ -76,7 +76,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/IDeclare", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/IDeclare", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode IDeclare(string AppExeNm, string SlnVer, string AppVer) {
             // The three strings go out in this order. The array is untyped, so swapped arguments
             // are not caught before the request is sent.
@@ -128,7 +128,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/VELTEVIKProcessXml", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITProcessXml", RequestElementName="OITProcessXml", ResponseElementName="OITProcessXmlResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITProcessXmlResult")]
         public string VELTEVIKProcessXml(string CertificationKey, int WinFldr_id, string strXml, string XmlFileName, int startFromOperation) {
             // Blocks the caller until the reply arrives or the client Timeout runs out, which
             // Form1 sets to 1,800,000 ms. The whole document travels as the strXml string, so the
@@ -189,7 +189,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/VELTEVIKProcessNativeXml", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITProcessNativeXml", RequestElementName="OITProcessNativeXml", ResponseElementName="OITProcessNativeXmlResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITProcessNativeXmlResult")]
         public string VELTEVIKProcessNativeXml(string CertificationKey, int WinFldr_id, string strXml) {
             // Same arguments as VELTEVIKProcessXml, minus XmlFileName and startFromOperation.
             object[] results = this.Invoke("VELTEVIKProcessNativeXml", new object[] {
@@ -237,7 +237,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/VELTEVIKGetWindowsUserName", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsUserName", RequestElementName="OITGetWindowsUserName", ResponseElementName="OITGetWindowsUserNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsUserNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsUserName() {
             // Takes no parameters, so the argument array is empty rather than null.
             object[] results = this.Invoke("VELTEVIKGetWindowsUserName", new object[0]);
@@ -276,7 +276,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/VELTEVIKGetWindowsUserDomainName", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsUserDomainName", RequestElementName="OITGetWindowsUserDomainName", ResponseElementName="OITGetWindowsUserDomainNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsUserDomainNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsUserDomainName() {
             object[] results = this.Invoke("VELTEVIKGetWindowsUserDomainName", new object[0]);
             return ((System.Xml.XmlNode)(results[0]));
@@ -314,7 +314,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/VELTEVIKGetWindowsMachineName", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsMachineName", RequestElementName="OITGetWindowsMachineName", ResponseElementName="OITGetWindowsMachineNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsMachineNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsMachineName() {
             object[] results = this.Invoke("VELTEVIKGetWindowsMachineName", new object[0]);
             return ((System.Xml.XmlNode)(results[0]));
@@ -352,7 +352,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/GetDatabaseServer", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetDatabaseServer", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetDatabaseServer(string AppSessionId) {
             // Only the session id is sent. Any company or user context has to come from the
             // service's own record of that session.
@@ -395,7 +395,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/GetMasterConnectionString", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetMasterConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetMasterConnectionString(string AppSessionId) {
             // Form1.OnStart uses the Async form of this operation, not this blocking one.
             object[] results = this.Invoke("GetMasterConnectionString", new object[] {
@@ -441,7 +441,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/GetCompanyConnectionString", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetCompanyConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetCompanyConnectionString(string AppSessionId, int com_id) {
             // Session id first, then com_id. The array is untyped, so a wrong order is not
             // detected on the client.
@@ -487,7 +487,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/GetLoggedCompanyConnectionString", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetLoggedCompanyConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetLoggedCompanyConnectionString(string AppSessionId) {
             // Unlike GetCompanyConnectionString, no com_id is sent, only the session id.
             object[] results = this.Invoke("GetLoggedCompanyConnectionString", new object[] {
@@ -529,7 +529,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/HasUsrLoggedIn", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/HasUsrLoggedIn", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode HasUsrLoggedIn(string AppSessionId) {
             object[] results = this.Invoke("HasUsrLoggedIn", new object[] {
                         AppSessionId});
@@ -570,7 +570,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/KillSession", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/KillSession", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode KillSession(string AppSessionId, string KillAppSession) {
             // Both parameters are strings, so exchanging AppSessionId and KillAppSession is not
             // detected on the client.
@@ -616,7 +616,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor-services.example/Logout", RequestNamespace="http://vendor-services.example/", ResponseNamespace="http://vendor-services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Logout", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Logout(string AppSessionId) {
             // Blocking form. OnStop uses LogoutAsync instead.
             object[] results = this.Invoke("Logout", new object[] {

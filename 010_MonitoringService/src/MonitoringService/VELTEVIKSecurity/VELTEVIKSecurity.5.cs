@@ -73,7 +73,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Entity", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        public  string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // In Wrapped literal style the C# parameter names become the element names inside the
             // request wrapper. Renaming a parameter therefore changes the message the service
             // receives. This call blocks the calling thread until the reply arrives or the proxy's
@@ -167,7 +167,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Attribute", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string CreateModifyFolder_For_Attribute(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrAttributeIdPath, string lstrAttributeValuePath, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        public  string CreateModifyFolder_For_Attribute(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrAttributeIdPath, string lstrAttributeValuePath, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // The attribute folder form replaces the folder name and TemplateId with two path
             // strings, lstrAttributeIdPath and lstrAttributeValuePath. The rest of the argument
             // layout matches the entity folder call.
@@ -257,7 +257,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeEntityId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string ChangeEntityId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityIdOld, string EntityIdNew, bool IsAuto) {
+        public  string ChangeEntityId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityIdOld, string EntityIdNew, bool IsAuto) {
             // ChangeEntityId takes no parent record id. The entity is identified only by
             // EntityIdOld, with EntityIdNew as its replacement, so swapping the two strings
             // reverses the change without any compile error.
@@ -331,7 +331,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeSubFolderAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string ChangeSubFolderAttributeId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string AttributeIdOld, string AttributeIdNew) {
+        public  string ChangeSubFolderAttributeId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string AttributeIdOld, string AttributeIdNew) {
             // Unlike the other operations here, ChangeSubFolderAttributeId sends no IsAuto flag.
             // Adding one to the array without a matching parameter would break the positional
             // mapping.
@@ -404,7 +404,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string ChangeAttributeId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, bool IsAuto) {
+        public  string ChangeAttributeId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, bool IsAuto) {
             // This adds Category between EntityId and the old and new attribute ids. It sends nine
             // values in total.
             object[] results = this.Invoke("ChangeAttributeId", new object[] {
@@ -482,7 +482,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeIdAndAddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string ChangeAttributeIdAndAddKeywordToDomain(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto) {
+        public  string ChangeAttributeIdAndAddKeywordToDomain(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto) {
             // This is the same layout as ChangeAttributeId with Keyword inserted before IsAuto,
             // giving ten values. Both steps are sent in one request.
             object[] results = this.Invoke("ChangeAttributeIdAndAddKeywordToDomain", new object[] {
@@ -563,7 +563,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AttachModifyKeyword", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string AttachModifyKeyword(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrKeywordId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
+        public  string AttachModifyKeyword(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrKeywordId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // There are nine values. The keyword is given as lstrKeywordId together with the
             // category and keyword values.
             object[] results = this.Invoke("AttachModifyKeyword", new object[] {
@@ -641,7 +641,7 @@ namespace MonitoringService.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public  string AddKeywordToDomain(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrAttributeId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
+        public  string AddKeywordToDomain(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrAttributeId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // This has the same shape as AttachModifyKeyword, but the sixth value is
             // lstrAttributeId rather than a keyword id.
             object[] results = this.Invoke("AddKeywordToDomain", new object[] {

@@ -1,0 +1,385 @@
+// The proxy's completion delegates and event-argument classes (the generated part its files use, and the handler fields its events and On*Completed methods store into).
+namespace MonitoringService.VELTEVIKSecurity {
+
+    public partial class VELTEVIKSecurity {
+        private IsOperationEnabledForCurrentUserCompletedEventHandler at;
+        private DTSMainCSVCompletedEventHandler au;
+        private DTSUpdate_PackageCSVCompletedEventHandler av;
+        private DTSMainEXCELCompletedEventHandler aw;
+        private DTSUpdate_PackageEXCELCompletedEventHandler ax;
+        private DTSMainCompletedEventHandler ay;
+        private DTSDelete_PackageCompletedEventHandler az;
+        private DTSUpdate_PackageCompletedEventHandler ba;
+        private DTSCreate_JOBCompletedEventHandler bb;
+        private DTSCreate_JOB_ShdCompletedEventHandler bc;
+        private DTSRun_JOBCompletedEventHandler bd;
+        private DTSCreate_JOB_Step1CompletedEventHandler be;
+        private DTSCreate_JOB_Step1MCompletedEventHandler bf;
+        private DTSCreate_JOB_Step2CompletedEventHandler bg;
+        private DTSCreate_JOB_ServerCompletedEventHandler bh;
+        private DTSEnable_JOBCompletedEventHandler bi;
+        private DTSDisable_JOBCompletedEventHandler bj;
+        private DTSDelete_JOBCompletedEventHandler bk;
+        private DeleteFolder_For_EntityCompletedEventHandler bl;
+        private CreateModifyFolder_For_EntityCompletedEventHandler bm;
+        private CreateModifyFolder_For_AttributeCompletedEventHandler bn;
+        private ChangeEntityIdCompletedEventHandler bo;
+        private ChangeSubFolderAttributeIdCompletedEventHandler bp;
+        private ChangeAttributeIdCompletedEventHandler bq;
+        private ChangeAttributeIdAndAddKeywordToDomainCompletedEventHandler br;
+        private AttachModifyKeywordCompletedEventHandler bs;
+        private AddKeywordToDomainCompletedEventHandler bt;
+        private VELTEVIKInsertFileCompletedEventHandler bu;
+        private PrepareEmailListCompletedEventHandler bv;
+        private VELTEVIKInsertEmailCompletedEventHandler bw;
+        private VELTEVIKInsertFileWithCtgKwdCompletedEventHandler bx;
+        private VELTEVIKTestQueryCompletedEventHandler bz;
+    }
+
+    public delegate void GetSqlVersionCompletedEventHandler(object sender, GetSqlVersionCompletedEventArgs e);
+
+    public partial class GetSqlVersionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetSqlVersionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void IDeclareCompletedEventHandler(object sender, IDeclareCompletedEventArgs e);
+
+    public partial class IDeclareCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal IDeclareCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKProcessXmlCompletedEventHandler(object sender, VELTEVIKProcessXmlCompletedEventArgs e);
+
+    public partial class VELTEVIKProcessXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal VELTEVIKProcessXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKProcessNativeXmlCompletedEventHandler(object sender, VELTEVIKProcessNativeXmlCompletedEventArgs e);
+
+    public partial class VELTEVIKProcessNativeXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal VELTEVIKProcessNativeXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKGetWindowsUserNameCompletedEventHandler(object sender, VELTEVIKGetWindowsUserNameCompletedEventArgs e);
+
+    public partial class VELTEVIKGetWindowsUserNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal VELTEVIKGetWindowsUserNameCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKGetWindowsUserDomainNameCompletedEventHandler(object sender, VELTEVIKGetWindowsUserDomainNameCompletedEventArgs e);
+
+    public partial class VELTEVIKGetWindowsUserDomainNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal VELTEVIKGetWindowsUserDomainNameCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKGetWindowsMachineNameCompletedEventHandler(object sender, VELTEVIKGetWindowsMachineNameCompletedEventArgs e);
+
+    public partial class VELTEVIKGetWindowsMachineNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal VELTEVIKGetWindowsMachineNameCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void GetDatabaseServerCompletedEventHandler(object sender, GetDatabaseServerCompletedEventArgs e);
+
+    public partial class GetDatabaseServerCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetDatabaseServerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void GetMasterConnectionStringCompletedEventHandler(object sender, GetMasterConnectionStringCompletedEventArgs e);
+
+    public partial class GetMasterConnectionStringCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetMasterConnectionStringCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void GetCompanyConnectionStringCompletedEventHandler(object sender, GetCompanyConnectionStringCompletedEventArgs e);
+
+    public partial class GetCompanyConnectionStringCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetCompanyConnectionStringCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void GetLoggedCompanyConnectionStringCompletedEventHandler(object sender, GetLoggedCompanyConnectionStringCompletedEventArgs e);
+
+    public partial class GetLoggedCompanyConnectionStringCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal GetLoggedCompanyConnectionStringCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void HasUsrLoggedInCompletedEventHandler(object sender, HasUsrLoggedInCompletedEventArgs e);
+
+    public partial class HasUsrLoggedInCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal HasUsrLoggedInCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void KillSessionCompletedEventHandler(object sender, KillSessionCompletedEventArgs e);
+
+    public partial class KillSessionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal KillSessionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void LogoutCompletedEventHandler(object sender, LogoutCompletedEventArgs e);
+
+    public partial class LogoutCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal LogoutCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKNewSessionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void ValidateLoggedUserCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void GetNoOfUsersCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void DTSDelete_PackageCompletedEventHandler(object sender, DTSDelete_PackageCompletedEventArgs e);
+
+    public partial class DTSDelete_PackageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSDelete_PackageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSUpdate_PackageCompletedEventHandler(object sender, DTSUpdate_PackageCompletedEventArgs e);
+
+    public partial class DTSUpdate_PackageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSUpdate_PackageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOBCompletedEventHandler(object sender, DTSCreate_JOBCompletedEventArgs e);
+
+    public partial class DTSCreate_JOBCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOB_ShdCompletedEventHandler(object sender, DTSCreate_JOB_ShdCompletedEventArgs e);
+
+    public partial class DTSCreate_JOB_ShdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOB_ShdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSRun_JOBCompletedEventHandler(object sender, DTSRun_JOBCompletedEventArgs e);
+
+    public partial class DTSRun_JOBCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSRun_JOBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOB_Step1CompletedEventHandler(object sender, DTSCreate_JOB_Step1CompletedEventArgs e);
+
+    public partial class DTSCreate_JOB_Step1CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOB_Step1CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOB_Step1MCompletedEventHandler(object sender, DTSCreate_JOB_Step1MCompletedEventArgs e);
+
+    public partial class DTSCreate_JOB_Step1MCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOB_Step1MCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOB_Step2CompletedEventHandler(object sender, DTSCreate_JOB_Step2CompletedEventArgs e);
+
+    public partial class DTSCreate_JOB_Step2CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOB_Step2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSCreate_JOB_ServerCompletedEventHandler(object sender, DTSCreate_JOB_ServerCompletedEventArgs e);
+
+    public partial class DTSCreate_JOB_ServerCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSCreate_JOB_ServerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSEnable_JOBCompletedEventHandler(object sender, DTSEnable_JOBCompletedEventArgs e);
+
+    public partial class DTSEnable_JOBCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSEnable_JOBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSDisable_JOBCompletedEventHandler(object sender, DTSDisable_JOBCompletedEventArgs e);
+
+    public partial class DTSDisable_JOBCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSDisable_JOBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSDelete_JOBCompletedEventHandler(object sender, DTSDelete_JOBCompletedEventArgs e);
+
+    public partial class DTSDelete_JOBCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSDelete_JOBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DeleteFolder_For_EntityCompletedEventHandler(object sender, DeleteFolder_For_EntityCompletedEventArgs e);
+
+    public partial class DeleteFolder_For_EntityCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DeleteFolder_For_EntityCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void CreateModifyFolder_For_EntityCompletedEventHandler(object sender, CreateModifyFolder_For_EntityCompletedEventArgs e);
+
+    public partial class CreateModifyFolder_For_EntityCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal CreateModifyFolder_For_EntityCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void CreateModifyFolder_For_AttributeCompletedEventHandler(object sender, CreateModifyFolder_For_AttributeCompletedEventArgs e);
+
+    public partial class CreateModifyFolder_For_AttributeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal CreateModifyFolder_For_AttributeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void ChangeEntityIdCompletedEventHandler(object sender, ChangeEntityIdCompletedEventArgs e);
+
+    public partial class ChangeEntityIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ChangeEntityIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void ChangeSubFolderAttributeIdCompletedEventHandler(object sender, ChangeSubFolderAttributeIdCompletedEventArgs e);
+
+    public partial class ChangeSubFolderAttributeIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ChangeSubFolderAttributeIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void ChangeAttributeIdCompletedEventHandler(object sender, ChangeAttributeIdCompletedEventArgs e);
+
+    public partial class ChangeAttributeIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ChangeAttributeIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void ChangeAttributeIdAndAddKeywordToDomainCompletedEventHandler(object sender, ChangeAttributeIdAndAddKeywordToDomainCompletedEventArgs e);
+
+    public partial class ChangeAttributeIdAndAddKeywordToDomainCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal ChangeAttributeIdAndAddKeywordToDomainCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void AttachModifyKeywordCompletedEventHandler(object sender, AttachModifyKeywordCompletedEventArgs e);
+
+    public partial class AttachModifyKeywordCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal AttachModifyKeywordCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void AddKeywordToDomainCompletedEventHandler(object sender, AddKeywordToDomainCompletedEventArgs e);
+
+    public partial class AddKeywordToDomainCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal AddKeywordToDomainCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public string Result { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[0])); } }
+    }
+
+    public delegate void VELTEVIKInsertFileCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void PrepareEmailListCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void VELTEVIKInsertEmailCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void VELTEVIKInsertFileWithCtgKwdCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void VELTEVIKTestQueryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void GetOperationListCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    public delegate void IsOperationEnabledForCurrentUserCompletedEventHandler(object sender, IsOperationEnabledForCurrentUserCompletedEventArgs e);
+
+    public partial class IsOperationEnabledForCurrentUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal IsOperationEnabledForCurrentUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public object Result { get { this.RaiseExceptionIfNecessary(); return ((object)(this.results[0])); } }
+    }
+
+    public delegate void DTSMainCSVCompletedEventHandler(object sender, DTSMainCSVCompletedEventArgs e);
+
+    public partial class DTSMainCSVCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSMainCSVCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSUpdate_PackageCSVCompletedEventHandler(object sender, DTSUpdate_PackageCSVCompletedEventArgs e);
+
+    public partial class DTSUpdate_PackageCSVCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSUpdate_PackageCSVCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSMainEXCELCompletedEventHandler(object sender, DTSMainEXCELCompletedEventArgs e);
+
+    public partial class DTSMainEXCELCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSMainEXCELCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSUpdate_PackageEXCELCompletedEventHandler(object sender, DTSUpdate_PackageEXCELCompletedEventArgs e);
+
+    public partial class DTSUpdate_PackageEXCELCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSUpdate_PackageEXCELCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+    public delegate void DTSMainCompletedEventHandler(object sender, DTSMainCompletedEventArgs e);
+
+    public partial class DTSMainCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal DTSMainCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public System.Xml.XmlNode Result { get { this.RaiseExceptionIfNecessary(); return ((System.Xml.XmlNode)(this.results[0])); } }
+    }
+
+}
