@@ -35,7 +35,9 @@ namespace telteRo
 		{
 			// The first character selects the source: '$' looks up an attribute's newvalue, and
 			// '#' looks up a system variable's value. Any other prefix gives "". An empty atr
-			// throws IndexOutOfRangeException here.
+			// throws IndexOutOfRangeException here. Spaces after a comma or bracket stay in the
+			// token, so they are trimmed first.
+			atr = atr.Trim();
 			if (atr[0] == '$')
 			{
 				DataView dv;
