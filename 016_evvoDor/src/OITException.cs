@@ -44,7 +44,7 @@ public class OITException : Exception
             try
             {
                string strPath = Path.GetDirectoryName
-                     (Assembly.GetExecutingAssembly().CodeBase);
+                     (new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                string strFile = Path.Combine(strPath, "messages.xml");
                 dataSetMessages = new DataSet(); ;
                 dataSetMessages.ReadXml(strFile);

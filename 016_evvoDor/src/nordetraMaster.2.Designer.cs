@@ -268,29 +268,29 @@ namespace evvoDor {
 
             protected override void OnRowChanged(DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.bf != null)) {
-                    this.bf(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
+                if ((this.ComUsrProf_ComUsrProfileRowChanged != null)) {
+                    this.ComUsrProf_ComUsrProfileRowChanged(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowChanging(DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.be != null)) {
-                    this.be(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
+                if ((this.ComUsrProf_ComUsrProfileRowChanging != null)) {
+                    this.ComUsrProf_ComUsrProfileRowChanging(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowDeleted(DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.bh != null)) {
-                    this.bh(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
+                if ((this.ComUsrProf_ComUsrProfileRowDeleted != null)) {
+                    this.ComUsrProf_ComUsrProfileRowDeleted(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowDeleting(DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.bg != null)) {
-                    this.bg(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
+                if ((this.ComUsrProf_ComUsrProfileRowDeleting != null)) {
+                    this.ComUsrProf_ComUsrProfileRowDeleting(this, new ComUsrProf_ComUsrProfileRowChangeEvent(((ComUsrProf_ComUsrProfileRow)(e.Row)), e.Action));
                 }
             }
 

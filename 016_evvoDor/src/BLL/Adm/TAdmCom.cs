@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections;
-using evvoDor.organiseitMasterTableAdapters;
+using evvoDor.nordetraMasterTableAdapters;
 using evvoDor.BLL.Msc;
-using organiseitMaster;
+using static evvoDor.nordetraMaster;
 using evvoDor.BLL.Old;
 using Oit.Sqldmo;
 namespace evvoDor.BLL.Adm
@@ -1146,7 +1146,7 @@ namespace evvoDor.BLL.Adm
 
           // Check database version
 
-          organiseitMaster.Var_VariablesDataTable var 
+          nordetraMaster.Var_VariablesDataTable var 
                                               = TAdmVar.GetDataByName(sqlConnection5, sqlTransaction, "SlnVersion");
           string svr_version                  = var[0].GetValue(sqlConnection5, sqlTransaction, -1, -1);
           string com_version                  = var[0].GetValueFromComAppProfile(com_id);

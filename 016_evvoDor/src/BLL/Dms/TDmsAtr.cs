@@ -9,8 +9,8 @@ using System.Collections.Generic;
 
 // organiseit References
 using evvoDor.BLL.Msc;
-using organiseitCompany;
-using evvoDor.organiseitCompanyTableAdapters;
+using static evvoDor.nordetraCompany;
+using evvoDor.nordetraCompanyTableAdapters;
 
 namespace evvoDor.BLL.Dms
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using evvoDor.BLL.Msc;
-using evvoDor.organiseitCompanyTableAdapters;
+using evvoDor.nordetraCompanyTableAdapters;
 
 
 namespace evvoDor.BLL.Dms
@@ -68,7 +68,7 @@ namespace evvoDor.BLL.Dms
 
                 for (int i = 0; i < listDoctype_id.Count; i ++)
                 {
-                    organiseitCompany.TDmsDoctypeDataTable tDmsDoctypeDataTable = TDmsDoctype.GetDataByPk(
+                    nordetraCompany.TDmsDoctypeDataTable tDmsDoctypeDataTable = TDmsDoctype.GetDataByPk(
                         Com_id, sqlConnectionFrom, null, listDoctype_id[i]);
 
                     tDmsDoctypeDataTable[0].Export(Com_id, sqlConnection, sqlTransaction, Com_id_from, sqlConnectionFrom);
@@ -110,7 +110,7 @@ namespace evvoDor.BLL.Dms
         }
 
 
-        public static organiseitCompany.TDmsDoctypeDataTable GetData(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef)
+        public static nordetraCompany.TDmsDoctypeDataTable GetData(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef)
         {
 
             SqlConnection sqlConnection = sqlConnectionDef;
@@ -141,7 +141,7 @@ namespace evvoDor.BLL.Dms
 
         }
 
-        public static organiseitCompany.TDmsDoctypeDataTable GetDataByPk(int Com_id
+        public static nordetraCompany.TDmsDoctypeDataTable GetDataByPk(int Com_id
             , SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
             , int Doctype_id)
         {
@@ -177,7 +177,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static organiseitCompany.TDmsDoctypeDataTable GetDataByName(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
+        public static nordetraCompany.TDmsDoctypeDataTable GetDataByName(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
                 , string Doctype_name)
         {
 
@@ -214,7 +214,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static organiseitCompany.TDmsDoctypeDataTable GetDataByWhere(int Com_id
+        public static nordetraCompany.TDmsDoctypeDataTable GetDataByWhere(int Com_id
             , SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, string whereCondition)
         {
 
@@ -235,7 +235,7 @@ namespace evvoDor.BLL.Dms
 
                 SqlCommand sqlCommand = new SqlCommand(selectCommand, sqlConnection, sqlTransaction);
                 SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-                organiseitCompany.TDmsDoctypeDataTable dataTableDoctype = new organiseitCompany.TDmsDoctypeDataTable();
+                nordetraCompany.TDmsDoctypeDataTable dataTableDoctype = new nordetraCompany.TDmsDoctypeDataTable();
                 sqlDataAdapter.Fill(dataTableDoctype);
 
 
@@ -256,7 +256,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static void UpdateDetails(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, organiseitCompany.TDmsDoctypeDataTable dataTableDoctype, organiseitCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr)
+        public static void UpdateDetails(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, nordetraCompany.TDmsDoctypeDataTable dataTableDoctype, nordetraCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr)
         {
             SqlConnection sqlConnection = sqlConnectionDef;
             SqlTransaction sqlTransaction = sqlTransactionDef;
@@ -273,7 +273,7 @@ namespace evvoDor.BLL.Dms
                 //for update, check if org record exist
                 if (!dataTableDoctype[0].IstsNull())
                 {
-                    organiseitCompany.TDmsDoctypeDataTable dataTableDoctypeOrg;
+                    nordetraCompany.TDmsDoctypeDataTable dataTableDoctypeOrg;
                     dataTableDoctypeOrg = TDmsDoctype.GetDataByPk(Com_id, sqlConnection, sqlTransaction, dataTableDoctype[0].Doctype_id);
 
                     if (dataTableDoctypeOrg.Count == 0)
@@ -377,7 +377,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static void InsertUpdateRecord(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, organiseitCompany.TDmsDoctypeDataTable dataTableDoctype)
+        public static void InsertUpdateRecord(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, nordetraCompany.TDmsDoctypeDataTable dataTableDoctype)
         {
             SqlConnection sqlConnection = sqlConnectionDef;
             SqlTransaction sqlTransaction = sqlTransactionDef;
@@ -394,7 +394,7 @@ namespace evvoDor.BLL.Dms
                 //for update, check if org record exist
                 if (!dataTableDoctype[0].IstsNull())
                 {
-                    organiseitCompany.TDmsDoctypeDataTable dataTableDoctypeOrg;
+                    nordetraCompany.TDmsDoctypeDataTable dataTableDoctypeOrg;
                     dataTableDoctypeOrg = TDmsDoctype.GetDataByPk(Com_id, sqlConnection, sqlTransaction, dataTableDoctype[0].Doctype_id);
 
                     if (dataTableDoctypeOrg.Count == 0)
@@ -505,7 +505,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-                organiseitCompany.TDmsDoctypeDataTable dataTableDoctype = TDmsDoctype.GetDataByPk(Com_id, sqlConnection, sqlTransaction
+                nordetraCompany.TDmsDoctypeDataTable dataTableDoctype = TDmsDoctype.GetDataByPk(Com_id, sqlConnection, sqlTransaction
                     , Doctype_id);
 
                 if (dataTableDoctype.Count == 0)

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using evvoDor.BLL.Msc;
-using evvoDor.organiseitCompanyTableAdapters;
+using evvoDor.nordetraCompanyTableAdapters;
 
 
 namespace evvoDor.BLL.Dms
@@ -63,7 +63,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static organiseitCompany.TDmsDoctypeAtrDataTable GetDataByPk(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
+        public static nordetraCompany.TDmsDoctypeAtrDataTable GetDataByPk(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
                , int DoctypeAtr_id)
         {
 
@@ -97,7 +97,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-        public static organiseitCompany.TDmsDoctypeAtrDataTable GetDataByDoctypeAtr(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
+        public static nordetraCompany.TDmsDoctypeAtrDataTable GetDataByDoctypeAtr(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef
             , int Doctype_id, int Atr_id)
         {
 
@@ -130,14 +130,14 @@ namespace evvoDor.BLL.Dms
         }
 
 
-        public static void InsertUpdateRecord(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, organiseitCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr)
+        public static void InsertUpdateRecord(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, nordetraCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr)
         {
             SqlConnection sqlConnection = sqlConnectionDef;
             SqlTransaction sqlTransaction = sqlTransactionDef;
 
             int currentRow = 0;
-            organiseitCompany.TDmsDoctypeDataTable dataTableDoctype = null;
-            organiseitCompany.TDmsAtrDataTable dataTableAtr = null;
+            nordetraCompany.TDmsDoctypeDataTable dataTableDoctype = null;
+            nordetraCompany.TDmsAtrDataTable dataTableAtr = null;
 
             try
             {
@@ -270,7 +270,7 @@ namespace evvoDor.BLL.Dms
 
 
 
-                organiseitCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr = TDmsDoctypeAtr.GetDataByPk(Com_id, sqlConnection, sqlTransaction
+                nordetraCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr = TDmsDoctypeAtr.GetDataByPk(Com_id, sqlConnection, sqlTransaction
                     , DoctypeAtr_id);
 
                 if (dataTableDoctypeAtr.Count == 0)

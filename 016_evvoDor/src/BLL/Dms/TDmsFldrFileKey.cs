@@ -17,18 +17,3 @@ namespace evvoDor.BLL.Dms
         }
     }
 }
-public class nordetraCompany 
-{
-    public nordetraCompany()
-    {}
-    private class OIT_Folder_File_KeywordsRow 
-    {
-        public OIT_Folder_File_KeywordsRow()
-        {}
-    }
-    private class OIT_Folder_File_KeywordsDataTable 
-    {
-        public OIT_Folder_File_KeywordsDataTable()
-        {}
-    }
-}

@@ -9,6 +9,7 @@ using Microsoft.SqlServer.Management.Smo;
 using evvoDor.BLL.Adm;
 using System.Security;
 using Oit.Sqldmo;
+using Registry = Microsoft.Win32.Registry;
 
 namespace evvoDor.BLL.Msc
 {

@@ -8,8 +8,9 @@ using System.Globalization;
 using evvoDor.BLL.Adm;
 using evvoDor.BLL.Msc;
 using evvoDor.BLL.Dms;
-using nordetraCompany;
-using nordetraMaster;
+using static evvoDor.nordetraCompany;
+using static evvoDor.nordetraMaster;
+using OIT_FolderDataTable = evvoDor.nordetraCompany.OIT_FolderDataTable;
 using telteRo;
 
 namespace evvoDor.BLL.Old
@@ -787,7 +788,7 @@ namespace evvoDor.BLL.Old
                     tempError.Attributes.Append(tempDocAttr);
 
                     #region Evaluate Expressions
-                    oitParser objParser = new oitParser();
+                    veltevikParser objParser = new veltevikParser();
                     expoutput = objParser.Evaluate(tempDoc.InnerXml);
 
                     DataSet dstResult = new DataSet();

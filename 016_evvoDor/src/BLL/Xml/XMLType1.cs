@@ -47,7 +47,7 @@ namespace evvoDor.BLL.Xml
                 
                 // An unknown loginusr_id leaves the table empty, so indexing [0] throws and the
                 // method returns a plain error string.
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
                 
@@ -253,7 +253,7 @@ namespace evvoDor.BLL.Xml
 
                 // The login is passed to InsertTemplate below. An unknown user id makes [0] throw,
                 // and the caller gets the exception text as an error string.
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
                 
@@ -527,7 +527,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -786,7 +786,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -1037,7 +1037,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -1294,7 +1294,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -1401,7 +1401,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -1499,7 +1499,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
@@ -1609,7 +1609,7 @@ namespace evvoDor.BLL.Xml
                     throw lex;
                 }
 
-                nordetraMaster.Adm_UserDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
+                nordetraMaster.Usr_UsersDataTable ltblUsr = evvoDor.BLL.Adm.TAdmUsr.GetDataByPk(
                         lconMas, null, loginusr_id);
                 string lstrUsrLogin = ltblUsr[0].Usr_login;
 
