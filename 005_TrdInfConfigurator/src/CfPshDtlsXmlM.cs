@@ -486,18 +486,18 @@ namespace TrdInfConfigurator
                 // service. This reads com_id from the push row, so com_id must be set before the
                 // tree is built.
                 System.Xml.XmlNode xmlResult = CfTrdApp.proxySecurity.GetCompanyConnectionString(mstrAppSessId, Convert.ToInt32(mdrPshDtls["com_id"].ToString()));
-                VELTEVIKCommunicator.GetResult(xmlResult, ref res);
+                OITCommunicator.GetResult(xmlResult, ref res);
                 conStr = (string)res;
                 sqlConn=new SqlConnection(conStr);
 				sqlConn.Open();
 
-                string query = "select * from veltevik_folder_template where folder_type = 'TEMPLATE_GROUP'";
+                string query = "select * from oit_folder_template where folder_type = 'TEMPLATE_GROUP'";
                 SqlCommand sqlCom = new SqlCommand(query, sqlConn);
                 SqlDataAdapter sqlAdp = new SqlDataAdapter(sqlCom);
                 DataSet ds = new DataSet();
                 sqlAdp.Fill(ds);
-                ds.Tables[0].TableName = "veltevik_folder";
-                DataTable dt = ds.Tables["veltevik_folder"];
+                ds.Tables[0].TableName = "oit_folder";
+                DataTable dt = ds.Tables["oit_folder"];
                 // Adds a "(None)" entry with Rec_id -1, then accepts it so it is never a pending
                 // change. Saving turns -1 back into a null template.
                 DataRow dr = dt.NewRow();
@@ -519,13 +519,13 @@ namespace TrdInfConfigurator
                 }
 
 
-                query = "select * from veltevik_icon";
+                query = "select * from oit_icon";
                 SqlCommand sqlCom1 = new SqlCommand(query, sqlConn);
                 SqlDataAdapter sqlAdp1 = new SqlDataAdapter(sqlCom1);
                 DataSet ds1 = new DataSet();
                 sqlAdp1.Fill(ds1);
-                ds1.Tables[0].TableName = "veltevik_icon";
-                DataTable dt1 = ds1.Tables["veltevik_icon"];
+                ds1.Tables[0].TableName = "oit_icon";
+                DataTable dt1 = ds1.Tables["oit_icon"];
                 ecobxFolderColor.DataSource = dt1;
                 ecobxFolderColor.DisplayMember = "icon_name";
                 ecobxFolderColor.ValueMember = "Rec_ID";
@@ -539,7 +539,7 @@ namespace TrdInfConfigurator
                 }
 
 				// Construct Primary Tree Structure
-				query="select * from veltevik_folder where (veltevik_folder.folder_parent = 0)";
+				query="select * from oit_folder where (oit_folder.folder_parent = 0)";
 				SqlCommand sqlcmd=new SqlCommand(query,sqlConn);
 				SqlDataReader sqlRead=sqlcmd.ExecuteReader();
 				while(sqlRead.Read())
@@ -561,7 +561,7 @@ namespace TrdInfConfigurator
 			catch (Exception eX)
 			{
 				// This exception type returns without showing a message.
-				if(eX is VELTEVIKException)
+				if(eX is OITException)
 					return;
 				MessageBox.Show(this, eX.Message,"Monitoring Configurator",MessageBoxButtons.OK,MessageBoxIcon.Error);	
 				return;
@@ -737,7 +737,7 @@ namespace TrdInfConfigurator
                     string conStr = "";
                     object res=conStr;
                     System.Xml.XmlNode xmlResult = CfTrdApp.proxySecurity.GetCompanyConnectionString(mstrAppSessId, Convert.ToInt32(mdrPshDtls["com_id"].ToString()));
-                    VELTEVIKCommunicator.GetResult(xmlResult, ref res);
+                    OITCommunicator.GetResult(xmlResult, ref res);
                     conStr = (string)res;
 					sqlnCon=new SqlConnection(conStr);
 					sqlnCon.Open();
@@ -957,11 +957,11 @@ namespace TrdInfConfigurator
 					string conStr = "";
                     object res=conStr;
                     System.Xml.XmlNode xmlResult = CfTrdApp.proxySecurity.GetCompanyConnectionString(mstrAppSessId, Convert.ToInt32(mdrPshDtls["com_id"].ToString()));
-                    VELTEVIKCommunicator.GetResult(xmlResult, ref res);
+                    OITCommunicator.GetResult(xmlResult, ref res);
                     conStr = (string)res;
 					sqlConn1=new SqlConnection(conStr);
 					sqlConn1.Open();
-					query="select * from veltevik_folder where (rec_id = @rec_id)";
+					query="select * from oit_folder where (rec_id = @rec_id)";
 					sqlCom=new SqlCommand(query,sqlConn1);
 					sqlCom.Parameters.AddWithValue("@rec_id",etbxPshDtlsRecId.Tag);
 					sqlRead=sqlCom.ExecuteReader();
@@ -1081,13 +1081,13 @@ namespace TrdInfConfigurator
                 System.Xml.XmlNode xmlNd = CfTrdApp.proxySecurity.GetCompanyDatabaseName(mstrAppSessId, IntComId);
                 string StrDBName="";
                 object res1=StrDBName;
-                VELTEVIKCommunicator.GetResult(xmlNd, ref res1);
+                OITCommunicator.GetResult(xmlNd, ref res1);
                 StrDBName=(string)res1;
 
-				/* Enty into VELTEVIK_Imp_Setup_Dtls  */
+				/* Enty into OIT_Imp_Setup_Dtls  */
 				if(mdrPshDtls.IsNull("imp_rec_id"))
 				{
-				p_query="insert into "+StrDBName+"..veltevik_imp_setup_dtls (imp_description, folder_rec_id, "+
+				p_query="insert into "+StrDBName+"..oit_imp_setup_dtls (imp_description, folder_rec_id, "+
 					"template_rec_id, source_type, source_database_nm, fetch_type, created_by, "+
 					"created_on, status_flag, interface_type, icon_rec_id, imp_flg) "+
 					"values({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11})";
@@ -1128,7 +1128,7 @@ namespace TrdInfConfigurator
 
 				// @@identity is the last identity value made on this connection in any table.
 				// ExecuteScalar keeps only the first row the select returns.
-				p_query="select @@identity as last_insert_id from "+StrDBName+"..veltevik_imp_setup_dtls";
+				p_query="select @@identity as last_insert_id from "+StrDBName+"..oit_imp_setup_dtls";
 				SqlCommand sqlCom2=new SqlCommand(p_query,sqlConn,sqlTrans);
 				mdrPshDtls["imp_rec_id"]=Convert.ToUInt32(sqlCom2.ExecuteScalar());
 				sqlCom2.Dispose();

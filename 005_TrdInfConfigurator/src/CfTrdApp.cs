@@ -597,7 +597,7 @@ namespace TrdInfConfigurator
 				// The ref argument starts as a string, so casting it back to string after
 				// GetResult relies on it still holding one.
 				lobjResult	= mstrCon;
-				VELTEVIKCommunicator.GetResult(xmln, ref lobjResult);
+				OITCommunicator.GetResult(xmln, ref lobjResult);
 				mstrCon = (string)lobjResult;
 
 				lsqlc = new System.Data.SqlClient.SqlConnection(mstrCon);
@@ -841,7 +841,7 @@ namespace TrdInfConfigurator
             XmlNode xmln = CfTrdApp.proxySecurity.Logout(mstrAppSessId);
             string x = "";
             object result = x;
-            VELTEVIKCommunicator.GetResult(xmln, ref result);
+            OITCommunicator.GetResult(xmln, ref result);
         }
 
         /// <summary>

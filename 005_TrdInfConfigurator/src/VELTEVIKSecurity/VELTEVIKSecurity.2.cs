@@ -13,7 +13,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// exactly AppSessionId, Rec_id and Opr_id, inside an element named after the method.
         /// Renaming a parameter here changes the XML the service receives.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/IsActualOperationEnabledForCurrentUser", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/IsActualOperationEnabledForCurrentUser", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode IsActualOperationEnabledForCurrentUser(string AppSessionId, int Rec_id, int Opr_id) {
             // Invoke finds this class's method by the name given and reads its SOAP attribute, so
             // the string must match the method name exactly. The array must list the arguments in
@@ -85,7 +85,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// SOAPAction and element names. The two are separate service operations, and one cannot
         /// stand in for the other.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/IsOperationEnabledForCurrentUser", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/IsOperationEnabledForCurrentUser", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode IsOperationEnabledForCurrentUser(string AppSessionId, int Rec_id, int Opr_id) {
             // The name string here must stay "IsOperationEnabledForCurrentUser". Reusing the
             // neighbouring operation's name would silently send the request to that operation
@@ -144,7 +144,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// settings, Runnow, AppPath, InfTy. Any change to this list must be repeated in the Begin
         /// and Async methods and in every argument array below.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSMainCSV", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSMainCSV", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSMainCSV(string AppSessionId, string Pack_Name, int PackId, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string Source_type, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, bool Runnow, string AppPath, int InfTy) {
             // Most arguments are strings, so swapping two of them still compiles and is sent
             // without complaint. The order here must follow the signature one for one.
@@ -240,7 +240,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Source_type, AppPath or InfTy. When reusing values from a DTSMainCSV call, drop those
         /// three and keep the rest in the same relative order.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSUpdate_PackageCSV", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSUpdate_PackageCSV", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSUpdate_PackageCSV(string AppSessionId, string Pack_Name, int PackId, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, bool Runnow) {
             // PackId stays third, as in the create call, so both calls address a package the same
             // way.
@@ -322,7 +322,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Spreadsheet variant of the create call. XlsSheetName sits after SrcPwd and before
         /// Runnow, and there is no Source_type.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSMainEXCEL", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSMainEXCEL", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSMainEXCEL(string AppSessionId, string Pack_Name, int PackId, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, string XlsSheetName, bool Runnow, string AppPath, int InfTy) {
             // XlsSheetName is the twelfth element. Putting it after Runnow would break the match
             // with the service's expected order.
@@ -412,7 +412,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Same twelve arguments, in the same order, as DTSUpdate_PackageCSV. Only the operation
         /// name and SOAPAction differ.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSUpdate_PackageEXCEL", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSUpdate_PackageEXCEL", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSUpdate_PackageEXCEL(string AppSessionId, string Pack_Name, int PackId, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, bool Runnow) {
             // Uses the name "DTSUpdate_PackageEXCEL". The CSV and spreadsheet updates go to
             // different operations even though their arguments are identical.
@@ -487,7 +487,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Query-based create call. PackQry comes right after PackId; otherwise the arguments match
         /// DTSMainCSV, including Source_type, AppPath and InfTy.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSMain", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSMain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSMain(string AppSessionId, string Pack_Name, int PackId, string PackQry, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string Source_type, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, bool Runnow, string AppPath, int InfTy) {
             // Sixteen elements. Leaving out PackQry would shift every later string argument to the
             // wrong element.
@@ -580,7 +580,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// DestinationPassword. Those names are the element names sent, so renaming them to match
         /// DestSrvName and the others would change the request the service receives.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/DTSDelete_Package", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSDelete_Package", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSDelete_Package(string AppSessionId, string Pack_Name, string DestinationServer, string DestinationUserName, string DestinationPassword) {
             // Five elements in signature order. Pack_Name is the only thing that identifies the
             // package in this call.

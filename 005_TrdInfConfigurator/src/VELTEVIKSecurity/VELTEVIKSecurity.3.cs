@@ -35,7 +35,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSUpdate_Package", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSUpdate_Package", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSUpdate_Package(
                     string AppSessionId, 
                     string Pack_Name, 
@@ -152,7 +152,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB(string AppSessionId, string Name, string UsrName) {
             // Blocks until the job has been created or the call fails. Any failure surfaces as an
             // exception here.
@@ -207,7 +207,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB_Shd", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Shd", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Shd(
                     string AppSessionId, 
                     string Name, 
@@ -307,7 +307,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSRun_JOB", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSRun_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSRun_JOB(string AppSessionId, string Name, int Job_rec_Id, int g_User_id, string DestDatabase_Name) {
             // Job_rec_Id and g_User_id go out as integers between Name and DestDatabase_Name.
             // Swapping them would still compile, since both are int, but it would send each value
@@ -369,7 +369,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB_Step1", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step1", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step1(string AppSessionId, string Name, string Dts_cmd, string AppPath, bool optAuto) {
             // optAuto is serialized as a boolean element after AppPath; the order must match the
             // service.
@@ -428,7 +428,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB_Step1M", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step1M", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step1M(string AppSessionId, string Name, string Dts_cmd, string FetchType, string AppPath) {
             // FetchType comes before AppPath here, unlike the optAuto flag in DTSCreate_JOB_Step1.
             // The two step operations have different signatures and are not interchangeable.
@@ -487,7 +487,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB_Step2", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step2", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step2(string AppSessionId, string Name, string Sp_Cmd, string DatabaseName, string AppPath) {
             // Sp_Cmd and DatabaseName are both strings, so transposing them compiles but sends
             // each value under the wrong element.
@@ -546,7 +546,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSCreate_JOB_Server", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Server", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Server(string AppSessionId, string Name, string SrvName) {
             // Name and SrvName are both strings, so their order must match the service operation.
             object[] results = this.Invoke("DTSCreate_JOB_Server", new object[] {
@@ -598,7 +598,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSEnable_JOB", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSEnable_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSEnable_JOB(string AppSessionId, string Name) {
             // The job is identified only by Name together with the session id.
             object[] results = this.Invoke("DTSEnable_JOB", new object[] {
@@ -646,7 +646,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://jobservice.example/DTSDisable_JOB", RequestNamespace="http://jobservice.example/", ResponseNamespace="http://jobservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSDisable_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSDisable_JOB(string AppSessionId, string Name) {
             // The job is identified only by Name together with the session id.
             object[] results = this.Invoke("DTSDisable_JOB", new object[] {

@@ -109,7 +109,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DeleteFolder_For_Entity", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string DeleteFolder_For_Entity(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
+        public string DeleteFolder_For_Entity(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
             // The seven values are matched to the DeleteFolder_For_Entity parameters by position.
             // Swapping the int arguments here would compile but would send the wrong ids without
             // any error.
@@ -187,7 +187,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Entity", RequestNamespace = "http://nordetra.com.au/", ResponseNamespace = "http://nordetra.com.au/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        public string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // The eleven values are matched by position to the CreateModifyFolder_For_Entity
             // signature. Several neighbouring ints and bools have the same type, so the compiler
             // cannot catch a swap.
@@ -274,7 +274,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Attribute", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string CreateModifyFolder_For_Attribute(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrAttributeIdPath, string lstrAttributeValuePath, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        public string CreateModifyFolder_For_Attribute(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrAttributeIdPath, string lstrAttributeValuePath, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // The attribute path and value path are two strings next to each other. Swapping them
             // would go undetected here, because the values are matched only by position.
             object[] results = this.Invoke("CreateModifyFolder_For_Attribute", new object[] {
@@ -359,7 +359,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeEntityId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string ChangeEntityId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityIdOld, string EntityIdNew, bool IsAuto) {
+        public string ChangeEntityId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityIdOld, string EntityIdNew, bool IsAuto) {
             // The old and new ids are both strings in adjacent positions. Reversing them would
             // rename in the opposite direction with no compile error.
             object[] results = this.Invoke("ChangeEntityId", new object[] {
@@ -432,7 +432,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeSubFolderAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string ChangeSubFolderAttributeId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string AttributeIdOld, string AttributeIdNew) {
+        public string ChangeSubFolderAttributeId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string AttributeIdOld, string AttributeIdNew) {
             // Unlike the other folder calls, no IsAuto flag is sent. The old and new attribute ids
             // follow each other and must not be swapped.
             object[] results = this.Invoke("ChangeSubFolderAttributeId", new object[] {
@@ -505,7 +505,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string ChangeAttributeId(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, bool IsAuto) {
+        public string ChangeAttributeId(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, bool IsAuto) {
             // Category sits between EntityId and the old and new ids. All four are strings, so
             // only their position identifies them.
             object[] results = this.Invoke("ChangeAttributeId", new object[] {
@@ -584,7 +584,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeIdAndAddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string ChangeAttributeIdAndAddKeywordToDomain(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto) {
+        public string ChangeAttributeIdAndAddKeywordToDomain(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto) {
             // This is one request, so the rename and the keyword are sent together. Keyword comes
             // after the new id and before IsAuto.
             object[] results = this.Invoke("ChangeAttributeIdAndAddKeywordToDomain", new object[] {
@@ -666,7 +666,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AttachModifyKeyword", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string AttachModifyKeyword(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrKeywordId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
+        public string AttachModifyKeyword(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrKeywordId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // The keyword id, category value and keyword value are adjacent strings, so only their
             // order tells them apart.
             object[] results = this.Invoke("AttachModifyKeyword", new object[] {

@@ -62,8 +62,8 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// The SOAP action and namespaces must agree with the service description exactly, or the
         /// server will not match the request to its operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docmanager.example/AddKeywordToDomain", RequestNamespace="http://docmanager.example/", ResponseNamespace="http://docmanager.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string AddKeywordToDomain(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrAttributeId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string AddKeywordToDomain(string CertificationKey, int PullId, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, int loginusr_id, string EntityId, string lstrAttributeId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // Arguments are sent by position, so this array must stay in the same order as the
             // method signature and the remote operation.
             object[] results = this.Invoke("AddKeywordToDomain", new object[] {
@@ -133,8 +133,8 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// The file is identified only by the path string lstrFileNmPath; this proxy sends the
         /// string, not the file contents.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docmanager.example/VELTEVIKInsertFile", RequestNamespace="http://docmanager.example/", ResponseNamespace="http://docmanager.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string VELTEVIKInsertFile(string CertificationKey, int loginusr_id, int lintVELTEVIKComId, int lintVELTEVIKRecId, string lstrFileNmPath, string lstrFileDesc, bool IsAuto) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITInsertFile", RequestElementName="OITInsertFile", ResponseElementName="OITInsertFileResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITInsertFileResult")]
+        public string VELTEVIKInsertFile(string CertificationKey, int loginusr_id, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, [System.Xml.Serialization.XmlElementAttribute("lintOITRecId")] int lintVELTEVIKRecId, string lstrFileNmPath, string lstrFileDesc, bool IsAuto) {
             object[] results = this.Invoke("VELTEVIKInsertFile", new object[] {
                         CertificationKey,
                         loginusr_id,
@@ -193,8 +193,8 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// ldsCtgKwd is serialized as a DataSet inside the SOAP body, so its schema travels with
         /// the request and large sets make the message larger.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docmanager.example/VELTEVIKInsertFileWithCtgKwd", RequestNamespace="http://docmanager.example/", ResponseNamespace="http://docmanager.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string VELTEVIKInsertFileWithCtgKwd(string CertificationKey, int loginusr_id, int lintVELTEVIKComId, int lintVELTEVIKRecId, string lstrFileNmPath, string lstrFileDesc, System.Data.DataSet ldsCtgKwd, bool IsAuto) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITInsertFileWithCtgKwd", RequestElementName="OITInsertFileWithCtgKwd", ResponseElementName="OITInsertFileWithCtgKwdResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITInsertFileWithCtgKwdResult")]
+        public string VELTEVIKInsertFileWithCtgKwd(string CertificationKey, int loginusr_id, [System.Xml.Serialization.XmlElementAttribute("lintOITComId")] int lintVELTEVIKComId, [System.Xml.Serialization.XmlElementAttribute("lintOITRecId")] int lintVELTEVIKRecId, string lstrFileNmPath, string lstrFileDesc, System.Data.DataSet ldsCtgKwd, bool IsAuto) {
             // ldsCtgKwd sits between lstrFileDesc and IsAuto here, matching the signature; the
             // Begin and Async variants must keep the same order.
             object[] results = this.Invoke("VELTEVIKInsertFileWithCtgKwd", new object[] {
@@ -258,7 +258,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Unlike the other operations, this one returns an XmlNode, so callers read the operation
         /// list from the XML rather than from a string.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docmanager.example/GetOperationList", RequestNamespace="http://docmanager.example/", ResponseNamespace="http://docmanager.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetOperationList", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetOperationList(int Com_id, int Usr_id, int Fldr_id) {
             object[] results = this.Invoke("GetOperationList", new object[] {
                         Com_id,

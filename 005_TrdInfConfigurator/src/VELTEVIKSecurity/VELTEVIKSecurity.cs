@@ -5,7 +5,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="VELTEVIKSecuritySoap", Namespace="http://records.example/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="VELTEVIKSecuritySoap", Namespace="http://nordetra.com.au/")]
     public partial class VELTEVIKSecurity : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback GetSqlVersionOperationCompleted;

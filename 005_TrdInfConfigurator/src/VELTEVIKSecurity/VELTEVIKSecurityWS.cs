@@ -242,7 +242,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// the server will not dispatch the call. Literal with Wrapped sends each parameter as a
         /// child element of one element named after the operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/GetSqlVersion", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetSqlVersion", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetSqlVersion(string AppSessionId) {
             // Invoke looks up this class's method by the name string to get its SOAP attributes
             // and serialization metadata. The string must therefore equal the C# method name, and
@@ -315,7 +315,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/IDeclare", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/IDeclare", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode IDeclare(string AppExeNm, string SlnVer, string AppVer) {
             // The three strings are sent in this order as separate elements. Swapping two
             // arguments of the same type compiles and is sent without complaint.
@@ -369,7 +369,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// request element instead of embedding it as XML nodes. The reply is likewise read back as
         /// a string, not an XmlNode.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/VELTEVIKProcessXml", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITProcessXml", RequestElementName="OITProcessXml", ResponseElementName="OITProcessXmlResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITProcessXmlResult")]
         public string VELTEVIKProcessXml(string CertificationKey, int WinFldr_id, string strXml) {
             // WinFldr_id is a value type and is always sent as a number. It cannot be omitted or
             // sent as null.
@@ -423,7 +423,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         /// Same signature and encoding as VELTEVIKProcessXml; only the action and operation name
         /// differ. Calling one in place of the other compiles and goes out without error.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/VELTEVIKProcessNativeXml", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITProcessNativeXml", RequestElementName="OITProcessNativeXml", ResponseElementName="OITProcessNativeXmlResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITProcessNativeXmlResult")]
         public string VELTEVIKProcessNativeXml(string CertificationKey, int WinFldr_id, string strXml) {
             // The operation name here must stay in step with the action in the attribute above and
             // with this method's name.
@@ -471,7 +471,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/VELTEVIKGetWindowsUserName", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsUserName", RequestElementName="OITGetWindowsUserName", ResponseElementName="OITGetWindowsUserNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsUserNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsUserName() {
             // The operation takes no parameters, so an empty array is passed. Its length still has
             // to match the method's zero parameters.
@@ -514,7 +514,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/VELTEVIKGetWindowsUserDomainName", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsUserDomainName", RequestElementName="OITGetWindowsUserDomainName", ResponseElementName="OITGetWindowsUserDomainNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsUserDomainNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsUserDomainName() {
             // Same zero-parameter shape as the user name call. Only the operation name and action
             // differ, so they must be kept in step.
@@ -551,7 +551,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/VELTEVIKGetWindowsMachineName", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITGetWindowsMachineName", RequestElementName="OITGetWindowsMachineName", ResponseElementName="OITGetWindowsMachineNameResponse", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)] [return: System.Xml.Serialization.XmlElementAttribute("OITGetWindowsMachineNameResult")]
         public System.Xml.XmlNode VELTEVIKGetWindowsMachineName() {
             // Takes no parameters. The reply is returned as received, as an XmlNode.
             object[] results = this.Invoke("VELTEVIKGetWindowsMachineName", new object[0]);
@@ -585,7 +585,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/GetDatabaseServer", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetDatabaseServer", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetDatabaseServer(string AppSessionId) {
             // AppSessionId is the only request element. Passing null sends no value for it,
             // because no extra check is made here before the call.
@@ -625,7 +625,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/GetMasterConnectionString", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetMasterConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetMasterConnectionString(string AppSessionId) {
             // The reply is an XmlNode. Callers must read the value out of the node themselves,
             // since no parsing is done here.
@@ -663,7 +663,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/GetCompanyConnectionString", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetCompanyConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetCompanyConnectionString(string AppSessionId, int com_id) {
             // AppSessionId must come before com_id in the array, matching the parameter order in
             // the signature. com_id is an int, so it is always sent as a number.
@@ -713,7 +713,7 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/GetLoggedCompanyConnectionString", RequestNamespace="http://services.example/", ResponseNamespace="http://services.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetLoggedCompanyConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetLoggedCompanyConnectionString(string AppSessionId) {
             // Only AppSessionId is sent; unlike GetCompanyConnectionString, there is no com_id
             // element in this request.
