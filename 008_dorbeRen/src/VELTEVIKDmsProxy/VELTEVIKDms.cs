@@ -12,7 +12,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="VELTEVIKDmsSoap", Namespace="http://dms.example/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="VELTEVIKDmsSoap", Namespace="http://nordetra.com.au/")]
     public class VELTEVIKDms : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback DoctypeArch_InsertUpdateRecordOperationCompleted;
@@ -201,7 +201,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
         public event DoctypeAtr_IsReferredByNamingExprCompletedEventHandler DoctypeAtr_IsReferredByNamingExprCompleted;
         public event DoctypeAtr_IsReferredByValExprCompletedEventHandler DoctypeAtr_IsReferredByValExprCompleted;
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeArch_InsertUpdateRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeArch_InsertUpdateRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeArch_InsertUpdateRecord(string AppSessionId, int Com_id, ref nordetraCompany.TDmsDoctypeArchDataTable dataTableDoctypeArch) {
             object[] results = this.Invoke("DoctypeArch_InsertUpdateRecord", new object[] {
                         AppSessionId,
@@ -232,7 +232,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeArch_DeleteRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeArch_DeleteRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeArch_DeleteRecord(string AppSessionId, int Com_id, int DoctypeArch_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("DoctypeArch_DeleteRecord", new object[] {
                         AppSessionId,
@@ -264,7 +264,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeArch_GetDataByPk", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeArch_GetDataByPk", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeArch_GetDataByPk(string AppSessionId, int Com_id, int DoctypeArch_id) {
             object[] results = this.Invoke("DoctypeArch_GetDataByPk", new object[] {
                         AppSessionId,
@@ -294,7 +294,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeArch_GetDataByDoctype", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeArch_GetDataByDoctype", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeArch_GetDataByDoctype(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("DoctypeArch_GetDataByDoctype", new object[] {
                         AppSessionId,
@@ -324,7 +324,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DummyToExportSchema", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DummyToExportSchema", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public nordetraCompany DummyToExportSchema() {
             object[] results = this.Invoke("DummyToExportSchema", new object[0]);
             return ((nordetraCompany)(results[0]));
@@ -348,7 +348,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_DisassociateDoctypes", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_DisassociateDoctypes", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_DisassociateDoctypes(string AppSessionId, int Com_id, int Fldr_id, int[] listDoctype_id) {
             object[] results = this.Invoke("Fldr_DisassociateDoctypes", new object[] {
                         AppSessionId,
@@ -380,7 +380,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_AssociateDoctypes", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_AssociateDoctypes", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_AssociateDoctypes(string AppSessionId, int Com_id, int Fldr_id, int[] listDoctype_id) {
             object[] results = this.Invoke("Fldr_AssociateDoctypes", new object[] {
                         AppSessionId,
@@ -412,7 +412,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_GetFldrProspect", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_GetFldrProspect", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_GetFldrProspect(string AppSessionId, int Com_id, int Fldr_id) {
             object[] results = this.Invoke("Fldr_GetFldrProspect", new object[] {
                         AppSessionId,
@@ -442,7 +442,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_GetAssociatedDoctypes", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_GetAssociatedDoctypes", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_GetAssociatedDoctypes(string AppSessionId, int Com_id, int Fldr_id) {
             object[] results = this.Invoke("Fldr_GetAssociatedDoctypes", new object[] {
                         AppSessionId,
@@ -472,7 +472,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_GetActiveSiblings", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_GetActiveSiblings", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_GetActiveSiblings(string AppSessionId, int Com_id, int Usr_id, int Fldr_id, string columnNameForSorting, char orderForSorting) {
             object[] results = this.Invoke("Fldr_GetActiveSiblings", new object[] {
                         AppSessionId,
@@ -508,7 +508,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_GetActiveSiteCabFldrByParentForUsr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_GetActiveSiteCabFldrByParentForUsr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_GetActiveSiteCabFldrByParentForUsr(string AppSessionId, int Com_id, int Usr_id, int Fldr_id) {
             object[] results = this.Invoke("Fldr_GetActiveSiteCabFldrByParentForUsr", new object[] {
                         AppSessionId,
@@ -540,7 +540,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_QuickFind", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_QuickFind", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_QuickFind(string AppSessionId, int Com_id, int Usr_id, string Param_foldername, int Param_isAdmin) {
             object[] results = this.Invoke("Fldr_QuickFind", new object[] {
                         AppSessionId,
@@ -574,7 +574,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_Search", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_Search", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_Search(string AppSessionId, int Com_ID, int User_ID, string Search_For, string Having, string Having_Operator, string Keyword_Value, string Name_Value, string From_Date, string To_Date, string Document_Class, string Document_Class_Criteria, int Document_Class_ID, int Attribute_ID, int Attribute_DataType, string Attribute_Operator, string Attribute_FromValue, string Attribute_ToValue, string Extension, string Extension_Value, int Created_By, string Empty_Folder, int LookInFolder_Rec_Id, string SearchWithin, string LookInArchive, string isAdmin, string SessionID, System.Data.DataSet oldSearchResults) {
             object[] results = this.Invoke("Fldr_Search", new object[] {
                         AppSessionId,
@@ -654,7 +654,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Fldr_GetActiveChildrenByParentForUsr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Fldr_GetActiveChildrenByParentForUsr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Fldr_GetActiveChildrenByParentForUsr(string AppSessionId, int Com_id, int Usr_id, int Fldr_id, string columnNameForSorting, char orderForSorting) {
             object[] results = this.Invoke("Fldr_GetActiveChildrenByParentForUsr", new object[] {
                         AppSessionId,
@@ -690,7 +690,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_IsExisting", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_IsExisting", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_IsExisting(string AppSessionId, int Com_id, int Dmn_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("Atr_IsExisting", new object[] {
                         AppSessionId,
@@ -722,7 +722,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_IsReferredByAnyDoctype", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_IsReferredByAnyDoctype", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_IsReferredByAnyDoctype(string AppSessionId, int Com_id, int Atr_id) {
             object[] results = this.Invoke("Atr_IsReferredByAnyDoctype", new object[] {
                         AppSessionId,
@@ -752,7 +752,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_IsReferredByAnyDoc", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_IsReferredByAnyDoc", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_IsReferredByAnyDoc(string AppSessionId, int Com_id, int Atr_id) {
             object[] results = this.Invoke("Atr_IsReferredByAnyDoc", new object[] {
                         AppSessionId,
@@ -782,7 +782,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_IsReferredByAnyArchExpr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_IsReferredByAnyArchExpr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_IsReferredByAnyArchExpr(string AppSessionId, int Com_id, int Atr_id) {
             object[] results = this.Invoke("Atr_IsReferredByAnyArchExpr", new object[] {
                         AppSessionId,
@@ -812,7 +812,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_GetData", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_GetData", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_GetData(string AppSessionId, int Com_id) {
             object[] results = this.Invoke("Atr_GetData", new object[] {
                         AppSessionId,
@@ -840,7 +840,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_GetDataByPk", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_GetDataByPk", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_GetDataByPk(string AppSessionId, int Com_id, int Atr_id) {
             object[] results = this.Invoke("Atr_GetDataByPk", new object[] {
                         AppSessionId,
@@ -870,7 +870,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_GetDataByName", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_GetDataByName", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_GetDataByName(string AppSessionId, int Com_id, string Atr_name) {
             object[] results = this.Invoke("Atr_GetDataByName", new object[] {
                         AppSessionId,
@@ -900,7 +900,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_GetDataByWhere", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_GetDataByWhere", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_GetDataByWhere(string AppSessionId, int Com_id, string whereCondition) {
             object[] results = this.Invoke("Atr_GetDataByWhere", new object[] {
                         AppSessionId,
@@ -930,7 +930,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_Export", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_Export", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_Export(string AppSessionId, int Com_id, int Com_id_from, int[] listAtr_id) {
             object[] results = this.Invoke("Atr_Export", new object[] {
                         AppSessionId,
@@ -962,7 +962,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_InsertUpdateRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_InsertUpdateRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_InsertUpdateRecord(string AppSessionId, int Com_id, ref nordetraCompany.TDmsAtrDataTable dataTableAtr, bool unMapIt) {
             object[] results = this.Invoke("Atr_InsertUpdateRecord", new object[] {
                         AppSessionId,
@@ -995,7 +995,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Atr_DeleteRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Atr_DeleteRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Atr_DeleteRecord(string AppSessionId, int Com_id, int Atr_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("Atr_DeleteRecord", new object[] {
                         AppSessionId,
@@ -1027,7 +1027,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_IsExisting", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_IsExisting", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_IsExisting(string AppSessionId, int Com_id, int Doctype_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("Doctype_IsExisting", new object[] {
                         AppSessionId,
@@ -1059,7 +1059,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_InsertUpdateRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_InsertUpdateRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_InsertUpdateRecord(string AppSessionId, int Com_id, ref nordetraCompany.TDmsDoctypeDataTable dataTableDoctype) {
             object[] results = this.Invoke("Doctype_InsertUpdateRecord", new object[] {
                         AppSessionId,
@@ -1090,7 +1090,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_UpdateDetails", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_UpdateDetails", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_UpdateDetails(string AppSessionId, int Com_id, ref nordetraCompany.TDmsDoctypeDataTable dataTableDoctype, nordetraCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr) {
             object[] results = this.Invoke("Doctype_UpdateDetails", new object[] {
                         AppSessionId,
@@ -1123,7 +1123,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_DeleteRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_DeleteRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_DeleteRecord(string AppSessionId, int Com_id, int Doctype_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("Doctype_DeleteRecord", new object[] {
                         AppSessionId,
@@ -1155,7 +1155,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetLastOrderNumber", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetLastOrderNumber", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetLastOrderNumber(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_GetLastOrderNumber", new object[] {
                         AppSessionId,
@@ -1185,7 +1185,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDoctypeProspect", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDoctypeProspect", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDoctypeProspect(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_GetDoctypeProspect", new object[] {
                         AppSessionId,
@@ -1215,7 +1215,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDoctypeAtr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDoctypeAtr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDoctypeAtr(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_GetDoctypeAtr", new object[] {
                         AppSessionId,
@@ -1245,7 +1245,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDoctypeArch", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDoctypeArch", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDoctypeArch(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_GetDoctypeArch", new object[] {
                         AppSessionId,
@@ -1275,7 +1275,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetData", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetData", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetData(string AppSessionId, int Com_id) {
             object[] results = this.Invoke("Doctype_GetData", new object[] {
                         AppSessionId,
@@ -1303,7 +1303,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDataByName", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDataByName", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDataByName(string AppSessionId, int Com_id, string Doctype_name) {
             object[] results = this.Invoke("Doctype_GetDataByName", new object[] {
                         AppSessionId,
@@ -1333,7 +1333,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDataByPk", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDataByPk", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDataByPk(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_GetDataByPk", new object[] {
                         AppSessionId,
@@ -1363,7 +1363,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_GetDataByWhere", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_GetDataByWhere", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_GetDataByWhere(string AppSessionId, int Com_id, string whereCondition) {
             object[] results = this.Invoke("Doctype_GetDataByWhere", new object[] {
                         AppSessionId,
@@ -1393,7 +1393,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_IsReferredByAnyFldr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_IsReferredByAnyFldr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_IsReferredByAnyFldr(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_IsReferredByAnyFldr", new object[] {
                         AppSessionId,
@@ -1423,7 +1423,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_IsReferredByAnyDoc", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_IsReferredByAnyDoc", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_IsReferredByAnyDoc(string AppSessionId, int Com_id, int Doctype_id) {
             object[] results = this.Invoke("Doctype_IsReferredByAnyDoc", new object[] {
                         AppSessionId,
@@ -1453,7 +1453,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/Doctype_Export", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/Doctype_Export", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode Doctype_Export(string AppSessionId, int Com_id, int Com_id_from, int[] listDoctype_id) {
             object[] results = this.Invoke("Doctype_Export", new object[] {
                         AppSessionId,
@@ -1485,7 +1485,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoArchive", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoArchive", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DoArchive(string CertificationKey) {
             object[] results = this.Invoke("DoArchive", new object[] {
                         CertificationKey});
@@ -1511,7 +1511,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/StopArchive", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/StopArchive", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string StopArchive(string CertificationKey) {
             object[] results = this.Invoke("StopArchive", new object[] {
                         CertificationKey});
@@ -1537,7 +1537,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_InsertUpdateRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_InsertUpdateRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_InsertUpdateRecord(string AppSessionId, int Com_id, ref nordetraCompany.TDmsDoctypeAtrDataTable dataTableDoctypeAtr) {
             object[] results = this.Invoke("DoctypeAtr_InsertUpdateRecord", new object[] {
                         AppSessionId,
@@ -1568,7 +1568,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_DeleteRecord", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_DeleteRecord", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_DeleteRecord(string AppSessionId, int Com_id, int DoctypeAtr_id, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ts) {
             object[] results = this.Invoke("DoctypeAtr_DeleteRecord", new object[] {
                         AppSessionId,
@@ -1600,7 +1600,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_GetDataByPk", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_GetDataByPk", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_GetDataByPk(string AppSessionId, int Com_id, int DoctypeAtr_id) {
             object[] results = this.Invoke("DoctypeAtr_GetDataByPk", new object[] {
                         AppSessionId,
@@ -1630,7 +1630,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_IsReferredByAnyDoc", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_IsReferredByAnyDoc", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_IsReferredByAnyDoc(string AppSessionId, int Com_id, int DoctypeAtr_id) {
             object[] results = this.Invoke("DoctypeAtr_IsReferredByAnyDoc", new object[] {
                         AppSessionId,
@@ -1660,7 +1660,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_IsReferredByArchExpr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_IsReferredByArchExpr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_IsReferredByArchExpr(string AppSessionId, int Com_id, int DoctypeAtr_id) {
             object[] results = this.Invoke("DoctypeAtr_IsReferredByArchExpr", new object[] {
                         AppSessionId,
@@ -1690,7 +1690,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_IsReferredByNamingExpr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_IsReferredByNamingExpr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_IsReferredByNamingExpr(string AppSessionId, int Com_id, int DoctypeAtr_id) {
             object[] results = this.Invoke("DoctypeAtr_IsReferredByNamingExpr", new object[] {
                         AppSessionId,
@@ -1720,7 +1720,7 @@ namespace dorbeRen.VELTEVIKDmsProxy {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dms.example/DoctypeAtr_IsReferredByValExpr", RequestNamespace="http://dms.example/", ResponseNamespace="http://dms.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DoctypeAtr_IsReferredByValExpr", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DoctypeAtr_IsReferredByValExpr(string AppSessionId, int Com_id, int DoctypeAtr_id) {
             object[] results = this.Invoke("DoctypeAtr_IsReferredByValExpr", new object[] {
                         AppSessionId,
