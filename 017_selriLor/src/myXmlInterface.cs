@@ -799,7 +799,7 @@ namespace selriLor
 
             String Path = System.IO.Path.GetTempPath();
 
-            Program.swr = File.AppendText(Path + "\\nordetraSetupLog.txt");
+            Program.swr = File.AppendText(Path + "\\organiseitSetupLog.txt");
 
             return true;
         }
