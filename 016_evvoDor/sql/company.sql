@@ -49,7 +49,7 @@ GO
 CREATE TABLE oit_FolderForArchive (
   Folder_Rec_ID INT NOT NULL PRIMARY KEY,
   Usr_ID INT NOT NULL,
-  ArchiveDateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  Archive_DateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   CONSTRAINT FK_oit_FolderForArchive_001 FOREIGN KEY (Folder_Rec_ID) REFERENCES OIT_Folder (Rec_ID)
 )
 GO
@@ -132,7 +132,7 @@ GO
 CREATE TABLE oit_FileForArchive (
   File_Rec_Id INT NOT NULL PRIMARY KEY,
   Usr_ID INT NOT NULL,
-  ArchiveDateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  Archive_DateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   CONSTRAINT FK_oit_FileForArchive_001 FOREIGN KEY (File_Rec_Id) REFERENCES OIT_File (Rec_Id)
 )
 GO
@@ -203,7 +203,7 @@ CREATE TABLE TCmnDmnval (
   Dmnval_id INT AUTO_INCREMENT PRIMARY KEY,
   Dmn_id INT NOT NULL,
   Datatype_id INT NOT NULL,
-  val VARCHAR(4000) NULL,
+  valGeneric VARCHAR(4000) NULL,
   ts BINARY(8) NULL,
   CONSTRAINT FK_TCmnDmnval_Dmn FOREIGN KEY (Dmn_id) REFERENCES TCmnDmn (Dmn_id)
 )
@@ -486,7 +486,7 @@ CREATE PROCEDURE oit_sp_FolderAttachKeyword (IN ComId INT, IN LoginId INT, IN Is
 BEGIN
   IF NOT EXISTS (SELECT 1 FROM OIT_Folder_File_Keywords k WHERE k.Folder_Rec_Id = FolderRecId AND k.Keyword_Rec_ID = KeywordRecId) THEN
     INSERT INTO OIT_Folder_File_Keywords (Keyword_Rec_ID, Folder_Rec_Id, IsAuto, Usr_id) VALUES (KeywordRecId, FolderRecId, IsAuto, LoginId);
-    CALL oit_master.sp_oit_auditfolderaction1(LoginId, 32, ComId, FolderRecId,
+    CALL oit_master.sp_oit_auditfolderaction1(LoginId, 38, ComId, FolderRecId,
       CONCAT('Keyword <', (SELECT k.Keyword FROM OIT_Keyword k WHERE k.Rec_ID = KeywordRecId), '> attached to folder <',
              (SELECT f.Folder_Name FROM OIT_Folder f WHERE f.Rec_ID = FolderRecId), '>'), IsAuto);
   END IF;
@@ -496,7 +496,7 @@ CREATE PROCEDURE oit_sp_FileAttachKeyword (IN ComId INT, IN LoginId INT, IN IsAu
 BEGIN
   IF NOT EXISTS (SELECT 1 FROM OIT_Folder_File_Keywords k WHERE k.File_Rec_Id = FileRecId AND k.Keyword_Rec_ID = KeywordRecId) THEN
     INSERT INTO OIT_Folder_File_Keywords (Keyword_Rec_ID, File_Rec_Id, IsAuto, Usr_id) VALUES (KeywordRecId, FileRecId, IsAuto, LoginId);
-    CALL oit_master.sp_oit_auditfileaction1(LoginId, 33, ComId, FileRecId,
+    CALL oit_master.sp_oit_auditfileaction1(LoginId, 39, ComId, FileRecId,
       CONCAT('Keyword <', (SELECT k.Keyword FROM OIT_Keyword k WHERE k.Rec_ID = KeywordRecId), '> attached to file <',
              (SELECT f.File_Description FROM OIT_File f WHERE f.Rec_Id = FileRecId), '>'), IsAuto);
   END IF;

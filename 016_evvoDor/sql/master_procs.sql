@@ -51,22 +51,22 @@ CREATE PROCEDURE sp_oit_auditmodifyfolderproperty (IN usr_id_audit INT, IN actty
 INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Folder_rec_id1, Property_id, Property_val, Aud_desc, Aud_isauto)
 VALUES (actty_id, usr_id_audit, com_id, folder_rec_id1, property_id, property_val, aud_desc, aud_isauto)
 GO
--- Activates a user in a company (action type 9) and records it.
+-- Activates a user in a company (action type 15) and records it.
 CREATE PROCEDURE sp_oit_activateuser (IN Com_id INT, IN Usr_id INT, IN Usr_id_audit INT)
 BEGIN
   UPDATE ComUsr_CompanyUsers cu SET cu.ComUsr_isactive = 1 WHERE cu.Com_id = Com_id AND cu.Usr_id = Usr_id;
   INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Usr_id, Aud_desc, Aud_isauto)
-  SELECT 9, Usr_id_audit, Com_id, Usr_id,
+  SELECT 15, Usr_id_audit, Com_id, Usr_id,
          CONCAT('User <', IFNULL((SELECT u.Usr_login FROM Usr_Users u WHERE u.Usr_id = Usr_id), ''), '> activated in company <',
                 IFNULL((SELECT c.Com_nm FROM Com_Company c WHERE c.Com_id = Com_id), ''), '>'), 0;
 END
 GO
--- Inactivates a user in a company (action type 10) and records it.
+-- Inactivates a user in a company (action type 16) and records it.
 CREATE PROCEDURE sp_oit_inactivateuser (IN Com_id INT, IN Usr_id INT, IN Usr_id_audit INT)
 BEGIN
   UPDATE ComUsr_CompanyUsers cu SET cu.ComUsr_isactive = 0 WHERE cu.Com_id = Com_id AND cu.Usr_id = Usr_id;
   INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Usr_id, Aud_desc, Aud_isauto)
-  SELECT 10, Usr_id_audit, Com_id, Usr_id,
+  SELECT 16, Usr_id_audit, Com_id, Usr_id,
          CONCAT('User <', IFNULL((SELECT u.Usr_login FROM Usr_Users u WHERE u.Usr_id = Usr_id), ''), '> inactivated in company <',
                 IFNULL((SELECT c.Com_nm FROM Com_Company c WHERE c.Com_id = Com_id), ''), '>'), 0;
 END
@@ -86,7 +86,7 @@ BEGIN
        AND UsrFldOpr_UserFolderOperations.Rec_ID = Rec_id AND (Opr_id = '$' OR UsrFldOpr_UserFolderOperations.Opr_id = Opr_id);
   END IF;
   INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Usr_id, Folder_rec_id1, Aud_desc, Aud_isauto)
-  VALUES (26, Usr_id_Audit, Com_id, IF(GrpUsr_type = 'G', NULL, GrpUsr_id), Rec_id,
+  VALUES (43, Usr_id_Audit, Com_id, IF(GrpUsr_type = 'G', NULL, GrpUsr_id), Rec_id,
           CONCAT('Operation <', Opr_id, '> revoked from ', IF(GrpUsr_type = 'G', 'group <', 'user <'), GrpUsr_id, '> on folder <', Rec_id, '>'),
           IF(aud_isauto = '1', 1, 0));
 END
@@ -111,7 +111,7 @@ BEGIN
        AND UsrFldOpr_UserFolderOperations.Rec_ID = Rec_id AND (Rol_id = '$' OR UsrFldOpr_UserFolderOperations.Rol_id = Rol_id);
   END IF;
   INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Usr_id, Folder_rec_id1, Aud_desc, Aud_isauto)
-  VALUES (27, Usr_id_Audit, Com_id, IF(GrpUsr_type = 'G', NULL, GrpUsr_id), Rec_id,
+  VALUES (44, Usr_id_Audit, Com_id, IF(GrpUsr_type = 'G', NULL, GrpUsr_id), Rec_id,
           CONCAT('Role <', Rol_id, '> revoked from ', IF(GrpUsr_type = 'G', 'group <', 'user <'), GrpUsr_id, '> on folder <', Rec_id, '>'),
           IF(aud_isauto = '1', 1, 0));
 END
@@ -127,7 +127,7 @@ BEGIN
     SELECT rec_id
     UNION ALL
     SELECT f.Rec_ID FROM OIT_Folder f INNER JOIN t ON f.Folder_Parent = t.Rec_ID WHERE f.Com_id = com_id AND f.Rec_ID <> t.Rec_ID)
-  SELECT DISTINCT Rec_ID FROM t;
+  SELECT DISTINCT t.Rec_ID FROM t;
   DELETE FROM UsrFldOpr_UserFolderOperations WHERE UsrFldOpr_UserFolderOperations.Com_id = com_id AND UsrFldOpr_UserFolderOperations.Rec_ID IN (SELECT s.Rec_ID FROM tmp_subtree s);
   DELETE FROM UsrFldRol_UserFolderRoles WHERE UsrFldRol_UserFolderRoles.Com_id = com_id AND UsrFldRol_UserFolderRoles.Rec_ID IN (SELECT s.Rec_ID FROM tmp_subtree s);
   DELETE FROM UsrFld_UserFolders WHERE UsrFld_UserFolders.Com_id = com_id AND UsrFld_UserFolders.Rec_ID IN (SELECT s.Rec_ID FROM tmp_subtree s);
@@ -135,7 +135,7 @@ BEGIN
   DELETE FROM GrpFldRol_GroupFolderRoles WHERE GrpFldRol_GroupFolderRoles.Com_id = com_id AND GrpFldRol_GroupFolderRoles.Rec_ID IN (SELECT s.Rec_ID FROM tmp_subtree s);
   DELETE FROM GrpFld_GroupFolders WHERE GrpFld_GroupFolders.Com_id = com_id AND GrpFld_GroupFolders.Rec_ID IN (SELECT s.Rec_ID FROM tmp_subtree s);
   INSERT INTO Aud_Audit (Actty_id, Usr_id_audit, Com_id, Folder_rec_id1, Aud_desc, Aud_isauto)
-  VALUES (28, usr_id_audit, com_id, rec_id, CONCAT('All rights revoked from folder <', rec_id, '> and its sub folders'), aud_isauto);
+  VALUES (45, usr_id_audit, com_id, rec_id, CONCAT('All rights revoked from folder <', rec_id, '> and its sub folders'), aud_isauto);
   DROP TEMPORARY TABLE tmp_subtree;
   SET RETURN_VALUE = 0;
 END

@@ -31,12 +31,12 @@ INSERT INTO SlnApp_SolutionApplication (SlnVer_num, AppExeNm, AppVerMin, AppVerM
 SELECT '1.0.0.0', a.AppExeNm, '1.0.0.0', NULL FROM App_Application a
 GO
 INSERT INTO Actty_ActionType (Actty_id, Actty_nm) VALUES
-  (3, 'User logged in'), (6, 'User created'), (9, 'User activated in company'), (10, 'User inactivated in company'),
-  (11, 'User attached to company'), (12, 'Company created'), (13, 'Company login'), (14, 'Company logout'),
-  (24, 'Folder created'), (25, 'Folder moved'), (26, 'Operation revoked'), (27, 'Role revoked'), (28, 'All rights revoked from sub tree'),
-  (29, 'Folder archived'), (30, 'File archived'), (31, 'File inserted'), (32, 'Keyword attached to folder'),
-  (33, 'Keyword attached to file'), (34, 'Category added'), (35, 'Keyword added'), (36, 'Folder property modified'),
-  (37, 'File property modified'), (41, 'User password changed'), (42, 'User modified')
+  (3, 'User logged in'), (6, 'User created'), (8, 'Company created'), (9, 'Company login'), (10, 'Company logout'),
+  (11, 'User attached to company'), (15, 'User activated in company'), (16, 'User inactivated in company'),
+  (24, 'Folder created'), (25, 'Folder moved'), (26, 'Folder moved to recycle bin'), (31, 'File inserted'), (33, 'Category added'), (34, 'Keyword added'),
+  (36, 'Folder property modified'), (37, 'File property modified'), (38, 'Keyword attached to folder'),
+  (39, 'Keyword attached to file'), (41, 'User password changed'), (42, 'User modified'),
+  (43, 'Operation revoked'), (44, 'Role revoked'), (45, 'All rights revoked from sub tree'), (72, 'Archived')
 GO
 INSERT INTO Opr_Operations (Opr_id, Opr_nm) VALUES
   (1, 'View folder'), (2, 'Create folder'), (3, 'Full control'), (4, 'Rename folder'), (5, 'Insert file'),
