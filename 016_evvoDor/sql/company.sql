@@ -390,6 +390,24 @@ CREATE TABLE oit_imp_keyword (
   PRIMARY KEY (imp_rec_id, identity_col, category, att_id)
 )
 GO
+-- Import set-ups (005 TrdInfConfigurator): imp_rec_id is the PullId of the imports, folder_rec_id
+-- the folder the imported entities' folders go under.
+CREATE TABLE oit_imp_setup_dtls (
+  imp_rec_id INT AUTO_INCREMENT PRIMARY KEY,
+  imp_description VARCHAR(255) NULL,
+  folder_rec_id INT NULL,
+  template_rec_id INT NULL,
+  source_type VARCHAR(20) NULL,
+  source_database_nm VARCHAR(255) NULL,
+  fetch_type CHAR(1) NULL,
+  created_by INT NULL,
+  created_on DATETIME(3) NULL,
+  status_flag CHAR(1) NULL,
+  interface_type INT NULL,
+  icon_rec_id INT NULL,
+  imp_flg CHAR(1) NULL
+)
+GO
 -- Rows a "search within" narrows down (oit_sp_SearchWithin_*).
 CREATE TABLE oit_search_tmp (
   Session_Id VARCHAR(50) NOT NULL,
@@ -448,6 +466,12 @@ GO
 CREATE TRIGGER TDmsDocAtrValChar_i BEFORE INSERT ON TDmsDocAtrValChar FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
 GO
 CREATE TRIGGER TDmsDocAtrValDtti_i BEFORE INSERT ON TDmsDocAtrValDtti FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
+GO
+-- The template folders (everything below folder 3); the folders right under it are the groups.
+CREATE VIEW oit_folder_template AS
+SELECT f.Rec_ID, f.Folder_Name, f.Folder_Parent, CASE WHEN f.Folder_Parent = 3 THEN 'TEMPLATE_GROUP' ELSE 'TEMPLATE' END AS Folder_Type,
+       f.Icon_Rec_id, f.IsFolderName_Keyword, f.IsAdmin
+  FROM OIT_Folder f INNER JOIN oit_folder_matrix m ON m.child_rec_id = f.Rec_ID AND m.parent_rec_id = 3
 GO
 -- Company procedures. Parameter names are the code's (@x -> x); columns are always qualified
 -- because a parameter hides a column of the same name. A last OUT parameter RETURN_VALUE is the
@@ -746,8 +770,8 @@ END
 GO
 -- Applies an import batch (the oit_imp_temp rows of imp_rec_id) to the folder tree, in passes:
 -- 0) a FOLDER_NAME row without att_id creates (or renames) the folder of entity identity_col under
---    the push's root folder (the folder whose Psh_id is imp_rec_id and whose Atr_id is empty;
---    folder 1 when there is none), recorded in oit_imp_fld_other_attribute as FOLDER_NAME;
+--    the import's folder (oit_imp_setup_dtls.folder_rec_id, else the folder whose Psh_id is
+--    imp_rec_id and whose Atr_id is empty, else folder 1), recorded in oit_imp_fld_other_attribute as FOLDER_NAME;
 -- 1) (only when with_sub = 1) a FOLDER_NAME row with att_id creates the sub-folder att_id under
 --    the entity's folder, recorded as FOLDER_NAME_1;
 -- 2) a KEYWORD row puts keyword att_value of category att_catg on the entity's folder, creating
@@ -768,7 +792,10 @@ BEGIN
   DECLARE v_kwd INT;
   DECLARE v_roottype VARCHAR(20);
   SET v_root = NULL;
-  SELECT MIN(f.Rec_ID) INTO v_root FROM OIT_Folder f WHERE f.Psh_id = imp_rec_id AND IFNULL(f.Atr_id, '') = '' AND f.Mark_For_Delete = 0;
+  SELECT s.folder_rec_id INTO v_root FROM oit_imp_setup_dtls s WHERE s.imp_rec_id = imp_rec_id;
+  IF v_root IS NULL THEN
+    SELECT MIN(f.Rec_ID) INTO v_root FROM OIT_Folder f WHERE f.Psh_id = imp_rec_id AND IFNULL(f.Atr_id, '') = '' AND f.Mark_For_Delete = 0;
+  END IF;
   SET v_root = IFNULL(v_root, 1);
   SELECT f.Folder_Type INTO v_roottype FROM OIT_Folder f WHERE f.Rec_ID = v_root;
   SET v_pass = 0;

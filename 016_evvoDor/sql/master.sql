@@ -395,7 +395,7 @@ CREATE TABLE PshDtls_PushDetails (
   Com_id INT NULL,
   Rec_ID INT NULL,
   PshDtls_rec_id_tmplt INT NULL,
-  PshDtls_fldclr VARCHAR(50) NULL,
+  PshDtls_fldclr INT NULL,
   Imp_rec_id INT NULL,
   PshDtls_isactive TINYINT(1) NOT NULL DEFAULT 1,
   PRIMARY KEY (WinFld_id, TrdApp_id, TrdEty_id, TrdPrtyDb_id),
