@@ -220,3 +220,25 @@ namespace evvoDor.nordetraCompanyTableAdapters {
         }
     }
 }
+
+namespace evvoDor.nordetraCompanyTableAdapters {
+    public partial class TCmnDmnTableAdapter : OITTableAdapter {
+        protected override string SelectCommandText {
+            get { return "SELECT mt.Dmn_id, mt.Dmn_name, mt.Datatype_id, mt.ts FROM TCmnDmn AS mt"; }
+        }
+
+        public virtual int Update(nordetraCompany.TCmnDmnDataTable dataTable) {
+            return this.Update(dataTable, "TCmnDmn", "Dmn_id", "ts", "Dmn_name", "Datatype_id");
+        }
+    }
+
+    public partial class TCmnDmnvalTableAdapter : OITTableAdapter {
+        protected override string SelectCommandText {
+            get { return "SELECT mt.Dmnval_id, mt.Dmn_id, mt.Datatype_id, mt.valGeneric, mt.ts FROM TCmnDmnval AS mt"; }
+        }
+
+        public virtual int Update(nordetraCompany.TCmnDmnvalDataTable dataTable) {
+            return this.Update(dataTable, "TCmnDmnval", "Dmnval_id", "ts", "Dmn_id", "Datatype_id", "valGeneric");
+        }
+    }
+}
