@@ -456,9 +456,9 @@ namespace sysaVo
             for (int index = 0; index < Application.OpenForms.Count; index++)
             {
                 Form frm = Application.OpenForms[index];
-                if (frm is sysaVo)
+                if (frm is nordetraInstaller)
                 {
-                    sysaVo InsWizDb = frm as sysaVo;
+                    nordetraInstaller InsWizDb = frm as nordetraInstaller;
                     if (InsWizDb.etbxOS.Text != "")
                         return InsWizDb.etbxOS.Text;
                 }
