@@ -4,9 +4,9 @@ using Microsoft.SqlServer.Dts.Runtime;
 
 namespace SSIS10
 {
-    public partial class OITSsis_CSV
+    public partial class VELTEVIKSsis_CSV
     {
-        public OITSsis_CSV()
+        public VELTEVIKSsis_CSV()
         {
 
         }
@@ -26,7 +26,7 @@ namespace SSIS10
         {
             // Helper failures come back already tagged with their own method name, so the returned
             // text nests, e.g.
-            // "Error:<OITSsis_Csv.SsisMainCSV>Error:<OITSsis_CSV.CreatePackage>...".
+            // "Error:<OITSsis_Csv.SsisMainCSV>Error:<VELTEVIKSsis_CSV.CreatePackage>...".
             try
             {
                 // Instantiate the package object
@@ -160,7 +160,7 @@ namespace SSIS10
             }
             catch (Exception e)
             {
-                var e1 = new Exception("Error:<OITSsis_CSV.CreatePackage>" + e.Message);
+                var e1 = new Exception("Error:<VELTEVIKSsis_CSV.CreatePackage>" + e.Message);
                 throw e1;
             }
 
@@ -192,7 +192,7 @@ namespace SSIS10
             }
             catch (Exception e)
             {
-                var e1 = new Exception("Error:<OITSsis_CSV.CreateFlatFileConnection>" + e.Message);
+                var e1 = new Exception("Error:<VELTEVIKSsis_CSV.CreateFlatFileConnection>" + e.Message);
                 throw e1;
             }
 
@@ -302,7 +302,7 @@ namespace SSIS10
             }
             catch (Exception e)
             {
-                var e1 = new Exception("Error:<OITSsis_CSV.CreateSourceColumns>" + e.Message);
+                var e1 = new Exception("Error:<VELTEVIKSsis_CSV.CreateSourceColumns>" + e.Message);
                 throw e1;
             }
         }
@@ -324,7 +324,7 @@ namespace SSIS10
             }
             catch (Exception e)
             {
-                var e1 = new Exception("Error:<OITSsis_CSV.CreateDestDbConnection>" + e.Message);
+                var e1 = new Exception("Error:<VELTEVIKSsis_CSV.CreateDestDbConnection>" + e.Message);
                 throw e;
             }
         }
@@ -480,7 +480,7 @@ namespace SSIS10
             }
             catch (Exception e)
             {
-                Exception e1 = new Exception("Error:<OITSsis_CSV.ConfigureSourceComponent>" + e.Message);
+                Exception e1 = new Exception("Error:<VELTEVIKSsis_CSV.ConfigureSourceComponent>" + e.Message);
                 throw e1;
             }
         }
@@ -631,7 +631,7 @@ namespace SSIS10
             catch (Exception e)
             {
                 Exception e1 =
-                        new Exception("Error:<OITSsis_CSV.ConfigureDerivedColumnComponent>" + e.Message);
+                        new Exception("Error:<VELTEVIKSsis_CSV.ConfigureDerivedColumnComponent>" + e.Message);
                 throw e1;
             }
         }
@@ -688,37 +688,37 @@ namespace SSIS10
                     // identity_col, Attribute_Value to att_value, att_id to att_id.
                     if (inColumn.Name.ToUpper() == "IMP_REC_ID")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "imp_rec_id");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "imp_rec_id");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
 
                     if (inColumn.Name.ToUpper() == "ATTRIBUTE_TYPE")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_catg");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_catg");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
 
                     if (inColumn.Name.ToUpper() == "QUERY_FLG")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_type");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_type");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
 
                     if (inColumn.Name.ToUpper() == "SOURCE_DB_ID_COL")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "identity_col");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "identity_col");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
 
                     if (inColumn.Name.ToUpper() == "ATTRIBUTE_VALUE")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_value");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_value");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
 
                     if (inColumn.Name.ToUpper() == "ATT_ID")
                     {
-                        var inMDColumn = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_id");
+                        var inMDColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_id");
                         instOleDB.MapInputColumn(destinationComponent.InputCollection[0].ID, inColumn.ID, inMDColumn.ID);
                     }
                     #endregion
@@ -729,7 +729,7 @@ namespace SSIS10
             catch (Exception e)
             {
                 Exception e1 =
-                       new Exception("Error:<OITSsis_CSV.ConfigureDataDestinationComponent>" + e.Message);
+                       new Exception("Error:<VELTEVIKSsis_CSV.ConfigureDataDestinationComponent>" + e.Message);
                 throw e1;
             }
         }

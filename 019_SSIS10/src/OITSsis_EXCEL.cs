@@ -22,13 +22,13 @@ using DataType = Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType;
 namespace SSIS10
 {
 
-    public partial class OITSsis_EXCEL
+    public partial class VELTEVIKSsis_EXCEL
     {
         #region Constructor
         /// <summary>
         /// OITSsis Entry Method
         /// </summary>
-        public OITSsis_EXCEL()
+        public VELTEVIKSsis_EXCEL()
         {
         }
         #endregion
@@ -177,9 +177,9 @@ namespace SSIS10
             {
                 // Failures never leave this method, and callers get either the text "true" or a
                 // message starting with "Error:". Each helper adds its own tag, so a failure reads
-                // like "Error:<OITSsis_EXCEL.SsisMainExcel>Error:<OITSsis_EXCEL.CreatePackage>"
+                // like "Error:<VELTEVIKSsis_EXCEL.SsisMainExcel>Error:<VELTEVIKSsis_EXCEL.CreatePackage>"
                 // followed by the first message.
-                RtnVal = "Error:<OITSsis_EXCEL.SsisMainExcel>" + ex.Message;
+                RtnVal = "Error:<VELTEVIKSsis_EXCEL.SsisMainExcel>" + ex.Message;
             }
             return RtnVal;
         }
@@ -265,7 +265,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.CreatePackage>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.CreatePackage>" + ex.Message);
                 throw ex1;
             }
 
@@ -297,7 +297,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.CreateExcelFileConnection>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.CreateExcelFileConnection>" + ex.Message);
                 throw ex1;
             }
 
@@ -323,7 +323,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.CreateDestDbConnection>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.CreateDestDbConnection>" + ex.Message);
                 throw ex1;
             }
         }
@@ -502,7 +502,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.ConfigureSourceComponent>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.ConfigureSourceComponent>" + ex.Message);
                 throw ex1;
             }
         }
@@ -692,7 +692,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.ConfigureDerivedColumnComponent>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.ConfigureDerivedColumnComponent>" + ex.Message);
                 throw ex1;
             }
 
@@ -752,32 +752,32 @@ namespace SSIS10
                     // matches ATT_ID.
                     if (col.Name.ToUpper() == "IMP_REC_ID")
                     {
-                        IDTSExternalMetadataColumn100 col11 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "imp_rec_id");
+                        IDTSExternalMetadataColumn100 col11 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "imp_rec_id");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col11.ID);
                     }
                     if (col.Name.ToUpper() == "ATTRIBUTE_TYPE")
                     {
-                        IDTSExternalMetadataColumn100 col12 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_catg");
+                        IDTSExternalMetadataColumn100 col12 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_catg");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col12.ID);
                     }
                     if (col.Name.ToUpper() == "QUERY_FLG")
                     {
-                        IDTSExternalMetadataColumn100 col13 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_type");
+                        IDTSExternalMetadataColumn100 col13 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_type");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col13.ID);
                     }
                     if (col.Name.ToUpper() == "IDENTITY_COL")
                     {
-                        IDTSExternalMetadataColumn100 col14 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "identity_col");
+                        IDTSExternalMetadataColumn100 col14 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "identity_col");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col14.ID);
                     }
                     if (col.Name.ToUpper() == "ATTRIBUTE_VALUE")
                     {
-                        IDTSExternalMetadataColumn100 col14 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_value");
+                        IDTSExternalMetadataColumn100 col14 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_value");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col14.ID);
                     }
                     if (col.Name.ToUpper() == "ATT_ID")
                     {
-                        IDTSExternalMetadataColumn100 col15 = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_id");
+                        IDTSExternalMetadataColumn100 col15 = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "att_id");
                         instance.MapInputColumn(destinationComponent.InputCollection[0].ID, col.ID, col15.ID);
                     }
                 }
@@ -786,7 +786,7 @@ namespace SSIS10
             }
             catch (Exception ex)
             {
-                Exception ex1 = new Exception("Error:<OITSsis_EXCEL.ConfigureDataDestinationComponent>" + ex.Message);
+                Exception ex1 = new Exception("Error:<VELTEVIKSsis_EXCEL.ConfigureDataDestinationComponent>" + ex.Message);
                 throw ex1;
             }
         }

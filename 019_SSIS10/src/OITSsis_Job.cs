@@ -15,7 +15,7 @@ namespace SSIS10
     /// Except for Oit_WebUser, each method returns the text "true" or an "Error:&lt;...&gt;"
     /// message instead of throwing, so callers must check the returned string.
     /// </summary>
-    public class OITSsis_Job
+    public class VELTEVIKSsis_Job
     {
         // Doubles single quotes so a value can sit inside a SQL string literal.
         private static string SqlText(string value)
@@ -50,7 +50,7 @@ namespace SSIS10
             try
             {
                 //Connecting Database        
-                cnadmin = OITUtility.PrepareConnection("oit_master");
+                cnadmin = VELTEVIKUtility.PrepareConnection("oit_master");
                 cmd = new SqlCommand("sp_helpuser", cnadmin);
                 cmd.CommandType = CommandType.StoredProcedure;
                 dr = cmd.ExecuteReader();
@@ -94,7 +94,7 @@ namespace SSIS10
             // Windows authentication, so every statement runs as the identity of the process. The
             // catalog is msdb because all the Agent procedures and tables used here live there.
             connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
             cnn = new ADODB.Connection();
             cnn.ConnectionString = connectionString;
@@ -121,7 +121,7 @@ namespace SSIS10
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisCreate_JOB>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB>"+ex.Message;
 		}
 	}
    
@@ -140,7 +140,7 @@ namespace SSIS10
             ADODB.Connection cnn;
            
             connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
             cnn = new ADODB.Connection();
             cnn.ConnectionString = connectionString;
@@ -189,7 +189,7 @@ namespace SSIS10
         }
         catch (Exception ex)
         {
-			return "Error:<OITSsis_Job.SsisCreate_JOB_Shd>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Shd>"+ex.Message;
         }
     }
 
@@ -205,7 +205,7 @@ namespace SSIS10
 
 			cnn=null;
 			connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
 			cnn = new ADODB.Connection();
 			cnn.ConnectionString = connectionString;
@@ -237,7 +237,7 @@ namespace SSIS10
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisCreate_JOB_Step1>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Step1>"+ex.Message;
 		}
 	}
 
@@ -253,7 +253,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 
 			
 			connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
 			cnn = new ADODB.Connection();
 			cnn.ConnectionString = connectionString;
@@ -269,7 +269,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisCreate_JOB_Server>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Server>"+ex.Message;
 		}
 	}
 
@@ -285,7 +285,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 			string strjobid;
 
 			connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
 			cnn = new ADODB.Connection();
 			cnn.ConnectionString = connectionString;
@@ -303,7 +303,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisEnable_JOB>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisEnable_JOB>"+ex.Message;
 		}
 	}
 
@@ -322,7 +322,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 
 
 			connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
 			cnn = new ADODB.Connection();
 			cnn.ConnectionString = connectionString;
@@ -341,7 +341,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisDisable_JOB>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisDisable_JOB>"+ex.Message;
 		}
 	}
 
@@ -360,7 +360,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 
 
 			connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
 			cnn = new ADODB.Connection();
 			cnn.ConnectionString = connectionString;
@@ -378,7 +378,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		}
 		catch(Exception ex)
 		{
-			return "Error:<OITSsis_Job.SsisDelete_JOB>"+ex.Message;
+			return "Error:<VELTEVIKSsis_Job.SsisDelete_JOB>"+ex.Message;
 		}
 	}
     
@@ -395,7 +395,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
             string strSqlVrsn;
             string strjobid;
             connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
-                               "Data Source=" + OITUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
+                               "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
                                "Integrated Security=SSPI";
             cnn = new ADODB.Connection();
             cnn.ConnectionString = connectionString;
@@ -410,7 +410,7 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
         }
         catch (Exception ex)
         {
-            return "Error:<OITSsis_Job.SQL_Version>" + ex.Message;
+            return "Error:<VELTEVIKSsis_Job.SQL_Version>" + ex.Message;
         }
     }
 	}

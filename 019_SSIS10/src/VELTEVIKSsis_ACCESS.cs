@@ -12,8 +12,8 @@ namespace SSIS10
         #region "Main"
         /// <summary>
         /// Builds the package and saves it to DestSrvName. It returns "true" on success or an
-        /// "Error:" string, and never throws. InfTy 1 picks the Sp_VELTEVIK_IMP step; InfTy 2 adds
-        /// the att_id column on every stage; any other value gets veltevik_sp_imp_1 and no att_id.
+        /// "Error:" string, and never throws. InfTy 1 picks the Sp_OIT_IMP step; InfTy 2 adds
+        /// the att_id column on every stage; any other value gets oit_sp_imp_1 and no att_id.
         /// </summary>
         public static string SsisMainACCESS(string AppSessionId, string Pack_Name, int PackId, string PackQry, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string Source_type, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, int InfTy)
         {
@@ -80,8 +80,8 @@ namespace SSIS10
 
         /// <summary>
         /// Adds the variables and the two Execute SQL tasks. Every command is built from PackId;
-        /// for PackId 42 the delete is "Delete from veltevik_imp_temp where imp_rec_id =  42" and
-        /// the procedure call is "Sp_VELTEVIK_IMP 42". PackId is an int, so only digits reach the
+        /// for PackId 42 the delete is "Delete from oit_imp_temp where imp_rec_id =  42" and
+        /// the procedure call is "Sp_OIT_IMP 42". PackId is an int, so only digits reach the
         /// SQL text.
         /// </summary>
         private static void CreatePackage(ref Package package, ref Executable ExecuteSqlTask, ref Executable ExecuteSQLStoreProcedureTask, string Pack_Name, int PackId, int InfTy)
@@ -97,10 +97,10 @@ namespace SSIS10
                 package.DelayValidation = true;
                 package.PackageType = DTSPackageType.DTSDesigner100;
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id =  " + PackId);
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id =  " + PackId);
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
 
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
 
                 // The task's Connection is a connection manager name, and it must match the Name
                 // set in CreateDestDbConnection exactly.
@@ -508,7 +508,7 @@ namespace SSIS10
         #region "ConfigureDataDestinationComponent"
 
         /// <summary>
-        /// Points the destination at veltevik_imp_temp and maps derived columns to table columns by
+        /// Points the destination at oit_imp_temp and maps derived columns to table columns by
         /// name. AcquireConnections and ReinitializeMetaData read the table's columns from the live
         /// server, so the table must exist and be reachable while the package is built.
         /// </summary>
@@ -524,7 +524,7 @@ namespace SSIS10
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManagerID = destinationDatabaseConnectionManager.ID;
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManager =
                     DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
-                instance.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                instance.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
                 // External metadata columns only appear after the connection is acquired and the
                 // metadata is reinitialized. The mapping below depends on them.
                 instance.AcquireConnections(null);

@@ -59,7 +59,7 @@ namespace SSIS10
                     //  Precedence Constraints
                     */
                     precedenceConstraint = package.PrecedenceConstraints.Add(ExecuteSqlTask, dataFlow);
-                    // The delete of existing veltevik_imp_temp rows for this imp_rec_id must
+                    // The delete of existing oit_imp_temp rows for this imp_rec_id must
                     // succeed before the data flow loads new ones. Rerunning the same PackId
                     // therefore replaces its rows rather than adding duplicates.
                     precedenceConstraint.Value = DTSExecResult.Success;
@@ -94,8 +94,8 @@ namespace SSIS10
     
           /// <summary>
           /// Builds the package, its read-only User variables, and two Execute SQL tasks against
-          /// the destination. With PackId 42, SQLStatement is "Delete from veltevik_imp_temp where
-          /// imp_rec_id = 42" and StoreProcedure is "Sp_VELTEVIK_IMP 42". ProtectionLevel
+          /// the destination. With PackId 42, SQLStatement is "Delete from oit_imp_temp where
+          /// imp_rec_id = 42" and StoreProcedure is "Sp_OIT_IMP 42". ProtectionLevel
           /// DontSaveSensitive keeps passwords out of the saved package.
           /// </summary>
           private static void CreatePackage(ref Package package, ref Executable ExecuteSqlTask, ref Executable ExecuteSQLStoreProcedureTask, string Pack_Name, int PackId, ref Executable ExecuteSQLStoreProcedureTask1,int InfTy)
@@ -113,9 +113,9 @@ namespace SSIS10
      
                         //create the prc variables----------------------------
                         package.Variables.Add("imp_rec_id", true, "User", PackId);
-                        package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id = " + PackId);
-                        package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
-                        package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                        package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id = " + PackId);
+                        package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
+                        package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
 
                         // Add the Execute SQL Task.////
                         ExecuteSqlTask = package.Executables.Add("STOCK:SQLTask");
@@ -140,8 +140,8 @@ namespace SSIS10
                         ExecuteSQLTask sqlTaskStore = thepackageEx.InnerObject as ExecuteSQLTask;
                         sqlTaskStore.Connection = "SSIS Connection Manager for Dest SQL";
                         sqlTaskStore.SqlStatementSourceType = SqlStatementSourceType.Variable;
-                        // InfTy 1 runs Sp_VELTEVIK_IMP. Every other value, including 2 and 0, runs
-                        // veltevik_sp_imp_1.
+                        // InfTy 1 runs Sp_OIT_IMP. Every other value, including 2 and 0, runs
+                        // oit_sp_imp_1.
                         if (InfTy == 1)
                         {
                             sqlTaskStore.SqlStatementSource = "StoreProcedure";
@@ -540,7 +540,7 @@ namespace SSIS10
     }
 
           /// <summary>
-          /// Binds the destination to veltevik_imp_temp, selects only the derived columns, and maps
+          /// Binds the destination to oit_imp_temp, selects only the derived columns, and maps
           /// each one to a table column by fixed names.
           /// </summary>
           private static void ConfigureDataDestinationComponent(ref CManagedComponentWrapper managedOleInstanceDestinationComponent, ref IDTSComponentMetaData100 destinationComponent, ref Package package, ref Dictionary<int, string> derivedLineageIdentifiers, ref ConnectionManager destinationDatabaseConnectionManager)
@@ -556,10 +556,10 @@ namespace SSIS10
                     destinationComponent.RuntimeConnectionCollection[0].ConnectionManagerID = destinationDatabaseConnectionManager.ID;
                     destinationComponent.RuntimeConnectionCollection[0].ConnectionManager = DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
 
-                    destinationInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                    destinationInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
                                 // The connection is acquired before ReinitializeMetaData because
                                 // reinitializing reads the column list of
-                                // [dbo].[veltevik_imp_temp] from the destination server. That
+                                // [dbo].[oit_imp_temp] from the destination server. That
                                 // server and table must therefore be reachable while the package
                                 // is being generated, not only when it runs.
                                 destinationInstance.AcquireConnections((object)null);

@@ -137,9 +137,9 @@ namespace SSIS10
                 package.PackageType = Microsoft.SqlServer.Dts.Runtime.DTSPackageType.DTSDesigner100;
 
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id = " + PackId);
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id = " + PackId);
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
 
                 // The script task is added first, but its place in the run order comes from the
                 // precedence constraints, not from the order it was added.
@@ -532,7 +532,7 @@ namespace SSIS10
                 CManagedComponentWrapper destInstance = managedOleInstanceDestinationComponent;
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManagerID = destinationDatabaseConnectionManager.ID;
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManager = DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
-                destInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                destInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
                 destInstance.AcquireConnections(null);
 
                 //Reinitialize the metadata.

@@ -56,14 +56,14 @@ namespace SSIS10
                         // null when the value is absent. Either way the next call throws, which
                         // sends the lookup to the other path.
                         localMachine = localMachine.OpenSubKey(@"software\\nordetra\\nordetra", false);
-                        SNA = localMachine.GetValue(@"veltevikDatabaseServer").ToString();
+                        SNA = localMachine.GetValue(@"oitDatabaseServer").ToString();
                     }
                     catch(Exception ex)
                     {
                         try
                         {
                             localMachine = Registry.LocalMachine.OpenSubKey(@"software\\WOW6432Node\\nordetra\\nordetra", false);
-                            SNA = localMachine.GetValue(@"veltevikDatabaseServer").ToString();
+                            SNA = localMachine.GetValue(@"oitDatabaseServer").ToString();
                         }
                         catch(Exception ex2)
                         {
@@ -76,14 +76,14 @@ namespace SSIS10
                     try
                     {
                         localMachine = localMachine.OpenSubKey(@"software\\WOW6432Node\\nordetra\\nordetra", false);
-                        SNA = localMachine.GetValue(@"veltevikDatabaseServer").ToString();
+                        SNA = localMachine.GetValue(@"oitDatabaseServer").ToString();
                     }
                     catch(Exception ex)
                     {
                         try
                         {
                             localMachine = Registry.LocalMachine.OpenSubKey(@"software\\nordetra\\nordetra", false);
-                            SNA = localMachine.GetValue(@"veltevikDatabaseServer").ToString();
+                            SNA = localMachine.GetValue(@"oitDatabaseServer").ToString();
                         }
                         catch(Exception ex2)
                         {

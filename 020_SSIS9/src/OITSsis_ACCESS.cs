@@ -15,7 +15,7 @@ using ADODB;
 
 namespace SSIS9
 {
-    public partial class OITSsis_ACCESS
+    public partial class VELTEVIKSsis_ACCESS
     {
         #region OIT Ssis Main --Input Rec
 
@@ -722,7 +722,7 @@ namespace SSIS9
                     if (inputColumn.Name.ToUpper() == "IMP_REC_ID")
                     {
                         //Create excolumn easy to query the external column by name.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                         "imp_rec_id");
                        //Maps each external metadata column to an input column
                         destinationDesigntTimeInstance.MapInputColumn(destinationComponent.InputCollection[0].ID, inputColumn.ID, exCol.ID);
@@ -733,7 +733,7 @@ namespace SSIS9
                     {
                         // Attribute_Type1 goes to att_catg. The compared names are upper-cased, so
                         // the case of derived column names does not matter.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                         "att_catg");
                         //Maps each external metadata column to an input column
                         destinationDesigntTimeInstance.MapInputColumn(destinationComponent.InputCollection[0].ID, inputColumn.ID,exCol.ID);
@@ -742,7 +742,7 @@ namespace SSIS9
                     else if (inputColumn.Name.ToUpper() == "QUERY_FLG1")
                     {
                         // Query_Flg1 goes to att_type.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                         "att_type");
                         destinationDesigntTimeInstance.MapInputColumn(destinationComponent.InputCollection[0].ID, inputColumn.ID,
                             exCol.ID);
@@ -751,7 +751,7 @@ namespace SSIS9
                     else if (inputColumn.Name.ToUpper() == "SOURCE_DB_ID_COL1")
                     {
                         // Source_Db_Id_Col1 goes to identity_col.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                             "identity_col");
                         destinationDesigntTimeInstance.MapInputColumn(destinationComponent.InputCollection[0].ID, inputColumn.ID,
                             exCol.ID);
@@ -760,7 +760,7 @@ namespace SSIS9
                     else if (inputColumn.Name.ToUpper() == "ATTRIBUTE_VALUE1")
                     {
                         // Attribute_Value1 goes to att_value.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                         "att_value");
                         destinationDesigntTimeInstance.MapInputColumn(
                             destinationComponent.InputCollection[0].ID, inputColumn.ID, exCol.ID);
@@ -770,7 +770,7 @@ namespace SSIS9
                     {
                         // This is reached only for InfTy 2, since the att_id derived column exists
                         // only then.
-                        var exCol = OITSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
+                        var exCol = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection,
                         "att_id");
                         destinationDesigntTimeInstance.MapInputColumn(
                             destinationComponent.InputCollection[0].ID, inputColumn.ID, exCol.ID);

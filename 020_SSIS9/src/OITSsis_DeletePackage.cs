@@ -3,10 +3,10 @@ using ADODB;
 namespace SSIS9
 {
 
-public class OITSsis_DeletePackage
+public class VELTEVIKSsis_DeletePackage
 {
 
-public OITSsis_DeletePackage()
+public VELTEVIKSsis_DeletePackage()
 {
 }
 
@@ -27,7 +27,7 @@ public static string SsisDelete_Package(string AppSessionId, string Pack_Name, s
 		
 		
 		string strConn;		
-		strConn = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + OITUtility.getDatabaseServer() +";Initial Catalog=msdb;Integrated Security=SSPI";
+		strConn = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() +";Initial Catalog=msdb;Integrated Security=SSPI";
 		oConn = new ADODB.Connection();
 		oConn.ConnectionString =  strConn;
 		oConn.Open(strConn, "", "", -1);        

@@ -102,9 +102,9 @@ namespace SSIS9
             {
               
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id =  " + PackId);
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id =  " + PackId);
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
 
                 
                 ExecuteSqlTask = package.Executables.Add("STOCK:SQLTask");
@@ -127,8 +127,8 @@ namespace SSIS9
                 ExecuteSQLTask storeProTask = taskHost1.InnerObject as ExecuteSQLTask;               
                 storeProTask.Connection = "SSIS Connection Manager for Dest SQL";
                 storeProTask.SqlStatementSourceType = SqlStatementSourceType.Variable;
-                // Only InfTy 1 runs Sp_VELTEVIK_IMP. Every other value, including 0 and 2, runs
-                // veltevik_sp_imp_1.
+                // Only InfTy 1 runs Sp_OIT_IMP. Every other value, including 0 and 2, runs
+                // oit_sp_imp_1.
                 if (InfTy == 1)
                 {
                     storeProTask.SqlStatementSource = "StoreProcedure";
@@ -689,7 +689,7 @@ namespace SSIS9
                 DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
             // This table must be the one the delete statement and the procedures use, or the
             // delete would clear rows in a different table from the one being loaded.
-            managedInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+            managedInstance.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
             try
             {
                 // A live connection to the destination is needed while the package is built.
@@ -725,7 +725,7 @@ namespace SSIS9
                     // Query_flg to att_type, and att_id to att_id.
                     if (input_column.Name.ToUpper() == "IMP_REC_ID")
                     {
-                        // The table column name passed here must exist in veltevik_imp_temp. Input
+                        // The table column name passed here must exist in oit_imp_temp. Input
                         // columns that match none of the names below stay selected but unmapped.
                         IDTSExternalMetadataColumn90 extColumn = VELTEVIKSsis_SQL.GetByName(destinationComponent.InputCollection[0].ExternalMetadataColumnCollection, "imp_rec_id");
                         managedInstance.MapInputColumn(destinationComponent.InputCollection[0].ID, input_column.ID, extColumn.ID);

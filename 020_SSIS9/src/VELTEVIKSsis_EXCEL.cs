@@ -147,9 +147,9 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
             {
                 #region Package & Variables
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id = " + PackId);
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id = " + PackId);
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
                 #endregion
 
                 #region Tasks
@@ -179,8 +179,8 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
 
                 DesExecuteSQLSPTask.Connection = "SSIS Connection Manager for Dest SQL";
                 DesExecuteSQLSPTask.SqlStatementSourceType = Microsoft.SqlServer.Dts.Tasks.ExecuteSQLTask.SqlStatementSourceType.Variable;
-                // InfTy 1 runs Sp_VELTEVIK_IMP. Every other value, including 2, runs
-                // veltevik_sp_imp_1.
+                // InfTy 1 runs Sp_OIT_IMP. Every other value, including 2, runs
+                // oit_sp_imp_1.
                 if (InfTy == 1)
                 {
 
@@ -589,7 +589,7 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
                 //Configure the Connection in the OLE DB Destination
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManagerID = destinationDatabaseConnectionManager.ID;
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManager = Microsoft.SqlServer.Dts.Runtime.DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
-                oleDestinationdWrapper.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                oleDestinationdWrapper.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
                 // ReinitializeMetaData reads the table's columns over the open connection, so the
                 // connection must be acquired first.
                 oleDestinationdWrapper.AcquireConnections(null);

@@ -57,7 +57,7 @@ namespace SSIS9
             try
             {
               
-                SqlConnection cnn = VELTEVIKUtility.PrepareConnection("veltevik_master");
+                SqlConnection cnn = VELTEVIKUtility.PrepareConnection("oit_master");
                 SqlCommand cmd = new SqlCommand("sp_helpuser", cnn);
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 

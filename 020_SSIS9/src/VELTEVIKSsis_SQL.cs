@@ -66,8 +66,8 @@ namespace SSIS9
 
         /// <summary>
         /// Builds the package, its batch variables and two Execute SQL tasks on the destination
-        /// connection. For PackId 42 the variables hold "Delete from veltevik_imp_temp where
-        /// imp_rec_id = 42", "Sp_VELTEVIK_IMP 42" and "veltevik_sp_imp_1 42". The number is
+        /// connection. For PackId 42 the variables hold "Delete from oit_imp_temp where
+        /// imp_rec_id = 42", "Sp_OIT_IMP 42" and "oit_sp_imp_1 42". The number is
         /// concatenated straight into the SQL text.
         /// </summary>
         private static void CreatePackage(ref Package package, ref Microsoft.SqlServer.Dts.Runtime.Executable ExecuteSqlTask, ref Microsoft.SqlServer.Dts.Runtime.Executable ExecuteSQLStoreProcedureTask, string Pack_Name, int PackId, ref Microsoft.SqlServer.Dts.Runtime.Executable ExecuteSQLStoreProcedureTask1, int InfTy)
@@ -83,9 +83,9 @@ namespace SSIS9
                 package.DelayValidation = true;
                 package.PackageType = DTSPackageType.DTSDesigner90;
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id = " + PackId + "");
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId + "");
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId + "");
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id = " + PackId + "");
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId + "");
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId + "");
                 // This task names the destination connection before it is added to the package.
                 // DelayValidation set above defers checking to run time. The Connection value must
                 // equal the Name given in CreateDestDbConnection.
@@ -106,7 +106,7 @@ namespace SSIS9
                 Microsoft.SqlServer.Dts.Tasks.ExecuteSQLTask.ExecuteSQLTask ES_T2 = taskHostDest.InnerObject as Microsoft.SqlServer.Dts.Tasks.ExecuteSQLTask.ExecuteSQLTask;
                 ES_T2.Connection = "SSIS Connection Manager for Dest SQL";
                 ES_T2.SqlStatementSourceType = Microsoft.SqlServer.Dts.Tasks.ExecuteSQLTask.SqlStatementSourceType.Variable;
-                // InfTy 1 runs Sp_VELTEVIK_IMP, and every other value runs veltevik_sp_imp_1. Both
+                // InfTy 1 runs Sp_OIT_IMP, and every other value runs oit_sp_imp_1. Both
                 // receive the batch number.
                 if (InfTy == 1)
                 {
@@ -456,7 +456,7 @@ namespace SSIS9
         }
 
         /// <summary>
-        /// Points the destination at [dbo].[veltevik_imp_temp], reads that table's columns and maps
+        /// Points the destination at [dbo].[oit_imp_temp], reads that table's columns and maps
         /// the derived columns onto them.
         /// </summary>
         private static void ConfigureDataDestinationComponent(ref CManagedComponentWrapper managedOleInstanceDestinationComponent,
@@ -473,7 +473,7 @@ namespace SSIS9
                 // The table name must be set before ReinitializeMetaData. That call reads the
                 // table's columns into the input's external metadata, which the mapping below
                 // looks up by name.
-                managedInstance1.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                managedInstance1.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
 
                 // Prepare the metadata for the destination.
 

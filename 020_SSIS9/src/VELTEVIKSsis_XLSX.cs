@@ -11,7 +11,7 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
  * Objects that we need to run
  * 1. ExcelSource
  * 2. Derived Column
- * 3. OLEDB Destination component mapped to the table [veltevik_imp_temp]
+ * 3. OLEDB Destination component mapped to the table [oit_imp_temp]
  * 4. ExceLFile connection
  * 5. DestinationDatabaseConnection
  * 6. DataFlow Task
@@ -189,10 +189,10 @@ namespace SSIS9
 
                 package.Variables.Add("imp_rec_id", true, "User", PackId);
 
-                package.Variables.Add("SQLStatement", true, "User", "Delete from veltevik_imp_temp where imp_rec_id = " + PackId);
+                package.Variables.Add("SQLStatement", true, "User", "Delete from oit_imp_temp where imp_rec_id = " + PackId);
 
-                package.Variables.Add("StoreProcedure", true, "User", "Sp_VELTEVIK_IMP " + PackId);
-                package.Variables.Add("storeProcedure1", true, "User", "veltevik_sp_imp_1 " + PackId);
+                package.Variables.Add("StoreProcedure", true, "User", "Sp_OIT_IMP " + PackId);
+                package.Variables.Add("storeProcedure1", true, "User", "oit_sp_imp_1 " + PackId);
 
                 ExecuteActivexTask = package.Executables.Add("STOCK:ActiveXScriptTask");
                 TaskHost ExecuteDOSTaskHost = ExecuteActivexTask as TaskHost;
@@ -228,8 +228,8 @@ namespace SSIS9
                 sqlStoredProcedureTask.Connection = "SSIS Connection Manager for Dest SQL";
                 sqlStoredProcedureTask.SqlStatementSourceType = SqlStatementSourceType.Variable;
 
-                // Interface type 1 runs Sp_VELTEVIK_IMP; every other value, not just 2, runs
-                // veltevik_sp_imp_1.
+                // Interface type 1 runs Sp_OIT_IMP; every other value, not just 2, runs
+                // oit_sp_imp_1.
                 if (InfTy == 1)
                 {
                     sqlStoredProcedureTask.SqlStatementSource = "StoreProcedure"; //variable Name
@@ -681,9 +681,9 @@ namespace SSIS9
                 // The destination only has the one input.
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManagerID = destinationDatabaseConnectionManager.ID;
                 destinationComponent.RuntimeConnectionCollection[0].ConnectionManager = DtsConvert.ToConnectionManager90(destinationDatabaseConnectionManager);
-                // The destination writes to [dbo].[veltevik_imp_temp], the same table the delete
+                // The destination writes to [dbo].[oit_imp_temp], the same table the delete
                 // statement clears.
-                inst.SetComponentProperty("BulkInsertTableName", "[dbo].[veltevik_imp_temp]");
+                inst.SetComponentProperty("BulkInsertTableName", "[dbo].[oit_imp_temp]");
                 // Reinitializes the metadata.
                 inst.AcquireConnections(null);
                 inst.ReinitializeMetaData();

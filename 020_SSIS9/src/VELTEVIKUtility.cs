@@ -40,7 +40,7 @@ namespace SSIS9
 
 
 		/// <summary>
-		/// Reads veltevikDatabaseServer from HKLM, trying the native key first and the WOW6432Node
+		/// Reads oitDatabaseServer from HKLM, trying the native key first and the WOW6432Node
 		/// key second on 32-bit, and the reverse on 64-bit.
 		/// </summary>
 		public static string getDatabaseServer()
@@ -56,14 +56,14 @@ namespace SSIS9
 					try
 					{
 						rk = rk.OpenSubKey(@"software\\nordetra\\nordetra", false);
-						RegValue = rk.GetValue("veltevikDatabaseServer").ToString();
+						RegValue = rk.GetValue("oitDatabaseServer").ToString();
 					}
 					catch (System.Exception)
 					{
 						try
 						{
 							rk = Registry.LocalMachine.OpenSubKey(@"software\\WOW6432Node\\nordetra\\nordetra", false);
-							RegValue = rk.GetValue("veltevikDatabaseServer").ToString();
+							RegValue = rk.GetValue("oitDatabaseServer").ToString();
 						}
 						catch (System.Exception ex)
 						{
@@ -78,14 +78,14 @@ namespace SSIS9
 					try
 					{
 						rk = rk.OpenSubKey(@"software\\WOW6432Node\\nordetra\\nordetra", false);
-						RegValue = rk.GetValue("veltevikDatabaseServer").ToString();
+						RegValue = rk.GetValue("oitDatabaseServer").ToString();
 					}
 					catch (System.Exception)
 					{
 						try
 						{
 							rk = Registry.LocalMachine.OpenSubKey(@"software\\nordetra\\nordetra", false);
-							RegValue = rk.GetValue("veltevikDatabaseServer").ToString();
+							RegValue = rk.GetValue("oitDatabaseServer").ToString();
 						}
 						catch (System.Exception ex)
 						{
