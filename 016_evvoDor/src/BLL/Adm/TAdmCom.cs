@@ -975,7 +975,7 @@ namespace evvoDor.BLL.Adm
 
         // The live row points back to the archive, so the live and archive rows reference each
         // other.
-        sqlStatementInsert                    = "UPDATE com_company SET archive_com_id = " + com_id + "where com_id = " + live_com_id;
+        sqlStatementInsert                    = "UPDATE com_company SET archive_com_id = " + com_id + " where com_id = " + live_com_id;
         sqlCommand2                           = new SqlCommand(@sqlStatementInsert, sqlConnection, sqlTransaction);
         sqlCommand2.ExecuteNonQuery();  
 
