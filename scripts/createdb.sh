@@ -3,9 +3,10 @@
 # oit_master with its procedures and seed rows, the first company's database, and the scripts
 # TAdmCom.CreateCompany / CreateCompanyArchive run (oit_master..db_database, archdb_archivedatabase).
 # Existing databases of these names are dropped first.
-# Settings (environment): MARIADB_SOCKET (default $RUN_DIR/mariadb/mysqld.sock, as scripts/sqlserver.sh),
-# MARIADB_USER (default root), COMPANY_DB (default oit_demo), COMPANY_NAME (default Demo),
-# COMPANY_ABR (default DEMO).
+# Settings (environment), as scripts/sqlserver.sh: MARIADB_SOCKET (default $RUN_DIR/mariadb/mysqld.sock),
+# MARIADB_USER / MARIADB_PASSWORD (default sqlserver / sqlserver); and COMPANY_DB (default oit_demo),
+# COMPANY_NAME (default Demo), COMPANY_ABR (default DEMO). sql_mode is the stand-in's
+# (MSSQL,NO_BACKSLASH_ESCAPES), so procedures made here and through the stand-in behave alike.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 source "$ROOT/scripts/env.sh"
@@ -14,7 +15,8 @@ MARIADB_SOCKET="${MARIADB_SOCKET:-${MARIADB_DIR:-$RUN_DIR/mariadb}/mysqld.sock}"
 COMPANY_DB="${COMPANY_DB:-oit_demo}"
 COMPANY_NAME="${COMPANY_NAME:-Demo}"
 COMPANY_ABR="${COMPANY_ABR:-DEMO}"
-db() { mariadb --socket="$MARIADB_SOCKET" -u"${MARIADB_USER:-root}" --init-command="SET sql_mode='MSSQL'" "$@"; }
+db() { mariadb --socket="$MARIADB_SOCKET" -u"${MARIADB_USER:-sqlserver}" -p"${MARIADB_PASSWORD:-sqlserver}" \
+  --init-command="SET sql_mode='MSSQL,NO_BACKSLASH_ESCAPES'" "$@"; }
 # A script file: statements separated by lines holding GO, run one by one.
 run() { { echo 'DELIMITER $$'; sed -e 's/\r$//' -e 's/^GO$/$$/' "$2"; } | db "$1"; }
 # The statements of a script as rows of a script table (Db_seq 10, 20, ...), comments before
@@ -32,7 +34,7 @@ for chunk in text.split('\nGO\n'):
     if not lines:
         continue
     seq += 10
-    stmt = '\n'.join(lines).replace('\\', '\\\\').replace("'", "''")
+    stmt = '\n'.join(lines).replace("'", "''")
     print("INSERT INTO %s (Db_seq, Db_script) VALUES (%d, '%s');" % (table, seq, stmt))
 PY
 }

@@ -23,6 +23,8 @@ CREATE TABLE OIT_Folder (
   Icon_Rec_id INT NULL,
   IsFolderName_Keyword TINYINT(1) NOT NULL DEFAULT 0,
   IsAdmin TINYINT(1) NOT NULL DEFAULT 0,
+  IsTemplate TINYINT(1) NOT NULL DEFAULT 0,
+  IsRecycle TINYINT(1) NOT NULL DEFAULT 0,
   Old_Parent_Folder INT NULL,
   Psh_id INT NULL,
   Atr_id VARCHAR(255) NULL,
@@ -420,6 +422,10 @@ GO
 CREATE TRIGGER OIT_Folder_ts_i BEFORE INSERT ON OIT_Folder FOR EACH ROW SET NEW.TimeStamp = UNHEX(LPAD(HEX(NEXTVAL(oit_rowversion)), 16, '0'))
 GO
 CREATE TRIGGER OIT_Folder_ts_u BEFORE UPDATE ON OIT_Folder FOR EACH ROW SET NEW.TimeStamp = UNHEX(LPAD(HEX(NEXTVAL(oit_rowversion)), 16, '0'))
+GO
+-- A folder made under the templates folder (3) or under a template is a template.
+CREATE TRIGGER OIT_Folder_template BEFORE INSERT ON OIT_Folder FOR EACH ROW
+SET NEW.IsTemplate = IFNULL((SELECT CASE WHEN p.Rec_ID = 3 OR p.IsTemplate = 1 THEN 1 ELSE 0 END FROM OIT_Folder p WHERE p.Rec_ID = NEW.Folder_Parent), 0)
 GO
 -- A new folder is live.
 CREATE TRIGGER OIT_Folder_live AFTER INSERT ON OIT_Folder FOR EACH ROW INSERT INTO OIT_FolderLive (Rec_ID) VALUES (NEW.Rec_ID)
@@ -890,8 +896,10 @@ GO
 INSERT INTO OIT_Icon (Rec_ID, icon_name) VALUES (1, 'Default')
 GO
 -- Folder 0 is inserted as 4 and renumbered, because an explicit 0 makes AUTO_INCREMENT number it.
-INSERT INTO OIT_Folder (Rec_ID, Folder_Name, Folder_Parent, Folder_Type, IsAdmin) VALUES
-  (1, 'nordetra', 0, 'ROOT', 1), (2, 'Recycle Bin', 0, 'RECYCLE', 1), (3, 'Templates', 0, 'TEMPLATES', 1), (4, 'Top', NULL, 'TOP', 1)
+INSERT INTO OIT_Folder (Rec_ID, Folder_Name, Folder_Parent, Folder_Type, IsAdmin, IsRecycle) VALUES
+  (1, 'nordetra', 0, 'ROOT', 1, 0), (2, 'Recycle Bin', 0, 'RECYCLE', 1, 1), (3, 'Templates', 0, 'TEMPLATES', 1, 0), (4, 'Top', NULL, 'TOP', 1, 0)
+GO
+UPDATE OIT_Folder SET IsTemplate = 1 WHERE Rec_ID = 3
 GO
 UPDATE OIT_Folder SET Rec_ID = 0 WHERE Rec_ID = 4
 GO
