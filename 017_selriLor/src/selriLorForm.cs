@@ -302,8 +302,11 @@ namespace selriLor
                 string lstrRunning = null;
                 foreach (myComponent lcomp in lalComponents)
                 {
+                    string lstrComponent = null;
                     if (lcomp.omyComponentInstallAction != myComponentInstallAction.None)
-                        lstrRunning += myXmlInterface.HaveAllComponentProcessesStopped(lcomp.omyComponentName.ToString(), lstrInstallDir, ltmp);
+                        lstrComponent = myXmlInterface.HaveAllComponentProcessesStopped(lcomp.omyComponentName.ToString(), lstrInstallDir, ltmp);
+                    if (lstrComponent != null)
+                        lstrRunning += lstrComponent;
                 }
                 if (lstrRunning == null)
                     return true;
