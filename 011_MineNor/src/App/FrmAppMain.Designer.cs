@@ -224,12 +224,12 @@ namespace MineNor.App
             // comUsrCompanyUsersBindingSource
             // 
             this.comUsrCompanyUsersBindingSource.DataMember = "ComUsr_CompanyUsers";
-            this.comUsrCompanyUsersBindingSource.DataSource = typeof(MineNor.OITAdmProxy.organiseitMaster);
+            this.comUsrCompanyUsersBindingSource.DataSource = typeof(MineNor.VELTEVIKAdmProxy.nordetraMaster);
             // 
             // comCompanyBindingSource
             // 
             this.comCompanyBindingSource.DataMember = "Com_Company";
-            this.comCompanyBindingSource.DataSource = typeof(MineNor.OITAdmProxy.organiseitMaster);
+            this.comCompanyBindingSource.DataSource = typeof(MineNor.VELTEVIKAdmProxy.nordetraMaster);
             // 
             // panelHeader
             // 

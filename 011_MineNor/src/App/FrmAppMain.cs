@@ -7,13 +7,13 @@ using MineNor.Bas;
 using MineNor.Cmn;
 using MineNor.Adm;
 using MineNor.Dms;
-using MineNor.OITAdmProxy;
+using MineNor.VELTEVIKAdmProxy;
 
 namespace MineNor.App
 {
     public partial class FrmAppMain : MineNor.Bas.FrmBasMdiParent
     {
-        private organiseitMaster.ComUsr_CompanyUsersDataTable dataTableComUsr;
+        private nordetraMaster.ComUsr_CompanyUsersDataTable dataTableComUsr;
 
         //Basic
         public FrmAppMain()
@@ -37,11 +37,11 @@ namespace MineNor.App
             {
                 statusLogin.Text = Program.loginUsr;
                 var result = Program.proxyAdm.Com_GetDataByPk(Program.loginComId);
-                var dt = new organiseitMaster.Com_CompanyDataTable();
+                var dt = new nordetraMaster.Com_CompanyDataTable();
                 object arg = dt;
                 // GetResult fills the table passed by reference from the SOAP result; arg refers
                 // to the same table object as dt, so dt is read afterwards.
-                OITCommunicator.GetResult(null, result, ref arg);
+                VELTEVIKCommunicator.GetResult(null, result, ref arg);
 
                 // Reads row 0 without a count check; an empty result for the company key throws,
                 // and the catch below reports it, leaving the company label at its designer text.
@@ -52,7 +52,7 @@ namespace MineNor.App
             }
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -74,7 +74,7 @@ namespace MineNor.App
 
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -92,7 +92,7 @@ namespace MineNor.App
 
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -113,7 +113,7 @@ namespace MineNor.App
             catch (Exception ex)
             {
 
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -130,7 +130,7 @@ namespace MineNor.App
 
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -146,7 +146,7 @@ namespace MineNor.App
 
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -191,7 +191,7 @@ namespace MineNor.App
             }
             catch (System.Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
 
         }
@@ -231,7 +231,7 @@ namespace MineNor.App
             }
             catch (System.Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 
@@ -247,7 +247,7 @@ namespace MineNor.App
             // confirm before they are closed; answering No leaves everything untouched.
             if (fc != null && fc.Count > 1)
             {
-               DialogResult result = OITMessenger.FlashMessage("20035");
+               DialogResult result = VELTEVIKMessenger.FlashMessage("20035");
 
                 if (result == DialogResult.No)
                 {
@@ -283,9 +283,9 @@ namespace MineNor.App
                 if (frmAdmCompany.DialogResult == DialogResult.OK)
                 {
                     var result = Program.proxyAdm.Com_GetDataByPk(Program.loginComId);
-                    var dt = new organiseitMaster.Com_CompanyDataTable();
+                    var dt = new nordetraMaster.Com_CompanyDataTable();
                     object arg = dt;
-                    OITCommunicator.GetResult(null, result, ref arg);
+                    VELTEVIKCommunicator.GetResult(null, result, ref arg);
 
                     statusCompany.Text = dt[0].Com_nm;
                 }
@@ -353,16 +353,16 @@ namespace MineNor.App
                 if (doExit)
                 {
                     var result = Program.proxyAdm.Com_GetDataByPk(Program.loginComId);
-                    var dt = new organiseitMaster.Com_CompanyDataTable();
+                    var dt = new nordetraMaster.Com_CompanyDataTable();
                     object arg = dt;
-                    OITCommunicator.GetResult(null, result, ref arg);
+                    VELTEVIKCommunicator.GetResult(null, result, ref arg);
 
                     statusCompany.Text = dt[0].Com_nm;
                 }
             }
             catch (Exception ex)
             {
-                OITMessenger.FlashMessage(ex);
+                VELTEVIKMessenger.FlashMessage(ex);
             }
         }
 

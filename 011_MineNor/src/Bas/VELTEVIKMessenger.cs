@@ -79,7 +79,7 @@ namespace MineNor.Bas
         /// Shows an exception in the error dialog and always returns OK, whatever the dialog
         /// returns.
         /// </summary>
-        public static DialogResult FlashMessage(Exception exc, FrmBasCore frmParent)
+        public static DialogResult FlashMessage(Exception exc, FrmBasCore frmParent = null)
         {
             FrmBasError frmBasError = new FrmBasError();
             Dictionary<string, object> dicArgs = new Dictionary<string, object>();
@@ -129,7 +129,7 @@ namespace MineNor.Bas
         /// the button the user pressed; each code reads only its own keys, so args may be null for
         /// codes that read none.
         /// </summary>
-        public static DialogResult FlashMessage(string AppMessageCode, Dictionary<string, object> args)
+        public static DialogResult FlashMessage(string AppMessageCode, Dictionary<string, object> args = null)
         {
             // Caption used on every box from this method.
             string ExecModule = "solleDor";

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MineNor.Bas;
-using MineNor.Sys;
 
 namespace MineNor.Cmn
 {

@@ -307,7 +307,6 @@ namespace MineNor.Cmn
             // 
             this.tCmnDmnBindingSource.DataMember = "TCmnDmn";
             this.tCmnDmnBindingSource.DataSource = typeof(MineNor.VELTEVIKCmnProxy.nordetraCompany);
-            this.tCmnDmnBindingSource.Sort = "Dmn_id";
             // 
             // tCmnDatatypeBindingSource
             // 
@@ -999,6 +998,7 @@ namespace MineNor.Cmn
                 result = dataTableDmn;
                 VELTEVIKCommunicator.GetResult(this, test, ref result);
                 tCmnDmnBindingSource.DataSource = dataTableDmn;
+                tCmnDmnBindingSource.Sort = "Dmn_id";
                 if (purposeForCalling == PurposeForCalling.Maintenance)
                 {
                     toolTipAttribute.SetToolTip(chkBox, "Select All Attributes for Export");
@@ -3020,7 +3020,7 @@ namespace MineNor.Cmn
 
         private void dataGridViewAtr_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewAtr.Controls.Find("checkboxHeader", true).Length > 0)
             {
                 System.Windows.Forms.CheckBox chk = ((System.Windows.Forms.CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0]));
                 Rectangle rect = dataGridViewAtr.GetCellDisplayRectangle(0, -1, true);

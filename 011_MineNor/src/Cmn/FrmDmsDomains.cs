@@ -6,8 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Text.RegularExpressions;
-using MineNor.VELTEVIKAdmProxy.nordetraMaster;
-using MineNor.VELTEVIKCmnProxy.nordetraCompany;
+using nordetraMaster = MineNor.VELTEVIKAdmProxy.nordetraMaster;
+using nordetraCompany = MineNor.VELTEVIKCmnProxy.nordetraCompany;
 using MineNor.Bas;
 using MineNor.Cmn;
 
@@ -3751,7 +3751,7 @@ namespace MineNor.Cmn
         private void dataGridViewDmn_Scroll(object sender, ScrollEventArgs e)
         {
             //make sure it is horizontal scrolling
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewDmn.Controls.Find("checkboxHeader", true).Length > 0)
             {
                 CheckBox headerbox = (CheckBox)dataGridViewDmn.Controls.Find("checkboxHeader", true)[0];
                 Rectangle rect = dataGridViewDmn.GetCellDisplayRectangle(0, -1, true);
@@ -3783,7 +3783,7 @@ namespace MineNor.Cmn
         {
             //make sure it is horizontal scrolling
 
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewDmnval.Controls.Find("checkboxDetail", true).Length > 0)
             {
                 CheckBox headerbox =(CheckBox) dataGridViewDmnval.Controls.Find("checkboxDetail", true)[0];
 

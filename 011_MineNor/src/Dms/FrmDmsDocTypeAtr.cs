@@ -670,7 +670,6 @@ namespace MineNor.Dms
             // 
             this.tDmsDoctypeAtrBindingSource.DataMember = "TDmsDoctypeAtr";
             this.tDmsDoctypeAtrBindingSource.DataSource = typeof(MineNor.VELTEVIKDmsProxy.nordetraCompany);
-            this.tDmsDoctypeAtrBindingSource.Sort = "orderNumber";
             // 
             // toolTipDocTypeAtr
             // 
@@ -3321,7 +3320,7 @@ namespace MineNor.Dms
 
         private void dataGridViewDocType_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewDocType.Controls.Find("checkboxHeader", true).Length > 0)
             {
                 CheckBox checkboxHeader = (CheckBox)dataGridViewDocType.Controls.Find("checkboxHeader", true)[0];
                 Rectangle rect =
@@ -3343,7 +3342,7 @@ namespace MineNor.Dms
 
         private void dataGridViewDocTypeAtr_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewDocTypeAtr.Controls.Find("checkboxDetail", true).Length > 0)
             {
                 CheckBox checkboxDetail = (CheckBox)dataGridViewDocTypeAtr.Controls.Find("checkboxDetail", true)[0];
                 Rectangle rect =

@@ -226,7 +226,7 @@ namespace MineNor.Dms
             // 
             // velteVikFolderBindingSource
             // 
-            this.velteVikFolderBindingSource.DataMember = "VELTEVIK_Folder";
+            this.velteVikFolderBindingSource.DataMember = "OIT_Folder";
             this.velteVikFolderBindingSource.DataSource = typeof(MineNor.VELTEVIKDmsProxy.nordetraCompany);
             // 
             // groupBoxBasicCriteria
@@ -672,13 +672,14 @@ namespace MineNor.Dms
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // The image art is not in the project: blank placeholders stand for the named images.
+            this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Key 32 h g.gif");
             // 
             // imageListFldrs
             // 
-            this.imageListFldrs.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListFldrs.ImageStream")));
+            for (int i = 0; i < 25; i++) this.imageListFldrs.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageListFldrs.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListFldrs.Images.SetKeyName(0, "00-paperclip.ICO");
             this.imageListFldrs.Images.SetKeyName(1, "01-site.ICO");

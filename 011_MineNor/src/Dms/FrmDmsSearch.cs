@@ -13,8 +13,8 @@ namespace MineNor.Dms
 {
     public partial class FrmDmsSearch : FrmBasChild
     {
-        private VELTEVIKDmsProxy.nordetraCompany.VELTEVIK_FolderDataTable dataTableFldr =
-            new VELTEVIKDmsProxy.nordetraCompany.VELTEVIK_FolderDataTable();
+        private VELTEVIKDmsProxy.nordetraCompany.OIT_FolderDataTable dataTableFldr =
+            new VELTEVIKDmsProxy.nordetraCompany.OIT_FolderDataTable();
 
         private enum Command : int
         {
@@ -987,7 +987,7 @@ namespace MineNor.Dms
 
         private void dataGridViewResults_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && dataGridViewResults.Controls.Find("checkboxHeader", true).Length > 0)
             {
                 CheckBox chkbox = (CheckBox)dataGridViewResults.Controls.Find("checkboxHeader", true)[0];
                 Rectangle rect = dataGridViewResults.GetCellDisplayRectangle(0, -1, true);

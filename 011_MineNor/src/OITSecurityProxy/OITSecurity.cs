@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace MineNor.OITSecurityProxy {
+namespace MineNor.VELTEVIKSecurityProxy {
     using System;
     using System.Web.Services;
     using System.Web.Services.Protocols;
@@ -9,7 +9,7 @@ namespace MineNor.OITSecurityProxy {
     using System.Data;
     
     
-    public partial class OITSecurity : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    public partial class VELTEVIKSecurity : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <summary>
         /// Starts the call and returns at once; the outcome arrives only through
@@ -50,13 +50,13 @@ namespace MineNor.OITSecurityProxy {
         /// dropped without notice, and so is any error.
         /// </summary>
         private void OnCreateModifyFolder_For_EntityOperationCompleted(object arg) {
-            if ((this.CreateModifyFolder_For_EntityCompleted != null)) {
+            if ((this.wm != null)) {
                 // InvokeAsync hands this callback its completion arguments; the cast fails for any
                 // other argument type.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A fault or transport failure arrives here in Error instead of being thrown.
                 // Cancelled and the caller's userState are passed through as received.
-                this.CreateModifyFolder_For_EntityCompleted(this, new CreateModifyFolder_For_EntityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wm(this, new CreateModifyFolder_For_EntityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -66,7 +66,7 @@ namespace MineNor.OITSecurityProxy {
         /// parameter, so renaming a parameter changes the message the service receives. The first
         /// string goes out as the SOAPAction header and has to match the one the service declares.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/CreateModifyFolder_For_Attribute", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Attribute", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string CreateModifyFolder_For_Attribute(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrAttributeIdPath, string lstrAttributeValuePath, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // Blocks the calling thread until the reply arrives or Timeout elapses; on the UI
             // thread the form stops responding meanwhile. A SOAP fault from the service surfaces
@@ -125,13 +125,13 @@ namespace MineNor.OITSecurityProxy {
         /// With no subscriber, the result and any error are discarded.
         /// </summary>
         private void OnCreateModifyFolder_For_AttributeOperationCompleted(object arg) {
-            if ((this.CreateModifyFolder_For_AttributeCompleted != null)) {
+            if ((this.wn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CreateModifyFolder_For_AttributeCompleted(this, new CreateModifyFolder_For_AttributeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wn(this, new CreateModifyFolder_For_AttributeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/ChangeEntityId", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeEntityId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ChangeEntityId(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityIdOld, string EntityIdNew, bool IsAuto) {
             // The old identifier precedes the new one. Both are strings, so swapping them compiles
             // and asks the service for the reverse rename.
@@ -166,13 +166,13 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnChangeEntityIdOperationCompleted(object arg) {
-            if ((this.ChangeEntityIdCompleted != null)) {
+            if ((this.wo != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ChangeEntityIdCompleted(this, new ChangeEntityIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wo(this, new ChangeEntityIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/ChangeSubFolderAttributeId", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeSubFolderAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ChangeSubFolderAttributeId(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityId, string AttributeIdOld, string AttributeIdNew) {
             // Unlike the other rename operations this one takes no Category and no IsAuto, so the
             // request has seven elements.
@@ -207,13 +207,13 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnChangeSubFolderAttributeIdOperationCompleted(object arg) {
-            if ((this.ChangeSubFolderAttributeIdCompleted != null)) {
+            if ((this.wp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ChangeSubFolderAttributeIdCompleted(this, new ChangeSubFolderAttributeIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wp(this, new ChangeSubFolderAttributeIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/ChangeAttributeId", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeId", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ChangeAttributeId(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, bool IsAuto) {
             // Category sits between EntityId and the old identifier. All three are strings, so a
             // misplaced value still compiles and is sent under the wrong element.
@@ -252,13 +252,13 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnChangeAttributeIdOperationCompleted(object arg) {
-            if ((this.ChangeAttributeIdCompleted != null)) {
+            if ((this.wq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ChangeAttributeIdCompleted(this, new ChangeAttributeIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wq(this, new ChangeAttributeIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/ChangeAttributeIdAndAddKeywordToDomain", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/ChangeAttributeIdAndAddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ChangeAttributeIdAndAddKeywordToDomain(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityId, string Category, string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto) {
             // Keyword sits between AttributeIdNew and IsAuto. The request has ten elements, one
             // more than ChangeAttributeId, and the order must stay in step with the parameter list
@@ -300,13 +300,13 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnChangeAttributeIdAndAddKeywordToDomainOperationCompleted(object arg) {
-            if ((this.ChangeAttributeIdAndAddKeywordToDomainCompleted != null)) {
+            if ((this.wr != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ChangeAttributeIdAndAddKeywordToDomainCompleted(this, new ChangeAttributeIdAndAddKeywordToDomainCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wr(this, new ChangeAttributeIdAndAddKeywordToDomainCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/AttachModifyKeyword", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AttachModifyKeyword", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string AttachModifyKeyword(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityId, string lstrKeywordId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // lstrKeywordId, lstrCategoryValue and lstrKeywordValue are all strings, so their
             // order here is the only thing tying each value to its element.
@@ -345,13 +345,13 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnAttachModifyKeywordOperationCompleted(object arg) {
-            if ((this.AttachModifyKeywordCompleted != null)) {
+            if ((this.ws != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AttachModifyKeywordCompleted(this, new AttachModifyKeywordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ws(this, new AttachModifyKeywordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/AddKeywordToDomain", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/AddKeywordToDomain", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string AddKeywordToDomain(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, string EntityId, string lstrAttributeId, string lstrCategoryValue, string lstrKeywordValue, bool IsAuto) {
             // Same layout as AttachModifyKeyword except that the fifth element carries
             // lstrAttributeId. Code switching between the two must pass an attribute id here, not
@@ -391,9 +391,9 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnAddKeywordToDomainOperationCompleted(object arg) {
-            if ((this.AddKeywordToDomainCompleted != null)) {
+            if ((this.wt != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AddKeywordToDomainCompleted(this, new AddKeywordToDomainCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wt(this, new AddKeywordToDomainCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -403,7 +403,7 @@ namespace MineNor.OITSecurityProxy {
         /// still compiles but sends them swapped. Only the path text is sent; no file bytes travel
         /// with this call.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/OITInsertFile", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITInsertFile", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string OITInsertFile(string CertificationKey, int loginusr_id, int lintOITComId, int lintOITRecId, string lstrFileNmPath, string lstrFileDesc, bool IsAuto) {
             // lstrFileNmPath and lstrFileDesc are both strings, so swapping them compiles and
             // stores the description as the path.
@@ -441,9 +441,9 @@ namespace MineNor.OITSecurityProxy {
         /// With no subscriber, the outcome of the file insert, including any error, is discarded.
         /// </summary>
         private void OnOITInsertFileOperationCompleted(object arg) {
-            if ((this.OITInsertFileCompleted != null)) {
+            if ((this.wu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.OITInsertFileCompleted(this, new OITInsertFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wu(this, new OITInsertFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -451,7 +451,7 @@ namespace MineNor.OITSecurityProxy {
         /// Returns one string per reply entry; the id array is sent as repeated elements in its own
         /// order.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/PrepareEmailList", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/PrepareEmailList", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string[] PrepareEmailList(string CertificationKey, int loginusr_id, int UsrEmlAc_id, string[] id) {
             object[] results = this.Invoke("PrepareEmailList", new object[] {
                         CertificationKey,
@@ -479,11 +479,11 @@ namespace MineNor.OITSecurityProxy {
         }
         
         private void OnPrepareEmailListOperationCompleted(object arg) {
-            if ((this.PrepareEmailListCompleted != null)) {
+            if ((this.wv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A fault arrives in Error; reading the result without checking it is the
                 // subscriber's responsibility.
-                this.PrepareEmailListCompleted(this, new PrepareEmailListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.wv(this, new PrepareEmailListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -493,7 +493,7 @@ namespace MineNor.OITSecurityProxy {
         /// missing field. The async overloads carry no such attribute, but their request layout is
         /// taken from this method, so they send nulls the same way.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/OITInsertEmail", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITInsertEmail", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string OITInsertEmail(string CertificationKey, int loginusr_id, int UsrEmlAc_id, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<int> lintOITComId, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<int> lintOITRecId, string lstrFileNmPath, string lstrFileDesc, string id, bool IsAuto) {
             // lintOITComId and lintOITRecId follow UsrEmlAc_id here. id is a single string in this
             // call, unlike the array taken by PrepareEmailList.
@@ -535,9 +535,9 @@ namespace MineNor.OITSecurityProxy {
         private void OnOITInsertEmailOperationCompleted(object arg) {
             // With no subscriber, the outcome of the e-mail insert, including any error, is
             // discarded.
-            if ((this.OITInsertEmailCompleted != null)) {
+            if ((this.ww != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.OITInsertEmailCompleted(this, new OITInsertEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ww(this, new OITInsertEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -546,7 +546,7 @@ namespace MineNor.OITSecurityProxy {
         /// grows with the size of ldsCtgKwd, and the service reads the tables by the names and
         /// columns given there.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docs-service.example/OITInsertFileWithCtgKwd", RequestNamespace="http://docs-service.example/", ResponseNamespace="http://docs-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/OITInsertFileWithCtgKwd", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string OITInsertFileWithCtgKwd(string CertificationKey, int loginusr_id, int lintOITComId, int lintOITRecId, string lstrFileNmPath, string lstrFileDesc, System.Data.DataSet ldsCtgKwd, bool IsAuto) {
             // The DataSet goes seventh, before IsAuto; otherwise the layout matches OITInsertFile.
             object[] results = this.Invoke("OITInsertFileWithCtgKwd", new object[] {

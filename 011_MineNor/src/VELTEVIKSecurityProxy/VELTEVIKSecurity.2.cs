@@ -632,25 +632,25 @@ namespace MineNor.VELTEVIKSecurityProxy {
         }
         
         /// <remarks/>
-        public event VELTEVIKInsertFileCompletedEventHandler VELTEVIKInsertFileCompleted {
+        public event OITInsertFileCompletedEventHandler OITInsertFileCompleted {
             // Same lock-free add for the file insert completion.
             add {
-                VELTEVIKInsertFileCompletedEventHandler current = this.wu;
-                VELTEVIKInsertFileCompletedEventHandler previous;
+                OITInsertFileCompletedEventHandler current = this.wu;
+                OITInsertFileCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertFileCompletedEventHandler updated = (VELTEVIKInsertFileCompletedEventHandler)global::System.Delegate.Combine(previous, value);
+                        OITInsertFileCompletedEventHandler updated = (OITInsertFileCompletedEventHandler)global::System.Delegate.Combine(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.wu, updated, previous);
                 }
                 while ((object)current != (object)previous);
             }
             // Same lock-free remove for the file insert completion.
             remove {
-                VELTEVIKInsertFileCompletedEventHandler current = this.wu;
-                VELTEVIKInsertFileCompletedEventHandler previous;
+                OITInsertFileCompletedEventHandler current = this.wu;
+                OITInsertFileCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertFileCompletedEventHandler updated = (VELTEVIKInsertFileCompletedEventHandler)global::System.Delegate.Remove(previous, value);
+                        OITInsertFileCompletedEventHandler updated = (OITInsertFileCompletedEventHandler)global::System.Delegate.Remove(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.wu, updated, previous);
                 }
                 while ((object)current != (object)previous);
@@ -684,25 +684,25 @@ namespace MineNor.VELTEVIKSecurityProxy {
         }
         
         /// <remarks/>
-        public event VELTEVIKInsertEmailCompletedEventHandler VELTEVIKInsertEmailCompleted {
+        public event OITInsertEmailCompletedEventHandler OITInsertEmailCompleted {
             // Same lock-free add for the e-mail insert completion.
             add {
-                VELTEVIKInsertEmailCompletedEventHandler current = this.ww;
-                VELTEVIKInsertEmailCompletedEventHandler previous;
+                OITInsertEmailCompletedEventHandler current = this.ww;
+                OITInsertEmailCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertEmailCompletedEventHandler updated = (VELTEVIKInsertEmailCompletedEventHandler)global::System.Delegate.Combine(previous, value);
+                        OITInsertEmailCompletedEventHandler updated = (OITInsertEmailCompletedEventHandler)global::System.Delegate.Combine(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.ww, updated, previous);
                 }
                 while ((object)current != (object)previous);
             }
             // Same lock-free remove for the e-mail insert completion.
             remove {
-                VELTEVIKInsertEmailCompletedEventHandler current = this.ww;
-                VELTEVIKInsertEmailCompletedEventHandler previous;
+                OITInsertEmailCompletedEventHandler current = this.ww;
+                OITInsertEmailCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertEmailCompletedEventHandler updated = (VELTEVIKInsertEmailCompletedEventHandler)global::System.Delegate.Remove(previous, value);
+                        OITInsertEmailCompletedEventHandler updated = (OITInsertEmailCompletedEventHandler)global::System.Delegate.Remove(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.ww, updated, previous);
                 }
                 while ((object)current != (object)previous);
@@ -710,26 +710,26 @@ namespace MineNor.VELTEVIKSecurityProxy {
         }
         
         /// <remarks/>
-        public event VELTEVIKInsertFileWithCtgKwdCompletedEventHandler VELTEVIKInsertFileWithCtgKwdCompleted {
+        public event OITInsertFileWithCtgKwdCompletedEventHandler OITInsertFileWithCtgKwdCompleted {
             // The insert that carries category and keyword data has a list separate from
-            // VELTEVIKInsertFileCompleted.
+            // OITInsertFileCompleted.
             add {
-                VELTEVIKInsertFileWithCtgKwdCompletedEventHandler current = this.wx;
-                VELTEVIKInsertFileWithCtgKwdCompletedEventHandler previous;
+                OITInsertFileWithCtgKwdCompletedEventHandler current = this.wx;
+                OITInsertFileWithCtgKwdCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertFileWithCtgKwdCompletedEventHandler updated = (VELTEVIKInsertFileWithCtgKwdCompletedEventHandler)global::System.Delegate.Combine(previous, value);
+                        OITInsertFileWithCtgKwdCompletedEventHandler updated = (OITInsertFileWithCtgKwdCompletedEventHandler)global::System.Delegate.Combine(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.wx, updated, previous);
                 }
                 while ((object)current != (object)previous);
             }
             // Same lock-free remove for the file insert with category and keyword data.
             remove {
-                VELTEVIKInsertFileWithCtgKwdCompletedEventHandler current = this.wx;
-                VELTEVIKInsertFileWithCtgKwdCompletedEventHandler previous;
+                OITInsertFileWithCtgKwdCompletedEventHandler current = this.wx;
+                OITInsertFileWithCtgKwdCompletedEventHandler previous;
                     do {
                     previous = current;
-                        VELTEVIKInsertFileWithCtgKwdCompletedEventHandler updated = (VELTEVIKInsertFileWithCtgKwdCompletedEventHandler)global::System.Delegate.Remove(previous, value);
+                        OITInsertFileWithCtgKwdCompletedEventHandler updated = (OITInsertFileWithCtgKwdCompletedEventHandler)global::System.Delegate.Remove(previous, value);
                     current = global::System.Threading.Interlocked.CompareExchange(ref this.wx, updated, previous);
                 }
                 while ((object)current != (object)previous);

@@ -43,7 +43,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSUpdate_Package", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSUpdate_Package", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSUpdate_Package(string AppSessionId, string Pack_Name, int PackId, string PackQry, string DestSrvName, string DestUsrName, string DestPwd, string DestDatabase_Name, string Source_type, string SrcDatabase_Name, string SrcSrvName, string SrcUsrName, string SrcPwd, bool Runnow) {
             // Invoke looks up the web method by this name on this class, which is why the string
             // must stay identical to the method name and its SoapDocumentMethod attribute.
@@ -113,7 +113,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB(string AppSessionId, string Name, string UsrName) {
             // The three values are serialized in the same order as the DTSCreate_JOB parameters.
             object[] results = this.Invoke("DTSCreate_JOB", new object[] {
@@ -154,7 +154,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB_Shd", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Shd", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Shd(string AppSessionId, string Name, string SrvName, int freq_type, int freq_interval, int freq_subday_type, int freq_subday_interval, int freq_relative_interval, int freq_recurrence_factor, long active_start_date, long active_end_date, long active_start_time, long active_end_time) {
             // The thirteen values must keep the declared order. The freq_ fields are int, while
             // the active_ start and end date and time fields are long, and each type is serialized
@@ -216,7 +216,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSRun_JOB", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSRun_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSRun_JOB(string AppSessionId, string Name, int Job_rec_Id, int g_User_id, string DestDatabase_Name) {
             // Job_rec_Id and g_User_id are sent as ints in positions three and four. Their
             // position must match the method signature.
@@ -258,7 +258,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB_Step1", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step1", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step1(string AppSessionId, string Name, string Dts_cmd, string AppPath, bool optAuto) {
             // optAuto is sent last, as a bool. Reordering it relative to AppPath changes which
             // element the server reads.
@@ -298,7 +298,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB_Step1M", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step1M", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step1M(string AppSessionId, string Name, string Dts_cmd, string FetchType, string AppPath) {
             // FetchType comes before AppPath here, unlike the parameter order of
             // DTSCreate_JOB_Step1. Copying the argument list between the two methods silently
@@ -339,7 +339,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB_Step2", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Step2", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Step2(string AppSessionId, string Name, string Sp_Cmd, string DatabaseName, string AppPath) {
             // Sp_Cmd and DatabaseName occupy the slots where Step1 sends Dts_cmd and a flag, so
             // the order must follow this method's own signature.
@@ -379,7 +379,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSCreate_JOB_Server", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSCreate_JOB_Server", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSCreate_JOB_Server(string AppSessionId, string Name, string SrvName) {
             // SrvName is the third element, matching the declared parameter order.
             object[] results = this.Invoke("DTSCreate_JOB_Server", new object[] {
@@ -414,7 +414,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSEnable_JOB", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSEnable_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSEnable_JOB(string AppSessionId, string Name) {
             // Only the session id and job name are sent, in that order.
             object[] results = this.Invoke("DTSEnable_JOB", new object[] {
@@ -447,7 +447,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSDisable_JOB", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSDisable_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSDisable_JOB(string AppSessionId, string Name) {
             // The arguments are the same as for DTSEnable_JOB, and the operation is chosen only by
             // the method name string.
@@ -481,7 +481,7 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DTSDelete_JOB", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DTSDelete_JOB", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode DTSDelete_JOB(string AppSessionId, string Name) {
             // The method name string selects the delete operation, and a typo here targets a
             // different server call with the same arguments.
@@ -515,14 +515,14 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/DeleteFolder_For_Entity", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string DeleteFolder_For_Entity(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/DeleteFolder_For_Entity", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string DeleteFolder_For_Entity(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
             // Unlike the job methods, this call authenticates with CertificationKey instead of
             // AppSessionId. It sends seven values in declared order, with IsAuto last.
             object[] results = this.Invoke("DeleteFolder_For_Entity", new object[] {
                         CertificationKey,
                         PullId,
-                        lintVELTEVIKComId,
+                        lintOITComId,
                         loginusr_id,
                         lintParentRecId,
                         EntityId,
@@ -533,14 +533,14 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        public void DeleteFolder_For_EntityAsync(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
+        public void DeleteFolder_For_EntityAsync(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto) {
             // A null userState is passed, so parallel folder deletions cannot be correlated in the
             // wl handler.
-            this.DeleteFolder_For_EntityAsync(CertificationKey, PullId, lintVELTEVIKComId, loginusr_id, lintParentRecId, EntityId, IsAuto, null);
+            this.DeleteFolder_For_EntityAsync(CertificationKey, PullId, lintOITComId, loginusr_id, lintParentRecId, EntityId, IsAuto, null);
         }
 
         /// <remarks/>
-        public void DeleteFolder_For_EntityAsync(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto, object userState) {
+        public void DeleteFolder_For_EntityAsync(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, bool IsAuto, object userState) {
             // The completion delegate is created once and reused by every asynchronous folder
             // deletion.
             if ((this.DeleteFolder_For_EntityOperationCompleted == null)) {
@@ -549,7 +549,7 @@ namespace MineNor.VELTEVIKSecurityProxy
             this.InvokeAsync("DeleteFolder_For_Entity", new object[] {
                         CertificationKey,
                         PullId,
-                        lintVELTEVIKComId,
+                        lintOITComId,
                         loginusr_id,
                         lintParentRecId,
                         EntityId,
@@ -565,15 +565,15 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://records.example/CreateModifyFolder_For_Entity", RequestNamespace="http://records.example/", ResponseNamespace="http://records.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/CreateModifyFolder_For_Entity", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string CreateModifyFolder_For_Entity(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // Eleven values are sent, and the first six are in the same order as
             // DeleteFolder_For_Entity. lstrFolderName, TemplateId, lintFolderColor and
             // lbolMarkAsKeyword follow EntityId, and IsAuto stays last.
             object[] results = this.Invoke("CreateModifyFolder_For_Entity", new object[] {
                         CertificationKey,
                         PullId,
-                        lintVELTEVIKComId,
+                        lintOITComId,
                         loginusr_id,
                         lintParentRecId,
                         EntityId,
@@ -588,10 +588,10 @@ namespace MineNor.VELTEVIKSecurityProxy
         }
         
         /// <remarks/>
-        public void CreateModifyFolder_For_EntityAsync(string CertificationKey, int PullId, int lintVELTEVIKComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
+        public void CreateModifyFolder_For_EntityAsync(string CertificationKey, int PullId, int lintOITComId, int loginusr_id, int lintParentRecId, string EntityId, string lstrFolderName, int TemplateId, int lintFolderColor, bool lbolMarkAsKeyword, bool IsAuto) {
             // This overload forwards with a null userState and relies on the overload that accepts
             // one to start the call.
-            this.CreateModifyFolder_For_EntityAsync(CertificationKey, PullId, lintVELTEVIKComId, loginusr_id, lintParentRecId, EntityId, lstrFolderName, TemplateId, lintFolderColor, lbolMarkAsKeyword, IsAuto, null);
+            this.CreateModifyFolder_For_EntityAsync(CertificationKey, PullId, lintOITComId, loginusr_id, lintParentRecId, EntityId, lstrFolderName, TemplateId, lintFolderColor, lbolMarkAsKeyword, IsAuto, null);
         }
     }
 }

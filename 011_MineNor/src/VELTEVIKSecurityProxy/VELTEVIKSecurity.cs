@@ -18,15 +18,15 @@ namespace MineNor.VELTEVIKSecurityProxy {
         
         private System.Threading.SendOrPostCallback IDeclareOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKProcessXmlOperationCompleted;
+        private System.Threading.SendOrPostCallback OITProcessXmlOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKProcessNativeXmlOperationCompleted;
+        private System.Threading.SendOrPostCallback OITProcessNativeXmlOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKGetWindowsUserNameOperationCompleted;
+        private System.Threading.SendOrPostCallback OITGetWindowsUserNameOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKGetWindowsUserDomainNameOperationCompleted;
+        private System.Threading.SendOrPostCallback OITGetWindowsUserDomainNameOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKGetWindowsMachineNameOperationCompleted;
+        private System.Threading.SendOrPostCallback OITGetWindowsMachineNameOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetDatabaseServerOperationCompleted;
         
@@ -42,7 +42,7 @@ namespace MineNor.VELTEVIKSecurityProxy {
         
         private System.Threading.SendOrPostCallback LogoutOperationCompleted;
         
-        private System.Threading.SendOrPostCallback SolleDorSessionOperationCompleted;
+        private System.Threading.SendOrPostCallback OITNewSessionOperationCompleted;
         
         private System.Threading.SendOrPostCallback ValidateLoggedUserOperationCompleted;
         
@@ -144,15 +144,15 @@ namespace MineNor.VELTEVIKSecurityProxy {
         
         private System.Threading.SendOrPostCallback AddKeywordToDomainOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKInsertFileOperationCompleted;
+        private System.Threading.SendOrPostCallback OITInsertFileOperationCompleted;
         
         private System.Threading.SendOrPostCallback PrepareEmailListOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKInsertEmailOperationCompleted;
+        private System.Threading.SendOrPostCallback OITInsertEmailOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKInsertFileWithCtgKwdOperationCompleted;
+        private System.Threading.SendOrPostCallback OITInsertFileWithCtgKwdOperationCompleted;
         
-        private System.Threading.SendOrPostCallback VELTEVIKTestQueryOperationCompleted;
+        private System.Threading.SendOrPostCallback OITTestQueryOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetOperationListOperationCompleted;
         
@@ -197,15 +197,15 @@ namespace MineNor.VELTEVIKSecurityProxy {
         
         public event IDeclareCompletedEventHandler IDeclareCompleted;
         
-        public event VELTEVIKProcessXmlCompletedEventHandler VELTEVIKProcessXmlCompleted;
+        public event OITProcessXmlCompletedEventHandler OITProcessXmlCompleted;
         
-        public event VELTEVIKProcessNativeXmlCompletedEventHandler VELTEVIKProcessNativeXmlCompleted;
+        public event OITProcessNativeXmlCompletedEventHandler OITProcessNativeXmlCompleted;
         
-        public event VELTEVIKGetWindowsUserNameCompletedEventHandler VELTEVIKGetWindowsUserNameCompleted;
+        public event OITGetWindowsUserNameCompletedEventHandler OITGetWindowsUserNameCompleted;
         
-        public event VELTEVIKGetWindowsUserDomainNameCompletedEventHandler VELTEVIKGetWindowsUserDomainNameCompleted;
+        public event OITGetWindowsUserDomainNameCompletedEventHandler OITGetWindowsUserDomainNameCompleted;
         
-        public event VELTEVIKGetWindowsMachineNameCompletedEventHandler VELTEVIKGetWindowsMachineNameCompleted;
+        public event OITGetWindowsMachineNameCompletedEventHandler OITGetWindowsMachineNameCompleted;
         
         public event GetDatabaseServerCompletedEventHandler GetDatabaseServerCompleted;
         
@@ -221,7 +221,7 @@ namespace MineNor.VELTEVIKSecurityProxy {
         
         public event LogoutCompletedEventHandler LogoutCompleted;
         
-        public event SolleDorSessionCompletedEventHandler SolleDorSessionCompleted;
+        public event OITNewSessionCompletedEventHandler OITNewSessionCompleted;
         
         public event ValidateLoggedUserCompletedEventHandler ValidateLoggedUserCompleted;
         
