@@ -80,7 +80,7 @@ CREATE TABLE TDmsDoctype (
   Doctype_id INT AUTO_INCREMENT PRIMARY KEY,
   Doctype_name VARCHAR(100) NOT NULL,
   namingExpr VARCHAR(4000) NULL,
-  exprAttachType CHAR(1) NULL,
+  exprAttachType VARCHAR(10) NULL,
   isNameModifiable TINYINT(1) NOT NULL DEFAULT 1,
   isActive TINYINT(1) NOT NULL DEFAULT 1,
   ts BINARY(8) NULL,
@@ -231,7 +231,7 @@ CREATE TABLE TDmsDoctypeAtr (
   orderNumber INT NOT NULL DEFAULT 0,
   valExpr VARCHAR(4000) NULL,
   valGeneric VARCHAR(4000) NULL,
-  valInputType CHAR(1) NULL,
+  valInputType VARCHAR(10) NULL,
   DoctypeAtr_hint VARCHAR(1000) NULL,
   ts BINARY(8) NULL,
   UNIQUE KEY IX_TDmsDoctypeAtr (Doctype_id, Atr_id),
@@ -318,7 +318,7 @@ CREATE TABLE InfAtr_Attribute (
   AtrType_name VARCHAR(100) NOT NULL,
   Atr_id_p VARCHAR(255) NULL,
   AtrType_name_p VARCHAR(100) NULL,
-  PRIMARY KEY (Psh_id, Atr_id, AtrType_name)
+  KEY IX_InfAtr_Attribute (Psh_id, Atr_id, AtrType_name)
 )
 GO
 CREATE TABLE InfAtrMap_AttributeMap (
@@ -330,7 +330,7 @@ CREATE TABLE InfAtrMap_AttributeMap (
   Psh_datetime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   folder_rec_id INT NULL,
   keyword_rec_id INT NULL,
-  PRIMARY KEY (Psh_id, Atr_id, AtrType_name, Atr_purpose)
+  KEY IX_InfAtrMap_AttributeMap (Psh_id, Atr_id, AtrType_name, Atr_purpose)
 )
 GO
 CREATE TABLE Archived_AttributeMap (
@@ -353,7 +353,8 @@ CREATE TABLE InfAtrMax_AttributeMatrix (
   Atr_id_c VARCHAR(255) NOT NULL,
   AtrType_name_c VARCHAR(100) NOT NULL,
   Relative_level_no INT NOT NULL,
-  PRIMARY KEY (Psh_id, Atr_id_p, AtrType_name_p, Atr_id_c, AtrType_name_c)
+  KEY IX_InfAtrMax_p (Psh_id, Atr_id_p, AtrType_name_p),
+  KEY IX_InfAtrMax_c (Psh_id, Atr_id_c, AtrType_name_c)
 )
 GO
 -- Imports (DTS/SSIS packages load oit_imp_temp; Sp_OIT_IMP / oit_sp_imp_1 apply it).
@@ -375,7 +376,7 @@ CREATE TABLE oit_imp_fld_other_attribute (
   att_value VARCHAR(4000) NULL,
   folder_rec_id INT NULL,
   imp_datetime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
-  imp_flg CHAR(1) NULL,
+  imp_flg VARCHAR(10) NULL,
   att_id VARCHAR(255) NOT NULL DEFAULT '',
   PRIMARY KEY (imp_rec_id, identity_col, att_type, att_id)
 )
@@ -401,13 +402,13 @@ CREATE TABLE oit_imp_setup_dtls (
   template_rec_id INT NULL,
   source_type VARCHAR(20) NULL,
   source_database_nm VARCHAR(255) NULL,
-  fetch_type CHAR(1) NULL,
+  fetch_type VARCHAR(10) NULL,
   created_by INT NULL,
   created_on DATETIME(3) NULL,
-  status_flag CHAR(1) NULL,
+  status_flag VARCHAR(10) NULL,
   interface_type INT NULL,
   icon_rec_id INT NULL,
-  imp_flg CHAR(1) NULL
+  imp_flg VARCHAR(10) NULL
 )
 GO
 -- Rows a "search within" narrows down (oit_sp_SearchWithin_*).

@@ -12,7 +12,7 @@ CREATE TABLE Com_Company (
   Com_db VARCHAR(128) NOT NULL,
   Com_guid CHAR(36) NOT NULL DEFAULT (UUID()),
   Com_isactive TINYINT(1) NOT NULL DEFAULT 1,
-  Com_type CHAR(1) NOT NULL DEFAULT 'L',
+  Com_type VARCHAR(10) NOT NULL DEFAULT 'L',
   IsOffLine TINYINT(1) NOT NULL DEFAULT 0,
   Archive_Com_ID INT NULL,
   Live_Com_ID INT NULL,
@@ -27,7 +27,7 @@ CREATE TABLE Usr_Users (
   Usr_nm VARCHAR(100) NULL,
   Usr_pwd VARBINARY(255) NULL,
   Usr_desc VARCHAR(255) NULL,
-  Usr_type CHAR(2) NULL,
+  Usr_type VARCHAR(10) NULL,
   Timestamp BINARY(8) NULL,
   UNIQUE KEY IX_Usr_Users_login (Usr_login)
 )
@@ -183,7 +183,7 @@ GO
 CREATE TABLE Grp_Groups (
   Grp_id INT AUTO_INCREMENT PRIMARY KEY,
   Grp_nm VARCHAR(100) NOT NULL,
-  Grp_type CHAR(2) NULL,
+  Grp_type VARCHAR(10) NULL,
   Grp_desc VARCHAR(255) NULL,
   Timestamp BINARY(8) NULL
 )
@@ -191,7 +191,7 @@ GO
 CREATE TABLE Rol_Roles (
   Rol_id INT AUTO_INCREMENT PRIMARY KEY,
   Rol_nm VARCHAR(100) NOT NULL,
-  Rol_type CHAR(2) NULL,
+  Rol_type VARCHAR(10) NULL,
   Rol_desc VARCHAR(255) NULL,
   Timestamp BINARY(8) NULL
 )
@@ -261,9 +261,9 @@ CREATE TABLE UsrGrpMax_UserGroupMatrix (
   Com_id INT NOT NULL,
   UsrGrpMax_thread_id INT NOT NULL,
   UsrGrpMax_p INT NULL,
-  UsrGrpMax_ptype CHAR(1) NULL,
+  UsrGrpMax_ptype VARCHAR(10) NULL,
   UsrGrpMax_c INT NOT NULL,
-  UsrGrpMax_ctype CHAR(1) NOT NULL,
+  UsrGrpMax_ctype VARCHAR(10) NOT NULL,
   UsrGrpMax_thread_id_p INT NULL,
   UsrGrpMax_issource TINYINT(1) NOT NULL DEFAULT 0,
   UsrGrpMax_level INT NOT NULL DEFAULT 0,
