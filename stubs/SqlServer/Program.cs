@@ -1,0 +1,78 @@
+// Stands in for Microsoft SQL Server: listens for TDS (SqlClient) on 127.0.0.1 and hands every
+// statement to MariaDB. Settings (environment): SQLSERVER_PORT (default 14330), SQLSERVER_VERSION
+// (SERVERPROPERTY('ProductVersion'), default 10.50.1600.1), MARIADB_SOCKET, MARIADB_USER,
+// MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form).
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using MySqlConnector;
+
+namespace SqlServer
+{
+    public static class Program
+    {
+        public static string Version = Env("SQLSERVER_VERSION", "10.50.1600.1");
+        public static string ServerName = Env("SQLSERVER_NAME", "SQLSERVER");
+        static readonly bool sblnTrace = Env("SQLSERVER_TRACE", "0") != "0";
+        static readonly object soLog = new object();
+
+        static string Env(string n, string d) { string v = Environment.GetEnvironmentVariable(n); return string.IsNullOrEmpty(v) ? d : v; }
+
+        public static string BackendConnectionString(string db)
+        {
+            var b = new MySqlConnectionStringBuilder
+            {
+                Server = Env("MARIADB_SOCKET", "/run/mysqld/mysqld.sock"),
+                ConnectionProtocol = MySqlConnectionProtocol.UnixSocket,
+                UserID = Env("MARIADB_USER", "sqlserver"),
+                Password = Env("MARIADB_PASSWORD", "sqlserver"),
+                AllowUserVariables = true,
+                Pooling = false,
+                DefaultCommandTimeout = 0,
+                ConvertZeroDateTime = true,
+                TreatTinyAsBoolean = true,
+                IgnoreCommandTransaction = true,
+                CharacterSet = "utf8mb4",
+            };
+            if (db != null) b.Database = db;
+            return b.ConnectionString;
+        }
+
+        public static void Log(string s) { lock (soLog) Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ") + s); }
+        public static void Trace(string s) { if (sblnTrace) Log(s); }
+
+        /// <summary>Creates what SQL Server has before any user database: master, msdb (SQL Agent
+        /// tables and procedures, package store) and the stand-in's own sqlserver_sys (users, logins).</summary>
+        static void Bootstrap()
+        {
+            using var c = new MySqlConnection(BackendConnectionString(null));
+            c.Open();
+            using var s = Assembly.GetExecutingAssembly().GetManifestResourceStream("msdb.sql");
+            string script = new StreamReader(s).ReadToEnd();
+            foreach (string part in script.Split("\n-- go\n"))
+            {
+                if (part.Trim().Length == 0) continue;
+                using var cmd = new MySqlCommand(part, c);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static int Main(string[] args)
+        {
+            int port = int.Parse(Env("SQLSERVER_PORT", "14330"));
+            Bootstrap();
+            var l = new TcpListener(IPAddress.Loopback, port);
+            l.Start();
+            Log("SQL Server stand-in " + Version + " listening on 127.0.0.1," + port);
+            while (true)
+            {
+                var c = l.AcceptTcpClient();
+                c.NoDelay = true;
+                new Thread(() => new Session(c).Run()) { IsBackground = true }.Start();
+            }
+        }
+    }
+}
