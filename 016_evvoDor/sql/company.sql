@@ -377,8 +377,9 @@ CREATE TABLE oit_imp_fld_other_attribute (
   folder_rec_id INT NULL,
   imp_datetime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   imp_flg VARCHAR(10) NULL,
-  att_id VARCHAR(255) NOT NULL DEFAULT '',
-  PRIMARY KEY (imp_rec_id, identity_col, att_type, att_id)
+  att_id VARCHAR(255) NULL,
+  KEY IX_oit_imp_fld_other_attribute (imp_rec_id, identity_col, att_type),
+  KEY IX_oit_imp_fld_other_attribute_fld (folder_rec_id)
 )
 GO
 CREATE TABLE oit_imp_keyword (
@@ -388,9 +389,9 @@ CREATE TABLE oit_imp_keyword (
   keyword VARCHAR(255) NULL,
   keyword_rec_id INT NULL,
   cat_rec_id INT NULL,
-  att_id VARCHAR(255) NOT NULL DEFAULT '',
+  att_id VARCHAR(255) NULL,
   imp_datetime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
-  PRIMARY KEY (imp_rec_id, identity_col, category, att_id)
+  KEY IX_oit_imp_keyword (imp_rec_id, identity_col, category)
 )
 GO
 -- Import set-ups (005 TrdInfConfigurator): imp_rec_id is the PullId of the imports, folder_rec_id
@@ -823,7 +824,7 @@ BEGIN
       END IF;
       SET v_entity = NULL;
       SELECT a.folder_rec_id INTO v_entity FROM oit_imp_fld_other_attribute a
-       WHERE a.imp_rec_id = imp_rec_id AND a.identity_col = v_ident AND a.att_type = 'FOLDER_NAME' AND a.att_id = '';
+       WHERE a.imp_rec_id = imp_rec_id AND a.identity_col = v_ident AND a.att_type = 'FOLDER_NAME' AND IFNULL(a.att_id, '') = '';
       IF v_pass = 0 AND IFNULL(v_value, '') <> '' THEN
         IF v_entity IS NULL THEN
           INSERT INTO OIT_Folder (Folder_Name, Folder_Parent, Folder_Type, Psh_id, Atr_id)
@@ -832,11 +833,11 @@ BEGIN
           INSERT INTO oit_master.OIT_Folder (Com_id, Rec_ID, Folder_Parent)
           SELECT c.Com_id, v_folder, v_root FROM oit_master.Com_Company c WHERE c.Com_db = DATABASE();
           INSERT INTO oit_imp_fld_other_attribute (imp_rec_id, identity_col, att_type, att_value, folder_rec_id, imp_flg, att_id)
-          VALUES (imp_rec_id, v_ident, 'FOLDER_NAME', v_value, v_folder, 'I', '');
+          VALUES (imp_rec_id, v_ident, 'FOLDER_NAME', v_value, v_folder, 'I', NULL);
         ELSE
           UPDATE OIT_Folder SET OIT_Folder.Folder_Name = v_value WHERE OIT_Folder.Rec_ID = v_entity;
           UPDATE oit_imp_fld_other_attribute a SET a.att_value = v_value, a.imp_flg = 'U'
-           WHERE a.imp_rec_id = imp_rec_id AND a.identity_col = v_ident AND a.att_type = 'FOLDER_NAME' AND a.att_id = '';
+           WHERE a.imp_rec_id = imp_rec_id AND a.identity_col = v_ident AND a.att_type = 'FOLDER_NAME' AND IFNULL(a.att_id, '') = '';
         END IF;
       ELSEIF v_pass = 1 AND v_entity IS NOT NULL AND IFNULL(v_value, '') <> '' THEN
         SET v_folder = NULL;
@@ -871,9 +872,9 @@ BEGIN
           INSERT INTO OIT_Folder_File_Keywords (Keyword_Rec_ID, Folder_Rec_Id, IsAuto, Usr_id) VALUES (v_kwd, v_entity, 1, 1);
         END IF;
         DELETE FROM oit_imp_keyword WHERE oit_imp_keyword.imp_rec_id = imp_rec_id AND oit_imp_keyword.identity_col = v_ident
-           AND oit_imp_keyword.category = v_catg AND oit_imp_keyword.att_id = '';
+           AND oit_imp_keyword.category = v_catg AND IFNULL(oit_imp_keyword.att_id, '') = '';
         INSERT INTO oit_imp_keyword (imp_rec_id, identity_col, category, keyword, keyword_rec_id, cat_rec_id, att_id)
-        VALUES (imp_rec_id, v_ident, v_catg, v_value, v_kwd, v_cat, '');
+        VALUES (imp_rec_id, v_ident, v_catg, v_value, v_kwd, v_cat, NULL);
       END IF;
     END LOOP;
     SET v_pass = v_pass + 1;
