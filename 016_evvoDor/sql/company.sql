@@ -905,9 +905,9 @@ UPDATE OIT_Folder SET IsTemplate = 1 WHERE Rec_ID = 3
 GO
 UPDATE OIT_Folder SET Rec_ID = 0 WHERE Rec_ID = 4
 GO
-CALL sp_oit_update_folder_matrix(1)
+INSERT INTO oit_folder_matrix (parent_rec_id, child_rec_id, relative_level_no) VALUES (0, 1, 1), (0, 2, 1), (0, 3, 1)
 GO
-CALL sp_set_folder_path(1)
+INSERT INTO oit_folder_name_path (Rec_id, Folder_Path) VALUES (0, CHAR(92)), (1, CHAR(92)), (2, CHAR(92)), (3, CHAR(92))
 GO
 -- The data structure version this company was made for (TAdmCom.ValidateCompanyAccess compares it).
 INSERT INTO AppProf_AppProfile (Var_id, AppProf_val)
