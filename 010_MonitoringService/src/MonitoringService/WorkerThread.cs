@@ -37,7 +37,7 @@ namespace MonitoringService
 
         public string myType;
         /// <summary>
-        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ),
+        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ.SyncRoot), the lock the watcher handlers take,
         /// including the re-queues made from inside the processing methods.
         /// </summary>
         public Queue mQ = new Queue();
@@ -1274,7 +1274,7 @@ namespace MonitoringService
 
 
         /// <summary>
-        /// Uploads a plain data file into the folder, using the user, company and VELTEVIK_Folder
+        /// Uploads a plain data file into the folder, using the user, company and OIT_Folder
         /// set for the watched directory in InfWinFldr_WindowsFolder. The file is deleted
         /// afterwards, and on an error reply it is first copied to errorfiles.
         /// </summary>
@@ -1326,7 +1326,7 @@ namespace MonitoringService
                     retVal = myVeltevikSecurity.VELTEVIKInsertFile(veltevikPass,
                         Convert.ToInt32(myReader["Usr_id"]),
                         Convert.ToInt32(myReader["Com_id"]),
-                        Convert.ToInt32(myReader["VELTEVIK_Folder"]),
+                        Convert.ToInt32(myReader["OIT_Folder"]),
                         myFileInfo.FullName,
                         null,
                         true);
@@ -1651,10 +1651,10 @@ namespace MonitoringService
                         System.TimeSpan currDiff = (System.DateTime.Now).Subtract(myFileInfo.LastWriteTime);
                         if (currDiff.TotalMinutes <= dataFileWaitTime)
                         {
-                            // The caller already holds lock(mQ) on this thread, and Monitor locks
+                            // The caller already holds lock(mQ.SyncRoot) on this thread, and Monitor locks
                             // are re-entrant, so this does not block. The same path is added back
                             // at the end of the queue.
-                            lock (mQ)
+                            lock (mQ.SyncRoot)
                             {
                                 mQ.Enqueue(myFileInfo.FullName);
                             }
@@ -1978,7 +1978,7 @@ namespace MonitoringService
                         System.IO.StreamWriter op = System.IO.File.CreateText(LastFailedOperationFile);
                         op.WriteLine(FailedOperationNmbr);
                         op.Close();
-                        lock (mQ)
+                        lock (mQ.SyncRoot)
                         {
                             mQ.Enqueue(myFileInfo.FullName);
                         }
@@ -2230,10 +2230,10 @@ namespace MonitoringService
                 while (true)
                 {
                     // The lock is held for the whole of each file's processing. A producer that
-                    // locks mQ to add a path waits until the current file is done.
-                    lock (mQ)
+                    // locks mQ.SyncRoot to add a path waits until the current file is done.
+                    lock (mQ.SyncRoot)
                     {
-                        // continue leaves the lock block, releasing mQ after each 5-second sleep
+                        // continue leaves the lock block, releasing mQ.SyncRoot after each 5-second sleep
                         // so producers can add paths.
                         if (mQ.Count == 0)
                         {
@@ -2270,7 +2270,7 @@ namespace MonitoringService
                 
                 while (true)
                 {
-                    lock (mQ)
+                    lock (mQ.SyncRoot)
                     {
                         if (mQ.Count == 0)
                         {
@@ -2304,7 +2304,7 @@ namespace MonitoringService
             {
                 while (true)
                 {
-                    lock (mQ)
+                    lock (mQ.SyncRoot)
                     {
                         if (mQ.Count == 0)
                         {
@@ -2337,7 +2337,7 @@ namespace MonitoringService
                 while (true)
                 {
                         
-                    lock (mQ)
+                    lock (mQ.SyncRoot)
                     {
                         if (mQ.Count == 0)
                         {
