@@ -4,6 +4,7 @@
 // MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form).
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -62,6 +63,14 @@ namespace SqlServer
 
         public static int Main(string[] args)
         {
+            if (args.Length > 0 && args[0] == "--rewrite")
+            {
+                // Shows the MariaDB form of each T-SQL batch read from standard input, one a line.
+                for (string line; (line = Console.ReadLine()) != null;)
+                    foreach (var st in Rewriter.Translate(line, null, new System.Collections.Generic.HashSet<string>()))
+                        Console.WriteLine(st.Kind + ": " + (st.Sql ?? st.Arg + " " + (st.Args == null ? "" : string.Join(", ", st.Args.Select(a => a.Name + "=" + a.Expr)))));
+                return 0;
+            }
             int port = int.Parse(Env("SQLSERVER_PORT", "14330"));
             Bootstrap();
             var l = new TcpListener(IPAddress.Loopback, port);

@@ -270,6 +270,7 @@ namespace SqlServer
             t = Names(t, s);
             if (w0 == "UPDATE") t = UpdateFrom(t);
             if (w0 == "DELETE") t = DeleteFrom(t);
+            if (w0 == "INSERT") t = InsertColumns(t);
             if (w0 == "SELECT" && t.Count > 2 && t[1].K == 'v' && t[2].Is("="))
             {
                 st.NoResult = true;
@@ -360,14 +361,14 @@ namespace SqlServer
                     string v = Name(t[i + 2]).ToLowerInvariant();
                     string rep = v switch
                     {
-                        "database_principals" => "(SELECT name, principal_id, type, type_desc, default_schema_name, sid FROM sqlserver_sys.principals WHERE db = " + StrLit(s.CurrentDb) + ")",
+                        "database_principals" => "(SELECT name, principal_id, type, type_desc, default_schema_name, sid FROM sqlserver_sys.principals WHERE db = " + StrLit(s?.CurrentDb) + ")",
                         "databases" => "(SELECT SCHEMA_NAME AS name, 0 AS database_id FROM information_schema.SCHEMATA)",
                         "server_principals" or "syslogins" or "sql_logins" => "(SELECT name, name AS loginname, 'S' AS type FROM sqlserver_sys.logins)",
                         "tables" => "(SELECT TABLE_NAME AS name FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_TYPE = 'BASE TABLE')",
                         "objects" or "sysobjects" => "(SELECT ROUTINE_NAME AS name, CASE ROUTINE_TYPE WHEN 'PROCEDURE' THEN 'P' ELSE 'FN' END AS type FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE() UNION ALL SELECT TABLE_NAME, CASE TABLE_TYPE WHEN 'VIEW' THEN 'V' ELSE 'U' END FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE())",
                         _ => null
                     };
-                    if (rep != null) { r.Add(new Tok('w', rep, k.Sp)); i += 2; continue; }
+                    if (rep != null) { r.Add(new Tok('w', rep + " AS " + Quote(v), k.Sp)); i += 2; continue; }
                 }
                 if (k.K == 'w' && (k.Is("sysobjects") || k.Is("sysdatabases")) && (r.Count == 0 || !r[r.Count - 1].Is(".")) && (i + 1 >= t.Count || !t[i + 1].Is("(")))
                 {
@@ -428,6 +429,25 @@ namespace SqlServer
                 return WithoutHints(r);
             }
             return WithoutHints(t);
+        }
+
+        /// <summary>INSERT INTO t (a.x, a.y) ...: the column list loses its qualifiers.</summary>
+        static List<Tok> InsertColumns(List<Tok> t)
+        {
+            int i = 1;
+            if (i < t.Count && t[i].Is("INTO")) i++;
+            while (i + 1 < t.Count && (t[i + 1].Is(".") || t[i].Is("."))) i++;
+            i++;
+            if (i >= t.Count || !t[i].Is("(")) return t;
+            int close = Close(t, i);
+            var r = t.Take(i + 1).ToList();
+            for (int j = i + 1; j < close; j++)
+            {
+                if ((t[j].K == 'w' || t[j].K == 'q') && j + 1 < close && t[j + 1].Is(".")) { t[j + 2].Sp = t[j].Sp; j++; continue; }
+                r.Add(t[j]);
+            }
+            r.AddRange(t.Skip(close));
+            return r;
         }
 
         static List<Tok> AssignSelect(List<Tok> t)

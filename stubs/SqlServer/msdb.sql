@@ -242,3 +242,5 @@ BEGIN
     s.last_run_time = v_time, s.last_poll_date = NOW() WHERE s.job_id = v_job;
   SET return_value = 0;
 END
+-- go
+CREATE TABLE IF NOT EXISTS msdb.sysdtspackages90 LIKE msdb.sysssispackages
