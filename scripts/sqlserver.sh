@@ -41,10 +41,14 @@ if ! mariadb-admin --socket="$MARIADB_SOCKET" -uroot ping >/dev/null 2>&1; then
 fi
 mariadb --socket="$MARIADB_SOCKET" -uroot -e "CREATE USER IF NOT EXISTS '$MARIADB_USER'@'localhost' IDENTIFIED BY '$MARIADB_PASSWORD';
   GRANT ALL ON *.* TO '$MARIADB_USER'@'localhost' WITH GRANT OPTION;"
-DLL="$ROOT/stubs/SqlServer/bin/SqlServer.dll"
-dotnet build -c Release -o "$ROOT/stubs/SqlServer/bin" "$ROOT/stubs/SqlServer/SqlServer.csproj" >/dev/null
 if ! (exec 3<>/dev/tcp/127.0.0.1/$SQLSERVER_PORT) 2>/dev/null; then
-  nohup dotnet "$DLL" >"$RUN_DIR/sqlserver.log" 2>&1 &
+  # Built into $RUN_DIR, so a rebuild never touches the files of a stand-in running elsewhere.
+  for i in 1 2 3; do
+    dotnet build -c Release -o "$RUN_DIR/sqlserver-bin" "$ROOT/stubs/SqlServer/SqlServer.csproj" >"$RUN_DIR/sqlserver-build.log" 2>&1 && break
+    sleep 3
+  done
+  [ -f "$RUN_DIR/sqlserver-bin/SqlServer.dll" ] || { cat "$RUN_DIR/sqlserver-build.log" >&2; exit 1; }
+  nohup dotnet "$RUN_DIR/sqlserver-bin/SqlServer.dll" >"$RUN_DIR/sqlserver.log" 2>&1 &
   echo $! > "$RUN_DIR/sqlserver.pid"
   for i in $(seq 1 60); do
     (exec 3<>/dev/tcp/127.0.0.1/$SQLSERVER_PORT) 2>/dev/null && break; sleep 0.5
