@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Outlook: a plain in-process Outlook with folders of items, an explorer
-// selection, Sent Items raising ItemAdd, SaveAs writing the item to a file, PrintOut printing it to a spool folder.
+// selection, Sent Items raising ItemAdd, SaveAs writing the item to a file, PrintOut printing it into a spool folder
+// per printer (the default printer).
 using System;
 using System.Collections;
 using System.IO;
@@ -17,8 +18,13 @@ namespace Microsoft.Office.Interop.Outlook
 		private Explorer mExplorer;
 		/// <summary>Folder PrintOut writes to; a subfolder per printer.</summary>
 		public string PrintFolder = Path.Combine(Path.GetTempPath(), "OutlookPrint");
-		/// <summary>Printer PrintOut uses when none is set; Outlook prints on the system default printer.</summary>
-		public Func<string> DefaultPrinter = delegate { return "default"; };
+		/// <summary>Outlook prints on the system's default printer (the WMI stand-in's Win32_Printer with Default=TRUE).</summary>
+		public string DefaultPrinter()
+		{
+			foreach (System.Management.ManagementObject p in new System.Management.ManagementObjectSearcher("SELECT DeviceID FROM Win32_Printer WHERE Default='TRUE'").Get())
+				return p["DeviceID"].ToString();
+			throw new InvalidOperationException("No default printer");
+		}
 		public Application() { mExplorer = new Explorer(this); }
 		public Explorer ActiveExplorer() { return mExplorer; }
 		public NameSpace GetNamespace(string Type) { return new NameSpace(this); }

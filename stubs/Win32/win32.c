@@ -4,12 +4,15 @@
  * Windows ("Common Desktop", ...); CSIDL_WINDOWS is $windir when set, CSIDL_SYSTEM its system32.
  * Services: CreateService writes <dir>/<name>.service (first line the exe path, second the display name) in the
  * service stand-in's folder ($SERVICES_DIR, else $RUN_DIR/services), the file System.ServiceProcess' stand-in
- * reads; OpenService finds it, DeleteService removes it. Build: gcc -shared -fPIC -o libwin32.so win32.c */
+ * reads; OpenService finds it, DeleteService removes it.
+ * Printers: winspool GetDefaultPrinter reads the WMI stand-in's Win32_Printer instances ($WMI_DIR, else
+ * $RUN_DIR/wmi: Win32_Printer/<name>.txt with DeviceID=<name> and Default=TRUE|FALSE lines). Build: gcc -shared -fPIC -o libwin32.so win32.c */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
 #include <sys/stat.h>
+#include <dirent.h>
 
 static void mkdirs(const char *p)
 {
@@ -90,3 +93,36 @@ int DeleteService(void *svc)
 }
 
 void CloseServiceHandle(void *h) { }
+
+int GetDefaultPrinter(char *buf, int *size)
+{
+	char b[4096], d[4096], f[4096], line[1024], id[1024];
+	snprintf(d, sizeof d, "%s/Win32_Printer", base("WMI_DIR", "wmi", b, sizeof b));
+	DIR *dir = opendir(d);
+	struct dirent *e;
+	if (!dir) return 0;
+	while ((e = readdir(dir)))
+	{
+		if (!strstr(e->d_name, ".txt")) continue;
+		snprintf(f, sizeof f, "%s/%s", d, e->d_name);
+		FILE *in = fopen(f, "r");
+		int def = 0;
+		id[0] = 0;
+		while (in && fgets(line, sizeof line, in))
+		{
+			line[strcspn(line, "\r\n")] = 0;
+			if (!strcmp(line, "Default=TRUE")) def = 1;
+			if (!strncmp(line, "DeviceID=", 9)) snprintf(id, sizeof id, "%s", line + 9);
+		}
+		if (in) fclose(in);
+		if (def && id[0] && (int)strlen(id) < *size)
+		{
+			strcpy(buf, id);
+			*size = strlen(id) + 1;
+			closedir(dir);
+			return 1;
+		}
+	}
+	closedir(dir);
+	return 0;
+}
