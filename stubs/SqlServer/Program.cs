@@ -31,6 +31,7 @@ namespace SqlServer
                 UserID = Env("MARIADB_USER", "sqlserver"),
                 Password = Env("MARIADB_PASSWORD", "sqlserver"),
                 AllowUserVariables = true,
+                NoBackslashEscapes = true,
                 Pooling = false,
                 DefaultCommandTimeout = 0,
                 ConvertZeroDateTime = true,
