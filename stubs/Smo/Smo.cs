@@ -101,7 +101,7 @@ namespace Microsoft.SqlServer.Management.Smo
         {
             get
             {
-                object lobjName = mobjServer.ConnectionContext.ExecuteScalar("SELECT name FROM master.dbo.syslogins WHERE name = @p0", name);
+                object lobjName = mobjServer.ConnectionContext.ExecuteScalar("SELECT l.name FROM sys.syslogins l WHERE l.name = @p0", name);
                 return (lobjName == null || lobjName == DBNull.Value) ? null : new Login(mobjServer, lobjName.ToString());
             }
         }
@@ -116,7 +116,7 @@ namespace Microsoft.SqlServer.Management.Smo
         {
             get
             {
-                object lobjName = mobjServer.ConnectionContext.ExecuteScalar("SELECT name FROM master.sys.databases WHERE name = @p0", name);
+                object lobjName = mobjServer.ConnectionContext.ExecuteScalar("SELECT d.name FROM sys.databases d WHERE d.name = @p0", name);
                 if (lobjName == null || lobjName == DBNull.Value) return null;
                 Database lobjDb = new Database(mobjServer, lobjName.ToString());
                 return lobjDb;
@@ -235,8 +235,16 @@ namespace Microsoft.SqlServer.Management.Smo
         {
             get
             {
-                object lobjName = mobjDb.Parent.ConnectionContext.ExecuteScalar("SELECT name FROM " + SmoText.Quote(mobjDb.Name) + ".sys.database_principals WHERE name = @p0 AND type IN ('S', 'U', 'G')", name);
-                return (lobjName == null || lobjName == DBNull.Value) ? null : new User(mobjDb, lobjName.ToString());
+                SqlConnection lobjConn = mobjDb.Parent.ConnectionContext.SqlConnectionObject;
+                if (lobjConn.State != ConnectionState.Open) lobjConn.Open();
+                string lstrOld = lobjConn.Database;
+                lobjConn.ChangeDatabase(mobjDb.Name);
+                try
+                {
+                    object lobjName = mobjDb.Parent.ConnectionContext.ExecuteScalar("SELECT p.name FROM sys.database_principals p WHERE p.name = @p0 AND p.type IN ('S', 'U', 'G')", name);
+                    return (lobjName == null || lobjName == DBNull.Value) ? null : new User(mobjDb, lobjName.ToString());
+                }
+                finally { if (!string.IsNullOrEmpty(lstrOld)) lobjConn.ChangeDatabase(lstrOld); }
             }
         }
     }

@@ -98,7 +98,7 @@ namespace Oit.Sqldmo
         internal Logins(SQLServer2 lobjServer) { mobjServer = lobjServer; }
         public Login Item(object Index)
         {
-            object lobjName = mobjServer.Scalar("SELECT name FROM master.dbo.syslogins WHERE name = @p0", Index.ToString());
+            object lobjName = mobjServer.Scalar("SELECT l.name FROM sys.syslogins l WHERE l.name = @p0", Index.ToString());
             if (lobjName == null || lobjName == DBNull.Value) throw DmoText.NotFound("Logins", Index);
             return new Login(lobjName.ToString());
         }
@@ -108,7 +108,7 @@ namespace Oit.Sqldmo
     {
         private SQLServer2 mobjServer;
         internal Databases(SQLServer2 lobjServer) { mobjServer = lobjServer; }
-        private List<string> All() { return mobjServer.Names("SELECT name FROM master.sys.databases ORDER BY name"); }
+        private List<string> All() { return mobjServer.Names("SELECT d.name FROM sys.databases d ORDER BY d.name"); }
         public int Count { get { return All().Count; } }
         public Database Item(object Index, object Owner)
         {
@@ -175,7 +175,10 @@ namespace Oit.Sqldmo
 
         internal List<string> Principals(string lstrTypes, string lstrName)
         {
-            return mobjServer.Names("SELECT name FROM " + DmoText.Quote(Name) + ".sys.database_principals WHERE name = @p0 AND type IN (" + lstrTypes + ")", lstrName);
+            string lstrOld = mobjServer.mobjConnection.Database;
+            mobjServer.mobjConnection.ChangeDatabase(Name);
+            try { return mobjServer.Names("SELECT p.name FROM sys.database_principals p WHERE p.name = @p0 AND p.type IN (" + lstrTypes + ")", lstrName); }
+            finally { mobjServer.mobjConnection.ChangeDatabase(lstrOld); }
         }
     }
     public class DatabaseClass : Database { }
