@@ -379,6 +379,23 @@ namespace SqlServer
                     DoneCount(0xE0, -1);
                     return 0;
                 }
+                case "xp_instance_regread":
+                case "xp_regread":
+                {
+                    // Only the server's setup key is known: SQLDataRoot is where MariaDB keeps its data.
+                    string key = Convert.ToString(Val("key", 1)), value = Convert.ToString(Val("value_name", 2));
+                    object data = key.EndsWith("Setup", StringComparison.OrdinalIgnoreCase) && value.Equals("SQLDataRoot", StringComparison.OrdinalIgnoreCase)
+                        ? System.IO.Path.GetDirectoryName(Convert.ToString(ms.Scalar("SELECT @@datadir")).TrimEnd('/')) : null;
+                    var outArg = args.FirstOrDefault(x => x.Output);
+                    if (outArg != null)
+                    {
+                        if (outVals != null) outVals[outArg.Name ?? ""] = data;
+                        if (outArg.OutVar != null) ms.Exec("SET " + outArg.OutVar + " = @v", ("@v", data));
+                        DoneCount(0xE0, -1);
+                    }
+                    else Query("SELECT @__v AS Value, @__d AS Data FROM DUAL WHERE @__d IS NOT NULL", new List<RpcParam> { P("@__v", value), P("@__d", data) }, false, 0xC1);
+                    return 0;
+                }
                 case "sp_revokedbaccess":
                 case "sp_dropuser":
                     ms.Exec("DELETE FROM sqlserver_sys.principals WHERE db = @d AND name = @n", ("@d", db), ("@n", Convert.ToString(Val("name_in_db", 0))));

@@ -128,13 +128,16 @@ namespace SqlServer
 
         static readonly HashSet<string> StartWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         { "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "EXEC", "EXECUTE", "USE", "CREATE", "ALTER", "DROP",
-          "TRUNCATE", "PRINT", "BEGIN", "COMMIT", "ROLLBACK", "SAVE", "RETURN", "GRANT", "REVOKE", "DENY", "WITH" };
+          "TRUNCATE", "PRINT", "DBCC", "BEGIN", "COMMIT", "ROLLBACK", "SAVE", "RETURN", "GRANT", "REVOKE", "DENY", "WITH" };
 
         // Words MariaDB reserves that T-SQL code uses as plain names.
         static readonly HashSet<string> Reserved = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         { "KEY", "KEYS", "CHANGE", "CONDITION", "DIV", "MOD", "LEAVE", "LOOP", "REPEAT", "READ", "WRITE", "LOCK", "LONG",
           "RELEASE", "USAGE", "INTERVAL", "SCHEMA", "SEPARATOR", "SIGNAL", "MATCH", "RANGE", "VIRTUAL", "RLIKE", "REGEXP",
           "LINES", "STARTING", "MAXVALUE", "SENSITIVE", "ACCESSIBLE", "OUT", "INOUT", "ITERATE", "SPATIAL", "XOR" };
+
+        static readonly HashSet<string> NotAlias = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        { "WHERE", "ORDER", "GROUP", "JOIN", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "ON", "UNION", "HAVING", "LIMIT", "WITH", "SET", "EXCEPT", "INTERSECT" };
 
         static readonly HashSet<string> Hints = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         { "NOLOCK", "TABLOCK", "TABLOCKX", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "XLOCK", "PAGLOCK",
@@ -216,6 +219,13 @@ namespace SqlServer
             switch (w0)
             {
                 case "USE": return new Stmt { Kind = "use", Arg = Name(t[1]) };
+                case "DBCC":
+                {
+                    // DBCC CLEANTABLE (db, table[, batch]) reclaims the space of dropped columns: OPTIMIZE TABLE.
+                    var a = t.Where(x => x.K == 's' || x.K == 'q' || (x.K == 'w' && !x.Is("DBCC") && !x.Is("CLEANTABLE"))).Select(x => x.K == 's' ? Unq(x.T) : Name(x)).ToList();
+                    if (w1 == "CLEANTABLE" && a.Count >= 2) return new Stmt { Sql = "OPTIMIZE TABLE " + Quote(a[0]) + "." + Quote(a[1]), NoResult = true, CurCmd = 0xC6 };
+                    return new Stmt { Kind = "noop" };
+                }
                 case "PRINT": case "RETURN": case "GRANT": case "REVOKE": case "DENY": return new Stmt { Kind = "noop" };
                 case "BEGIN":
                     if (w1 == "TRAN" || w1 == "TRANSACTION" || t.Count == 1) return new Stmt { Sql = "START TRANSACTION", CurCmd = 0xD4 };
@@ -368,7 +378,12 @@ namespace SqlServer
                         "objects" or "sysobjects" => "(SELECT ROUTINE_NAME AS name, CASE ROUTINE_TYPE WHEN 'PROCEDURE' THEN 'P' ELSE 'FN' END AS type FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE() UNION ALL SELECT TABLE_NAME, CASE TABLE_TYPE WHEN 'VIEW' THEN 'V' ELSE 'U' END FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE())",
                         _ => null
                     };
-                    if (rep != null) { r.Add(new Tok('w', rep + " AS " + Quote(v), k.Sp)); i += 2; continue; }
+                    if (rep != null)
+                    {
+                        // the view keeps the alias the statement gives it, else takes its own name
+                        bool aliased = i + 3 < t.Count && (t[i + 3].Is("AS") || ((t[i + 3].K == 'w' || t[i + 3].K == 'q') && !NotAlias.Contains(t[i + 3].T)));
+                        r.Add(new Tok('w', rep + (aliased ? "" : " AS " + Quote(v)), k.Sp)); i += 2; continue;
+                    }
                 }
                 if (k.K == 'w' && (k.Is("sysobjects") || k.Is("sysdatabases")) && (r.Count == 0 || !r[r.Count - 1].Is(".")) && (i + 1 >= t.Count || !t[i + 1].Is("(")))
                 {

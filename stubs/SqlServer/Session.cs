@@ -157,6 +157,8 @@ namespace SqlServer
                     throw new EndOfStreamException();
                 }
                 Exec("USE `" + mstrLoginDb + "`");
+                // any login is accepted, so every login that connected exists as a server login
+                Exec("INSERT IGNORE INTO sqlserver_sys.logins (name) VALUES (@n)", ("@n", mstrLogin));
                 CurrentDb = mstrLoginDb;
             }
             catch (MySqlException e)
