@@ -201,5 +201,26 @@ namespace MineNor.Tests
                 frm.Dispose();
             }
         }
+        [Fact]
+        public void MdiChild_WhoseLoadFails_LeavesTheMainWindowUsable()
+        {
+            FrmBasMdiParent main = new FrmBasMdiParent();
+            main.Show();
+            System.Threading.ThreadExceptionEventHandler handler = (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler),
+                typeof(Program).GetMethod("Application_ThreadException", BindingFlags.Static | BindingFlags.NonPublic));
+            Application.ThreadException += handler;
+            Program.frmLogin = main;
+            Dictionary<string, object> args = new Dictionary<string, object>();
+            args.Add("CurrentComId", 1);
+            List<string> dialogs = CloseDialogs(() => main.CallForm(new FrmDmsDomains(), CallingType.MdiChild, "Maintenance", args));
+            Application.ThreadException -= handler;
+            Assert.Contains(dialogs, t => t.Contains("Error"));
+            Assert.False(main.IsDisposed);
+            FrmDmsSearchActions next = new FrmDmsSearchActions();
+            args.Add("FolderList", new List<int> { 4 });
+            main.CallForm(next, CallingType.MdiChild, "DoSearchActions", args);
+            Assert.True(next.Visible);
+            main.Close();
+        }
     }
 }

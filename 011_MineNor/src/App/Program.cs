@@ -31,6 +31,9 @@ namespace MineNor
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono hands an exception from a form's Load here instead of to the caller of Show;
+            // unhandled, it takes the main window down with it.
+            Application.ThreadException += Application_ThreadException;
 
             Assembly lassMineNor = Assembly.GetExecutingAssembly();
             applVer = lassMineNor.GetName().Version.ToString();
@@ -51,6 +54,11 @@ namespace MineNor
             frmMain = new FrmAppMain();
             frmLogin.Dispose();
             Application.Run(frmMain);
+        }
+
+        static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            VELTEVIKMessenger.FlashMessage(e.Exception);
         }
     }
 }

@@ -41,6 +41,7 @@ namespace MineNor.Dms
             folderList = (List<int>)args[InitialingArgumentNames.FolderList.ToString()];
             labelFolders.Text = folderList.Count + " folder(s) selected.";
             callpurpose = GetPurpose((int)PurposeForCalling.DoSearchActions);
+            mode = GetMode((int)Mode.Selection);
         }
 
         protected override void InitializeModes()
@@ -94,22 +95,22 @@ namespace MineNor.Dms
             this.labelFolders.Size = new Size(300, 18);
             this.radioButtonAssociate.Checked = true;
             this.radioButtonAssociate.Location = new Point(12, 32);
-            this.radioButtonAssociate.Size = new Size(300, 20);
+            this.radioButtonAssociate.Size = new Size(330, 20);
             this.radioButtonAssociate.Text = "&Associate document classes with these folders";
             this.radioButtonDisassociate.Location = new Point(12, 56);
-            this.radioButtonDisassociate.Size = new Size(300, 20);
+            this.radioButtonDisassociate.Size = new Size(330, 20);
             this.radioButtonDisassociate.Text = "&Disassociate document classes from these folders";
-            this.buttonOk.Location = new Point(156, 88);
+            this.buttonOk.Location = new Point(186, 88);
             this.buttonOk.Size = new Size(75, 23);
             this.buttonOk.Text = "&OK";
             this.buttonOk.Click += new EventHandler(this.buttonOk_Click);
             this.buttonCancel.DialogResult = DialogResult.Cancel;
-            this.buttonCancel.Location = new Point(237, 88);
+            this.buttonCancel.Location = new Point(267, 88);
             this.buttonCancel.Size = new Size(75, 23);
             this.buttonCancel.Text = "&Cancel";
             this.AcceptButton = this.buttonOk;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(324, 148);
+            this.ClientSize = new Size(354, 148);
             this.Controls.AddRange(new Control[] { this.labelFolders, this.radioButtonAssociate, this.radioButtonDisassociate, this.buttonOk, this.buttonCancel });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
