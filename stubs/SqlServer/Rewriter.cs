@@ -195,7 +195,7 @@ namespace SqlServer
                 if ((w == "SELECT" || w == "VALUES") && head == "INSERT" && !sawValuesOrSelect) { sawValuesOrSelect = true; continue; }
                 if (w == "EXEC" || w == "EXECUTE") { if (head == "INSERT" && !sawValuesOrSelect) { sawValuesOrSelect = true; continue; } }
                 if (!StartWords.Contains(w)) continue;
-                if (w == "SELECT" && (prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT" || prev == "AS" || prev == ")")) continue;
+                if (w == "SELECT" && (prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT" || prev == "AS")) continue;
                 if ((w == "DELETE" || w == "UPDATE" || w == "SET") && (prev == "ON" || prev == "FOR" || prev == ",")) continue;
                 if (w == "SET" && (head == "ALTER" || prev == "DELETE" || prev == "UPDATE")) continue;
                 if (w == "WITH" && (head != "SELECT" || !sawFrom)) continue;
