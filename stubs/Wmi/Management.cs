@@ -138,8 +138,13 @@ namespace System.Management
 		internal static List<ManagementObject> Instances(string lstrClass)
 		{
 			List<ManagementObject> l = new List<ManagementObject>();
-			string lstrDir = Path.Combine(Folder, lstrClass);
-			if (Directory.Exists(lstrDir))
+			string lstrDir = null;
+			if (Directory.Exists(Folder))
+			{
+				foreach (string d in Directory.GetDirectories(Folder))
+					if (Path.GetFileName(d).Equals(lstrClass, StringComparison.OrdinalIgnoreCase)) lstrDir = d;
+			}
+			if (lstrDir != null)
 			{
 				string[] lstrFiles = Directory.GetFiles(lstrDir, "*.txt");
 				Array.Sort(lstrFiles);
