@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using TelvaLin;
+using velneDor;
+using Xunit;
+
+namespace TelvaLin.Tests
+{
+    /// <summary>
+    /// The Scan Suite desktop on a temporary folder of PDFs the test makes; menu items and drops
+    /// are raised through the tiles' own handlers. Needs an X display (xvfb-run -a) and MONO_IOMAP=all.
+    /// </summary>
+    public class DeskTopTests : IDisposable
+    {
+        readonly string mstrRoot = Path.Combine(Path.GetTempPath(), "TelvaLin." + Guid.NewGuid().ToString("N"));
+        readonly string mstrDir;
+        readonly CfDeskTop mfrm;
+
+        public DeskTopTests()
+        {
+            Directory.CreateDirectory(mstrRoot);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mstrRoot);
+            Pdf("a.pdf", 3);
+            Pdf("b.pdf", 2);
+            mfrm = new CfDeskTop(new string[] { mstrRoot });
+            mfrm.Show();
+            Application.DoEvents();
+            mstrDir = mfrm.etvFolders.SelectedNode.Tag.ToString();
+        }
+
+        public void Dispose() { mfrm.Dispose(); Directory.Delete(mstrRoot, true); }
+
+        void Pdf(string lstrName, int lintPages)
+        {
+            PdfDocument ldoc = new PdfDocument();
+            for (int i = 0; i < lintPages; i++) ldoc.AddPage();
+            ldoc.Save(Path.Combine(mstrRoot, lstrName));
+        }
+
+        static int Pages(string lstrPath) { return PdfReader.Open(lstrPath, PdfDocumentOpenMode.Import).PageCount; }
+
+        static object Call(object o, string lstrMethod, params object[] args)
+        {
+            return o.GetType().GetMethod(lstrMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        CcPhysicalFile Tile(CcGroup lgrp, int i = 0) { return (CcPhysicalFile)lgrp.epanGOuter.Controls[i]; }
+
+        string[] Listed() { return mfrm.elvContents.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
+
+        [Fact]
+        public void Browse_ListsTheFolderFiles()
+        {
+            Assert.Equal(new[] { "a.pdf", "b.pdf" }, Listed());
+        }
+
+        [Fact]
+        public void Groups_FileMovesToAnotherGroup_AndDesktopIsRestored()
+        {
+            CcGroup lg1 = mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf");
+            CcGroup lg2 = mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf");
+            string lstrGrp = null;
+            Assert.True(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "a.pdf", ref lstrGrp));
+            Assert.Equal(lg1.mstrId, lstrGrp);
+            // drag a's tile onto b's group
+            Call(lg2, "epanGOuter_DragDrop", lg2.epanGOuter, new DragEventArgs(new DataObject(Tile(lg1)), 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.True(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "a.pdf", ref lstrGrp));
+            Assert.Equal(lg2.mstrId, lstrGrp);
+            Assert.Equal(2, lg2.epanGOuter.Controls.Count);
+            Assert.Single(CfDeskTop.mdtGrp.Select());
+            // the desktop is saved on close and read back
+            CfDeskTop.SaveDeskTop();
+            CfDeskTop.LoadDeskTop();
+            Assert.Equal(2, CfDeskTop.mdtFil.Select("GroupId = '" + lg2.mstrId + "'").Length);
+        }
+
+        [Fact]
+        public void NextPage_IsStoredForTheTile_AndStopsAtTheLastPage()
+        {
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf"));
+            Call(lpf, "ebtnNext_Click", lpf, EventArgs.Empty);
+            Call(lpf, "ebtnNext_Click", lpf, EventArgs.Empty);
+            Assert.Equal(2, lpf.mintPage);
+            Assert.Equal(2, Convert.ToInt32(CfDeskTop.mdtFil.Select()[0]["Page"]));
+            Call(lpf, "ebtnPrior_Click", lpf, EventArgs.Empty);
+            Assert.Equal(1, lpf.mintPage);
+        }
+
+        [Fact]
+        public void Split_AtCurrentPage_SavesBothPieces_AndRemovesTheOriginal()
+        {
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
+            lpf.mintPage = 2;
+            Call(lpf, "emitmSplit_Click", lpf, EventArgs.Empty);
+            Assert.False(File.Exists(Path.Combine(mstrRoot, "a.pdf")));
+            Assert.Equal(2, Pages(Path.Combine(mstrRoot, "a_Page_2 to 3.pdf")));
+            Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_1 to 1.pdf")));
+            Assert.Equal(new[] { "b.pdf", "a_Page_2 to 3.pdf", "a_Page_1 to 1.pdf" }, Listed());
+        }
+
+        [Fact]
+        public void SplitAll_MakesOneFilePerPage()
+        {
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
+            Call(lpf, "emitmSplitAll_Click", lpf, EventArgs.Empty);
+            for (int i = 1; i <= 3; i++) Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_" + i + " of 3.pdf")));
+            Assert.False(File.Exists(Path.Combine(mstrRoot, "a.pdf")));
+        }
+
+        [Fact]
+        public void Tear_TakesOutTheCurrentPage_AndKeepsTheRest()
+        {
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
+            lpf.mintPage = 3;
+            Call(lpf, "emitmTear_Click", lpf, EventArgs.Empty);
+            Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_3 of 3.pdf")));
+            Assert.Equal(2, Pages(Path.Combine(mstrRoot, "a.pdf")));
+            Assert.Equal(2, lpf.mintTotaPages);
+        }
+
+        [Fact]
+        public void Merge_DropOnAnotherTile_InsertsItsPagesAtTheCurrentPage()
+        {
+            CcPhysicalFile lpfA = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
+            CcPhysicalFile lpfB = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf"));
+            Call(lpfA, "elabFileNm_DragDrop", lpfA, new DragEventArgs(new DataObject(lpfB), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(5, Pages(Path.Combine(mstrRoot, "a.pdf")));
+            Assert.False(File.Exists(Path.Combine(mstrRoot, "b.pdf")));
+            Assert.Equal(new[] { "a.pdf" }, Listed());
+            string lstrGrp = null;
+            Assert.False(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "b.pdf", ref lstrGrp));
+        }
+
+        [Fact]
+        public void Close_OfTheOnlyTile_RemovesItsGroup_ButNotTheFile()
+        {
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf"));
+            Call(lpf, "emitmRemove_Click", lpf, EventArgs.Empty);
+            Assert.Empty(CfDeskTop.mdtGrp.Select());
+            Assert.Empty(CfDeskTop.mdtFil.Select());
+            Assert.True(File.Exists(Path.Combine(mstrRoot, "b.pdf")));
+        }
+    }
+}
