@@ -207,16 +207,18 @@ BEGIN
   DECLARE v_msg VARCHAR(4000);
   DECLARE v_date INT;
   DECLARE v_time INT;
+  DECLARE v_jobok INT DEFAULT 1;
+  DECLARE v_jobmsg VARCHAR(4000) DEFAULT 'The job succeeded.';
   IF v_job IS NULL THEN
     SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The specified @job_name does not exist.', MYSQL_ERRNO = 14262;
   END IF;
   SET v_date = DATE_FORMAT(NOW(), '%Y%m%d') + 0, v_time = DATE_FORMAT(NOW(), '%H%i%s') + 0;
   SELECT j.start_step_id INTO v_step FROM msdb.sysjobs j WHERE j.job_id = v_job;
-  SET v_ok = 1, v_msg = 'The job succeeded.';
   steps: WHILE v_step > 0 DO
     SET v_sub = NULL;
     SELECT s.subsystem, s.command, s.step_name INTO v_sub, v_cmd, v_name FROM msdb.sysjobsteps s WHERE s.job_id = v_job AND s.step_id = v_step;
     IF v_sub IS NULL THEN LEAVE steps; END IF;
+    SET v_ok = 1, v_msg = 'The step succeeded.';
     IF v_sub = 'TSQL' THEN
       BEGIN
         DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN GET DIAGNOSTICS CONDITION 1 v_msg = MESSAGE_TEXT; SET v_ok = 0; END;
@@ -234,11 +236,11 @@ BEGIN
     SELECT CASE WHEN v_ok = 1 THEN IF(s.on_success_action = 3, v_step + 1, IF(s.on_success_action = 4, s.on_success_step_id, 0))
                 ELSE IF(s.on_fail_action = 3, v_step + 1, IF(s.on_fail_action = 4, s.on_fail_step_id, 0)) END
       INTO v_step FROM msdb.sysjobsteps s WHERE s.job_id = v_job AND s.step_id = v_step;
-    IF v_ok = 0 THEN SET v_ok = 0; END IF;
+    IF v_ok = 0 THEN SET v_jobok = 0, v_jobmsg = CONCAT('The job failed. ', v_msg); END IF;
   END WHILE;
   INSERT INTO msdb.sysjobhistory (job_id, step_id, step_name, message, run_status, run_date, run_time, server)
-    VALUES (v_job, 0, '(Job outcome)', v_msg, v_ok, v_date, v_time, @@hostname);
-  UPDATE msdb.sysjobservers s SET s.last_run_outcome = v_ok, s.last_outcome_message = v_msg, s.last_run_date = v_date,
+    VALUES (v_job, 0, '(Job outcome)', v_jobmsg, v_jobok, v_date, v_time, @@hostname);
+  UPDATE msdb.sysjobservers s SET s.last_run_outcome = v_jobok, s.last_outcome_message = v_jobmsg, s.last_run_date = v_date,
     s.last_run_time = v_time, s.last_poll_date = NOW() WHERE s.job_id = v_job;
   SET return_value = 0;
 END
