@@ -2,17 +2,18 @@
 -- operations, the default role and group, the administrator (usr_id 1, type SU, empty password:
 -- TAdmUsr.ResetEmptyPassword gives it the default). No licence key is seeded: LicenseKey stays
 -- empty, so OITLicense refuses what needs a licence.
+-- Var_proftype is written as TAdmVar.SetProfileVariable compares it: App, Com, Usr, ComUsr.
 -- Profile values are stored as varbinary of their text (the code casts them back to varchar).
 INSERT INTO Var_Variables (Var_id, Var_nm, Var_proftype, Var_default, Var_desc) VALUES
-  (1, 'AuthenticationType', 'app', CAST('Windows' AS BINARY), 'Windows or SQLServer: how client connection strings log in'),
-  (2, 'OITDbUser', 'app', CAST('oitwebuser' AS BINARY), 'Database login of the web application'),
-  (3, 'OITDbPassword', 'app', CAST('oitwebuser' AS BINARY), 'Password of OITDbUser (SQLServer authentication)'),
-  (4, 'LicenseKey', 'app', NULL, 'Licence key (qty-seed-code)'),
-  (5, 'SlnVersion', 'app', CAST('1.0.0.0' AS BINARY), 'Solution (data structure) version'),
-  (6, 'LastError', 'app', NULL, 'Last licence error'),
-  (7, 'OITDmnGroup', 'app', CAST(CONCAT('NORDETRA', CHAR(92), 'OITUsers') AS BINARY), 'Windows group of the product''s users'),
-  (39, 'ComGuid', 'app', NULL, 'Guid of the company a company database belongs to'),
-  (40, 'LiveComGuid', 'app', NULL, 'Guid of the live company an archive database belongs to')
+  (1, 'AuthenticationType', 'App', CAST('Windows' AS BINARY), 'Windows or SQLServer: how client connection strings log in'),
+  (2, 'OITDbUser', 'App', CAST('oitwebuser' AS BINARY), 'Database login of the web application'),
+  (3, 'OITDbPassword', 'App', CAST('oitwebuser' AS BINARY), 'Password of OITDbUser (SQLServer authentication)'),
+  (4, 'LicenseKey', 'App', CAST('' AS BINARY), 'Licence key (qty-seed-code)'),
+  (5, 'SlnVersion', 'App', CAST('1.0.0.0' AS BINARY), 'Solution (data structure) version'),
+  (6, 'LastError', 'App', NULL, 'Last licence error'),
+  (7, 'OITDmnGroup', 'App', CAST(CONCAT('NORDETRA', CHAR(92), 'OITUsers') AS BINARY), 'Windows group of the product''s users'),
+  (39, 'ComGuid', 'App', NULL, 'Guid of the company a company database belongs to'),
+  (40, 'LiveComGuid', 'App', NULL, 'Guid of the live company an archive database belongs to')
 GO
 INSERT INTO AppProf_AppProfile (Var_id, AppProf_val)
 SELECT v.Var_id, v.Var_default FROM Var_Variables v WHERE v.Var_proftype = 'app' AND v.Var_id < 39

@@ -1,0 +1,110 @@
+using System;
+using Xunit;
+using evvoDor;
+using evvoDor.BLL.Adm;
+using evvoDor.BLL.Old;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class AdmTests
+{
+    // A logged-in session of the built-in administrator, as the login form makes it:
+    // OITNewSession, then ValidateLoggedUser (TAdmUsr.ValidateAndDoLogin).
+    internal static string Login(string lstrPwd = "oit123")
+    {
+        TAdmUsr.ResetEmptyPassword(null, null, "admin");
+        string lstrSession = OITSession.NewSession(null, null, "admin", false, "127.0.0.1");
+        TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, lstrPwd);
+        return lstrSession;
+    }
+
+    internal static string Fresh(string lstrPrefix)
+    {
+        return lstrPrefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+    }
+
+    [Fact]
+    public void LoginAndLogout()
+    {
+        string lstrSession = Login();
+        Assert.True(OITSession.HasUserLoggedIn(null, null, lstrSession));
+        Assert.Equal("1", OITSession.GetSessionVariableValue(null, null, lstrSession, "usr_id"));
+        OITSession.Logout(null, null, lstrSession);
+        Assert.False(OITSession.HasUserLoggedIn(null, null, lstrSession));
+    }
+
+    [Fact]
+    public void WrongPasswordIsRefused()
+    {
+        TAdmUsr.ResetEmptyPassword(null, null, "admin");
+        string lstrSession = OITSession.NewSession(null, null, "admin", false, "127.0.0.1");
+        OITException e = Assert.Throws<OITException>(() => TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, "wrong"));
+        Assert.Equal("00011", e.AppErrorCode);
+        Assert.False(OITSession.HasUserLoggedIn(null, null, lstrSession));
+    }
+
+    [Fact]
+    public void ChangePassword()
+    {
+        string lstrSession = Login();
+        TAdmUsr.ModifyCurrentUserPassword(null, null, lstrSession, "new456");
+        try
+        {
+            Assert.Throws<OITException>(() => Login("oit123"));
+            string lstrSession2 = Login("new456");
+            Assert.True(OITSession.HasUserLoggedIn(null, null, lstrSession2));
+        }
+        finally
+        {
+            TAdmUsr.ModifyCurrentUserPassword(null, null, lstrSession, "oit123");
+        }
+    }
+
+    [Fact]
+    public void UnknownSessionVariable()
+    {
+        string lstrSession = Login();
+        OITException e = Assert.Throws<OITException>(() => OITSession.GetSessionVariableValue(null, null, lstrSession, "com_id"));
+        Assert.Equal("00004", e.AppErrorCode);
+    }
+
+    [Fact]
+    public void SetAndReadProfileVariable()
+    {
+        string lstrSession = Login();
+        string lstrVal = Fresh("err");
+        TAdmVar.SetProfileVariable(null, null, lstrSession, "LastError", lstrVal);
+        Assert.Equal(lstrVal, TAdmVar.GetDataByName(null, null, "LastError")[0].GetValue(null, null, -1, 1));
+        OITException e = Assert.Throws<OITException>(() => TAdmVar.SetProfileVariable(null, null, lstrSession, "NoSuchVariable", "x"));
+        Assert.Equal("00005", e.AppErrorCode);
+    }
+
+    [Fact]
+    public void LicenceRefusesNewActiveUser()
+    {
+        string lstrSession = Login();
+        string lstrLogin = Fresh("u");
+        OITException e = Assert.Throws<OITException>(() => TAdmUsr.CreateModifyUser(null, null, lstrSession,
+            -1, lstrLogin, "pwd", "User", "desc", 1, 1, 1));
+        Assert.Equal("00244", e.AppErrorCode);
+        Assert.Equal(0, TAdmUsr.GetDataByLogin(null, null, lstrLogin).Count);
+    }
+
+    [Fact]
+    public void CreateCompanyAndArchive()
+    {
+        string lstrSession = Login();
+        string lstrDb = Fresh("oit_t");
+        TAdmCom.CreateCompany(null, null, lstrSession, lstrDb, lstrDb.Substring(6), lstrDb, "/tmp", "/tmp");
+        nordetraMaster.Com_CompanyDataTable ldtCom = TAdmCom.GetDataByDatabase(null, null, lstrDb);
+        Assert.Equal(1, ldtCom.Count);
+        Assert.Equal("L", ldtCom[0].Com_type);
+        Assert.True(ldtCom[0].IsAccessibleToUsr(1));
+
+        string lstrArch = lstrDb + "a";
+        TAdmCom.CreateCompanyArchive(null, null, lstrSession, ldtCom[0].Com_id, lstrArch, lstrDb.Substring(6, 3) + "A", lstrArch, "/tmp", "/tmp");
+        nordetraMaster.Com_CompanyDataTable ldtArch = TAdmCom.GetDataByDatabase(null, null, lstrArch);
+        Assert.Equal("A", ldtArch[0].Com_type);
+        Assert.Equal(ldtArch[0].Com_id, TAdmCom.GetDataByPk(null, null, ldtCom[0].Com_id)[0].Archive_Com_ID);
+    }
+}
