@@ -5,4 +5,4 @@ source "$ROOT/scripts/env.sh"
 MARIADB_DIR="${MARIADB_DIR:-$RUN_DIR/mariadb}"
 MARIADB_SOCKET="${MARIADB_SOCKET:-$MARIADB_DIR/mysqld.sock}"
 [ -f "$RUN_DIR/sqlserver.pid" ] && kill "$(cat "$RUN_DIR/sqlserver.pid")" 2>/dev/null; rm -f "$RUN_DIR/sqlserver.pid"
-mariadb-admin --socket="$MARIADB_SOCKET" -uroot shutdown 2>/dev/null || true
+mariadb-admin --socket="$MARIADB_SOCKET" -u"$(id -un)" shutdown 2>/dev/null || true

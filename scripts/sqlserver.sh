@@ -32,14 +32,14 @@ if [ ! -d "$MARIADB_DIR/data/mysql" ]; then
   mariadb-install-db --defaults-file="$CNF" --auth-root-authentication-method=socket \
     --user="$(id -un)" --skip-test-db >"$MARIADB_DIR/install.log" 2>&1
 fi
-if ! mariadb-admin --socket="$MARIADB_SOCKET" -uroot ping >/dev/null 2>&1; then
+if ! mariadb-admin --socket="$MARIADB_SOCKET" -u"$(id -un)" ping >/dev/null 2>&1; then
   MYSQLD=$(command -v mariadbd || echo /usr/sbin/mariadbd)
   nohup "$MYSQLD" --defaults-file="$CNF" --user="$(id -un)" >/dev/null 2>&1 &
   for i in $(seq 1 60); do
-    mariadb-admin --socket="$MARIADB_SOCKET" -uroot ping >/dev/null 2>&1 && break; sleep 0.5
+    mariadb-admin --socket="$MARIADB_SOCKET" -u"$(id -un)" ping >/dev/null 2>&1 && break; sleep 0.5
   done
 fi
-mariadb --socket="$MARIADB_SOCKET" -uroot -e "CREATE USER IF NOT EXISTS '$MARIADB_USER'@'localhost' IDENTIFIED BY '$MARIADB_PASSWORD';
+mariadb --socket="$MARIADB_SOCKET" -u"$(id -un)" -e "CREATE USER IF NOT EXISTS '$MARIADB_USER'@'localhost' IDENTIFIED BY '$MARIADB_PASSWORD';
   GRANT ALL ON *.* TO '$MARIADB_USER'@'localhost' WITH GRANT OPTION;"
 if ! (exec 3<>/dev/tcp/127.0.0.1/$SQLSERVER_PORT) 2>/dev/null; then
   # Built into $RUN_DIR, so a rebuild never touches the files of a stand-in running elsewhere.

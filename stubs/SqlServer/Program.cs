@@ -1,7 +1,14 @@
 // Stands in for Microsoft SQL Server: listens for TDS (SqlClient) on 127.0.0.1 and hands every
 // statement to MariaDB. Settings (environment): SQLSERVER_PORT (default 14330), SQLSERVER_VERSION
 // (SERVERPROPERTY('ProductVersion'), default 10.50.1600.1), MARIADB_SOCKET, MARIADB_USER,
-// MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form).
+// MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form; 2 also the replies).
+// `dotnet SqlServer.dll --rewrite` prints the MariaDB form of T-SQL batches read from standard input.
+// For procedures written in MariaDB: parameters take the caller's names without @ and are matched by
+// name (else by position, missing ones are NULL); an OUT parameter named return_value is the
+// procedure's return status; SIGNAL SQLSTATE '45000' ... MYSQL_ERRNO = n arrives as SQL Server error
+// n (50000 when none is given). Database users (CREATE USER, sp_grantdbaccess, sp_addrolemember,
+// sp_helpuser, sys.database_principals) live in sqlserver_sys.principals / rolemembers, logins in
+// sqlserver_sys.logins.
 using System;
 using System.IO;
 using System.Linq;
