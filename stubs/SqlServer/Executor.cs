@@ -458,10 +458,11 @@ namespace SqlServer
 
         List<(string, string)> Params(string db, string proc)
         {
-            string key = db + "." + proc;
+            // cached per procedure and creation time, so a procedure made again is read again
+            object created = ms.Scalar("SELECT CREATED FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = @d AND ROUTINE_NAME = @p AND ROUTINE_TYPE = 'PROCEDURE'", ("@d", db), ("@p", proc));
+            if (created == null || created is DBNull) return null;
+            string key = db + "." + proc + "@" + Convert.ToDateTime(created).Ticks;
             lock (sdicParams) if (sdicParams.TryGetValue(key, out var l)) return l;
-            if (Convert.ToInt32(ms.Scalar("SELECT COUNT(*) FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = @d AND ROUTINE_NAME = @p AND ROUTINE_TYPE = 'PROCEDURE'", ("@d", db), ("@p", proc))) == 0)
-                return null;
             var r = new List<(string, string)>();
             using (var c = new MySqlCommand("SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = @d AND SPECIFIC_NAME = @p AND ROUTINE_TYPE = 'PROCEDURE' AND ORDINAL_POSITION > 0 ORDER BY ORDINAL_POSITION", mdb))
             {
@@ -472,8 +473,6 @@ namespace SqlServer
             lock (sdicParams) sdicParams[key] = r;
             return r;
         }
-
-        public static void ForgetProcedures() { lock (sdicParams) sdicParams.Clear(); }
 
         void AddUser(string user, string login, string db = null)
         {
