@@ -37,7 +37,7 @@ namespace MonitoringService
 
         public string myType;
         /// <summary>
-        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ.SyncRoot), the lock the watcher handlers take,
+        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ),
         /// including the re-queues made from inside the processing methods.
         /// </summary>
         public Queue mQ = new Queue();
@@ -1651,10 +1651,10 @@ namespace MonitoringService
                         System.TimeSpan currDiff = (System.DateTime.Now).Subtract(myFileInfo.LastWriteTime);
                         if (currDiff.TotalMinutes <= dataFileWaitTime)
                         {
-                            // The caller already holds lock(mQ.SyncRoot) on this thread, and Monitor locks
+                            // The caller already holds lock(mQ) on this thread, and Monitor locks
                             // are re-entrant, so this does not block. The same path is added back
                             // at the end of the queue.
-                            lock (mQ.SyncRoot)
+                            lock (mQ)
                             {
                                 mQ.Enqueue(myFileInfo.FullName);
                             }
@@ -1978,7 +1978,7 @@ namespace MonitoringService
                         System.IO.StreamWriter op = System.IO.File.CreateText(LastFailedOperationFile);
                         op.WriteLine(FailedOperationNmbr);
                         op.Close();
-                        lock (mQ.SyncRoot)
+                        lock (mQ)
                         {
                             mQ.Enqueue(myFileInfo.FullName);
                         }
@@ -2230,10 +2230,10 @@ namespace MonitoringService
                 while (true)
                 {
                     // The lock is held for the whole of each file's processing. A producer that
-                    // locks mQ.SyncRoot to add a path waits until the current file is done.
-                    lock (mQ.SyncRoot)
+                    // locks mQ to add a path waits until the current file is done.
+                    lock (mQ)
                     {
-                        // continue leaves the lock block, releasing mQ.SyncRoot after each 5-second sleep
+                        // continue leaves the lock block, releasing mQ after each 5-second sleep
                         // so producers can add paths.
                         if (mQ.Count == 0)
                         {
@@ -2270,7 +2270,7 @@ namespace MonitoringService
                 
                 while (true)
                 {
-                    lock (mQ.SyncRoot)
+                    lock (mQ)
                     {
                         if (mQ.Count == 0)
                         {
@@ -2304,7 +2304,7 @@ namespace MonitoringService
             {
                 while (true)
                 {
-                    lock (mQ.SyncRoot)
+                    lock (mQ)
                     {
                         if (mQ.Count == 0)
                         {
@@ -2337,7 +2337,7 @@ namespace MonitoringService
                 while (true)
                 {
                         
-                    lock (mQ.SyncRoot)
+                    lock (mQ)
                     {
                         if (mQ.Count == 0)
                         {
