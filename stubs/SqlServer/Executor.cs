@@ -39,7 +39,9 @@ namespace SqlServer
             mintLastDone = mw.Length + 1; mintLastStatus = status | TdsWriter.DONE_MORE;
             mw.Done(0xFE, mintLastStatus, 0xE0, 0);
         }
-        void DoneCount(int curCmd, long rows) => Done(ms.NoCount || rows < 0 ? 0 : TdsWriter.DONE_COUNT, curCmd, Math.Max(0, rows));
+        // Like SQL Server, only SELECT, INSERT, UPDATE, DELETE and EXEC report a row count.
+        void DoneCount(int curCmd, long rows) =>
+            Done(ms.NoCount || rows < 0 || !(curCmd == 0xC1 || curCmd == 0xC3 || curCmd == 0xC4 || curCmd == 0xC5 || curCmd == 0xE0) ? 0 : TdsWriter.DONE_COUNT, curCmd, Math.Max(0, rows));
 
         public void Finish()
         {
