@@ -27,6 +27,9 @@ sql_mode=MSSQL,NO_BACKSLASH_ESCAPES
 character-set-server=utf8mb4
 collation-server=utf8mb4_general_ci
 log_bin_trust_function_creators=1
+max_connections=500
+max_allowed_packet=256M
+innodb_flush_log_at_trx_commit=2
 CNF
 if [ ! -d "$MARIADB_DIR/data/mysql" ]; then
   mariadb-install-db --defaults-file="$CNF" --auth-root-authentication-method=socket \
