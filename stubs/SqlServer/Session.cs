@@ -46,6 +46,7 @@ namespace SqlServer
                 {
                     byte[] msg = mts.Read(out byte type, out bool reset);
                     if (reset) ResetConnection();
+                    if (type == 0x01 || type == 0x03 || type == 0x0E) Reconnect();
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
@@ -71,6 +72,23 @@ namespace SqlServer
                 try { mdb?.Dispose(); } catch { }
                 mclient.Dispose();
             }
+        }
+
+        /// <summary>Opens the backend connection again when MariaDB dropped it (the client's
+        /// connection then starts anew in its current database).</summary>
+        void Reconnect()
+        {
+            if (mdb == null || mdb.State == ConnectionState.Open) return;
+            try
+            {
+                mdb.Dispose();
+                mdb = new MySqlConnection(Program.BackendConnectionString(null));
+                mdb.Open();
+                Exec("SET sql_mode='MSSQL,NO_BACKSLASH_ESCAPES'");
+                UseDatabase(CurrentDb);
+                mlngTxn = 0;
+            }
+            catch (Exception e) { Program.Log("reconnect: " + e.Message); }
         }
 
         void ResetConnection()
