@@ -84,7 +84,7 @@ CREATE TABLE TDmsDoctype (
   isNameModifiable TINYINT(1) NOT NULL DEFAULT 1,
   isActive TINYINT(1) NOT NULL DEFAULT 1,
   ts BINARY(8) NULL,
-  UNIQUE KEY IX_TDmsDoctype_name (Doctype_name)
+  UNIQUE KEY ADmsDoctype_name (Doctype_name)
 )
 GO
 CREATE TABLE OIT_File (
@@ -219,7 +219,7 @@ CREATE TABLE TDmsAtr (
   Atr_hint VARCHAR(1000) NULL,
   isActive TINYINT(1) NOT NULL DEFAULT 1,
   ts BINARY(8) NULL,
-  UNIQUE KEY IX_TDmsAtr_name (Atr_name),
+  UNIQUE KEY ADmsAtr_name (Atr_name),
   CONSTRAINT FK_TDmsAtr_Datatype FOREIGN KEY (Datatype_id) REFERENCES TCmnDatatype (Datatype_id),
   CONSTRAINT FK_TDmsAtr_Dmn FOREIGN KEY (Dmn_id) REFERENCES TCmnDmn (Dmn_id)
 )
@@ -234,7 +234,7 @@ CREATE TABLE TDmsDoctypeAtr (
   valInputType VARCHAR(10) NULL,
   DoctypeAtr_hint VARCHAR(1000) NULL,
   ts BINARY(8) NULL,
-  UNIQUE KEY IX_TDmsDoctypeAtr (Doctype_id, Atr_id),
+  UNIQUE KEY ADmsDoctypeAtr_doctype_atr (Doctype_id, Atr_id),
   CONSTRAINT FK_TDmsDoctypeAtr_Doctype FOREIGN KEY (Doctype_id) REFERENCES TDmsDoctype (Doctype_id),
   CONSTRAINT FK_TDmsDoctypeAtr_Atr FOREIGN KEY (Atr_id) REFERENCES TDmsAtr (Atr_id)
 )
@@ -496,6 +496,8 @@ BEGIN
       FROM m INNER JOIN OIT_Folder p ON p.Rec_ID = m.parent_rec_id
      WHERE p.Folder_Parent IS NOT NULL AND p.Rec_ID <> 0 AND m.relative_level_no < 1000)
   SELECT m.parent_rec_id, m.child_rec_id, m.relative_level_no FROM m;
+  -- A moved folder (TDmsFldr.MoveFolder) has a new path too.
+  CALL sp_set_folder_path(rec_id);
 END
 GO
 -- Rebuilds oit_folder_name_path: each folder's parent path, "\" for sites and the system folders,
@@ -894,6 +896,12 @@ CALL oit_imp_apply(imp_rec_id, 1)
 GO
 -- Seed rows of every company database.
 INSERT INTO TCmnDatatype (Datatype_id, Datatype_name) VALUES (2, 'String'), (3, 'Numeric'), (4, 'Character'), (6, 'Date')
+GO
+-- Domain 1 is the system domain 'Undefined' (any datatype), the domain of a plain attribute.
+INSERT INTO TCmnDmn (Dmn_id, Dmn_name, Datatype_id) VALUES (1, 'Undefined', 2)
+GO
+-- Document type 1 'Unknown': files inserted without a document type (TDmsFile.InsertFileWithCtgKwd, InsertFile "Unknown").
+INSERT INTO TDmsDoctype (Doctype_id, Doctype_name) VALUES (1, 'Unknown')
 GO
 INSERT INTO OIT_Icon (Rec_ID, icon_name) VALUES (1, 'Default')
 GO

@@ -3,7 +3,7 @@ namespace evvoDor.nordetraMasterTableAdapters {
 
     public partial class Com_CompanyTableAdapter : OITTableAdapter {
         protected override string SelectCommandText {
-            get { return "SELECT mt.Com_id, mt.Com_nm, mt.Com_db, mt.Com_guid, mt.Com_isactive, mt.Com_type, mt.IsOffLine, mt.Archive_Com_ID FROM com_company AS mt"; }
+            get { return "SELECT mt.Com_id, mt.Com_nm, mt.Com_db, mt.Com_guid, mt.Com_isactive, mt.Com_type, mt.IsOffLine, mt.Archive_Com_ID FROM oit_master..com_company AS mt"; }
         }
 
         public virtual nordetraMaster.Com_CompanyDataTable GetData() {
@@ -25,7 +25,7 @@ namespace evvoDor.nordetraMasterTableAdapters {
 
     public partial class ComUsr_CompanyUsersTableAdapter : OITTableAdapter {
         protected override string SelectCommandText {
-            get { return "SELECT mt.Com_id, mt.Usr_id, mt.comusr_isactive, com.com_nm FROM comusr_companyusers AS mt INNER JOIN com_company AS com ON com.Com_id = mt.Com_id"; }
+            get { return "SELECT mt.Com_id, mt.Usr_id, mt.comusr_isactive, com.com_nm FROM oit_master..comusr_companyusers AS mt INNER JOIN oit_master..com_company AS com ON com.Com_id = mt.Com_id"; }
         }
 
         public virtual nordetraMaster.ComUsr_CompanyUsersDataTable GetDataByUsr(int Usr_id) {
@@ -35,7 +35,7 @@ namespace evvoDor.nordetraMasterTableAdapters {
 
     public partial class Usr_UsersTableAdapter : OITTableAdapter {
         protected override string SelectCommandText {
-            get { return "SELECT mt.Usr_id, mt.Usr_login, mt.Usr_nm, mt.Usr_desc, mt.Usr_type FROM usr_users AS mt"; }
+            get { return "SELECT mt.Usr_id, mt.Usr_login, mt.Usr_nm, mt.Usr_desc, mt.Usr_type FROM oit_master..usr_users AS mt"; }
         }
 
         public virtual nordetraMaster.Usr_UsersDataTable GetData() {
@@ -53,7 +53,7 @@ namespace evvoDor.nordetraMasterTableAdapters {
 
     public partial class Var_VariablesTableAdapter : OITTableAdapter {
         protected override string SelectCommandText {
-            get { return "SELECT mt.Var_id, mt.Var_nm, mt.Var_proftype, mt.Var_default FROM var_variables AS mt"; }
+            get { return "SELECT mt.Var_id, mt.Var_nm, mt.Var_proftype, mt.Var_default FROM oit_master..var_variables AS mt"; }
         }
 
         public virtual nordetraMaster.Var_VariablesDataTable GetDataByName(string Var_nm) {
