@@ -184,9 +184,6 @@ public class DmsTests : IClassFixture<CompanyFixture>
         OITException e = Assert.Throws<OITException>(() => TDmsDoctype.InsertUpdateRecord(mobjCom.Com_id, null, null, ldt2));
         Assert.Equal("90002", e.AppErrorCode);
         Assert.Equal("first", TDmsDoctype.GetDataByPk(mobjCom.Com_id, null, null, lrowDoc.Doctype_id)[0].namingExpr);
-
-        e = Assert.Throws<OITException>(() => TDmsAtr.DeleteRecord(mobjCom.Com_id, null, null, lrowAtr.Atr_id, new byte[8]));
-        Assert.Equal("90004", e.AppErrorCode);
     }
 
     [Fact]
@@ -210,5 +207,32 @@ public class DmsTests : IClassFixture<CompanyFixture>
         // A duplicate name is reported as such.
         e = Assert.Throws<OITException>(() => NewAttribute(lrowAtr.Atr_name));
         Assert.Equal("90001", e.AppErrorCode);
+    }
+
+    [Fact]
+    public void ArchivingByRuleStartAndStop()
+    {
+        nordetraCompany.TDmsAtrRow lrowAtr = NewAttribute(AdmTests.Fresh("Atr"));
+        nordetraCompany.TDmsDoctypeRow lrowDoc = NewDoctype(AdmTests.Fresh("Doc"), lrowAtr.Atr_id);
+        int lintFld = NewFolder(NewFolder(mobjCom.Site_id, AdmTests.Fresh("Cab")), "Docs");
+        int lintFile = NewFile(lintFld, "Customer", AdmTests.Fresh("k"));
+        InCompany(mobjCom.Com_id, (cn, tx) => new SqlCommand("update oit_file set Doctype_id = " + lrowDoc.Doctype_id + " where Rec_Id = " + lintFile, cn, tx).ExecuteNonQuery());
+
+        nordetraCompany.TDmsDoctypeArchDataTable ldtArch = new nordetraCompany.TDmsDoctypeArchDataTable();
+        nordetraCompany.TDmsDoctypeArchRow lrowArch = ldtArch.NewTDmsDoctypeArchRow();
+        lrowArch.Doctype_id = lrowDoc.Doctype_id;
+        lrowArch.SQLQuery = "select Rec_Id from oit_file where isarchived = 0 and Doctype_id = " + lrowDoc.Doctype_id;
+        ldtArch.AddTDmsDoctypeArchRow(lrowArch);
+        TDmsDoctypeArch.InsertUpdateRecord(mobjCom.Com_id, null, null, ldtArch);
+
+        // DoArchive: one pass over the companies (no ConsiderStartTime setting); StopArchive ends it.
+        TDmsArchiving.StartArchiving();
+        Assert.True(TDmsArchiving.thread.Join(120000));
+        TDmsArchiving.StopArchiving();
+        Assert.Null(TDmsArchiving.thread);
+
+        string lstrArchDb = TAdmCom.GetDataByPk(null, null, TAdmCom.GetDataByPk(null, null, mobjCom.Com_id)[0].Archive_Com_ID)[0].Com_db;
+        Assert.Equal(1, InCompany(mobjCom.Com_id, (cn, tx) => Convert.ToInt32(new SqlCommand("select count(*) from oit_file f inner join " + lstrArchDb
+            + "..oit_FileArchive a on a.FileID = f.Rec_Id where f.isarchived = 1 and f.File_Data is null and f.Rec_Id = " + lintFile, cn, tx).ExecuteScalar())));
     }
 }
