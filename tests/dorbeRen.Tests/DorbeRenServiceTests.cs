@@ -10,8 +10,8 @@ namespace dorbeRen.Tests
 {
     /// <summary>
     /// Runs dorbeRen.exe the way it runs here, under mono-service, with a registry, event log and
-    /// config of its own. The web application is found at $WEB_URL (default
-    /// http://127.0.0.1:8080/veltevikWeb, as scripts/web.sh starts it).
+    /// config of its own. The web application is found on 127.0.0.1:$WEB_PORT (default 8080, as
+    /// scripts/web.sh starts it).
     /// </summary>
     public class DorbeRenServiceTests : IDisposable
     {
@@ -26,7 +26,7 @@ namespace dorbeRen.Tests
 
         static string WebUrl
         {
-            get { return Environment.GetEnvironmentVariable("WEB_URL") ?? "http://127.0.0.1:8080/veltevikWeb"; }
+            get { return "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/veltevikWeb"; }
         }
 
         void SetRegistry(params string[] larrPairs)
