@@ -325,7 +325,7 @@ namespace SSIS10
             catch (Exception e)
             {
                 var e1 = new Exception("Error:<VELTEVIKSsis_CSV.CreateDestDbConnection>" + e.Message);
-                throw e;
+                throw e1;
             }
         }
 
