@@ -270,18 +270,28 @@ namespace Oit.Dts
         {
             VersionID = Guid.NewGuid().ToString("B").ToUpper();
             using (SqlConnection lobjConn = OpenMsdb(ServerName, ServerUserName, ServerPassword, Flags))
-            using (SqlCommand lobjCmd = new SqlCommand("INSERT INTO msdb.dbo.sysdtspackages (name, id, versionid, description, categoryid, createdate, owner, packagedata, packagetype) VALUES (@name, @id, @versionid, @description, @categoryid, @createdate, @owner, @packagedata, @packagetype)", lobjConn))
             {
-                lobjCmd.Parameters.AddWithValue("@name", Name);
-                lobjCmd.Parameters.AddWithValue("@id", new Guid(PackageID));
-                lobjCmd.Parameters.AddWithValue("@versionid", new Guid(VersionID));
-                lobjCmd.Parameters.AddWithValue("@description", (object)Description ?? "");
-                lobjCmd.Parameters.AddWithValue("@categoryid", string.IsNullOrEmpty(PackageCategoryID) ? Guid.Empty : new Guid(PackageCategoryID));
-                lobjCmd.Parameters.AddWithValue("@createdate", DateTime.Now);
-                lobjCmd.Parameters.AddWithValue("@owner", string.IsNullOrEmpty(ServerUserName) ? Environment.UserName : ServerUserName);
-                lobjCmd.Parameters.AddWithValue("@packagedata", Encoding.UTF8.GetBytes(DtsXml.Write(this)));
-                lobjCmd.Parameters.AddWithValue("@packagetype", Convert.ToInt32(Properties.Get("PackageType") ?? 0));
-                lobjCmd.ExecuteNonQuery();
+                // Versions are told apart by createdate, so a new one is dated after the last one.
+                DateTime ldtCreate = DateTime.Now;
+                using (SqlCommand lobjLast = new SqlCommand("SELECT MAX(createdate) FROM msdb.dbo.sysdtspackages WHERE name = @name", lobjConn))
+                {
+                    lobjLast.Parameters.AddWithValue("@name", Name);
+                    object lobjLastDate = lobjLast.ExecuteScalar();
+                    if (lobjLastDate is DateTime && (DateTime)lobjLastDate >= ldtCreate.AddSeconds(-1)) ldtCreate = ((DateTime)lobjLastDate).AddSeconds(1);
+                }
+                using (SqlCommand lobjCmd = new SqlCommand("INSERT INTO msdb.dbo.sysdtspackages (name, id, versionid, description, categoryid, createdate, owner, packagedata, packagetype) VALUES (@name, @id, @versionid, @description, @categoryid, @createdate, @owner, @packagedata, @packagetype)", lobjConn))
+                {
+                    lobjCmd.Parameters.AddWithValue("@name", Name);
+                    lobjCmd.Parameters.AddWithValue("@id", new Guid(PackageID));
+                    lobjCmd.Parameters.AddWithValue("@versionid", new Guid(VersionID));
+                    lobjCmd.Parameters.AddWithValue("@description", (object)Description ?? "");
+                    lobjCmd.Parameters.AddWithValue("@categoryid", string.IsNullOrEmpty(PackageCategoryID) ? Guid.Empty : new Guid(PackageCategoryID));
+                    lobjCmd.Parameters.AddWithValue("@createdate", ldtCreate);
+                    lobjCmd.Parameters.AddWithValue("@owner", string.IsNullOrEmpty(ServerUserName) ? Environment.UserName : ServerUserName);
+                    lobjCmd.Parameters.AddWithValue("@packagedata", Encoding.UTF8.GetBytes(DtsXml.Write(this)));
+                    lobjCmd.Parameters.AddWithValue("@packagetype", Convert.ToInt32(Properties.Get("PackageType") ?? 0));
+                    lobjCmd.ExecuteNonQuery();
+                }
             }
         }
 
