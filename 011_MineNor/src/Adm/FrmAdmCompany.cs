@@ -72,7 +72,11 @@ namespace MineNor.Adm
             VELTEVIKCommunicator.GetResult(this, Program.proxyAdm.Usr_GetAccessibleCompanies((int)oUsrId), ref oTableData);
             dataGridViewCompany.DataSource = dataTableComUsr;
             foreach (DataGridViewColumn col in dataGridViewCompany.Columns)
+            {
                 col.Visible = string.Compare(col.DataPropertyName, "com_nm", true) == 0;
+                col.HeaderText = "Company";
+                col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
             foreach (DataGridViewRow row in dataGridViewCompany.Rows)
             {
                 DataRowView drv = (DataRowView)row.DataBoundItem;
@@ -128,6 +132,13 @@ namespace MineNor.Adm
             }
         }
 
+        private void dataGridViewCompany_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Return) return;
+            e.Handled = true;
+            buttonOk_Click(sender, e);
+        }
+
         #endregion
 
         #region Windows Form Designer generated code
@@ -150,6 +161,7 @@ namespace MineNor.Adm
             this.dataGridViewCompany.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewCompany.Size = new Size(330, 180);
             this.dataGridViewCompany.CellDoubleClick += new DataGridViewCellEventHandler(this.buttonOk_Click);
+            this.dataGridViewCompany.KeyDown += new KeyEventHandler(this.dataGridViewCompany_KeyDown);
             this.buttonOk.Location = new Point(186, 200);
             this.buttonOk.Name = "buttonOk";
             this.buttonOk.Size = new Size(75, 23);
