@@ -46,18 +46,22 @@ public class AdmTests
     [Fact]
     public void ChangePassword()
     {
-        string lstrSession = Login();
+        // A user of its own (the licence refuses new users through CreateModifyUser), so the
+        // administrator's password, used by other tests, stays as it is.
+        string lstrLogin = Fresh("pw");
+        using (System.Data.SqlClient.SqlConnection lcon = evvoDor.BLL.Msc.OITDatabase.GetMasterConnectionForWindows())
+        {
+            new System.Data.SqlClient.SqlCommand("insert into oit_master..usr_users (usr_login, usr_nm) values ('" + lstrLogin + "', 'Test')", lcon).ExecuteNonQuery();
+        }
+        TAdmUsr.ResetEmptyPassword(null, null, lstrLogin);
+        string lstrSession = OITSession.NewSession(null, null, lstrLogin, false, "127.0.0.1");
+        TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, "oit123");
         TAdmUsr.ModifyCurrentUserPassword(null, null, lstrSession, "new456");
-        try
-        {
-            Assert.Throws<OITException>(() => Login("oit123"));
-            string lstrSession2 = Login("new456");
-            Assert.True(OITSession.HasUserLoggedIn(null, null, lstrSession2));
-        }
-        finally
-        {
-            TAdmUsr.ModifyCurrentUserPassword(null, null, lstrSession, "oit123");
-        }
+
+        string lstrSession2 = OITSession.NewSession(null, null, lstrLogin, false, "127.0.0.1");
+        Assert.Throws<OITException>(() => TAdmUsr.ValidateAndDoLogin(null, null, lstrSession2, "oit123"));
+        TAdmUsr.ValidateAndDoLogin(null, null, lstrSession2, "new456");
+        Assert.True(OITSession.HasUserLoggedIn(null, null, lstrSession2));
     }
 
     [Fact]
