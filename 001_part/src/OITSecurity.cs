@@ -173,7 +173,7 @@ using static evvoDor.nordetraMaster;
             try
             {
                 return OITCommunicator.GetSuccessMessage(
-                    OITDatabase.GetComConnectionStringForClient(null, null, com_id, null));
+                    OITDatabase.GetComConnectionStringForClient(null, null, com_id));
             }
             catch (Exception exc)
             {

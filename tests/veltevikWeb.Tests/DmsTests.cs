@@ -1,0 +1,174 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Xml;
+using evvoDor;
+using Xunit;
+using static veltevikWeb.Tests.Soap;
+
+namespace veltevikWeb.Tests
+{
+    /// <summary>OITDms and VELTEVIKCmn jobs over SOAP, typed tables sent as the clients' proxies send them.</summary>
+    public class DmsTests
+    {
+        readonly string mstrSid = Login();
+        readonly string mstrTag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        XmlElement Dms(string lstrOp, params object[] larrArgs)
+        {
+            object[] a = new object[larrArgs.Length + 4];
+            a[0] = "AppSessionId"; a[1] = mstrSid; a[2] = "Com_id"; a[3] = 1;
+            larrArgs.CopyTo(a, 4);
+            return X(lstrOp.StartsWith("D") && (lstrOp.StartsWith("Dmn") || lstrOp.StartsWith("Datatype")) ? "VELTEVIKCmn" : "OITDms", lstrOp, a);
+        }
+
+        XmlElement DmsCall(string lstrSvc, string lstrOp, params object[] larrArgs)
+        {
+            object[] a = new object[larrArgs.Length + 4];
+            a[0] = "AppSessionId"; a[1] = mstrSid; a[2] = "Com_id"; a[3] = 1;
+            larrArgs.CopyTo(a, 4);
+            return Call(lstrSvc, lstrOp, a);
+        }
+
+        int NewDomain(out byte[] ts)
+        {
+            nordetraCompany.TCmnDmnDataTable dmn = new nordetraCompany.TCmnDmnDataTable();
+            nordetraCompany.TCmnDmnRow r = dmn.NewTCmnDmnRow();
+            r.Dmn_id = -1; r.Dmn_name = "Colour" + mstrTag; r.Datatype_id = 2;
+            dmn.AddTCmnDmnRow(r);
+            nordetraCompany.TCmnDmnvalDataTable val = new nordetraCompany.TCmnDmnvalDataTable();
+            foreach (string s in new[] { "red", "green" })
+            {
+                nordetraCompany.TCmnDmnvalRow v = val.NewTCmnDmnvalRow();
+                v.Dmnval_id = -1; v.Dmn_id = -1; v.Datatype_id = 2; v.valGeneric = s;
+                val.AddTCmnDmnvalRow(v);
+            }
+            XmlElement resp = DmsCall("VELTEVIKCmn", "Dmn_InsertUpdateRecordWithDetails", "dataTableDmn", dmn, "dataTableDmnval", val);
+            Assert1((XmlElement)resp.GetElementsByTagName("X")[0]);
+            nordetraCompany.TCmnDmnDataTable back = Ref<nordetraCompany.TCmnDmnDataTable>(resp, "dataTableDmn");
+            ts = back[0].ts;
+            return back[0].Dmn_id;
+        }
+
+        [Fact]
+        public void Datatypes_And_Domains()
+        {
+            Assert.Contains("String", Dms("Datatype_GetData").Table().Rows.Cast<DataRow>().Select(r => r["Datatype_name"].ToString()));
+            Assert.Equal("1", Dms("Datatype_GetDataEligibleForDmn").T());
+            Assert.Equal("1", Dms("Datatype_GetDataEligibleForAtr").T());
+            byte[] ts;
+            int lintDmn = NewDomain(out ts);
+            Assert.True(lintDmn > 0);
+            Assert.Equal("Colour" + mstrTag, Dms("Dmn_GetDataByPk", "Dmn_id", lintDmn).Table().Rows[0]["Dmn_name"]);
+            Assert.Equal(1, Dms("Dmn_GetDataByName", "Dmn_name", "Colour" + mstrTag).Table().Rows.Count);
+            Assert.Equal(1, Dms("Dmn_GetDataByWhere", "whereCondition", "Dmn_id = " + lintDmn).Table().Rows.Count);
+            Assert.Equal("1", Dms("Dmn_GetData").T());
+            Assert.Equal("1", Dms("Dmn_GetUsrData").T());
+            Assert.Equal(2, Dms("Dmn_GetDmnval", "Dmn_id", lintDmn).Table().Rows.Count);
+            Assert.Equal("1", Dms("Dmn_IsReferredByAnyDmnval", "Dmn_id", lintDmn).C());
+            Assert.Equal("0", Dms("Dmn_IsReferredByAnyAtr", "Dmn_id", lintDmn).C());
+            Assert.Equal("0", Dms("Dmn_IsReferredByAnyMandAtr", "Dmn_id", lintDmn).C());
+            Assert.Equal("1", Dms("Dmn_IsExisting", "Dmn_id", lintDmn, "ts", ts).C());
+            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts).T());
+            Assert.Equal(0, Dms("Dmn_GetDataByPk", "Dmn_id", lintDmn).Table().Rows.Count);
+        }
+
+        [Fact]
+        public void Domain_DeleteWithStaleTs_ConcurrencyConflict()
+        {
+            byte[] ts;
+            int lintDmn = NewDomain(out ts);
+            XmlElement x = Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", new byte[8]);
+            Assert.Equal("0", x.T());
+            Assert.Equal("90002", x.C());
+            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts).T());
+        }
+
+        T Save<T>(string lstrOp, string lstrParam, T table, params object[] larrMore) where T : DataTable, new()
+        {
+            object[] a = new object[] { lstrParam, table }.Concat(larrMore).ToArray();
+            XmlElement resp = DmsCall("OITDms", lstrOp, a);
+            Assert1((XmlElement)resp.GetElementsByTagName("X")[0]);
+            return Ref<T>(resp, lstrParam);
+        }
+
+        [Fact]
+        public void DocumentTypes_Attributes_ArchivingRules_Folders()
+        {
+            byte[] tsDmn;
+            int lintDmn = NewDomain(out tsDmn);
+            var atr = new nordetraCompany.TDmsAtrDataTable();
+            var ar = atr.NewTDmsAtrRow();
+            ar.Atr_id = -1; ar.Atr_name = "Invoice no " + mstrTag; ar.Datatype_id = 2; ar.Dmn_id = lintDmn; ar.isActive = true; ar.Atr_hint = "";
+            atr.AddTDmsAtrRow(ar);
+            atr = Save("Atr_InsertUpdateRecord", "dataTableAtr", atr, "unMapIt", false);
+            int lintAtr = atr[0].Atr_id;
+            Assert.Equal("Invoice no " + mstrTag, Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["Atr_name"]);
+            Assert.Equal(1, Dms("Atr_GetDataByName", "Atr_name", "Invoice no " + mstrTag).Table().Rows.Count);
+            Assert.Equal(1, Dms("Atr_GetDataByWhere", "whereCondition", "Atr_id = " + lintAtr).Table().Rows.Count);
+            Assert.Equal("1", Dms("Atr_GetData").T());
+            Assert.Equal("1", Dms("Atr_IsExisting", "Dmn_id", lintAtr, "ts", atr[0].ts).C());
+
+            var dt = new nordetraCompany.TDmsDoctypeDataTable();
+            var dr = dt.NewTDmsDoctypeRow();
+            dr.Doctype_id = -1; dr.Doctype_name = "Invoice " + mstrTag; dr.namingExpr = ""; dr.exprAttachType = "N"; dr.isNameModifiable = true; dr.isActive = true;
+            dt.AddTDmsDoctypeRow(dr);
+            dt = Save("Doctype_InsertUpdateRecord", "dataTableDoctype", dt);
+            int lintDt = dt[0].Doctype_id;
+            Assert.Equal("Invoice " + mstrTag, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["Doctype_name"]);
+            Assert.Equal(1, Dms("Doctype_GetDataByName", "Doctype_name", "Invoice " + mstrTag).Table().Rows.Count);
+            Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "Doctype_id = " + lintDt).Table().Rows.Count);
+            Assert.Equal("1", Dms("Doctype_GetData").T());
+            Assert.Equal("1", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", dt[0].ts).C());
+
+            var da = new nordetraCompany.TDmsDoctypeAtrDataTable();
+            var dar = da.NewTDmsDoctypeAtrRow();
+            dar.DoctypeAtr_id = -1; dar.Doctype_id = lintDt; dar.Atr_id = lintAtr; dar.Datatype_id = 2; dar.orderNumber = 1;
+            dar.valExpr = ""; dar.valGeneric = ""; dar.valInputType = "M"; dar.DoctypeAtr_hint = "";
+            da.AddTDmsDoctypeAtrRow(dar);
+            da = Save("DoctypeAtr_InsertUpdateRecord", "dataTableDoctypeAtr", da);
+            int lintDa = da[0].DoctypeAtr_id;
+            Assert.Equal(lintAtr, Dms("DoctypeAtr_GetDataByPk", "DoctypeAtr_id", lintDa).Table().Rows[0]["Atr_id"]);
+            Assert.Equal(1, Dms("Doctype_GetDoctypeAtr", "Doctype_id", lintDt).Table().Rows.Count);
+            Assert.Equal("1", Dms("Doctype_GetLastOrderNumber", "Doctype_id", lintDt).C());
+            Assert.Equal("1", Dms("Atr_IsReferredByAnyDoctype", "Atr_id", lintAtr).C());
+            Assert.Equal("0", Dms("Atr_IsReferredByAnyDoc", "Atr_id", lintAtr).C());
+            Assert.Equal("0", Dms("Atr_IsReferredByAnyArchExpr", "Atr_id", lintAtr).C());
+            Assert.Equal("0", Dms("DoctypeAtr_IsReferredByAnyDoc", "DoctypeAtr_id", lintDa).C());
+            Assert.Equal("0", Dms("DoctypeAtr_IsReferredByArchExpr", "DoctypeAtr_id", lintDa).C());
+            Assert.Equal("0", Dms("DoctypeAtr_IsReferredByNamingExpr", "DoctypeAtr_id", lintDa).C());
+            Assert.Equal("0", Dms("DoctypeAtr_IsReferredByValExpr", "DoctypeAtr_id", lintDa).C());
+
+            var arch = new nordetraCompany.TDmsDoctypeArchDataTable();
+            var rr = arch.NewTDmsDoctypeArchRow();
+            rr.DoctypeArch_id = -1; rr.Doctype_id = lintDt; rr.SQLQuery = "1 = 0";
+            arch.AddTDmsDoctypeArchRow(rr);
+            arch = Save("DoctypeArch_InsertUpdateRecord", "dataTableDoctypeArch", arch);
+            Assert.Equal("1 = 0", Dms("DoctypeArch_GetDataByPk", "DoctypeArch_id", arch[0].DoctypeArch_id).Table().Rows[0]["SQLQuery"]);
+            Assert.Equal(1, Dms("DoctypeArch_GetDataByDoctype", "Doctype_id", lintDt).Table().Rows.Count);
+            Assert.Equal(1, Dms("Doctype_GetDoctypeArch", "Doctype_id", lintDt).Table().Rows.Count);
+            Assert.Equal("true", Text(Call("OITDms", "DoArchive", "CertificationKey", Key)));
+            Assert.Equal("true", Text(Call("OITDms", "StopArchive", "CertificationKey", Key)));
+
+            // The root folder takes the document type.
+            Assert.Equal("1", Dms("Fldr_AssociateDoctypes", "Fldr_id", 1, "listDoctype_id", new[] { lintDt }).C());
+            Assert.Contains(lintDt.ToString(), Dms("Fldr_GetAssociatedDoctypes", "Fldr_id", 1).Table().Rows.Cast<DataRow>().Select(r => r["Doctype_id"].ToString()));
+            Assert.Equal("1", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
+            Assert.Equal("0", Dms("Doctype_IsReferredByAnyDoc", "Doctype_id", lintDt).C());
+            Assert.Equal("1", Dms("Fldr_GetFldrProspect", "Fldr_id", 1).T());
+            Assert.Equal("1", Dms("Doctype_GetDoctypeProspect", "Doctype_id", lintDt).T());
+            Assert.Equal("1", Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", 1, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').T());
+            Assert.Equal("1", Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1).T());
+            Assert.Equal("1", Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "nord", "Param_isAdmin", 1).T());
+            Assert.Equal("1", Dms("Fldr_DisassociateDoctypes", "Fldr_id", 1, "listDoctype_id", new[] { lintDt }).C());
+            Assert.Equal("0", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
+
+            Assert.Equal("1", Dms("DoctypeArch_DeleteRecord", "DoctypeArch_id", arch[0].DoctypeArch_id, "ts", arch[0].ts).T());
+            Assert.Equal("1", Dms("DoctypeAtr_DeleteRecord", "DoctypeAtr_id", lintDa, "ts", da[0].ts).T());
+            Assert.Equal("1", Dms("Doctype_DeleteRecord", "Doctype_id", lintDt, "ts", Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["ts"]).T());
+            Assert.Equal("1", Dms("Atr_DeleteRecord", "Atr_id", lintAtr, "ts", Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["ts"]).T());
+            Assert.Equal(0, Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows.Count);
+            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", tsDmn).T());
+        }
+    }
+}
