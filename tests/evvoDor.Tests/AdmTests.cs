@@ -29,6 +29,11 @@ public class AdmTests
         string lstrSession = Login();
         Assert.True(OITSession.HasUserLoggedIn(null, null, lstrSession));
         Assert.Equal("1", OITSession.GetSessionVariableValue(null, null, lstrSession, "usr_id"));
+        // Opening the first company (ValidateCompanyAccess) puts it in the session.
+        TAdmCom.ValidateCompanyAccess(null, null, lstrSession, "Demo");
+        Assert.True(OITSession.HasUserLoggedInNew(null, null, lstrSession, 1));
+        OITException e = Assert.Throws<OITException>(() => TAdmCom.ValidateCompanyAccess(null, null, lstrSession, "NoSuchCompany"));
+        Assert.Equal("00014", e.AppErrorCode);
         OITSession.Logout(null, null, lstrSession);
         Assert.False(OITSession.HasUserLoggedIn(null, null, lstrSession));
     }
@@ -104,6 +109,8 @@ public class AdmTests
         Assert.Equal(1, ldtCom.Count);
         Assert.Equal("L", ldtCom[0].Com_type);
         Assert.True(ldtCom[0].IsAccessibleToUsr(1));
+        TAdmCom.ValidateCompanyAccess(null, null, lstrSession, lstrDb);
+        Assert.Equal(lstrDb, OITSession.GetSessionVariableValue(null, null, lstrSession, "com_db"));
 
         string lstrArch = lstrDb + "a";
         TAdmCom.CreateCompanyArchive(null, null, lstrSession, ldtCom[0].Com_id, lstrArch, lstrDb.Substring(6, 3) + "A", lstrArch, "/tmp", "/tmp");
