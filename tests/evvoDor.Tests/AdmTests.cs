@@ -118,4 +118,19 @@ public class AdmTests
         Assert.Equal("A", ldtArch[0].Com_type);
         Assert.Equal(ldtArch[0].Com_id, TAdmCom.GetDataByPk(null, null, ldtCom[0].Com_id)[0].Archive_Com_ID);
     }
+
+    [Fact]
+    public void IDeclareChecksTheApplicationVersion()
+    {
+        // The installed solution version, as the setup writes it.
+        using (Microsoft.Win32.RegistryKey lkey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("software\\WOW6432Node\\nordetra\\nordetra\\Installation"))
+        {
+            lkey.SetValue("SolutionVersion", "1.0.0.0");
+        }
+        string lstrSlnVer = OITLicense.GetSlnVer();
+        Assert.Equal("1.0.0.0", lstrSlnVer);
+        Assert.Equal("1", OITLicense.IDeclare(null, null, "MineNor", lstrSlnVer, "1.0.0.0"));
+        Assert.Equal("-4", OITLicense.IDeclare(null, null, "MineNor", lstrSlnVer, "0.9.0.0"));
+        Assert.Equal("-2", OITLicense.IDeclare(null, null, "NoSuchApp", lstrSlnVer, "1.0.0.0"));
+    }
 }
