@@ -138,6 +138,12 @@ public class DmsTests : IClassFixture<CompanyFixture>
         Assert.Equal("File " + lstrKey, ldtFile[0].File_Description);
         Assert.Equal(1, InCompany(mobjCom.Com_id, (cn, tx) => Convert.ToInt32(new SqlCommand("select count(*) from OIT_Folder_File_Keywords fk inner join OIT_Keyword k on k.Rec_ID = fk.Keyword_Rec_ID "
             + "inner join OIT_KeywordCategory c on c.Rec_Id = k.Keyword_Category_Rec_Id where fk.File_Rec_ID = " + lintFile + " and k.Keyword = '" + lstrKey + "' and c.KeywordCategory = 'Customer'", cn, tx).ExecuteScalar())));
+
+        // Fldr_Search: files having the keyword.
+        DataSet lds = TDmsFldr.Search("FILES", "KEYWORD", "EXACTLY AS", lstrKey, "", "", "", "N", "", 0, 0, 0, "", "", "", "N", "", 0, "N",
+            mobjCom.Com_id, Guid.NewGuid().ToString(), 1, "1", 0, "N", "N", null);
+        Assert.Equal(1, lds.Tables[0].Rows.Count);
+        Assert.Equal(lintFile, Convert.ToInt32(lds.Tables[0].Rows[0]["Rec_id"]));
     }
 
     [Fact]
