@@ -708,7 +708,7 @@ namespace evvoDor {
                 this.columnDoctypeAtr_id = this.AddColumn("DoctypeAtr_id", typeof(int));
                 this.columnAtr_name = this.AddColumn("Atr_name", typeof(string));
                 this.columnDatatype_id = this.AddColumn("Datatype_id", typeof(int));
-                this.columnorderNumber = this.AddColumn("orderNumber", typeof(int));
+                this.columnorderNumber = this.AddColumn("orderNumber", typeof(decimal));
                 this.columnvalExpr = this.AddColumn("valExpr", typeof(string));
                 this.columnvalGeneric = this.AddColumn("valGeneric", typeof(string));
                 this.columnvalInputType = this.AddColumn("valInputType", typeof(string));
@@ -737,7 +737,7 @@ namespace evvoDor {
             public int Datatype_id { get { return this.GetColumnValue<int>(this.tableTDmsDoctypeAtr.Datatype_idColumn); } set { this[this.tableTDmsDoctypeAtr.Datatype_idColumn] = value; } }
             public bool IsDatatype_idNull() { return this.IsNull(this.tableTDmsDoctypeAtr.Datatype_idColumn); }
             public void SetDatatype_idNull() { this[this.tableTDmsDoctypeAtr.Datatype_idColumn] = System.Convert.DBNull; }
-            public int orderNumber { get { return this.GetColumnValue<int>(this.tableTDmsDoctypeAtr.orderNumberColumn); } set { this[this.tableTDmsDoctypeAtr.orderNumberColumn] = value; } }
+            public decimal orderNumber { get { return this.GetColumnValue<decimal>(this.tableTDmsDoctypeAtr.orderNumberColumn); } set { this[this.tableTDmsDoctypeAtr.orderNumberColumn] = value; } }
             public bool IsorderNumberNull() { return this.IsNull(this.tableTDmsDoctypeAtr.orderNumberColumn); }
             public void SetorderNumberNull() { this[this.tableTDmsDoctypeAtr.orderNumberColumn] = System.Convert.DBNull; }
             public string valExpr { get { return this.GetColumnValue<string>(this.tableTDmsDoctypeAtr.valExprColumn); } set { this[this.tableTDmsDoctypeAtr.valExprColumn] = value; } }
