@@ -29,7 +29,9 @@ public class XmlTests : IClassFixture<CompanyFixture>
     {
         using (SqlConnection lcon = OITDatabase.GetMasterConnectionForWindows())
         {
-            int lintApp = Insert(lcon, "insert into oit_master..InfApp_Application (App_name) values ('" + lstrApp + "')");
+            // An id of its own, clear of the ids other tests give their applications.
+            int lintApp = new Random().Next(1000, 1000000);
+            Insert(lcon, "insert into oit_master..InfApp_Application (App_id, App_name) values (" + lintApp + ", '" + lstrApp + "')");
             Insert(lcon, "insert into oit_master..InfAppVer_ApplicationVersion (App_id, Version) values (" + lintApp + ", '1.0')");
             int lintEty = Insert(lcon, "insert into oit_master..InfEtyType_EntityType (App_id, Version, EtyType_name) values (" + lintApp + ", '1.0', 'Customer')");
             int lintActType = Insert(lcon, "insert into oit_master..InfActType_ActionType (EtyType_id, ActType_name) values (" + lintEty + ", 'Insert')");
