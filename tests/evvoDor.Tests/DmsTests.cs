@@ -139,6 +139,11 @@ public class DmsTests : IClassFixture<CompanyFixture>
         Assert.Equal(1, InCompany(mobjCom.Com_id, (cn, tx) => Convert.ToInt32(new SqlCommand("select count(*) from OIT_Folder_File_Keywords fk inner join OIT_Keyword k on k.Rec_ID = fk.Keyword_Rec_ID "
             + "inner join OIT_KeywordCategory c on c.Rec_Id = k.Keyword_Category_Rec_Id where fk.File_Rec_ID = " + lintFile + " and k.Keyword = '" + lstrKey + "' and c.KeywordCategory = 'Customer'", cn, tx).ExecuteScalar())));
 
+        // A site holds no files.
+        string lstrPath = Path.Combine(Path.GetTempPath(), AdmTests.Fresh("f") + ".txt");
+        File.WriteAllText(lstrPath, "content");
+        Assert.Contains("is not of type <Folder>", TDmsFile.InsertFileWithCtgKwd(1, mobjCom.Com_id, mobjCom.Site_id, lstrPath, null, null, false, null, null, "1"));
+
         // Fldr_Search: files having the keyword.
         DataSet lds = TDmsFldr.Search("FILES", "KEYWORD", "EXACTLY AS", lstrKey, "", "", "", "N", "", 0, 0, 0, "", "", "", "N", "", 0, "N",
             mobjCom.Com_id, Guid.NewGuid().ToString(), 1, "1", 0, "N", "N", null);
