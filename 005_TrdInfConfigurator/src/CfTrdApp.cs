@@ -647,7 +647,7 @@ namespace TrdInfConfigurator
 					// On Cancel or Abort the unsaved row is discarded, and the selection falls
 					// back to the grid's current row, or to null when the grid has no rows.
 					if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
-						if (edgTrdApp.CurrentRowIndex == -1) {
+						if (edgTrdApp.CurrentRowIndex == -1 || edgTrdApp.CurrentRowIndex >= mdtTrdApp.DefaultView.Count) {
 							mdrTrdApp = null;
 						} else {
 							mdrTrdApp = mdtTrdApp.DefaultView[edgTrdApp.CurrentRowIndex].Row;
@@ -721,7 +721,7 @@ namespace TrdInfConfigurator
 				CfTrdEtyM lwfrmTrdEty = new CfTrdEtyM(mdrTrdApp, ref mdtTrdEty, ref mdrTrdEty, mstrCon);
 				DialogResult ldlgrResult = lwfrmTrdEty.ShowDialog(this);
 				if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
-					if (edgTrdEty.CurrentRowIndex == -1) {
+					if (edgTrdEty.CurrentRowIndex == -1 || edgTrdEty.CurrentRowIndex >= mdtTrdEty.DefaultView.Count) {
 						mdrTrdEty = null;
 					} else {
 						mdrTrdEty = mdtTrdEty.DefaultView[edgTrdEty.CurrentRowIndex].Row;
@@ -773,14 +773,14 @@ namespace TrdInfConfigurator
 		{
 			System.Data.SqlClient.SqlConnection	lsqlc = null;
 			try {
-				// Skips the reload when the selected row has not changed. An index of -1 means the
-				// grid has no current row.
-				if (edgTrdApp.CurrentRowIndex != -1  &&  mdrTrdApp == mdtTrdApp.DefaultView[edgTrdApp.CurrentRowIndex].Row) {
+				// Skips the reload when the selected row has not changed. An index of -1 (on Mono, an
+				// index past the rows of an empty table) means the grid has no current row.
+				if (edgTrdApp.CurrentRowIndex != -1  &&  edgTrdApp.CurrentRowIndex < mdtTrdApp.DefaultView.Count  &&  mdrTrdApp == mdtTrdApp.DefaultView[edgTrdApp.CurrentRowIndex].Row) {
 					return;
 				}
 				string lstrSql; 
 				object lobjTrdAppId = null;
-				if (edgTrdApp.CurrentRowIndex == -1) {
+				if (edgTrdApp.CurrentRowIndex == -1 || edgTrdApp.CurrentRowIndex >= mdtTrdApp.DefaultView.Count) {
 					mdrTrdApp = null;
 					// With no application selected, the entity grid is rebound to rows with a null
 					// TrdApp_id instead of keeping the previous application's entities.
@@ -821,10 +821,10 @@ namespace TrdInfConfigurator
 
 		private void edgTrdEty_CurrentCellChanged(object sender, System.EventArgs e)
 		{
-			if (edgTrdEty.CurrentRowIndex != -1  &&  mdrTrdEty == mdtTrdEty.DefaultView[edgTrdEty.CurrentRowIndex].Row) {
+			if (edgTrdEty.CurrentRowIndex != -1  &&  edgTrdEty.CurrentRowIndex < mdtTrdEty.DefaultView.Count  &&  mdrTrdEty == mdtTrdEty.DefaultView[edgTrdEty.CurrentRowIndex].Row) {
 				return;
 			}
-			if (edgTrdEty.CurrentRowIndex == -1) {
+			if (edgTrdEty.CurrentRowIndex == -1 || edgTrdEty.CurrentRowIndex >= mdtTrdEty.DefaultView.Count) {
 				mdrTrdEty = null;
 			} else {
 				mdrTrdEty = mdtTrdEty.DefaultView[edgTrdEty.CurrentRowIndex].Row;

@@ -626,11 +626,12 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetMasterConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public System.Xml.XmlNode GetMasterConnectionString(string AppSessionId) {
+        public System.Xml.XmlNode GetMasterConnectionString(string AppSessionId, string ConnectionType = "Default") {
             // The reply is an XmlNode. Callers must read the value out of the node themselves,
             // since no parsing is done here.
             object[] results = this.Invoke("GetMasterConnectionString", new object[] {
-                        AppSessionId});
+                        AppSessionId,
+                        ConnectionType});
             return ((System.Xml.XmlNode)(results[0]));
         }
         
@@ -714,11 +715,12 @@ namespace TrdInfConfigurator.VELTEVIKSecurity {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://nordetra.com.au/GetLoggedCompanyConnectionString", RequestNamespace="http://nordetra.com.au/", ResponseNamespace="http://nordetra.com.au/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public System.Xml.XmlNode GetLoggedCompanyConnectionString(string AppSessionId) {
-            // Only AppSessionId is sent; unlike GetCompanyConnectionString, there is no com_id
-            // element in this request.
+        public System.Xml.XmlNode GetLoggedCompanyConnectionString(string AppSessionId, string ConnectionType = "Default") {
+            // AppSessionId and the server's ConnectionType are sent; unlike GetCompanyConnectionString,
+            // there is no com_id element in this request.
             object[] results = this.Invoke("GetLoggedCompanyConnectionString", new object[] {
-                        AppSessionId});
+                        AppSessionId,
+                        ConnectionType});
             // The first result element is the reply node, and faults are thrown out of Invoke
             // before this cast.
             return ((System.Xml.XmlNode)(results[0]));

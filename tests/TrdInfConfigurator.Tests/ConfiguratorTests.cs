@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using TrdInfConfigurator;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TrdInfConfigurator.Tests
+{
+    /// <summary>
+    /// Drives the configurator's forms under Xvfb against the web application ($WEB_PORT, default
+    /// 8080) and the SQL Server stand-in ($SQLSERVER_PORT, default 14330), as scripts/test.sh
+    /// starts them. A timer on the UI thread answers the dialogs the forms open (the login, the
+    /// edit dialogs) and closes message boxes, keeping their texts.
+    /// </summary>
+    public class ConfiguratorTests : IDisposable
+    {
+        static readonly string SqlPort = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330";
+        readonly string mstrServices = Path.Combine(Path.GetTempPath(), "services." + Guid.NewGuid().ToString("N"));
+        readonly List<string> mlstMessages = new List<string>();
+        readonly Dictionary<string, Action<Form>> mdicAnswers = new Dictionary<string, Action<Form>>();
+        readonly Timer mtmr = new Timer();
+
+        public ConfiguratorTests()
+        {
+            CfTrdApp.proxySecurity.Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/VELTEVIKWeb/VELTEVIKSecurity.asmx";
+            evvoDor.BLL.Adm.TAdmUsr.ResetEmptyPassword(null, null, "admin");
+            // The monitoring service as the stand-in's service manager knows it.
+            Directory.CreateDirectory(mstrServices);
+            File.WriteAllText(Path.Combine(mstrServices, "draraRa.service"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MonitoringService.exe") + "\nveltevik Windows Folder QualaTec\n");
+            Environment.SetEnvironmentVariable("SERVICES_DIR", mstrServices);
+            mdicAnswers["CfLogin"] = f => { Set(f, "etbxLogin", "admin"); Set(f, "etbxPassword", "oit123"); Click(f, "ebtnOk"); };
+            mtmr.Interval = 200;
+            mtmr.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        mlstMessages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                    }
+                    else if (f.Modal && mdicAnswers.ContainsKey(f.GetType().Name))
+                    {
+                        Action<Form> a = mdicAnswers[f.GetType().Name];
+                        mdicAnswers.Remove(f.GetType().Name);
+                        a(f);
+                    }
+                }
+            };
+            mtmr.Start();
+        }
+
+        public void Dispose()
+        {
+            mtmr.Dispose();
+            Directory.Delete(mstrServices, true);
+        }
+
+        static object Field(object o, string lstrName) { return o.GetType().GetField(lstrName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o); }
+        static void Set(Form f, string lstrName, string lstrText) { ((Control)Field(f, lstrName)).Text = lstrText; }
+        static void Click(Form f, string lstrName) { ((Button)Field(f, lstrName)).PerformClick(); }
+        static void Call(object o, string lstrMethod, params object[] larrArgs) { o.GetType().GetMethod(lstrMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, larrArgs); }
+
+        static object Sql(string lstrSql)
+        {
+            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + SqlPort + ";Initial Catalog=oit_master;Integrated Security=SSPI;"))
+            {
+                c.Open();
+                return new SqlCommand(lstrSql, c).ExecuteScalar();
+            }
+        }
+
+        /// <summary>The main form, shown as Main shows it: its Load logs in and lists the applications.</summary>
+        CfTrdApp Open()
+        {
+            CfTrdApp lfrm = new CfTrdApp();
+            lfrm.Show();
+            Application.DoEvents();
+            return lfrm;
+        }
+
+        [Fact]
+        public void LogIn_ListsApplications_ClosingLogsOut()
+        {
+            string lstrName = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrName + "', 1)");
+            CfTrdApp lfrm = Open();
+            Assert.Empty(mlstMessages);
+            Assert.NotEqual("", lfrm.mstrAppSessId);
+            DataTable ldt = (DataTable)Field(lfrm, "mdtTrdApp");
+            Assert.Contains(ldt.Rows.Cast<DataRow>(), r => r["TrdApp_nm"].ToString() == lstrName);
+            Assert.Equal("Start Service", ((Button)Field(lfrm, "ebtnService")).Text);
+
+            lfrm.Close();
+            System.Xml.XmlNode xmln = CfTrdApp.proxySecurity.GetMasterConnectionString(lfrm.mstrAppSessId);
+            Assert.NotEqual("1", xmln.ChildNodes[0].InnerText);    // the session is gone
+        }
+
+        [Fact]
+        public void WrongPassword_IsRefused_AndTheLoginStaysOpen()
+        {
+            using (CfLogin lfrm = new CfLogin())
+            {
+                Set(lfrm, "etbxLogin", "admin");
+                Set(lfrm, "etbxPassword", "wrong");
+                Call(lfrm, "ebtnOk_Click", lfrm, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, lfrm.DialogResult);
+                Assert.Equal("", lfrm.mstrAppSessId);
+                Assert.Single(mlstMessages);
+            }
+        }
+
+        [Fact]
+        public void AddApplication_ThenAnEntityTypeOfIt()
+        {
+            string lstrApp = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            CfTrdApp lfrm = Open();
+            mdicAnswers["CfTrdAppM"] = f => { Set(f, "etbxTrdAppNm", lstrApp); Click(f, "ebtnTrdAppOk"); };
+            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppAdd")));
+            DataRow ldrApp = lfrm.mdrTrdApp;
+            Assert.Equal(lstrApp, ldrApp["TrdApp_nm"]);
+            Assert.Equal(Convert.ToInt32(ldrApp["TrdApp_id"]), Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'")));
+
+            mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", "Customer"); Click(f, "ebtnTrdEtyOk"); };
+            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+            Assert.Equal("Customer", Sql("select TrdEty_nm from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"]));
+            Assert.Empty(mlstMessages);
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void ApplicationWithoutName_IsNotSaved()
+        {
+            DataTable ldt = new DataTable();
+            ldt.Columns.Add("TrdApp_id", typeof(int));
+            ldt.Columns.Add("TrdApp_nm");
+            ldt.Columns.Add("TrdApp_isnative", typeof(bool));
+            ldt.Columns.Add("TrdApp_xslt");
+            DataRow ldr = ldt.NewRow();
+            using (CfTrdAppM lfrm = new CfTrdAppM(ref ldt, ref ldr, "Data Source=127.0.0.1,9;"))
+            {
+                Call(lfrm, "ebtnTrdAppOk_Click", lfrm, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, lfrm.DialogResult);
+                Assert.Equal(0, ldt.Rows.Count);
+                Assert.Equal(" \"Application Name\" cannot be empty.", Assert.Single(mlstMessages));
+            }
+        }
+
+        [Fact]
+        public void StartAndStopTheMonitoringService()
+        {
+            CfTrdApp lfrm = Open();
+            Button lbtn = (Button)Field(lfrm, "ebtnService");
+            lbtn.PerformClick();
+            Assert.Equal("Stop Service", lbtn.Text);
+            // mono-service runs it: its lock file names the living process.
+            Assert.True(Directory.Exists("/proc/" + File.ReadAllText(Path.Combine(mstrServices, "draraRa.lock")).Trim()));
+            lbtn.PerformClick();
+            Assert.Equal("Start Service", lbtn.Text);
+            Assert.False(File.Exists(Path.Combine(mstrServices, "draraRa.lock")));
+            Assert.Empty(mlstMessages);
+            lfrm.Close();
+        }
+    }
+}
