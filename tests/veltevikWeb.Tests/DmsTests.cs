@@ -2,7 +2,11 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Xml;
+using System.Data.SqlClient;
+using System.IO;
 using evvoDor;
+using evvoDor.BLL.Dms;
+using evvoDor.BLL.Msc;
 using Xunit;
 using static veltevikWeb.Tests.Soap;
 
@@ -54,22 +58,22 @@ namespace veltevikWeb.Tests
         public void Datatypes_And_Domains()
         {
             Assert.Contains("String", Dms("Datatype_GetData").Table().Rows.Cast<DataRow>().Select(r => r["Datatype_name"].ToString()));
-            Assert.Equal("1", Dms("Datatype_GetDataEligibleForDmn").T());
-            Assert.Equal("1", Dms("Datatype_GetDataEligibleForAtr").T());
+            Assert1(Dms("Datatype_GetDataEligibleForDmn"));
+            Assert1(Dms("Datatype_GetDataEligibleForAtr"));
             byte[] ts;
             int lintDmn = NewDomain(out ts);
             Assert.True(lintDmn > 0);
             Assert.Equal("Colour" + mstrTag, Dms("Dmn_GetDataByPk", "Dmn_id", lintDmn).Table().Rows[0]["Dmn_name"]);
             Assert.Equal(1, Dms("Dmn_GetDataByName", "Dmn_name", "Colour" + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Dmn_GetDataByWhere", "whereCondition", "Dmn_id = " + lintDmn).Table().Rows.Count);
-            Assert.Equal("1", Dms("Dmn_GetData").T());
-            Assert.Equal("1", Dms("Dmn_GetUsrData").T());
+            Assert1(Dms("Dmn_GetData"));
+            Assert1(Dms("Dmn_GetUsrData"));
             Assert.Equal(2, Dms("Dmn_GetDmnval", "Dmn_id", lintDmn).Table().Rows.Count);
             Assert.Equal("1", Dms("Dmn_IsReferredByAnyDmnval", "Dmn_id", lintDmn).C());
             Assert.Equal("0", Dms("Dmn_IsReferredByAnyAtr", "Dmn_id", lintDmn).C());
             Assert.Equal("0", Dms("Dmn_IsReferredByAnyMandAtr", "Dmn_id", lintDmn).C());
             Assert.Equal("1", Dms("Dmn_IsExisting", "Dmn_id", lintDmn, "ts", ts).C());
-            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts).T());
+            Assert1(Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts));
             Assert.Equal(0, Dms("Dmn_GetDataByPk", "Dmn_id", lintDmn).Table().Rows.Count);
         }
 
@@ -81,7 +85,7 @@ namespace veltevikWeb.Tests
             XmlElement x = Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", new byte[8]);
             Assert.Equal("0", x.T());
             Assert.Equal("90002", x.C());
-            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts).T());
+            Assert1(Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", ts));
         }
 
         T Save<T>(string lstrOp, string lstrParam, T table, params object[] larrMore) where T : DataTable, new()
@@ -106,7 +110,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("Invoice no " + mstrTag, Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["Atr_name"]);
             Assert.Equal(1, Dms("Atr_GetDataByName", "Atr_name", "Invoice no " + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Atr_GetDataByWhere", "whereCondition", "Atr_id = " + lintAtr).Table().Rows.Count);
-            Assert.Equal("1", Dms("Atr_GetData").T());
+            Assert1(Dms("Atr_GetData"));
             Assert.Equal("1", Dms("Atr_IsExisting", "Dmn_id", lintAtr, "ts", atr[0].ts).C());
 
             var dt = new nordetraCompany.TDmsDoctypeDataTable();
@@ -118,7 +122,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("Invoice " + mstrTag, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["Doctype_name"]);
             Assert.Equal(1, Dms("Doctype_GetDataByName", "Doctype_name", "Invoice " + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "Doctype_id = " + lintDt).Table().Rows.Count);
-            Assert.Equal("1", Dms("Doctype_GetData").T());
+            Assert1(Dms("Doctype_GetData"));
             Assert.Equal("1", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", dt[0].ts).C());
 
             var da = new nordetraCompany.TDmsDoctypeAtrDataTable();
@@ -155,20 +159,85 @@ namespace veltevikWeb.Tests
             Assert.Contains(lintDt.ToString(), Dms("Fldr_GetAssociatedDoctypes", "Fldr_id", 1).Table().Rows.Cast<DataRow>().Select(r => r["Doctype_id"].ToString()));
             Assert.Equal("1", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
             Assert.Equal("0", Dms("Doctype_IsReferredByAnyDoc", "Doctype_id", lintDt).C());
-            Assert.Equal("1", Dms("Fldr_GetFldrProspect", "Fldr_id", 1).T());
-            Assert.Equal("1", Dms("Doctype_GetDoctypeProspect", "Doctype_id", lintDt).T());
-            Assert.Equal("1", Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", 1, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').T());
-            Assert.Equal("1", Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1).T());
-            Assert.Equal("1", Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "nord", "Param_isAdmin", 1).T());
+            Assert1(Dms("Fldr_GetFldrProspect", "Fldr_id", 1));
+            Assert1(Dms("Doctype_GetDoctypeProspect", "Doctype_id", lintDt));
+            Assert1(Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", 1, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A'));
+            Assert1(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1));
+            Assert1(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "nord", "Param_isAdmin", 1));
             Assert.Equal("1", Dms("Fldr_DisassociateDoctypes", "Fldr_id", 1, "listDoctype_id", new[] { lintDt }).C());
             Assert.Equal("0", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
 
-            Assert.Equal("1", Dms("DoctypeArch_DeleteRecord", "DoctypeArch_id", arch[0].DoctypeArch_id, "ts", arch[0].ts).T());
-            Assert.Equal("1", Dms("DoctypeAtr_DeleteRecord", "DoctypeAtr_id", lintDa, "ts", da[0].ts).T());
-            Assert.Equal("1", Dms("Doctype_DeleteRecord", "Doctype_id", lintDt, "ts", Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["ts"]).T());
-            Assert.Equal("1", Dms("Atr_DeleteRecord", "Atr_id", lintAtr, "ts", Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["ts"]).T());
+            Assert1(Dms("DoctypeArch_DeleteRecord", "DoctypeArch_id", arch[0].DoctypeArch_id, "ts", arch[0].ts));
+            Assert1(Dms("DoctypeAtr_DeleteRecord", "DoctypeAtr_id", lintDa, "ts", da[0].ts));
+            Assert1(Dms("Doctype_DeleteRecord", "Doctype_id", lintDt, "ts", Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["ts"]));
+            Assert1(Dms("Atr_DeleteRecord", "Atr_id", lintAtr, "ts", Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["ts"]));
             Assert.Equal(0, Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows.Count);
-            Assert.Equal("1", Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", tsDmn).T());
+            Assert1(Dms("Dmn_DeleteRecord", "Dmn_id", lintDmn, "ts", tsDmn));
+        }
+
+        static int NewFolder(int lintParent, string lstrName)
+        {
+            using (SqlConnection lcon = OITDatabase.GetComConnectionForWindows(null, null, 1))
+            {
+                SqlTransaction ltrans = lcon.BeginTransaction();
+                int lintRec = TDmsFldr.CreateFolder(1, lcon, ltrans, 1, lintParent, lstrName, false, false, -1, null);
+                ltrans.Commit();
+                return lintRec;
+            }
+        }
+
+        [Fact]
+        public void XmlIntegration_EntityFolder_FileCapture_FolderBrowsing()
+        {
+            // A site and a cabinet under the root, as an administrator sets them up.
+            int lintSite = NewFolder(1, "Erp" + mstrTag);
+            int lintCab = NewFolder(lintSite, "Customers");
+            // The security module grants the administrator "View folder" (1) on the site.
+            using (SqlConnection lcon = OITDatabase.GetComConnectionForWindows(null, null, 1))
+            {
+                SqlCommand lcmd = new SqlCommand("insert into oit_master..UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id) values (1, 1, @Rec_ID, 1, 1)", lcon);
+                lcmd.Parameters.AddWithValue("@Rec_ID", lintSite);
+                lcmd.ExecuteNonQuery();
+            }
+            Assert.Equal("true", X("OITSecurity", "IsOperationEnabledForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab, "Opr_id", 1).C());
+            Assert.Equal("false", X("OITSecurity", "IsOperationEnabledForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab, "Opr_id", 9).C());
+            Assert.Contains("1", X("OITSecurity", "GetAllowedOperationListForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab).C());
+            string lstrRet = Text(Call("OITSecurity", "CreateModifyFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "lstrFolderName", "Globex", "TemplateId", 0,
+                "lintFolderColor", 1, "lbolMarkAsKeyword", false, "IsAuto", false));
+            Assert.False(lstrRet.Contains("Error"), lstrRet);
+            DataTable letters = Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", lintCab, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table();
+            Assert.Equal("G", letters.Rows[0]["Folder_Name"]);
+            int lintLetter = Convert.ToInt32(letters.Rows[0]["Rec_ID"]);
+            DataTable entity = Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", lintLetter, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table();
+            Assert.Equal("Globex", entity.Rows[0]["Folder_Name"]);
+            int lintEntity = Convert.ToInt32(entity.Rows[0]["Rec_ID"]);
+            Assert.Equal("Globex", Dms("Fldr_GetActiveSiblings", "Usr_id", 1, "Fldr_id", lintEntity, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
+            Assert1(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1));
+            Assert1(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "Globex", "Param_isAdmin", 1));
+            Assert.Equal("\\Erp" + mstrTag + "\\Customers\\G", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
+
+            // A file captured into the entity folder.
+            string lstrFile = Path.Combine(Path.GetTempPath(), "note" + mstrTag + ".txt");
+            File.WriteAllText(lstrFile, "hello");
+            lstrRet = Text(Call("OITSecurity", "OITInsertFile", "CertificationKey", Key, "loginusr_id", 1, "lintOITComId", 1, "lintOITRecId", lintEntity,
+                "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true));
+            Assert.False(lstrRet.Contains("Error"), lstrRet);
+            Assert.Contains("Error", Text(Call("OITSecurity", "OITInsertFile", "CertificationKey", Key, "loginusr_id", 1, "lintOITComId", 1, "lintOITRecId", lintCab + 100000,
+                "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true)));
+            Assert.Equal("true", Text(Call("OITSecurity", "OITProcessNativeXml", "CertificationKey", Key, "WinFldr_id", 0, "strXml", "<OIT/>")));
+
+            // An entity the integration never created has no folder to delete.
+            Assert.Contains("Entity does-not exist", Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "X" + mstrTag, "IsAuto", false)));
+        }
+
+        [Fact]
+        public void WrongCertificationKey_Refused()
+        {
+            foreach (string lstrOp in new[] { "OITProcessNativeXml", "AddKeywordToDomain", "OITInsertFile", "OITInsertEmail", "ChangeEntityId" })
+                Assert.Contains("could not pass the Certification Test", Text(Call("OITSecurity", lstrOp, "CertificationKey", "SERVICE_PASSWORD_PLACEHOLDER")));
+            Assert.Contains("could not pass the Certification Test", Text(Call("OITDms", "DoArchive", "CertificationKey", "x")));
         }
     }
 }
