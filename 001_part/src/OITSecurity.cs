@@ -71,7 +71,7 @@ using static evvoDor.nordetraMaster;
         public string OITProcessXml(string CertificationKey, int WinFldr_id, string strXml, string XmlFileName, int startFromOperation)
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to OITProcessXml could not pass the Certification Test";
             return DraraRa.OITProcessXml(WinFldr_id, strXml, XmlFileName, startFromOperation);
         }
 
@@ -79,7 +79,7 @@ using static evvoDor.nordetraMaster;
         public string OITProcessNativeXml(string CertificationKey, int WinFldr_id, string strXml)
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to OITProcessNativeXml could not pass the Certification Test";
             return DraraRa.OITProcessNativeXml(WinFldr_id, strXml);
         }
 
@@ -1289,7 +1289,7 @@ using static evvoDor.nordetraMaster;
         )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to DeleteFolder_For_Entity could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.DeleteFolder_For_Entity(PullId, lintOITComId, loginusr_id, lintParentRecId, EntityId, IsAuto);
         }
         [WebMethod(true)]
@@ -1302,7 +1302,7 @@ using static evvoDor.nordetraMaster;
         )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to CreateModifyFolder_For_Entity could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.CreateModifyFolder_For_Entity(PullId, lintOITComId, loginusr_id, lintParentRecId, EntityId, lstrFolderName, TemplateId, lintFolderColor, lbolMarkAsKeyword, IsAuto);
         }
         [WebMethod(true)]
@@ -1316,7 +1316,7 @@ using static evvoDor.nordetraMaster;
         )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to CreateModifyFolder_For_Attribute could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.CreateModifyFolder_For_Attribute(PullId, lintOITComId, loginusr_id, lintParentRecId, EntityId, lstrAttributeIdPath, lstrAttributeValuePath, lintFolderColor, lbolMarkAsKeyword, IsAuto);
         }
         [WebMethod(true)]
@@ -1337,7 +1337,7 @@ using static evvoDor.nordetraMaster;
             string AttributeIdOld, string AttributeIdNew)
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to ChangeSubFolderAttributeId could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.ChangeSubFolderAttributeId(
             PullId, lintOITComId,
             loginusr_id,
@@ -1350,7 +1350,7 @@ using static evvoDor.nordetraMaster;
             string AttributeIdOld, string AttributeIdNew, bool IsAuto)
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to ChangeAttributeId could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.ChangeAttributeId(
             PullId, lintOITComId,
             loginusr_id, EntityId, Category, AttributeIdOld, AttributeIdNew, IsAuto);
@@ -1362,7 +1362,7 @@ using static evvoDor.nordetraMaster;
             string AttributeIdOld, string AttributeIdNew, string Keyword, bool IsAuto)
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to ChangeAttributeIdAndAddKeywordToDomain could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.ChangeAttributeIdAndAddKeywordToDomain(
             PullId, lintOITComId,
             loginusr_id, EntityId, Category, AttributeIdOld, AttributeIdNew, Keyword, IsAuto);
@@ -1376,7 +1376,7 @@ using static evvoDor.nordetraMaster;
             )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to AttachModifyKeyword could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.AttachModifyKeyword(
             PullId, lintOITComId,
             loginusr_id, EntityId, lstrKeywordId, lstrCategoryValue, lstrKeywordValue, IsAuto);
@@ -1390,7 +1390,7 @@ using static evvoDor.nordetraMaster;
             )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to AddKeywordToDomain could not pass the Certification Test";
             return evvoDor.BLL.Xml.XMLType1.AddKeywordToDomain(
             PullId, lintOITComId,
             loginusr_id, EntityId,
@@ -1409,7 +1409,7 @@ using static evvoDor.nordetraMaster;
             )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to OITInsertFile could not pass the Certification Test";
             return evvoDor.BLL.Dms.TDmsFile.InsertFile(
                 loginusr_id,
                 lintOITComId,
@@ -1511,7 +1511,7 @@ using static evvoDor.nordetraMaster;
             )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to OITInsertEmail could not pass the Certification Test";
             SqlConnection conMaster = null;
             SqlCommand cmdMaster = null;
             SqlDataReader dataReaderMaster = null;
@@ -1651,7 +1651,7 @@ using static evvoDor.nordetraMaster;
             )
         {
             if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
-                return "Error: Call to ChangeEntityId could not pass the Certification Test";
+                return "Error: Call to OITInsertFileWithCtgKwd could not pass the Certification Test";
             DataTable ldt = null;
             if (ldsCtgKwd != null)
                 ldt = ldsCtgKwd.Tables[0];

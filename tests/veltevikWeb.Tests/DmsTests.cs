@@ -223,6 +223,14 @@ namespace veltevikWeb.Tests
             lstrRet = Text(Call("OITSecurity", "OITInsertFile", "CertificationKey", Key, "loginusr_id", 1, "lintOITComId", 1, "lintOITRecId", lintEntity,
                 "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true));
             Assert.False(lstrRet.Contains("Error"), lstrRet);
+            DataSet ctgKwd = new DataSet();
+            ctgKwd.Tables.Add("CtgKwd");
+            ctgKwd.Tables[0].Columns.Add("Category");
+            ctgKwd.Tables[0].Columns.Add("Keyword");
+            ctgKwd.Tables[0].Rows.Add("Region", "North");
+            lstrRet = Text(Call("OITSecurity", "OITInsertFileWithCtgKwd", "CertificationKey", Key, "loginusr_id", 1, "lintOITComId", 1, "lintOITRecId", lintEntity,
+                "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note 2", "ldsCtgKwd", ctgKwd, "IsAuto", true));
+            Assert.False(lstrRet.Contains("Error"), lstrRet);
             Assert.Contains("Error", Text(Call("OITSecurity", "OITInsertFile", "CertificationKey", Key, "loginusr_id", 1, "lintOITComId", 1, "lintOITRecId", lintCab + 100000,
                 "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true)));
             Assert.Equal("true", Text(Call("OITSecurity", "OITProcessNativeXml", "CertificationKey", Key, "WinFldr_id", 0, "strXml", "<OIT/>")));
@@ -233,10 +241,31 @@ namespace veltevikWeb.Tests
         }
 
         [Fact]
+        public void EmailCapture_StoredOnceAndListedUntilThen()
+        {
+            string lstrEml = Path.Combine(Path.GetTempPath(), "mail" + mstrTag + ".eml");
+            File.WriteAllText(lstrEml, "Subject: hello\r\n\r\nbody\r\n");
+            string[] larrIds = { "A" + mstrTag, "B" + mstrTag };
+            Assert.Equal(larrIds, PrepareEmailList(larrIds));
+            Assert.Equal("true", Text(Call("OITSecurity", "OITInsertEmail", "CertificationKey", Key, "loginusr_id", 1, "UsrEmlAc_id", 1,
+                "lstrFileNmPath", lstrEml, "lstrFileDesc", "hello", "id", larrIds[0], "IsAuto", true)));
+            Assert.Equal(new[] { larrIds[1] }, PrepareEmailList(larrIds));
+            // The same message again is not stored twice.
+            Assert.Equal("true", Text(Call("OITSecurity", "OITInsertEmail", "CertificationKey", Key, "loginusr_id", 1, "UsrEmlAc_id", 1,
+                "lstrFileNmPath", lstrEml + ".gone", "lstrFileDesc", "hello", "id", larrIds[0], "IsAuto", true)));
+        }
+
+        static string[] PrepareEmailList(string[] larrIds)
+        {
+            return Call("OITSecurity", "PrepareEmailList", "CertificationKey", Key, "loginusr_id", 1, "UsrEmlAc_id", 1, "id", larrIds)
+                .FirstChild.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+        }
+
+        [Fact]
         public void WrongCertificationKey_Refused()
         {
             foreach (string lstrOp in new[] { "OITProcessNativeXml", "AddKeywordToDomain", "OITInsertFile", "OITInsertEmail", "ChangeEntityId" })
-                Assert.Contains("could not pass the Certification Test", Text(Call("OITSecurity", lstrOp, "CertificationKey", "SERVICE_PASSWORD_PLACEHOLDER")));
+                Assert.Equal("Error: Call to " + lstrOp + " could not pass the Certification Test", Text(Call("OITSecurity", lstrOp, "CertificationKey", "SERVICE_PASSWORD_PLACEHOLDER")));
             Assert.Contains("could not pass the Certification Test", Text(Call("OITDms", "DoArchive", "CertificationKey", "x")));
         }
     }

@@ -26,7 +26,7 @@ namespace veltevikWeb.Tests
             return "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/veltevikWeb/" + lstrPage;
         }
 
-        /// <summary>Calls Op on Svc.asmx with name/value pairs; values: string, int, bool, char, byte[], int[], DataTable.</summary>
+        /// <summary>Calls Op on Svc.asmx with name/value pairs; values: string, int, bool, char, byte[], int[], string[], DataTable/DataSet.</summary>
         public static XmlElement Call(string lstrSvc, string lstrOp, params object[] larrArgs)
         {
             StringBuilder sb = new StringBuilder();
@@ -40,8 +40,9 @@ namespace veltevikWeb.Tests
                     object lobjVal = larrArgs[i + 1];
                     if (lobjVal == null) continue;
                     w.WriteStartElement((string)larrArgs[i], Ns);
-                    if (lobjVal is DataTable) ((IXmlSerializable)lobjVal).WriteXml(w);
+                    if (lobjVal is IXmlSerializable) ((IXmlSerializable)lobjVal).WriteXml(w);
                     else if (lobjVal is byte[]) w.WriteBase64((byte[])lobjVal, 0, ((byte[])lobjVal).Length);
+                    else if (lobjVal is string[]) foreach (string t in (string[])lobjVal) w.WriteElementString("string", Ns, t);
                     else if (lobjVal is int[]) foreach (int n in (int[])lobjVal) w.WriteElementString("int", Ns, n.ToString());
                     else if (lobjVal is bool) w.WriteString((bool)lobjVal ? "true" : "false");
                     else if (lobjVal is char) w.WriteString(((int)(char)lobjVal).ToString());
