@@ -401,24 +401,19 @@ namespace sysaVo
         #region "Send To"
         /// <summary>
         /// Adds an Explorer context-menu verb for every file type (HKCR\*). Its command runs the
-        /// program with the clicked file as the argument. This throws if the ProgramLocation
-        /// setting under Software\nordetra\nordetra cannot be read.
+        /// program with the clicked file as the argument, read from the ProgramLocation setting.
         /// </summary>
         public static void CreateSendTo()
         {
             RegistryKey lrKey = Registry.ClassesRoot.OpenSubKey("*", true);
             RegistryKey lrSndToKey = lrKey.CreateSubKey("Shell\\Send To nordeTra\\Command");
-            // This reads the plain Software path, unlike the helpers above, which switch to
-            // WOW6432Node in a 64-bit process.
-            RegistryKey lrResources = Registry.LocalMachine.OpenSubKey(@"Software\nordetra\nordetra", false);
-            String lstrLocation = lrResources.GetValue("ProgramLocation").ToString();
+            String lstrLocation = GetRegistryValue(@"nordetra\nordetra", "ProgramLocation");
 
             // A null name sets the key's default value, which Explorer uses as the command. The
             // executable and %1 are quoted so paths with spaces stay whole arguments. Explorer
             // replaces %1 with the selected file path.
             lrSndToKey.SetValue(null, "\"" + lstrLocation + "\" \"%1\"");
 
-            lrResources.Close();
             lrSndToKey.Close();
             lrKey.Close();
         }

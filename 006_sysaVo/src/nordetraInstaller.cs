@@ -131,7 +131,7 @@ namespace sysaVo
             etbxOS.Text = mySystem.GetOS() ?? "";
             string lstrInstallDir = myRegistry.GetRegistryValue(@"nordetra\nordetra\Installation", "InstallDir");
             Program.freshinstall = (lstrInstallDir == null || lstrInstallDir == "");
-            etbxInstallDir.Text = Program.freshinstall ? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\nordetra\\" : lstrInstallDir;
+            etbxInstallDir.Text = Program.freshinstall ? Environment.GetEnvironmentVariable("ProgramFiles") + "\\nordetra\\" : lstrInstallDir;
             try
             {
                 ecmbSqlInstance.Items.AddRange(mySQLServer.GetSqlServerInstances());

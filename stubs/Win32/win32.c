@@ -50,7 +50,8 @@ int SHGetSpecialFolderPath(void *hwnd, char *path, int csidl, int create)
 	}
 	sprintf(path, "%s/%s", root, name);
 done:
-	if (create) mkdirs(path);
+	/* the folders are always there on Windows, so the stand-in makes them on first use */
+	mkdirs(path);
 	return 1;
 }
 
