@@ -151,7 +151,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("1 = 0", Dms("DoctypeArch_GetDataByPk", "DoctypeArch_id", arch[0].DoctypeArch_id).Table().Rows[0]["SQLQuery"]);
             Assert.Equal(1, Dms("DoctypeArch_GetDataByDoctype", "Doctype_id", lintDt).Table().Rows.Count);
             Assert.Equal(1, Dms("Doctype_GetDoctypeArch", "Doctype_id", lintDt).Table().Rows.Count);
-            Assert.Equal("true", Text(Call("OITDms", "DoArchive", "CertificationKey", Key)));
+            Assert.Equal("true", Text(Call("VELTEVIKDms", "DoArchive", "CertificationKey", Key)));
             Assert.Equal("true", Text(Call("OITDms", "StopArchive", "CertificationKey", Key)));
 
             // The root folder takes the document type.
@@ -215,6 +215,9 @@ namespace veltevikWeb.Tests
             Assert.Equal("Globex", Dms("Fldr_GetActiveSiblings", "Usr_id", 1, "Fldr_id", lintEntity, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
             Assert1(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1));
             Assert1(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "Globex", "Param_isAdmin", 1));
+            Assert.Contains(lintEntity.ToString(), X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 1, "Search_For", "FOLDERS",
+                "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
+                "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "1", "SessionID", mstrSid).Table().Rows.Cast<DataRow>().Select(r => r["Rec_ID"].ToString()));
             Assert.Equal("\\Erp" + mstrTag + "\\Customers\\G", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
 
             // A file captured into the entity folder.
@@ -238,6 +241,40 @@ namespace veltevikWeb.Tests
             // An entity the integration never created has no folder to delete.
             Assert.Contains("Entity does-not exist", Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
                 "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "X" + mstrTag, "IsAuto", false)));
+        }
+
+        [Fact]
+        public void Companies_CreateArchiveAndExportIntoNewCompany()
+        {
+            byte[] ts;
+            int lintDmn = NewDomain(out ts);
+            Assert.Equal("true", X("OITSecurity", "CreateCompany", "AppSessionId", mstrSid, "Com_nm", "Co" + mstrTag, "Com_abr", "C" + mstrTag.Substring(0, 4),
+                "Com_dbnm", "oit_co" + mstrTag, "Com_dbpath", "", "Com_logpath", "").C());
+            Assert.Equal("true", X("OITSecurity", "CreateCompanyArchive", "AppSessionId", mstrSid, "live_com_id", 1, "Com_nm", "Ar" + mstrTag, "Com_abr", "A" + mstrTag.Substring(0, 4),
+                "Com_dbnm", "oit_ar" + mstrTag, "Com_dbpath", "", "Com_logpath", "").C());
+            DataTable coms = X("OITAdm", "Usr_GetAccessibleCompanies", "Usr_id", 1).Table();
+            int lintCom = Convert.ToInt32(coms.Select("com_nm = 'Co" + mstrTag + "'")[0]["Com_id"]);
+            Assert.Equal("oit_co" + mstrTag, X("OITSecurity", "GetCompanyDatabaseName", "AppSessionId", mstrSid, "ComId", lintCom).C());
+            Assert.Equal("Ar" + mstrTag, X("OITSecurity", "GetCompanyName", "AppSessionId", mstrSid, "com_db", "oit_ar" + mstrTag).C());
+
+            // The domain is copied from company 1 into the new company the session opens.
+            Assert.Equal("true", X("OITSecurity", "ValidateCompanyAccess", "AppSessionId", mstrSid, "Com_nm", "Co" + mstrTag).C());
+            Assert.Equal("00001", Dms("Dmn_GetData").C());
+            Assert1(X("VELTEVIKCmn", "Dmn_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listDmn_id", new[] { lintDmn }));
+            Assert.Equal(1, X("VELTEVIKCmn", "Dmn_GetDataByName", "AppSessionId", mstrSid, "Com_id", lintCom, "Dmn_name", "Colour" + mstrTag).Table().Rows.Count);
+        }
+
+        [Fact]
+        public void SchemaExport_TypedDataSets()
+        {
+            // DummyToExportSchema carries no data: it puts the DataSets' tables into the WSDL.
+            Assert.Null(Call("OITDms", "DummyToExportSchema").FirstChild);
+            using (System.Net.WebClient wc = new System.Net.WebClient())
+            {
+                Assert.Contains("TDmsDoctypeArchDataTable", wc.DownloadString(Url("OITDms.asmx?WSDL")));
+                Assert.Contains("TCmnDmnvalDataTable", wc.DownloadString(Url("VELTEVIKCmn.asmx?WSDL")));
+                Assert.Contains("DummyToExportSchemaResult", wc.DownloadString(Url("OITAdm.asmx?WSDL")));
+            }
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace veltevikWeb.Tests
         {
             string lstrSid = Login(null);
             Assert.Equal("true", X("OITSecurity", "HasUsrLoggedIn", "AppSessionId", lstrSid).C());
+            // The services' other names and spelling, as 010 and 008 call them.
+            Assert.Equal("true", X("../VELTEVIKWeb/VELTEVIKSecurity", "HasUsrLoggedIn", "AppSessionId", lstrSid).C());
             Assert.Equal("1", X("OITSecurity", "GetLoggedUserId", "AppSessionId", lstrSid).C());
             Assert.Equal("SU", X("OITSecurity", "GetLoggedUserType", "AppSessionId", lstrSid).C());
             Assert.Equal("Administrator", X("OITSecurity", "GetUserName", "AppSessionId", lstrSid, "Usr_id", 1).C());
