@@ -1313,7 +1313,7 @@ namespace TelvaLin
 				// one argument. Any exception from the lookup or the start is shown in a message
 				// box.
 				string lstrNmPath; lstrNmPath = CfDeskTop.GetRegistryValue(@"nordetra\nordetra", "ProgramLocation");
-				System.Diagnostics.Process.Start(lstrNmPath, this.mstrNmPath);
+				System.Diagnostics.Process.Start(lstrNmPath, "\"" + this.mstrNmPath + "\"");
 			}
 			catch (System.Exception exp)
 			{

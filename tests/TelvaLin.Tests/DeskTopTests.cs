@@ -21,6 +21,8 @@ namespace TelvaLin.Tests
         readonly string mstrDir;
         readonly CfDeskTop mfrm;
 
+        static DeskTopTests() { Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "TelvaLin.reg." + Guid.NewGuid().ToString("N"))); }
+
         public DeskTopTests()
         {
             Directory.CreateDirectory(mstrRoot);
@@ -134,6 +136,19 @@ namespace TelvaLin.Tests
             Assert.Equal(new[] { "a.pdf" }, Listed());
             string lstrGrp = null;
             Assert.False(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "b.pdf", ref lstrGrp));
+        }
+
+        [Fact]
+        public void SendTo_StartsTheProgramInProgramLocation_WithTheFile()
+        {
+            string lstrScript = Path.Combine(mstrRoot, "nordetra.sh");
+            File.WriteAllText(lstrScript, "#!/bin/sh\nprintf '%s' \"$1\" > '" + Path.Combine(mstrRoot, "sent.txt") + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x '" + lstrScript + "'").WaitForExit();
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"software\WOW6432Node\nordetra\nordetra").SetValue("ProgramLocation", lstrScript);
+            CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf"));
+            Call(lpf, "emitmSendtoVELTEVIK_Click", lpf, EventArgs.Empty);
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(mstrRoot, "sent.txt")); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(mstrDir + "b.pdf", File.ReadAllText(Path.Combine(mstrRoot, "sent.txt")).Trim());
         }
 
         [Fact]
