@@ -903,7 +903,9 @@ GO
 -- Document type 1 'Unknown': files inserted without a document type (TDmsFile.InsertFileWithCtgKwd, InsertFile "Unknown").
 INSERT INTO TDmsDoctype (Doctype_id, Doctype_name) VALUES (1, 'Unknown')
 GO
-INSERT INTO OIT_Icon (Rec_ID, icon_name) VALUES (1, 'Default')
+-- Folder colours as MineNor draws them (icon n: image 2n+1 of its folder image list); 7 (black) marks "_Deleted Clients".
+INSERT INTO OIT_Icon (Rec_ID, icon_name) VALUES (1, 'Default'), (2, 'Red'), (3, 'Pink'), (4, 'Green'), (5, 'Grey'), (6, 'Blue'),
+  (7, 'Black'), (8, 'Aqua'), (9, 'Orange'), (10, 'Purple'), (11, 'Brown')
 GO
 -- Folder 0 is inserted as 4 and renumbered, because an explicit 0 makes AUTO_INCREMENT number it.
 INSERT INTO OIT_Folder (Rec_ID, Folder_Name, Folder_Parent, Folder_Type, IsAdmin, IsRecycle) VALUES
