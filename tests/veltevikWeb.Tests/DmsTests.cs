@@ -238,9 +238,13 @@ namespace veltevikWeb.Tests
                 "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true)));
             Assert.Equal("true", Text(Call("OITSecurity", "OITProcessNativeXml", "CertificationKey", Key, "WinFldr_id", 0, "strXml", "<OIT/>")));
 
-            // An entity the integration never created has no folder to delete.
+            // A deleted entity's folder moves into "_Deleted Clients" beside the letter folders.
+            lstrRet = Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "IsAuto", false));
+            Assert.False(lstrRet.Contains("Error"), lstrRet);
+            Assert.Equal("\\Erp" + mstrTag + "\\Customers\\_Deleted Clients", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
             Assert.Contains("Entity does-not exist", Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
-                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "X" + mstrTag, "IsAuto", false)));
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "IsAuto", false)));
         }
 
         [Fact]

@@ -73,9 +73,8 @@ namespace veltevikWeb.Tests
             Assert.Equal("0", X("OITSecurity", "GetNoOfUsers", "licenseKey", "").C());
             XmlElement x = X("OITSecurity", "CreateModifyUser", "AppSessionId", Login(), "Usr_id", -1, "Usr_login", "clerk", "Usr_pwd", "p",
                 "Usr_nm", "Clerk", "Usr_desc", "", "Com_id", 1, "isActive", 1, "doModifyPassword", 1);
-            // Refused: with no key seeded the licence gives no user places (LicenseKey is NULL here,
-            // so the check ends in a system error rather than message 00244).
-            Assert.NotEqual("1", x.T());
+            Assert.Equal("0", x.T());
+            Assert.Equal("00244", x.C());
         }
 
         [Fact]
