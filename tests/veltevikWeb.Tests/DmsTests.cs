@@ -238,13 +238,27 @@ namespace veltevikWeb.Tests
                 "lstrFileNmPath", lstrFile, "lstrFileDesc", "Note", "IsAuto", true)));
             Assert.Equal("true", Text(Call("OITSecurity", "OITProcessNativeXml", "CertificationKey", Key, "WinFldr_id", 0, "strXml", "<OIT/>")));
 
+            // The integration's other operations on the entity (as 010 calls them for its XML files).
+            Func<string, object[], string> Integrate = (op, args) => Text(Call("OITSecurity", op,
+                new object[] { "CertificationKey", Key, "PullId", 7, "lintOITComId", 1, "loginusr_id", 1 }.Concat(args).ToArray()));
+            Assert.Equal("true", Integrate("ChangeEntityId", new object[] { "EntityIdOld", "E" + mstrTag, "EntityIdNew", "F" + mstrTag, "IsAuto", false }));
+            Assert.Equal("true", Integrate("AddKeywordToDomain", new object[] { "EntityId", "F" + mstrTag, "lstrAttributeId", "region", "lstrCategoryValue", "Region", "lstrKeywordValue", "North", "IsAuto", false }));
+            Assert.Equal("true", Integrate("AttachModifyKeyword", new object[] { "EntityId", "F" + mstrTag, "lstrKeywordId", "region", "lstrCategoryValue", "Region", "lstrKeywordValue", "North", "IsAuto", false }));
+            Assert.Equal("true", Integrate("CreateModifyFolder_For_Attribute", new object[] { "lintParentRecId", lintCab, "EntityId", "F" + mstrTag, "lstrAttributeIdPath", "orders",
+                "lstrAttributeValuePath", "Orders", "lintFolderColor", 1, "lbolMarkAsKeyword", false, "IsAuto", false }));
+            Assert.Equal("Orders", Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", lintEntity, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
+            Assert.Equal("true", Integrate("ChangeSubFolderAttributeId", new object[] { "EntityId", "F" + mstrTag, "AttributeIdOld", "orders", "AttributeIdNew", "orders2" }));
+            Assert.Equal("true", Integrate("ChangeAttributeId", new object[] { "EntityId", "F" + mstrTag, "Category", "Region", "AttributeIdOld", "region", "AttributeIdNew", "region2", "IsAuto", false }));
+            Assert.Equal("true", Integrate("ChangeAttributeIdAndAddKeywordToDomain", new object[] { "EntityId", "F" + mstrTag, "Category", "Region", "AttributeIdOld", "region2",
+                "AttributeIdNew", "region3", "Keyword", "South", "IsAuto", false }));
+
             // A deleted entity's folder moves into "_Deleted Clients" beside the letter folders.
             lstrRet = Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
-                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "IsAuto", false));
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "F" + mstrTag, "IsAuto", false));
             Assert.False(lstrRet.Contains("Error"), lstrRet);
             Assert.Equal("\\Erp" + mstrTag + "\\Customers\\_Deleted Clients", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
             Assert.Contains("Entity does-not exist", Text(Call("OITSecurity", "DeleteFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
-                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "IsAuto", false)));
+                "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "F" + mstrTag, "IsAuto", false)));
         }
 
         [Fact]
