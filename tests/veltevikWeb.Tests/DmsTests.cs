@@ -266,6 +266,16 @@ namespace veltevikWeb.Tests
         {
             byte[] ts;
             int lintDmn = NewDomain(out ts);
+            var atr = new nordetraCompany.TDmsAtrDataTable();
+            var ar = atr.NewTDmsAtrRow();
+            ar.Atr_id = -1; ar.Atr_name = "Order no " + mstrTag; ar.Datatype_id = 2; ar.Dmn_id = lintDmn; ar.isActive = true; ar.Atr_hint = "";
+            atr.AddTDmsAtrRow(ar);
+            int lintAtr = Save("Atr_InsertUpdateRecord", "dataTableAtr", atr, "unMapIt", false)[0].Atr_id;
+            var dt = new nordetraCompany.TDmsDoctypeDataTable();
+            var dr = dt.NewTDmsDoctypeRow();
+            dr.Doctype_id = -1; dr.Doctype_name = "Order " + mstrTag; dr.namingExpr = ""; dr.exprAttachType = "N"; dr.isNameModifiable = true; dr.isActive = true;
+            dt.AddTDmsDoctypeRow(dr);
+            int lintDt = Save("Doctype_InsertUpdateRecord", "dataTableDoctype", dt)[0].Doctype_id;
             Assert.Equal("true", X("OITSecurity", "CreateCompany", "AppSessionId", mstrSid, "Com_nm", "Co" + mstrTag, "Com_abr", "C" + mstrTag.Substring(0, 4),
                 "Com_dbnm", "oit_co" + mstrTag, "Com_dbpath", "", "Com_logpath", "").C());
             Assert.Equal("true", X("OITSecurity", "CreateCompanyArchive", "AppSessionId", mstrSid, "live_com_id", 1, "Com_nm", "Ar" + mstrTag, "Com_abr", "A" + mstrTag.Substring(0, 4),
@@ -280,6 +290,10 @@ namespace veltevikWeb.Tests
             Assert.Equal("00001", Dms("Dmn_GetData").C());
             Assert1(X("VELTEVIKCmn", "Dmn_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listDmn_id", new[] { lintDmn }));
             Assert.Equal(1, X("VELTEVIKCmn", "Dmn_GetDataByName", "AppSessionId", mstrSid, "Com_id", lintCom, "Dmn_name", "Colour" + mstrTag).Table().Rows.Count);
+            Assert1(X("OITDms", "Atr_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listAtr_id", new[] { lintAtr }));
+            Assert.Equal(1, X("OITDms", "Atr_GetDataByName", "AppSessionId", mstrSid, "Com_id", lintCom, "Atr_name", "Order no " + mstrTag).Table().Rows.Count);
+            Assert1(X("OITDms", "Doctype_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listDoctype_id", new[] { lintDt }));
+            Assert.Equal(1, X("OITDms", "Doctype_GetDataByName", "AppSessionId", mstrSid, "Com_id", lintCom, "Doctype_name", "Order " + mstrTag).Table().Rows.Count);
         }
 
         [Fact]
