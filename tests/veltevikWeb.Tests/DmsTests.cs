@@ -124,6 +124,7 @@ namespace veltevikWeb.Tests
             Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "Doctype_id = " + lintDt).Table().Rows.Count);
             Assert1(Dms("Doctype_GetData"));
             Assert.Equal("1", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", dt[0].ts).C());
+            Assert.Equal("0", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", new byte[8]).C());
 
             var da = new nordetraCompany.TDmsDoctypeAtrDataTable();
             var dar = da.NewTDmsDoctypeAtrRow();
@@ -133,6 +134,16 @@ namespace veltevikWeb.Tests
             da = Save("DoctypeAtr_InsertUpdateRecord", "dataTableDoctypeAtr", da);
             int lintDa = da[0].DoctypeAtr_id;
             Assert.Equal(lintAtr, Dms("DoctypeAtr_GetDataByPk", "DoctypeAtr_id", lintDa).Table().Rows[0]["Atr_id"]);
+
+            // The document type edited with its attributes; a second save of the old copy is a conflict.
+            var stale = (nordetraCompany.TDmsDoctypeDataTable)dt.Copy();
+            dt[0].isNameModifiable = false;
+            XmlElement resp = DmsCall("OITDms", "Doctype_UpdateDetails", "dataTableDoctype", dt, "dataTableDoctypeAtr", da);
+            Assert1((XmlElement)resp.GetElementsByTagName("X")[0]);
+            dt = Ref<nordetraCompany.TDmsDoctypeDataTable>(resp, "dataTableDoctype");
+            Assert.Equal(false, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["isNameModifiable"]);
+            stale[0].isActive = false;
+            Assert.Equal("90002", ((XmlElement)DmsCall("OITDms", "Doctype_UpdateDetails", "dataTableDoctype", stale, "dataTableDoctypeAtr", da).GetElementsByTagName("X")[0]).C());
             Assert.Equal(1, Dms("Doctype_GetDoctypeAtr", "Doctype_id", lintDt).Table().Rows.Count);
             Assert.Equal("1", Dms("Doctype_GetLastOrderNumber", "Doctype_id", lintDt).C());
             Assert.Equal("1", Dms("Atr_IsReferredByAnyDoctype", "Atr_id", lintAtr).C());

@@ -108,6 +108,8 @@ namespace veltevikWeb.Tests
             Assert.Contains("Initial Catalog=oit_master", X("OITSecurity", "GetMasterConnectionString", "AppSessionId", lstrSid, "ConnectionType", "").C());
             Assert.Contains("Initial Catalog=oit_demo", X("OITSecurity", "GetCompanyConnectionString", "AppSessionId", lstrSid, "com_id", 1).C());
             Assert.Equal("1", X("OITSecurity", "ReturnDatabasePath", "AppSessionId", lstrSid).T());
+            Assert.Equal("true", X("OITSecurity", "OITTestQuery", "AppSessionId", lstrSid, "dbsrv", lstrServer, "db", "oit_demo", "qry", "select count(*) from OIT_Folder").C());
+            Assert.Equal("-1", X("OITSecurity", "OITTestQuery", "AppSessionId", lstrSid, "dbsrv", lstrServer, "db", "oit_demo", "qry", "select x from no_such_table").T());
             Assert.Equal(Environment.UserName, X("OITSecurity", "OITGetWindowsUserName").C());
             Assert.Equal("1", X("OITSecurity", "OITGetWindowsUserDomainName").T());
             Assert.NotEqual("", X("OITSecurity", "OITGetWindowsMachineName").C());
