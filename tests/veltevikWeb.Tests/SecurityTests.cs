@@ -129,5 +129,21 @@ namespace veltevikWeb.Tests
             Assert.Equal("false", X("OITSecurity", "AllowMoveOperation", "AppSessionId", lstrSid, "current_recid", 1, "target_recid", 1).C());
             Assert.Equal("", X("OITSecurity", "GetOperationList", "Com_id", 1, "Usr_id", 1, "Fldr_id", 1).C());
         }
+
+        [Fact]
+        public void SqlAgentJobs_DtsAndSsis()
+        {
+            string lstrSid = Login();
+            foreach (string[] svc in new[] { new[] { "OITSecurity", "DTS" }, new[] { "VELTEVIKSsis", "Ssis" } })
+            {
+                string lstrJob = svc[1] + "Job" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Assert.Equal("true", X(svc[0], svc[1] + "Create_JOB", "AppSessionId", lstrSid, "Name", lstrJob, "UsrName", "sa").C());
+                Assert.Equal("true", X(svc[0], svc[1] + "Create_JOB_Server", "AppSessionId", lstrSid, "Name", lstrJob, "SrvName", "127.0.0.1").C());
+                Assert.Equal("true", X(svc[0], svc[1] + "Disable_JOB", "AppSessionId", lstrSid, "Name", lstrJob).C());
+                Assert.Equal("true", X(svc[0], svc[1] + "Enable_JOB", "AppSessionId", lstrSid, "Name", lstrJob).C());
+                Assert.Equal("true", X(svc[0], svc[1] + "Delete_JOB", "AppSessionId", lstrSid, "Name", lstrJob).C());
+                Assert.NotEqual("true", X(svc[0], svc[1] + "Delete_JOB", "AppSessionId", lstrSid, "Name", lstrJob).C());
+            }
+        }
     }
 }
