@@ -272,6 +272,69 @@ namespace veltevikWeb.Tests
                 "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "F" + mstrTag, "IsAuto", false)));
         }
 
+        static int Insert(SqlConnection lcon, string lstrTable, string lstrColumns, params object[] larrValues)
+        {
+            SqlCommand lcmd = new SqlCommand("insert into oit_master.." + lstrTable + " (" + lstrColumns + ") values (@p0"
+                + string.Concat(Enumerable.Range(1, larrValues.Length - 1).Select(i => ", @p" + i)) + ")", lcon);
+            for (int i = 0; i < larrValues.Length; i++) lcmd.Parameters.AddWithValue("@p" + i, larrValues[i]);
+            lcmd.ExecuteNonQuery();
+            return Convert.ToInt32(new SqlCommand("select @@IDENTITY", lcon).ExecuteScalar());
+        }
+
+        /// <summary>
+        /// A monitored Windows folder as 005 TrdInfConfigurator stores it: a push for entity
+        /// Customer / action Insert imports the customer as a folder attribute and keeps its folder
+        /// under the site.
+        /// </summary>
+        static int ConfigureWindowsFolder(int lintSite)
+        {
+            using (SqlConnection lcon = OITDatabase.GetMasterConnectionForWindows())
+            {
+                int lintApp = new Random().Next(1000, 1000000);
+                Insert(lcon, "InfApp_Application", "App_id, App_name", lintApp, "Crm" + lintApp);
+                Insert(lcon, "InfAppVer_ApplicationVersion", "App_id, Version", lintApp, "1.0");
+                int lintEty = Insert(lcon, "InfEtyType_EntityType", "App_id, Version, EtyType_name", lintApp, "1.0", "Customer");
+                int lintActType = Insert(lcon, "InfActType_ActionType", "EtyType_id, ActType_name", lintEty, "Insert");
+                int lintSrc = Insert(lcon, "InfSrcDb_SourceDb", "App_id, SrcDb_name", lintApp, "crm");
+                int lintXsl = Insert(lcon, "InfXsl_Converter", "App_id, Version", lintApp, "1.0");
+                int lintWin = Insert(lcon, "InfWinFldr_WindowsFolder", "App_id, Com_id, Xsl_id, Location", lintApp, 1, lintXsl, Path.GetTempPath());
+                int lintPsh = Insert(lcon, "InfPsh_Push", "Com_id, WinFldr_id", 1, lintWin);
+                Insert(lcon, "InfPshSrcDb_PushSourceDb", "Psh_id, SrcDb_id, WinFldr_id", lintPsh, lintSrc, lintWin);
+                int lintAct = Insert(lcon, "InfAct_Action", "Psh_id, ActType_id", lintPsh, lintActType);
+                string[][] larrReactions = {
+                    new[] { "InfImportAttribute", "", "1", "Customer", "Folder", "fetch(name)", "fetch(id)", "", "", "" },
+                    new[] { "InfSynchronizeFolder", "", "1", "Customer", "fetch(id)", lintSite.ToString(), "", "1", "", "0" } };
+                for (int i = 0; i < larrReactions.Length; i++)
+                {
+                    int lintType = Insert(lcon, "InfReactType_ReactionType", "ReactType_name", larrReactions[i][0]);
+                    int lintReact = Insert(lcon, "InfReact_Reaction", "Act_id, ReactType_id, OrderOfExecution", lintAct, lintType, i + 1);
+                    for (int j = 1; j < larrReactions[i].Length; j++)
+                        Insert(lcon, "InfReactParam_ReactionParameter", "React_id, ReactTypeParam_id, ParamExpr, OrderOfParam", lintReact,
+                            Insert(lcon, "InfReactTypeParam_ReactionTypeParameter", "ReactType_id, ReactTypeParam_name", lintType, "p" + j), larrReactions[i][j], j);
+                }
+                return lintWin;
+            }
+        }
+
+        [Fact]
+        public void ProcessXml_CustomerFolderCreatedThenRenamed()
+        {
+            int lintSite = NewFolder(1, "Crm" + mstrTag);
+            int lintWin = ConfigureWindowsFolder(lintSite);
+            string lstrXml = "<OIT><data><application database=\"crm\"/><entity type=\"Customer\" action=\"Insert\"/>"
+                + "<attribute id=\"id\" value=\"C" + mstrTag + "\"/><attribute id=\"name\" value=\"{0}\"/></data></OIT>";
+            Func<string, string> Process = lstrName => Text(Call("OITSecurity", "OITProcessXml", "CertificationKey", Key, "WinFldr_id", lintWin,
+                "strXml", string.Format(lstrXml, lstrName), "XmlFileName", "c.xml.tmp.xml", "startFromOperation", 0));
+            Assert.Equal("true", Process("Acme"));
+            using (SqlConnection lcon = OITDatabase.GetComConnectionForWindows(null, null, 1))
+            {
+                int lintFld = TDmsFldr.GetDataByPk(1, lcon, null, lintSite)[0].GetChildFoldersByName(1, lcon, null, "Acme")[0].Rec_ID;
+                // The same customer under a new name: its folder is renamed, not made again.
+                Assert.Equal("true", Process("Acme Ltd"));
+                Assert.Equal("Acme Ltd", TDmsFldr.GetDataByPk(1, lcon, null, lintFld)[0].Folder_Name);
+            }
+        }
+
         [Fact]
         public void Companies_CreateArchiveAndExportIntoNewCompany()
         {
