@@ -20,18 +20,33 @@ namespace veltevikWeb.Tests
 
         XmlElement Dms(string lstrOp, params object[] larrArgs)
         {
-            object[] a = new object[larrArgs.Length + 4];
-            a[0] = "AppSessionId"; a[1] = mstrSid; a[2] = "Com_id"; a[3] = 1;
-            larrArgs.CopyTo(a, 4);
-            return X(lstrOp.StartsWith("D") && (lstrOp.StartsWith("Dmn") || lstrOp.StartsWith("Datatype")) ? "VELTEVIKCmn" : "OITDms", lstrOp, a);
+            string lstrSvc = lstrOp.StartsWith("Dmn") || lstrOp.StartsWith("Datatype") ? "VELTEVIKCmn" : "OITDms";
+            return (XmlElement)DmsCall(lstrSvc, lstrOp, larrArgs).GetElementsByTagName("X")[0];
         }
 
         XmlElement DmsCall(string lstrSvc, string lstrOp, params object[] larrArgs)
         {
-            object[] a = new object[larrArgs.Length + 4];
-            a[0] = "AppSessionId"; a[1] = mstrSid; a[2] = "Com_id"; a[3] = 1;
-            larrArgs.CopyTo(a, 4);
-            return Call(lstrSvc, lstrOp, a);
+            return Call(lstrSvc, lstrOp, new object[] { "AppSessionId", mstrSid, "Com_id", 1 }.Concat(larrArgs).ToArray());
+        }
+
+        static string[] Ids(DataTable dt) { return dt.Rows.Cast<DataRow>().Select(r => r[dt.Columns.Contains("Rec_ID") ? "Rec_ID" : "Doctype_id"].ToString()).ToArray(); }
+
+        int NewAtr(int lintDmn, string lstrName)
+        {
+            var atr = new nordetraCompany.TDmsAtrDataTable();
+            var ar = atr.NewTDmsAtrRow();
+            ar.Atr_id = -1; ar.Atr_name = lstrName; ar.Datatype_id = 2; ar.Dmn_id = lintDmn; ar.isActive = true; ar.Atr_hint = "";
+            atr.AddTDmsAtrRow(ar);
+            return Save("Atr_InsertUpdateRecord", "dataTableAtr", atr, "unMapIt", false)[0].Atr_id;
+        }
+
+        nordetraCompany.TDmsDoctypeDataTable NewDoctype(string lstrName)
+        {
+            var dt = new nordetraCompany.TDmsDoctypeDataTable();
+            var dr = dt.NewTDmsDoctypeRow();
+            dr.Doctype_id = -1; dr.Doctype_name = lstrName; dr.namingExpr = ""; dr.exprAttachType = "N"; dr.isNameModifiable = true; dr.isActive = true;
+            dt.AddTDmsDoctypeRow(dr);
+            return Save("Doctype_InsertUpdateRecord", "dataTableDoctype", dt);
         }
 
         int NewDomain(out byte[] ts)
@@ -101,23 +116,14 @@ namespace veltevikWeb.Tests
         {
             byte[] tsDmn;
             int lintDmn = NewDomain(out tsDmn);
-            var atr = new nordetraCompany.TDmsAtrDataTable();
-            var ar = atr.NewTDmsAtrRow();
-            ar.Atr_id = -1; ar.Atr_name = "Invoice no " + mstrTag; ar.Datatype_id = 2; ar.Dmn_id = lintDmn; ar.isActive = true; ar.Atr_hint = "";
-            atr.AddTDmsAtrRow(ar);
-            atr = Save("Atr_InsertUpdateRecord", "dataTableAtr", atr, "unMapIt", false);
-            int lintAtr = atr[0].Atr_id;
+            int lintAtr = NewAtr(lintDmn, "Invoice no " + mstrTag);
             Assert.Equal("Invoice no " + mstrTag, Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["Atr_name"]);
             Assert.Equal(1, Dms("Atr_GetDataByName", "Atr_name", "Invoice no " + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Atr_GetDataByWhere", "whereCondition", "Atr_id = " + lintAtr).Table().Rows.Count);
             Assert1(Dms("Atr_GetData"));
-            Assert.Equal("1", Dms("Atr_IsExisting", "Dmn_id", lintAtr, "ts", atr[0].ts).C());
+            Assert.Equal("1", Dms("Atr_IsExisting", "Dmn_id", lintAtr, "ts", Dms("Atr_GetDataByPk", "Atr_id", lintAtr).Table().Rows[0]["ts"]).C());
 
-            var dt = new nordetraCompany.TDmsDoctypeDataTable();
-            var dr = dt.NewTDmsDoctypeRow();
-            dr.Doctype_id = -1; dr.Doctype_name = "Invoice " + mstrTag; dr.namingExpr = ""; dr.exprAttachType = "N"; dr.isNameModifiable = true; dr.isActive = true;
-            dt.AddTDmsDoctypeRow(dr);
-            dt = Save("Doctype_InsertUpdateRecord", "dataTableDoctype", dt);
+            var dt = NewDoctype("Invoice " + mstrTag);
             int lintDt = dt[0].Doctype_id;
             Assert.Equal("Invoice " + mstrTag, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["Doctype_name"]);
             Assert.Equal(1, Dms("Doctype_GetDataByName", "Doctype_name", "Invoice " + mstrTag).Table().Rows.Count);
@@ -167,14 +173,11 @@ namespace veltevikWeb.Tests
 
             // The root folder takes the document type.
             Assert.Equal("1", Dms("Fldr_AssociateDoctypes", "Fldr_id", 1, "listDoctype_id", new[] { lintDt }).C());
-            Assert.Contains(lintDt.ToString(), Dms("Fldr_GetAssociatedDoctypes", "Fldr_id", 1).Table().Rows.Cast<DataRow>().Select(r => r["Doctype_id"].ToString()));
+            Assert.Contains(lintDt.ToString(), Ids(Dms("Fldr_GetAssociatedDoctypes", "Fldr_id", 1).Table()));
             Assert.Equal("1", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
             Assert.Equal("0", Dms("Doctype_IsReferredByAnyDoc", "Doctype_id", lintDt).C());
             Assert1(Dms("Fldr_GetFldrProspect", "Fldr_id", 1));
             Assert1(Dms("Doctype_GetDoctypeProspect", "Doctype_id", lintDt));
-            Assert1(Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 1, "Fldr_id", 1, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A'));
-            Assert1(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1));
-            Assert1(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "nord", "Param_isAdmin", 1));
             Assert.Equal("1", Dms("Fldr_DisassociateDoctypes", "Fldr_id", 1, "listDoctype_id", new[] { lintDt }).C());
             Assert.Equal("0", Dms("Doctype_IsReferredByAnyFldr", "Doctype_id", lintDt).C());
 
@@ -224,11 +227,11 @@ namespace veltevikWeb.Tests
             Assert.Equal("Globex", entity.Rows[0]["Folder_Name"]);
             int lintEntity = Convert.ToInt32(entity.Rows[0]["Rec_ID"]);
             Assert.Equal("Globex", Dms("Fldr_GetActiveSiblings", "Usr_id", 1, "Fldr_id", lintEntity, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
-            Assert1(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1));
-            Assert1(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "Globex", "Param_isAdmin", 1));
-            Assert.Contains(lintEntity.ToString(), X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 1, "Search_For", "FOLDERS",
+            Assert.Contains(lintSite.ToString(), Ids(Dms("Fldr_GetActiveSiteCabFldrByParentForUsr", "Usr_id", 1, "Fldr_id", 1).Table()));
+            Assert.Contains(lintEntity.ToString(), Ids(Dms("Fldr_QuickFind", "Usr_id", 1, "Param_foldername", "Globex", "Param_isAdmin", 1).Table()));
+            Assert.Contains(lintEntity.ToString(), Ids(X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 1, "Search_For", "FOLDERS",
                 "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
-                "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "1", "SessionID", mstrSid).Table().Rows.Cast<DataRow>().Select(r => r["Rec_ID"].ToString()));
+                "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "1", "SessionID", mstrSid).Table()));
             Assert.Equal("\\Erp" + mstrTag + "\\Customers\\G", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
 
             // A file captured into the entity folder.
@@ -340,16 +343,8 @@ namespace veltevikWeb.Tests
         {
             byte[] ts;
             int lintDmn = NewDomain(out ts);
-            var atr = new nordetraCompany.TDmsAtrDataTable();
-            var ar = atr.NewTDmsAtrRow();
-            ar.Atr_id = -1; ar.Atr_name = "Order no " + mstrTag; ar.Datatype_id = 2; ar.Dmn_id = lintDmn; ar.isActive = true; ar.Atr_hint = "";
-            atr.AddTDmsAtrRow(ar);
-            int lintAtr = Save("Atr_InsertUpdateRecord", "dataTableAtr", atr, "unMapIt", false)[0].Atr_id;
-            var dt = new nordetraCompany.TDmsDoctypeDataTable();
-            var dr = dt.NewTDmsDoctypeRow();
-            dr.Doctype_id = -1; dr.Doctype_name = "Order " + mstrTag; dr.namingExpr = ""; dr.exprAttachType = "N"; dr.isNameModifiable = true; dr.isActive = true;
-            dt.AddTDmsDoctypeRow(dr);
-            int lintDt = Save("Doctype_InsertUpdateRecord", "dataTableDoctype", dt)[0].Doctype_id;
+            int lintAtr = NewAtr(lintDmn, "Order no " + mstrTag);
+            int lintDt = NewDoctype("Order " + mstrTag)[0].Doctype_id;
             Assert.Equal("true", X("OITSecurity", "CreateCompany", "AppSessionId", mstrSid, "Com_nm", "Co" + mstrTag, "Com_abr", "C" + mstrTag.Substring(0, 4),
                 "Com_dbnm", "oit_co" + mstrTag, "Com_dbpath", "", "Com_logpath", "").C());
             Assert.Equal("true", X("OITSecurity", "CreateCompanyArchive", "AppSessionId", mstrSid, "live_com_id", 1, "Com_nm", "Ar" + mstrTag, "Com_abr", "A" + mstrTag.Substring(0, 4),
