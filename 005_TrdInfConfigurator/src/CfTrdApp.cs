@@ -620,6 +620,8 @@ namespace TrdInfConfigurator
 				ldsFnHds.Tables[0].TableName = "TrdApp_TrdApplication";
 				mdtTrdApp = ldsFnHds.Tables["TrdApp_TrdApplication"];
 				ldsFnHds.Tables.Remove(mdtTrdApp);
+				// Mono opens an editor in a read-only grid of an empty table (and fails) unless the view refuses new rows.
+				mdtTrdApp.DefaultView.AllowNew = false;
 				edgTrdApp.SetDataBinding(mdtTrdApp, null);
 
 				// mdrTrdApp is still null here, so the handler passes its guard, selects the first
@@ -806,6 +808,7 @@ namespace TrdInfConfigurator
 				ldsFnHds.Tables[0].TableName = "TrdEty_TrdEntity";
 				mdtTrdEty = ldsFnHds.Tables["TrdEty_TrdEntity"];
 				ldsFnHds.Tables.Remove(mdtTrdEty);
+				mdtTrdEty.DefaultView.AllowNew = false;
 				edgTrdEty.SetDataBinding(mdtTrdEty, null);
 				// Re-derives the selected entity row from the newly bound table.
 				edgTrdEty_CurrentCellChanged(this, null);

@@ -518,6 +518,8 @@ namespace TrdInfConfigurator
 				// The sort is cleared before binding, so the grid's row indexes follow the view in
 				// query order.
 				this.mdtWinFld.DefaultView.Sort = null;
+				// Mono opens an editor in a read-only grid of an empty table (and fails) unless the view refuses new rows.
+				this.mdtWinFld.DefaultView.AllowNew = false;
 				this.edgWinFld.SetDataBinding(this.mdtWinFld, null);
 				this.edgWinFld_CurrentCellChanged(this, null);
 			}
@@ -562,7 +564,7 @@ namespace TrdInfConfigurator
 					{
 						// The edit dialog was given the new row, so on cancel the selection is
 						// restored to the grid's current row, or to null when the grid is empty.
-						if (this.edgWinFld.CurrentRowIndex == -1)
+						if ((this.edgWinFld.CurrentRowIndex == -1 || this.edgWinFld.CurrentRowIndex >= this.mdtWinFld.DefaultView.Count))
 							this.mdrWinFld = null;
 						else
 							this.mdrWinFld = this.mdtWinFld.DefaultView[this.edgWinFld.CurrentRowIndex].Row;
@@ -668,6 +670,7 @@ namespace TrdInfConfigurator
 							}
 						}
 						this.mdtWinFld.DefaultView.Sort = null;
+						this.mdtWinFld.DefaultView.AllowNew = false;
 						this.edgWinFld.SetDataBinding(this.mdtWinFld, null);
 						this.edgWinFld_CurrentCellChanged(this, null);
 					}
@@ -735,6 +738,7 @@ namespace TrdInfConfigurator
 							}
 						}
 						this.mdtWinFld.DefaultView.Sort = null;
+						this.mdtWinFld.DefaultView.AllowNew = false;
 						this.edgWinFld.SetDataBinding(this.mdtWinFld, null);
 						this.edgWinFld_CurrentCellChanged(this, null);
 					}
@@ -782,12 +786,12 @@ namespace TrdInfConfigurator
 		/// </summary>
 		private void edgWinFld_CurrentCellChanged(object sender, System.EventArgs e)
 		{
-			if (this.edgWinFld.CurrentRowIndex != -1
+			if ((this.edgWinFld.CurrentRowIndex != -1 && this.edgWinFld.CurrentRowIndex < this.mdtWinFld.DefaultView.Count)
 				&& this.mdrWinFld == this.mdtWinFld.DefaultView[this.edgWinFld.CurrentRowIndex].Row)
 			{
 				return;
 			}
-			if (this.edgWinFld.CurrentRowIndex == -1)
+			if ((this.edgWinFld.CurrentRowIndex == -1 || this.edgWinFld.CurrentRowIndex >= this.mdtWinFld.DefaultView.Count))
 				this.mdrWinFld = null;
 			else
 				this.mdrWinFld = this.mdtWinFld.DefaultView[this.edgWinFld.CurrentRowIndex].Row;

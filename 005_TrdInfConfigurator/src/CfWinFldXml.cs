@@ -668,6 +668,8 @@ namespace TrdInfConfigurator
 				SQLDSet.Tables[0].TableName = "WinFld_WindowsFolders";
 				mdtWinFld = SQLDSet.Tables["WinFld_WindowsFolders"];
 
+				// Mono opens an editor in a read-only grid of an empty table (and fails) unless the view refuses new rows.
+				mdtWinFld.DefaultView.AllowNew = false;
 				edgWinFld.SetDataBinding(mdtWinFld, null);
 				// Loads the push details for the first folder, or an empty list when there is
 				// none. The binding call alone is not relied on to do this.
@@ -709,7 +711,7 @@ namespace TrdInfConfigurator
 					{
 						// On cancel or abort, mdrWinFld is pointed back at the grid's current row.
 						// This keeps the reload guard consistent with what is shown.
-						if (edgWinFld.CurrentRowIndex == -1)
+						if ((edgWinFld.CurrentRowIndex == -1 || edgWinFld.CurrentRowIndex >= mdtWinFld.DefaultView.Count))
 						{
 							mdrWinFld = null;
 						}
@@ -790,6 +792,7 @@ namespace TrdInfConfigurator
 						Con.Dispose();
 						Con = null;
 
+						mdtWinFld.DefaultView.AllowNew = false;
 						edgWinFld.SetDataBinding(mdtWinFld, null);
 						edgWinFld_CurrentCellChanged(this, null);
 					}
@@ -825,6 +828,7 @@ namespace TrdInfConfigurator
 						Con.Dispose();
 						Con = null;
 
+						mdtWinFld.DefaultView.AllowNew = false;
 						edgWinFld.SetDataBinding(mdtWinFld, null);
 						edgWinFld_CurrentCellChanged(this, null);
 					}
@@ -880,7 +884,7 @@ namespace TrdInfConfigurator
 				cfPshDtlsM.Dispose();
 				if (drResult == DialogResult.Cancel || drResult == DialogResult.Abort)
 				{
-					if (edgPshDtls.CurrentRowIndex == -1)
+					if ((edgPshDtls.CurrentRowIndex == -1 || edgPshDtls.CurrentRowIndex >= mdtPshDtls.DefaultView.Count))
 					{
 						mdrPshDtls = null;
 					}
@@ -938,7 +942,7 @@ namespace TrdInfConfigurator
 				// Skips the reload when the selected row is already the loaded folder. Callers set
 				// mdrWinFld to null first so that this guard passes and the push details are
 				// fetched again.
-				if (edgWinFld.CurrentRowIndex != -1 && mdrWinFld == 
+				if ((edgWinFld.CurrentRowIndex != -1 && edgWinFld.CurrentRowIndex < mdtWinFld.DefaultView.Count) && mdrWinFld == 
 					mdtWinFld.DefaultView[edgWinFld.CurrentRowIndex].Row)
 					return;
 
@@ -946,7 +950,7 @@ namespace TrdInfConfigurator
 				// With no folder selected, this query still returns the push-detail columns, so
 				// the grid stays bound with its layout. Adding push details is blocked while
 				// mdrWinFld is null.
-				if (edgWinFld.CurrentRowIndex == -1)
+				if ((edgWinFld.CurrentRowIndex == -1 || edgWinFld.CurrentRowIndex >= mdtWinFld.DefaultView.Count))
 				{
 					mdrWinFld = null;
 					strSQLComm = "select PshDtls_PushDetails.TrdApp_id as TrdApp_id, " +
@@ -1088,6 +1092,7 @@ namespace TrdInfConfigurator
 				// temporary set it was filled into.
 				SQLDSet.Tables.Remove(mdtPshDtls);
 
+				mdtPshDtls.DefaultView.AllowNew = false;
 				edgPshDtls.SetDataBinding(mdtPshDtls, null);
 				edgPshDtls_CurrentCellChanged(this, null);
 			}
@@ -1110,11 +1115,11 @@ namespace TrdInfConfigurator
 		{
 			// Same guard as for folders: mdrPshDtls is refreshed only when the selected row
 			// changes.
-			if (edgPshDtls.CurrentRowIndex != -1 && mdrPshDtls == 
+			if ((edgPshDtls.CurrentRowIndex != -1 && edgPshDtls.CurrentRowIndex < mdtPshDtls.DefaultView.Count) && mdrPshDtls == 
 				mdtPshDtls.DefaultView[edgPshDtls.CurrentRowIndex].Row)
 				return;
 
-			if (edgPshDtls.CurrentRowIndex == -1)
+			if ((edgPshDtls.CurrentRowIndex == -1 || edgPshDtls.CurrentRowIndex >= mdtPshDtls.DefaultView.Count))
 			{
 				mdrPshDtls = null;
 			}

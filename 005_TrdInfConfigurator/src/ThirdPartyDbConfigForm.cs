@@ -583,6 +583,8 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
             // Name" column.
             dstemp.Tables[0].TableName = "TrdPrtyDb_DbMappings";
             mdtTrdPrtyDb = dstemp.Tables["TrdPrtyDb_DbMappings"];
+            // Mono opens an editor in a read-only grid of an empty table (and fails) unless the view refuses new rows.
+            mdtTrdPrtyDb.DefaultView.AllowNew = false;
             edgTrdPrtyDbMp.SetDataBinding(mdtTrdPrtyDb, null);
             // Sets tempdr for the first row after binding. It stays null when the application has
             // no databases.
@@ -608,7 +610,7 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
     /// </summary>
     private void edgTrdPrtyDbMp_CurrentCellChanged(object sender, System.EventArgs e)
     {
-        if(edgTrdPrtyDbMp.CurrentRowIndex != -1)
+        if((edgTrdPrtyDbMp.CurrentRowIndex != -1 && edgTrdPrtyDbMp.CurrentRowIndex < mdtTrdPrtyDb.DefaultView.Count))
         {
             if(tempdr == mdtTrdPrtyDb.DefaultView[edgTrdPrtyDbMp.CurrentRowIndex].Row)
             {
@@ -616,7 +618,7 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
             }
         }
 
-        if(edgTrdPrtyDbMp.CurrentRowIndex == -1)
+        if((edgTrdPrtyDbMp.CurrentRowIndex == -1 || edgTrdPrtyDbMp.CurrentRowIndex >= mdtTrdPrtyDb.DefaultView.Count))
         {
             tempdr = null;
             return;
