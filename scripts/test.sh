@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Builds the solution, starts the SQL Server stand-in with the product's database and the web
 # application, points the programs at them (registry, through 014 norbeRex), and runs every test
-# (WinForms tests need an X display: xvfb-run). The services are stopped at the end.
+# (WinForms tests need an X display: xvfb-run), one test assembly after another, as several log in
+# as the same administrator. The services are stopped at the end.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 source scripts/env.sh
@@ -12,4 +13,4 @@ scripts/sqlserver.sh
 scripts/createdb.sh
 mono 014_norbeRex/bin/Debug/net48/norbeRex.exe mode:4 "oitDatabaseServer:127.0.0.1,$SQLSERVER_PORT" </dev/null >/dev/null
 scripts/web.sh
-xvfb-run -a dotnet test Enterprise.sln --no-build -nologo
+xvfb-run -a dotnet test Enterprise.sln --no-build -nologo -m:1
