@@ -86,12 +86,14 @@ namespace MonitoringService
 
         private string CombineWithinFolder(string lstrFolder, string lstrFileNm)
         {
-            // The folder is normalised to end in exactly one backslash before the prefix test.
+            // The folder is normalised to end in exactly one separator before the prefix test.
             // Without that, "C:\in" would also accept "C:\inbox\x". Example: folder "C:\in\Data
             // Files" plus name "..\a.txt" resolves to "C:\in\a.txt", which does not start with
-            // "C:\in\Data Files\" and so throws.
-            string lstrFullFolder = System.IO.Path.GetFullPath(lstrFolder).TrimEnd('\\') + "\\";
-            string lstrFullPath = System.IO.Path.GetFullPath(lstrFullFolder + lstrFileNm);
+            // "C:\in\Data Files\" and so throws. The backslashes the callers join with become the
+            // system's separator (the same on Windows), so both paths are compared in one form.
+            char lchrSep = System.IO.Path.DirectorySeparatorChar;
+            string lstrFullFolder = System.IO.Path.GetFullPath(lstrFolder.Replace('\\', lchrSep)).TrimEnd(lchrSep) + lchrSep;
+            string lstrFullPath = System.IO.Path.GetFullPath(lstrFullFolder + lstrFileNm.Replace('\\', lchrSep));
             // Comparison ignores case because Windows paths are case-insensitive.
             if (!lstrFullPath.StartsWith(lstrFullFolder, StringComparison.OrdinalIgnoreCase))
             {
