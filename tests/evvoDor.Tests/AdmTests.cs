@@ -82,8 +82,11 @@ public class AdmTests
     {
         string lstrSession = Login();
         string lstrVal = Fresh("err");
+        // LastError also holds the machines checksum (OITLicense.RegisterMachine): put it back.
+        string lstrOld = TAdmVar.GetDataByName(null, null, "LastError")[0].GetValue(null, null, -1, 1);
         TAdmVar.SetProfileVariable(null, null, lstrSession, "LastError", lstrVal);
         Assert.Equal(lstrVal, TAdmVar.GetDataByName(null, null, "LastError")[0].GetValue(null, null, -1, 1));
+        TAdmVar.SetProfileVariable(null, null, lstrSession, "LastError", lstrOld);
         OITException e = Assert.Throws<OITException>(() => TAdmVar.SetProfileVariable(null, null, lstrSession, "NoSuchVariable", "x"));
         Assert.Equal("00005", e.AppErrorCode);
     }
