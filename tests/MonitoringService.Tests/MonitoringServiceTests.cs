@@ -49,18 +49,27 @@ namespace MonitoringService.Tests
             }
         }
 
-        /// <summary>The watched folder: data files for the company Demo, into a new folder of the given type.</summary>
-        void WatchDataFolder(string lstrFolderType)
+        /// <summary>The watched folder: data files (application 1) or descriptor files (2) for the company Demo, into a new folder of the given type.</summary>
+        int WatchDataFolder(string lstrFolderType, int lintAppId = 1)
         {
-            if (Convert.ToInt32(Sql("oit_master", "select count(*) from InfApp_Application where App_id = 1")) == 0)
-                Sql("oit_master", "insert into InfApp_Application (App_id, App_name, App_type, IsActive) values (1, 'nordetra data', '1', 1)");
+            if (Convert.ToInt32(Sql("oit_master", "select count(*) from InfApp_Application where App_id = " + lintAppId)) == 0)
+                Sql("oit_master", "insert into InfApp_Application (App_id, App_name, App_type, IsActive) values (" + lintAppId + ", 'nordetra', '" + lintAppId + "', 1)");
             if (Convert.ToInt32(Sql("oit_demo", "select count(*) from TDmsDoctype where Doctype_name = 'Unknown'")) == 0)
                 Sql("oit_demo", "insert into TDmsDoctype (Doctype_name) values ('Unknown')");
             Sql("oit_demo", "insert into OIT_Folder (Folder_Name, Folder_Parent, Folder_Type) values ('draraRa test', 1, '" + lstrFolderType + "')");
             int lintRecId = Convert.ToInt32(Sql("oit_demo", "select max(Rec_ID) from OIT_Folder"));
-            Sql("oit_master", "insert into InfWinFldr_WindowsFolder (App_id, Com_id, OIT_Folder, Usr_id, Location, IsActive) values (1, 1, " +
+            Sql("oit_master", "insert into InfWinFldr_WindowsFolder (App_id, Com_id, OIT_Folder, Usr_id, Location, IsActive) values (" + lintAppId + ", 1, " +
                 lintRecId + ", 1, '" + Path.Combine(mstrRoot, "watch") + "', 1)");
             mintWinFldrId = Convert.ToInt32(Sql("oit_master", "select max(WinFldr_id) from InfWinFldr_WindowsFolder"));
+            return lintRecId;
+        }
+
+        /// <summary>A descriptor file: which file of "Data Files" goes into which company folder.</summary>
+        void Descriptor(string lstrName, string lstrTarget, int lintFolder, string lstrDesc)
+        {
+            Directory.CreateDirectory(Watched("Data Files"));
+            File.WriteAllText(Watched(lstrName), "<NewDataSet><FileAttributes><DataFile_TargetName>" + lstrTarget + "</DataFile_TargetName><Com_id>1</Com_id><Folder_id>" +
+                lintFolder + "</Folder_id><File_Description>" + lstrDesc + "</File_Description></FileAttributes></NewDataSet>");
         }
 
         void SmtpSink()
@@ -160,6 +169,31 @@ namespace MonitoringService.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(mstrRoot, "watch", "errorfiles"), "refused.txt*"));
             Assert.Contains("is not of type <Folder>", Assert.Single(larrLog));
             Assert.Contains("is not of type <Folder>", Assert.Single(mlstMails));
+        }
+
+        [Fact]
+        public void DescriptorFile_PutsItsDataFileIntoTheFolderItNames()
+        {
+            int lintFolder = WatchDataFolder("FOLDER", 2);
+            string lstrDesc = "Invoice " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Directory.CreateDirectory(Watched("Data Files"));
+            File.WriteAllText(Watched("Data Files/inv.txt"), "invoice body");
+            Descriptor("inv.xml", "inv.txt", lintFolder, lstrDesc);
+            string[] larrLog = RunService(() => WaitFor(() => !File.Exists(Watched("inv.xml")), 60));
+            Assert.Empty(larrLog);
+            Assert.False(File.Exists(Watched("Data Files/inv.txt")));
+            Assert.Equal(lintFolder, Convert.ToInt32(Sql("oit_demo", "select Folder_Rec_ID from OIT_File where File_Description = '" + lstrDesc + "'")));
+        }
+
+        [Fact]
+        public void DescriptorNamingAFileOutsideDataFiles_IsRefused()
+        {
+            int lintFolder = WatchDataFolder("FOLDER", 2);
+            File.WriteAllText(Watched("secret.txt"), "not to be imported");
+            Descriptor("bad.xml", "../secret.txt", lintFolder, "bad");
+            string[] larrLog = RunService(() => WaitFor(() => !File.Exists(Watched("bad.xml")), 30));
+            Assert.True(larrLog.Any(l => l.Contains("leads outside folder")), string.Join("|", larrLog));
+            Assert.True(File.Exists(Watched("secret.txt")));
         }
 
         [Fact]
