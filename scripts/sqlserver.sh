@@ -1,9 +1,13 @@
 #!/usr/bin/env bash
-# Starts the SQL Server stand-in: a private MariaDB instance and stubs/SqlServer (TDS on 127.0.0.1).
+# Starts the SQL Server stand-in: a private MariaDB instance and stubs/SqlServer (TDS on 127.0.0.1,
+# SQLSERVER_LISTEN).
 # Settings (environment): SQLSERVER_PORT (TDS port, default 14330), SQLSERVER_VERSION (what
 # SERVERPROPERTY('ProductVersion') answers, default 10.50.1600.1), MARIADB_DIR (data folder, default
 # $RUN_DIR/mariadb), MARIADB_SOCKET (default $MARIADB_DIR/mysqld.sock), MARIADB_USER and
-# MARIADB_PASSWORD (the account the stand-in uses, created here; default sqlserver/sqlserver).
+# MARIADB_PASSWORD (the account the stand-in uses, created here; default sqlserver/sqlserver);
+# SQLSERVER_LISTEN (addresses, default 127.0.0.1; keep 127.0.0.1 among them, and add "$(hostname)"
+# for programs that name the machine: Data Source=<machine>) and SQLSERVER_INSTANCE (a named
+# instance answered on SQL Server Browser's UDP port 1434: Data Source=<machine>\<instance>).
 # Returns when the stand-in accepts connections; scripts/sqlserver-stop.sh stops both.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"

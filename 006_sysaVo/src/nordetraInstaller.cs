@@ -141,10 +141,10 @@ namespace sysaVo
             {
                 Info("No SQL Server instance found: " + exc.Message);
             }
-            // A silent run installs straight away and closes.
+            // A silent run logs the checks, installs straight away and closes.
             if (Program.InstallSwitch.ToLower() == "/silent")
             {
-                BeginInvoke(new MethodInvoker(delegate { Install(); Close(); }));
+                BeginInvoke(new MethodInvoker(delegate { Check(); Install(); Close(); }));
             }
         }
 
@@ -174,7 +174,19 @@ namespace sysaVo
             bool lblnDb = false;
             if (lstrInstance != "")
             {
-                lblnDb = mySQLServer.databaseExists_smo(lstrMachine, lstrInstance, "oit_master");
+                // databaseExists_smo passes connection errors on.
+                try
+                {
+                    lblnDb = mySQLServer.databaseExists_smo(lstrMachine, lstrInstance, "oit_master");
+                }
+                catch (Exception exc)
+                {
+                    Info("SQL Server " + lstrInstance + ": " + exc.Message);
+                    lstrInstance = "";
+                }
+            }
+            if (lstrInstance != "")
+            {
                 Info("Database oit_master " + (lblnDb ? "found" : "not found") + " on " + lstrInstance);
                 Info("Login " + etbxUser.Text + (mySQLServer.UserLoginExists_smo(lstrMachine, lstrInstance, etbxUser.Text) ? " exists" : " does not exist"));
                 if (lblnDb)

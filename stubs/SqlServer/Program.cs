@@ -1,7 +1,12 @@
-// Stands in for Microsoft SQL Server: listens for TDS (SqlClient) on 127.0.0.1 and hands every
-// statement to MariaDB. Settings (environment): SQLSERVER_PORT (default 14330), SQLSERVER_VERSION
-// (SERVERPROPERTY('ProductVersion'), default 10.50.1600.1), MARIADB_SOCKET, MARIADB_USER,
-// MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form; 2 also the replies).
+// Stands in for Microsoft SQL Server: listens for TDS (SqlClient) on 127.0.0.1 (see SQLSERVER_LISTEN)
+// and hands every statement to MariaDB. Settings (environment): SQLSERVER_PORT (default 14330),
+// SQLSERVER_VERSION (SERVERPROPERTY('ProductVersion'), default 10.50.1600.1), MARIADB_SOCKET,
+// MARIADB_USER, MARIADB_PASSWORD, SQLSERVER_TRACE=1 (log every statement and its MariaDB form; 2 also the replies),
+// SQLSERVER_LISTEN (addresses to listen on, comma-separated, default 127.0.0.1: IP addresses or host
+// names; this machine's own name also stands for its network interfaces' addresses, which Mono's
+// Dns gives for it, so Data Source=<machine name> reaches the stand-in), SQLSERVER_INSTANCE (a named
+// instance: SQL Server Browser's UDP port 1434 on the listen addresses answers its name with the TDS
+// port, so Data Source=<machine>\<instance> finds it).
 // `dotnet SqlServer.dll --rewrite` prints the MariaDB form of T-SQL batches read from standard input.
 // For procedures written in MariaDB: parameters take the caller's names without @ and are matched by
 // name (else by position, missing ones are NULL); an OUT parameter named return_value is the
@@ -80,15 +85,77 @@ namespace SqlServer
                 return 0;
             }
             int port = int.Parse(Env("SQLSERVER_PORT", "14330"));
+            string instance = Env("SQLSERVER_INSTANCE", "");
             Bootstrap();
-            var l = new TcpListener(IPAddress.Loopback, port);
-            l.Start();
-            Log("SQL Server stand-in " + Version + " listening on 127.0.0.1," + port);
+            foreach (IPAddress a in ListenAddresses())
+            {
+                var l = new TcpListener(a, port);
+                l.Start();
+                Log("SQL Server stand-in " + Version + " listening on " + a + "," + port);
+                new Thread(() => Accept(l)) { IsBackground = true }.Start();
+                if (instance != "")
+                {
+                    UdpClient u;
+                    // Another stand-in may answer there already: it then names its own port.
+                    try { u = new UdpClient(new IPEndPoint(a, 1434)); }
+                    catch (SocketException e) { Log("SQL Server Browser: " + a + ",1434: " + e.Message); continue; }
+                    Log("SQL Server Browser: instance " + instance + " on " + a + ",1434");
+                    new Thread(() => Browse(u, instance, port)) { IsBackground = true }.Start();
+                }
+            }
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        static void Accept(TcpListener l)
+        {
             while (true)
             {
                 var c = l.AcceptTcpClient();
                 c.NoDelay = true;
                 new Thread(() => new Session(c).Run()) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>The addresses of SQLSERVER_LISTEN's entries, each once.</summary>
+        static IPAddress[] ListenAddresses()
+        {
+            var list = new System.Collections.Generic.List<IPAddress>();
+            foreach (string e in Env("SQLSERVER_LISTEN", "127.0.0.1").Split(',').Select(x => x.Trim()).Where(x => x != ""))
+            {
+                if (IPAddress.TryParse(e, out IPAddress ip)) { list.Add(ip); continue; }
+                list.AddRange(Dns.GetHostAddresses(e).Where(x => x.AddressFamily == AddressFamily.InterNetwork));
+                if (string.Equals(e, Dns.GetHostName(), StringComparison.OrdinalIgnoreCase))
+                    list.AddRange(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                        .Where(n => n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
+                        .SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(u => u.Address)
+                        .Where(x => x.AddressFamily == AddressFamily.InterNetwork));
+            }
+            return list.Distinct().ToArray();
+        }
+
+        /// <summary>SQL Server Browser (SSRP): a CLNT_UCAST_INST request (0x04, instance name, 0) naming
+        /// this instance, or a CLNT_UCAST_EX / CLNT_BCAST_EX (0x03 / 0x02), gets SVR_RESP (0x05, length,
+        /// ServerName;..;InstanceName;..;IsClustered;No;Version;..;tcp;port;;). Other names get no answer.</summary>
+        static void Browse(UdpClient u, string instance, int port)
+        {
+            string info = "ServerName;" + Environment.MachineName.ToUpperInvariant() + ";InstanceName;" + instance +
+                ";IsClustered;No;Version;" + Version + ";tcp;" + port + ";;";
+            while (true)
+            {
+                IPEndPoint from = null;
+                byte[] req = u.Receive(ref from);
+                if (req.Length == 0) continue;
+                string name = System.Text.Encoding.ASCII.GetString(req, 1, req.Length - 1).TrimEnd('\0');
+                Trace("SQL Server Browser: request " + req[0] + " " + name + " from " + from);
+                if (req[0] == 0x04 && !string.Equals(name, instance, StringComparison.OrdinalIgnoreCase)) continue;
+                if (req[0] != 0x02 && req[0] != 0x03 && req[0] != 0x04) continue;
+                byte[] text = System.Text.Encoding.ASCII.GetBytes(info);
+                byte[] resp = new byte[3 + text.Length];
+                resp[0] = 0x05;
+                BitConverter.GetBytes((ushort)text.Length).CopyTo(resp, 1);
+                text.CopyTo(resp, 3);
+                u.Send(resp, resp.Length, from);
             }
         }
     }

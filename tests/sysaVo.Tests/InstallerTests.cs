@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -53,7 +54,8 @@ namespace sysaVo.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(psi))
             {
-                Assert.True(p.WaitForExit(120000));
+                // The SQL checks wait with no time limit (Connection Timeout=0) for a server they don't find.
+                if (!p.WaitForExit(120000)) { p.Kill(); Assert.Fail("sysaVo.exe did not end: " + File.ReadAllText(P("tmp", "nordetraSetupLog.txt"))); }
                 return p.ExitCode;
             }
         }
@@ -82,6 +84,41 @@ namespace sysaVo.Tests
             Assert.Contains("TargetPath=" + lstrInst + "MineNor.exe", File.ReadAllText(P("shell", "Common Desktop", "nordetra.lnk")));
             Assert.True(File.Exists(P("shell", "Common Programs", "organiseit", "scanner.lnk")));
             Assert.Equal("\"" + lstrInst + "MineNor.exe\" \"%1\"", Value("ClassesRoot/*/shell/send to nordetra/command", ""));
+        }
+
+        /// <summary>
+        /// The SQL Server checks as the setup's user meets them: the instance named in the registry
+        /// (InstalledInstances, here $SQLSERVER_INSTANCE) on this machine (Data Source=<machine>\<instance>,
+        /// SQL Server Browser giving the port), Windows authentication. Needs the stand-in started with
+        /// SQLSERVER_LISTEN=127.0.0.1,$(hostname) and SQLSERVER_INSTANCE (scripts/test.sh).
+        /// </summary>
+        [Fact]
+        public void SilentRun_ChecksDatabaseLoginAndUserOnTheRegisteredInstance()
+        {
+            string lstrInstance = Environment.GetEnvironmentVariable("SQLSERVER_INSTANCE");
+            Assert.False(string.IsNullOrEmpty(lstrInstance), "SQLSERVER_INSTANCE: the stand-in's named instance is not set");
+            Directory.CreateDirectory(P("reg", "LocalMachine", "software", "microsoft", "microsoft sql server"));
+            File.WriteAllText(P("reg", "LocalMachine", "software", "microsoft", "microsoft sql server", "values.xml"), new XElement("values",
+                new XElement("value", new XAttribute("name", "InstalledInstances"), new XAttribute("type", "string-array"), new XElement("string", lstrInstance))).ToString());
+            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330") + ";Initial Catalog=oit_master;User ID=sa;Password=sa"))
+            {
+                c.Open();
+                new SqlCommand("CREATE LOGIN [oitWebUser] FROM WINDOWS", c).ExecuteNonQuery();
+                new SqlCommand("CREATE USER [oitWebUser] FOR LOGIN [oitWebUser]", c).ExecuteNonQuery();
+                try
+                {
+                    Assert.Equal(0, Run(P("deploy"), "/silent"));
+                }
+                finally
+                {
+                    new SqlCommand("DROP USER [oitWebUser]", c).ExecuteNonQuery();
+                }
+            }
+            string lstrLog = File.ReadAllText(P("tmp", "nordetraSetupLog.txt"));
+            Assert.Contains("Information: Database oit_master found on " + lstrInstance + "\n", lstrLog);
+            Assert.Contains("Information: Login oitWebUser exists\n", lstrLog);
+            Assert.Contains("Information: Database user oitWebUser exists\n", lstrLog);
+            Assert.Contains("Information: nordetra 2.1.0 has been installed.", lstrLog);
         }
 
         [Fact]
