@@ -90,7 +90,9 @@ namespace SqlServer
             foreach (IPAddress a in ListenAddresses())
             {
                 var l = new TcpListener(a, port);
-                l.Start();
+                // A name may resolve to an address this machine does not have.
+                try { l.Start(); }
+                catch (SocketException e) { Log("Not listening on " + a + "," + port + ": " + e.Message); continue; }
                 Log("SQL Server stand-in " + Version + " listening on " + a + "," + port);
                 new Thread(() => Accept(l)) { IsBackground = true }.Start();
                 if (instance != "")
