@@ -6,7 +6,9 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 source scripts/env.sh
-export SQLSERVER_PORT="${SQLSERVER_PORT:-14330}" WEB_PORT="${WEB_PORT:-8080}"
+export SQLSERVER_PORT="${SQLSERVER_PORT:-14330}" WEB_PORT="${WEB_PORT:-8080}" SQLSERVER_INSTANCE="${SQLSERVER_INSTANCE:-SQLEXPRESS}"
+# The setup program (006) reaches the server by the machine's name: Mono resolves it to a network address.
+export SQLSERVER_LISTEN="${SQLSERVER_LISTEN:-127.0.0.1,$(hostname)}"
 dotnet build Enterprise.sln -nologo -v q
 trap 'scripts/web.sh stop; scripts/sqlserver-stop.sh' EXIT
 scripts/sqlserver.sh
