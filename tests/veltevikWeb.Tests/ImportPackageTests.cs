@@ -37,7 +37,8 @@ namespace veltevikWeb.Tests
             string lstrSid = Login();
             string lstrSrv = OITDatabase.GetDatabaseServer();
             string lstrStore = OITDatabase.GetSQLVersionMajor(null, null) < 10 ? "msdb..sysdtspackages90" : "msdb..sysssispackages";
-            // method, query, source (file or database), sheet, what the saved package must show
+            // method, query, source (file or database), sheet, what the saved package must show.
+            // Sources are not opened while a package is built (DelayValidation), so a missing file is saved too.
             string[][] larrCases = {
                 new[] { "SsisMainCSV", null, "/data/missing.csv", null, "ConnectionString=\"/data/missing.csv\"" },
                 new[] { "SsisMainExcel", null, "/data/in.xls", "Sheet1", "Workbooks.Open(&quot;/data/in.xls&quot;)" },
