@@ -284,6 +284,7 @@ namespace evvoDor {
             protected override void InitClass() {
                 this.columnDatatype_id = this.AddColumn("Datatype_id", typeof(int));
                 this.columnDmn_id = this.AddColumn("Dmn_id", typeof(int));
+                this.columnDmn_id.AutoIncrement = true; this.columnDmn_id.AutoIncrementSeed = -1; this.columnDmn_id.AutoIncrementStep = -1;
                 this.columnDmn_name = this.AddColumn("Dmn_name", typeof(string));
                 this.columnts = this.AddColumn("ts", typeof(byte[]));
             }
@@ -406,6 +407,7 @@ namespace evvoDor {
                 this.columnDatatype_id = this.AddColumn("Datatype_id", typeof(int));
                 this.columnDmn_id = this.AddColumn("Dmn_id", typeof(int));
                 this.columnAtr_id = this.AddColumn("Atr_id", typeof(int));
+                this.columnAtr_id.AutoIncrement = true; this.columnAtr_id.AutoIncrementSeed = -1; this.columnAtr_id.AutoIncrementStep = -1;
                 this.columnAtr_name = this.AddColumn("Atr_name", typeof(string));
                 this.columnregExpr = this.AddColumn("regExpr", typeof(string));
                 this.columnAtr_hint = this.AddColumn("Atr_hint", typeof(string));
@@ -620,6 +622,7 @@ namespace evvoDor {
             }
             protected override void InitClass() {
                 this.columnDoctype_id = this.AddColumn("Doctype_id", typeof(int));
+                this.columnDoctype_id.AutoIncrement = true; this.columnDoctype_id.AutoIncrementSeed = -1; this.columnDoctype_id.AutoIncrementStep = -1;
                 this.columnDoctype_name = this.AddColumn("Doctype_name", typeof(string));
                 this.columnnamingExpr = this.AddColumn("namingExpr", typeof(string));
                 this.columnexprAttachType = this.AddColumn("exprAttachType", typeof(string));
@@ -706,6 +709,7 @@ namespace evvoDor {
                 this.columnDoctype_id = this.AddColumn("Doctype_id", typeof(int));
                 this.columnAtr_id = this.AddColumn("Atr_id", typeof(int));
                 this.columnDoctypeAtr_id = this.AddColumn("DoctypeAtr_id", typeof(int));
+                this.columnDoctypeAtr_id.AutoIncrement = true; this.columnDoctypeAtr_id.AutoIncrementSeed = -1; this.columnDoctypeAtr_id.AutoIncrementStep = -1;
                 this.columnAtr_name = this.AddColumn("Atr_name", typeof(string));
                 this.columnDatatype_id = this.AddColumn("Datatype_id", typeof(int));
                 this.columnorderNumber = this.AddColumn("orderNumber", typeof(decimal));
