@@ -14,6 +14,7 @@ using Xunit;
 
 namespace MineNor.Tests
 {
+    [Collection("Live")]
     public class MineNorTests
     {
         static MineNorTests()

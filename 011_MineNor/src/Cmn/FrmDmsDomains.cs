@@ -1425,9 +1425,9 @@ namespace MineNor.Cmn
                             ((CheckBox)dataGridViewDmnval.Controls.Find("checkboxDetail", true)[0]).Enabled = true;
                         }
 
-                        tCmnDmnBindingSource.DataSource = null;
                         dataTableDmnval.Clear();
                         dataTableDmn.Clear();
+                        tCmnDmnBindingSource.DataSource = null;
 
                         CheckBox headerboxFetch = (CheckBox)dataGridViewDmn.Controls.Find("checkboxHeader", true)[0];
                         headerboxFetch.Checked = false;
@@ -1474,6 +1474,9 @@ namespace MineNor.Cmn
                             detailBoxSearch.Enabled = false;
 
                             dataGridViewDmn.Focus();
+                            // The criteria go into a row of the table: Mono's grid breaks when the
+                            // current cell is put on its new-row placeholder of an empty bound list.
+                            dataTableDmn.AddTCmnDmnRow(dataTableDmn.NewTCmnDmnRow());
                             dataGridViewDmn.CurrentCell = this.dataGridViewDmn.Rows[0].Cells[1];
                             dataGridViewDmn.BeginEdit(false);
                         }
@@ -1608,11 +1611,10 @@ namespace MineNor.Cmn
                     case ((int)Command.NewMaster):
                         if (searchIsOn)
                         {
-                            tCmnDmnBindingSource.DataSource = null;
-
                             //remove search table rows
                             dataTableDmn.Clear();
                             dataTableDmn.AcceptChanges();
+                            tCmnDmnBindingSource.DataSource = null;
                             searchIsOn = false;
                             mode = GetMode((int)Mode.DataEntry);
                             tCmnDmnBindingSource.DataSource = dataTableDmn;
@@ -1635,7 +1637,8 @@ namespace MineNor.Cmn
                                 return false;
                             }
                         }
-                        dataGridViewDmn.CurrentCell = this.dataGridViewDmn[1, this.dataGridViewDmn.RowCount - 1];
+                        dataTableDmn.AddTCmnDmnRow(dataTableDmn.NewTCmnDmnRow());
+                        dataGridViewDmn.CurrentCell = this.dataGridViewDmn[1, this.dataGridViewDmn.RowCount - 2];
                         break;
 
                     // ADD DOMAIN VALUE BUTTON

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using MineNor;
+using MineNor.App;
+using MineNor.Bas;
+using MineNor.Cmn;
+using MineNor.Dms;
+using Xunit;
+
+namespace MineNor.Tests
+{
+    /// <summary>
+    /// Jobs run through the forms against the running web application (scripts/test.sh starts it on WEB_PORT).
+    /// </summary>
+    [Collection("Live")]
+    public class LiveTests : IDisposable
+    {
+        static readonly string Web = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/veltevikWeb/";
+        FrmAppMain main;
+        readonly Timer timer = new Timer { Interval = 150 };
+        /// <summary>Modal windows seen (title: texts), each answered with the button named in Answer or closed.</summary>
+        readonly List<string> dialogs = new List<string>();
+        readonly List<Exception> errors = new List<Exception>();
+        string Answer = "Yes";
+
+        public LiveTests()
+        {
+            Program.proxySecurity = new VELTEVIKSecurityProxy.VELTEVIKSecurity { Url = Web + "VELTEVIKSecurity.asmx" };
+            Program.proxyAdm = new VELTEVIKAdmProxy.VELTEVIKAdm { Url = Web + "VELTEVIKAdm.asmx" };
+            Program.proxyCmn = new VELTEVIKCmnProxy.VELTEVIKCmn { Url = Web + "VELTEVIKCmn.asmx" };
+            Program.proxyDms = new VELTEVIKDmsProxy.VELTEVIKDms { Url = Web + "VELTEVIKDms.asmx" };
+            // The built-in administrator gets its initial password, as the support site gives it.
+            evvoDor.BLL.Adm.TAdmUsr.ResetEmptyPassword(null, null, "admin");
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.OITNewSession("admin", true), ref o);
+            Program.AppSessionId = (string)o;
+            o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateLoggedUser(Program.AppSessionId, "oit123"), ref o);
+            Program.loginUsr = "admin";
+            Program.loginComId = 1;
+            o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateCompanyAccess(Program.AppSessionId, "Demo"), ref o);
+            main = new FrmAppMain();
+            Program.frmMain = main;
+            Program.frmLogin = main;
+            main.Show();
+            Application.DoEvents();
+            Application.ThreadException += OnThreadException;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                    {
+                        string text = f.Text + ":";
+                        foreach (Control c in AllControls(f)) if (c is Label || c is TextBoxBase) text += " " + c.Text;
+                        dialogs.Add(text);
+                        foreach (Control c in AllControls(f))
+                            if (c is Button && c.Text.Replace("&", "") == Answer) { ((Button)c).PerformClick(); return; }
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            errors.Add(e.Exception);
+        }
+
+        static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in AllControls(c)) yield return d;
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            Application.ThreadException -= OnThreadException;
+            foreach (Form f in main.MdiChildren) f.Dispose();
+            main.Dispose();
+            Program.proxySecurity.Logout(Program.AppSessionId);
+            Program.AppSessionId = null;
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Click(object frm, string handler)
+        {
+            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+        }
+
+        T OpenMenu<T>(string handler) where T : Form
+        {
+            Click(main, handler);
+            Application.DoEvents();
+            foreach (Form f in main.MdiChildren) if (f is T) return (T)f;
+            return null;
+        }
+
+        void NoErrors()
+        {
+            Assert.True(errors.Count == 0 && dialogs.Count == 0, string.Join("\n", dialogs) + (errors.Count == 0 ? "" : errors[0].ToString()));
+        }
+
+        [Fact]
+        public void Domains_OpenFromMenu_StartsInSearchModeOnTheCriteriaRow()
+        {
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            NoErrors();
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Assert.True(Get<bool>(frm, "searchIsOn"));
+            Assert.Equal(1, grid.CurrentCell.ColumnIndex);
+            Assert.False(grid.CurrentRow.IsNewRow);
+        }
+    }
+}
