@@ -31,6 +31,18 @@ namespace veltevikWeb.Tests
         // A failure: SSIS 2008 answers its "Error:" text, SSIS 2005 and DTS throw (T is not 1).
         static bool Failed(XmlElement x) { return x.T() != "1" || x.C().StartsWith("Error:"); }
 
+        // The destination columns the data flow's input columns are mapped to, sorted.
+        static string Mapped(string lstrXml)
+        {
+            XmlDocument lxml = new XmlDocument();
+            lxml.LoadXml(lstrXml);
+            var llst = new System.Collections.Generic.List<string>();
+            foreach (XmlElement c in lxml.SelectNodes("//PipeInputColumn[@ExternalMetadataColumnID!='0']"))
+                llst.Add(((XmlElement)lxml.SelectSingleNode("//PipeExtColumn[@ID='" + c.GetAttribute("ExternalMetadataColumnID") + "']")).GetAttribute("Name"));
+            llst.Sort(StringComparer.Ordinal);
+            return string.Join(" ", llst);
+        }
+
         [Fact]
         public void SsisPackages_SavedInMsdbWithSourceAndSteps_JobStepsSchedule_Deleted()
         {
@@ -51,12 +63,14 @@ namespace veltevikWeb.Tests
                 string lstrName = Fresh("ssis");
                 XmlElement x = X("VELTEVIKSsis", c[0], "AppSessionId", lstrSid, "Pack_Name", lstrName, "PackId", 60 + i, "PackQry", c[1],
                     "DestSrvName", lstrSrv, "DestUsrName", "", "DestPwd", "", "DestDatabase_Name", "oit_demo", "Source_type", c[0].Substring(8),
-                    "SrcDatabase_Name", c[2], "SrcSrvName", lstrSrv, "SrcUsrName", "", "SrcPwd", "", "XlsSheetName", c[3], "InfTy", 1);
+                    "SrcDatabase_Name", c[2], "SrcSrvName", lstrSrv, "SrcUsrName", "", "SrcPwd", "", "XlsSheetName", c[3], "InfTy", 2);
                 Assert.Equal(c[0] + " true", c[0] + " " + x.C());
                 string lstrXml = (string)Msdb("select packagedata from " + lstrStore + " where name = @name", lstrName);
                 Assert.Contains(c[4], lstrXml);
                 Assert.Contains("Sp_OIT_IMP " + (60 + i), lstrXml);
                 Assert.Contains("[dbo].[oit_imp_temp]", lstrXml);
+                // Interface type 2 maps att_id too.
+                Assert.Equal("att_catg att_id att_type att_value identity_col imp_rec_id", Mapped(lstrXml));
 
                 if (c[0] == "SsisMainSQL")
                 {
