@@ -124,5 +124,25 @@ namespace MineNor.Tests
             Assert.Equal(1, grid.CurrentCell.ColumnIndex);
             Assert.False(grid.CurrentRow.IsNewRow);
         }
+
+        [Fact]
+        public void Attributes_OpenFromMenu_StartsInSearchModeOnTheCriteriaRow()
+        {
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            NoErrors();
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Assert.True(Get<bool>(frm, "searchIsOn"));
+            Assert.False(grid.CurrentRow.IsNewRow);
+        }
+
+        [Fact]
+        public void DocumentClass_OpenFromMenu_StartsInSearchModeOnTheCriteriaRow()
+        {
+            FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
+            NoErrors();
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
+            Assert.True(Get<bool>(frm, "searchIsOn"));
+            Assert.False(grid.CurrentRow.IsNewRow);
+        }
     }
 }

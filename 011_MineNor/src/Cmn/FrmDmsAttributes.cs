@@ -1311,6 +1311,9 @@ namespace MineNor.Cmn
                             dataGridViewAtr.Columns["Selected"].ReadOnly = true;
                             ((CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0])).Enabled = false;
                             dataGridViewAtr.Focus();
+                            // The criteria go into a row of the table: Mono's grid breaks when the
+                            // current cell is put on its new-row placeholder of an empty bound list.
+                            dataTableAtr.AddTDmsAtrRow(dataTableAtr.NewTDmsAtrRow());
                             dataGridViewAtr.CurrentCell = dataGridViewAtr.Rows[0].Cells[1];
                             dataGridViewAtr.CurrentRow.Cells[5].Value = 0;
                         }
@@ -1342,8 +1345,8 @@ namespace MineNor.Cmn
                             {
                                 filter = "((isActive = 1) or (isActive = 0))";
                             }
-                            tDmsAtrBindingSource.DataSource = null;
                             dataTableAtr.Clear();
+                            tDmsAtrBindingSource.DataSource = null;
                             ((CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0])).Checked = false;
                             XmlNode test = Program.proxyDms.Atr_GetDataByWhere(Program.AppSessionId, currentComId, filter);
                             object result = this.dataTableAtr;
@@ -1438,8 +1441,8 @@ namespace MineNor.Cmn
                     case (int)Command.NewMaster:
                         if (searchIsOn)
                         {
-                            tDmsAtrBindingSource.DataSource = null;
                             dataTableAtr.Clear();
+                            tDmsAtrBindingSource.DataSource = null;
                             dataTableAtr.AcceptChanges();
                             searchIsOn = false;
                             mode = GetMode((int)FrmDmsAttributes.Mode.DataEntry);

@@ -1707,6 +1707,9 @@ namespace MineNor.Dms
                      dataTableDocType.Clear();
                      dataGridViewDocType.Columns["Selected"].ReadOnly = true;
                      dataGridViewDocType.Focus();
+                     // The criteria go into a row of the table: Mono's grid breaks when the
+                     // current cell is put on its new-row placeholder of an empty bound list.
+                     dataTableDocType.AddTDmsDoctypeRow(dataTableDocType.NewTDmsDoctypeRow());
                      dataGridViewDocType.CurrentCell = dataGridViewDocType.Rows[0].Cells[1];
                      dataGridViewDocType.BeginEdit(false);
                   }
