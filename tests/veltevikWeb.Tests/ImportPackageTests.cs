@@ -53,9 +53,9 @@ namespace veltevikWeb.Tests
             // Sources are not opened while a package is built (DelayValidation), so a missing file is saved too.
             string[][] larrCases = {
                 new[] { "SsisMainCSV", null, "/data/missing.csv", null, "ConnectionString=\"/data/missing.csv\"" },
-                new[] { "SsisMainExcel", null, "/data/in.xls", "Sheet1", "Workbooks.Open(&quot;/data/in.xls&quot;)" },
-                new[] { "SsisMainExcel_XLSX", null, "/data/in.xlsx", "Sheet1", "Workbooks.Open(&quot;/data/in.xlsx&quot;)" },
-                new[] { "SsisMainACCESS", "SELECT A FROM Q", "/data/in.mdb", null, "select a from q" },
+                new[] { "SsisMainExcel", null, "/data/in.xls", "Sheet1", "Data Source=/data/in.xls;" },
+                new[] { "SsisMainExcel_XLSX", null, "/data/in.xlsx", "Sheet1", "Data Source=/data/in.xlsx;" },
+                new[] { "SsisMainACCESS", "SELECT A FROM Q", "/data/in.mdb", null, "Data Source=/data/in.mdb;" },
                 new[] { "SsisMainSQL", "SELECT a AS attribute_type FROM t", "oit_demo", null, "select a as attribute_type from t" } };
             for (int i = 0; i < larrCases.Length; i++)
             {
