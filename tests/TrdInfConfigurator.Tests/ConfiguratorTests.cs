@@ -31,6 +31,9 @@ namespace TrdInfConfigurator.Tests
         {
             CfTrdApp.proxySecurity.Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/VELTEVIKWeb/VELTEVIKSecurity.asmx";
             evvoDor.BLL.Adm.TAdmUsr.ResetEmptyPassword(null, null, "admin");
+            // Application 1 is the protected default application the configurator expects.
+            if (Convert.ToInt32(Sql("select count(*) from TrdApp_TrdApplication where TrdApp_id = 1")) == 0)
+                Sql("insert into TrdApp_TrdApplication (TrdApp_id, TrdApp_nm, TrdApp_isnative) values (1, 'Default-Application', 1)");
             // The monitoring service as the stand-in's service manager knows it.
             Directory.CreateDirectory(mstrServices);
             File.WriteAllText(Path.Combine(mstrServices, "draraRa.service"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MonitoringService.exe") + "\nveltevik Windows Folder QualaTec\n");
@@ -132,6 +135,18 @@ namespace TrdInfConfigurator.Tests
             Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
             Assert.Equal("Customer", Sql("select TrdEty_nm from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"]));
             Assert.Empty(mlstMessages);
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void DefaultApplication_CannotBeModifiedNorHaveEntityTypes()
+        {
+            CfTrdApp lfrm = Open();
+            ((DataGrid)Field(lfrm, "edgTrdApp")).CurrentRowIndex = 0;    // application 1 comes first
+            Assert.Equal("1", lfrm.mdrTrdApp["TrdApp_id"].ToString());
+            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppModify")));
+            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+            Assert.Equal(new[] { "Default-Application cannot be Modified or Deleted.", "Entity Types cannot exists with Default-Application." }, mlstMessages);
             lfrm.Close();
         }
 
