@@ -107,13 +107,13 @@ namespace MonitoringService.Tests
         }
 
         /// <summary>Starts the service under mono-service, runs lacnWhile, stops it with SIGTERM.</summary>
-        string[] RunService(Action lacnWhile)
+        string[] RunService(Action lacnWhile, string lstrRestartTime = "23:59")
         {
             string lstrKey = Path.Combine(mstrRoot, "reg/LocalMachine/software/wow6432node/nordetra/nordetra");
             Directory.CreateDirectory(lstrKey);
             new XElement("values", new[] { "MonitoringType=2", "oitDatabaseServer=127.0.0.1," + SqlPort, "ConnectionType=tcp",
-                "SmtpServer=127.0.0.1", "ErrorEmailFrom=draraRa@example.com", "ErrorEmail1=admin@example.com" }
-                .Select(p => new XElement("value", new XAttribute("name", p.Split('=')[0]), new XAttribute("type", "string"), p.Split('=')[1])))
+                "SmtpServer=127.0.0.1", "ErrorEmailFrom=draraRa@example.com", "ErrorEmail1=admin@example.com", "MonitoringRestartTime=" + lstrRestartTime }
+                .Select(p => new XElement("value", new XAttribute("name", p.Split('=')[0]), new XAttribute("type", "string"), p.Substring(p.IndexOf('=') + 1))))
                 .Save(Path.Combine(lstrKey, "values.xml"));
             string lstrBin = Path.Combine(mstrRoot, "bin");
             Directory.CreateDirectory(lstrBin);
@@ -194,6 +194,25 @@ namespace MonitoringService.Tests
             string[] larrLog = RunService(() => WaitFor(() => !File.Exists(Watched("bad.xml")), 30));
             Assert.True(larrLog.Any(l => l.Contains("leads outside folder")), string.Join("|", larrLog));
             Assert.True(File.Exists(Watched("secret.txt")));
+        }
+
+        [Fact]
+        public void DailyRebuild_WatchesAFolderThatAppearedSinceTheStart()
+        {
+            WatchDataFolder("FOLDER");
+            Directory.Delete(Path.Combine(mstrRoot, "watch"));
+            while (DateTime.Now.Second > 45) Thread.Sleep(1000);
+            DateTime ldtRestart = DateTime.Now.AddMinutes(1);
+            string lstrFile = Watched("late.txt");
+            RunService(() =>
+            {
+                Thread.Sleep(5000);
+                Directory.CreateDirectory(Path.Combine(mstrRoot, "watch"));
+                while (DateTime.Now < ldtRestart.AddSeconds(10 - ldtRestart.Second)) Thread.Sleep(1000);
+                File.WriteAllText(lstrFile, "after the rebuild");
+                WaitFor(() => !File.Exists(lstrFile), 60);
+            }, ldtRestart.ToString("HH:mm"));
+            Assert.Equal("after the rebuild", Sql("oit_demo", "select cast(File_Data as varchar(100)) from OIT_File where File_Path = '" + lstrFile + "'"));
         }
 
         [Fact]
