@@ -144,5 +144,54 @@ namespace MineNor.Tests
             Assert.True(Get<bool>(frm, "searchIsOn"));
             Assert.False(grid.CurrentRow.IsNewRow);
         }
+
+        /// <summary>A domain with one value, saved through the web service as the Domains screen saves it.</summary>
+        static string NewDomain(string prefix, string value)
+        {
+            string name = prefix + DateTime.Now.Ticks % 100000000;
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable dmn = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnRow row = dmn.NewTCmnDmnRow();
+            row.Dmn_name = name;
+            row.Datatype_id = 2;
+            dmn.AddTCmnDmnRow(row);
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnvalDataTable val = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnvalDataTable();
+            DataRow v = val.NewRow();
+            v["Datatype_id"] = 2;
+            v["valGeneric"] = value;
+            val.Rows.Add(v);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_InsertUpdateRecordWithDetails(Program.AppSessionId, 1, ref dmn, val), ref o);
+            return name;
+        }
+
+        [Fact]
+        public void Domains_SearchByName_ListsTheDomainAndItsValues()
+        {
+            string name = NewDomain("Size", "Large");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            // The user types the start of the name into the criteria row and leaves the row.
+            ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"] = name.Substring(0, name.Length - 1);
+            frm.GetType().GetMethod("dataGridViewDmn_RowValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, 0) });
+            Application.DoEvents();
+            NoErrors();
+            Assert.False(Get<bool>(frm, "searchIsOn"));
+            Assert.Equal(name, ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"]);
+            Assert.Equal("Large", Convert.ToString(Get<DataGridView>(frm, "dataGridViewDmnval").Rows[0].Cells["valGeneric"].Value));
+        }
+
+        [Fact]
+        public void Domains_FetchAll_ListsTheUsersDomains()
+        {
+            string name = NewDomain("Shape", "Round");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            Click(frm, "buttonFetchAll_Click");
+            NoErrors();
+            List<string> names = new List<string>();
+            foreach (DataGridViewRow r in Get<DataGridView>(frm, "dataGridViewDmn").Rows) if (!r.IsNewRow) names.Add(Convert.ToString(r.Cells["Dmn_name"].Value));
+            Assert.Contains(name, names);
+            // The system domain (id 1) is not the user's.
+            Assert.DoesNotContain("Undefined", names);
+        }
     }
 }

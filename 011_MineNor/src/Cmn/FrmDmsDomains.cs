@@ -1043,6 +1043,14 @@ namespace MineNor.Cmn
 
                 tCmnDatatypeBindingSource.DataSource = dataTableDatatype;
 
+                // Mono binds a grid's columns only when the grid's DataSource is set, and the
+                // designer's binding sources hold types then: bind again once they hold tables.
+                tCmnDmnBindingSource.DataSource = new nordetraCompany.TCmnDmnDataTable();
+                tCmnDmnvalBindingSource.DataSource = new nordetraCompany.TCmnDmnvalDataTable();
+                dataGridViewDmn.DataSource = dataGridViewDmnval.DataSource = null;
+                dataGridViewDmn.DataSource = tCmnDmnBindingSource;
+                dataGridViewDmnval.DataSource = tCmnDmnvalBindingSource;
+
                 // populate data
                 if (this.purposeForCalling == PurposeForCalling.Maintenance)
                 {
