@@ -193,5 +193,41 @@ namespace MineNor.Tests
             // The system domain (id 1) is not the user's.
             Assert.DoesNotContain("Undefined", names);
         }
+
+        static List<string> Column(DataGridView grid, string column)
+        {
+            List<string> values = new List<string>();
+            foreach (DataGridViewRow r in grid.Rows) if (!r.IsNewRow) values.Add(Convert.ToString(r.Cells[column].Value));
+            return values;
+        }
+
+        [Fact]
+        public void Attributes_FetchAll_ListsAnAttributeSavedThroughTheService()
+        {
+            string name = "Colour" + DateTime.Now.Ticks % 100000000;
+            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+            DataRow row = atr.NewRow();
+            row["Atr_name"] = name;
+            row["Atr_hint"] = "hint";
+            row["Datatype_id"] = 2;
+            row["Dmn_id"] = 1;
+            row["isActive"] = true;
+            atr.Rows.Add(row);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_InsertUpdateRecord(Program.AppSessionId, 1, ref atr, false), ref o);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            Click(frm, "buttonFetchAll_Click");
+            NoErrors();
+            Assert.Contains(name, Column(Get<DataGridView>(frm, "dataGridViewAtr"), "Atr_name"));
+        }
+
+        [Fact]
+        public void DocumentClass_FetchAll_ListsTheClassesWithTheirAttributes()
+        {
+            FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
+            Click(frm, "buttonFetchAll_Click");
+            NoErrors();
+            Assert.Contains("Unknown", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
+        }
     }
 }

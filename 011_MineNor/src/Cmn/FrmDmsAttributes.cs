@@ -999,6 +999,11 @@ namespace MineNor.Cmn
                 VELTEVIKCommunicator.GetResult(this, test, ref result);
                 tCmnDmnBindingSource.DataSource = dataTableDmn;
                 tCmnDmnBindingSource.Sort = "Dmn_id";
+                // Mono binds a grid's columns only when the grid's DataSource is set, and the
+                // designer's binding source holds a type then: bind again once it holds a table.
+                tDmsAtrBindingSource.DataSource = new MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+                dataGridViewAtr.DataSource = null;
+                dataGridViewAtr.DataSource = tDmsAtrBindingSource;
                 if (purposeForCalling == PurposeForCalling.Maintenance)
                 {
                     toolTipAttribute.SetToolTip(chkBox, "Select All Attributes for Export");

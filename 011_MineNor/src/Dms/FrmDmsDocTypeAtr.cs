@@ -2112,6 +2112,13 @@ namespace MineNor.Dms
             checkboxDetail.CheckedChanged += new System.EventHandler(this.checkboxDetail_CheckedChanged);
             this.dataGridViewDocTypeAtr.Controls.Add(checkboxDetail);
             dataTableDocType = new TDmsDoctypeDataTable();
+            // Mono binds a grid's columns only when the grid's DataSource is set, and the
+            // designer's binding sources hold types then: bind again once they hold tables.
+            tDmsDoctypeBindingSource.DataSource = dataTableDocType;
+            tDmsDoctypeAtrBindingSource.DataSource = new TDmsDoctypeAtrDataTable();
+            dataGridViewDocType.DataSource = dataGridViewDocTypeAtr.DataSource = null;
+            dataGridViewDocType.DataSource = tDmsDoctypeBindingSource;
+            dataGridViewDocTypeAtr.DataSource = tDmsDoctypeAtrBindingSource;
             if (purposeForCalling == PurposeForCalling.Maintenance)
             {
                toolTipDocTypeAtr.SetToolTip(checkboxHeader, "Select All Document Classes for Export/Deletion");
