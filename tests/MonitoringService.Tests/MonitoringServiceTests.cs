@@ -28,6 +28,7 @@ namespace MonitoringService.Tests
         readonly string mstrRoot = Path.Combine(Path.GetTempPath(), "draraRa." + Guid.NewGuid().ToString("N"));
         readonly List<string> mlstMails = new List<string>();
         int mintWinFldrId;
+        TcpListener mtcpSink;
 
         public MonitoringServiceTests()
         {
@@ -36,6 +37,7 @@ namespace MonitoringService.Tests
 
         public void Dispose()
         {
+            if (mtcpSink != null) mtcpSink.Stop();
             if (mintWinFldrId != 0) Sql("oit_master", "delete from InfWinFldr_WindowsFolder where WinFldr_id = " + mintWinFldrId);
             Directory.Delete(mstrRoot, true);
         }
@@ -74,8 +76,13 @@ namespace MonitoringService.Tests
 
         void SmtpSink()
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 25);
-            l.Start();
+            // System.Web.Mail on Mono always sends to port 25; another test's sink may hold it for a while.
+            TcpListener l = mtcpSink = new TcpListener(IPAddress.Loopback, 25);
+            for (int i = 0; ; i++)
+            {
+                try { l.Start(); break; }
+                catch (SocketException) { if (i == 120) throw; Thread.Sleep(1000); }
+            }
             new Thread(() =>
             {
                 try
