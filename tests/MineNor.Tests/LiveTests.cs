@@ -44,6 +44,12 @@ namespace MineNor.Tests
             Program.loginComId = 1;
             o = "";
             VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateCompanyAccess(Program.AppSessionId, "Demo"), ref o);
+            // The test host is not MineNor.exe: give the messenger the catalogue the build puts beside the exe.
+            DataSet messages = new DataSet();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "011_MineNor"))) dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
+            messages.ReadXml(System.IO.Path.Combine(dir, "011_MineNor", "veltevikCommon", "messages.xml"));
+            typeof(VELTEVIKMessenger).GetField("dataSetMessages", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, messages);
             main = new FrmAppMain();
             Program.frmMain = main;
             Program.frmLogin = main;
@@ -57,6 +63,8 @@ namespace MineNor.Tests
                     {
                         string text = f.Text + ":";
                         foreach (Control c in AllControls(f)) if (c is Label || c is TextBoxBase) text += " " + c.Text;
+                        FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (msg != null) text += " " + msg.GetValue(f);
                         dialogs.Add(text);
                         foreach (Control c in AllControls(f))
                             if (c is Button && c.Text.Replace("&", "") == Answer) { ((Button)c).PerformClick(); return; }
@@ -228,6 +236,89 @@ namespace MineNor.Tests
             Click(frm, "buttonFetchAll_Click");
             NoErrors();
             Assert.Contains("Unknown", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
+        }
+
+        static void LeaveRow(Form frm, string handler, DataGridView grid)
+        {
+            // What the grid raises when the user leaves the row (Enter, a click elsewhere).
+            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, grid.CurrentRow.Index) });
+            Application.DoEvents();
+        }
+
+        static void Type(DataGridView grid, string text)
+        {
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void Domains_AddAfterFetchAll_SavedWhenLeavingTheRow()
+        {
+            NewDomain("Shape", "Round");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            Click(frm, "buttonNew_Click");
+            string name = "Weight" + DateTime.Now.Ticks % 100000000;
+            Assert.NotNull(grid.CurrentRow.DataBoundItem);
+            Type(grid, name);
+            ((DataRowView)grid.CurrentRow.DataBoundItem)["Datatype_id"] = 3;
+            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            // The one question asked is whether to save; the user answers Yes.
+            Assert.Equal(1, dialogs.Count);
+            Assert.Contains("Do you wish to Save", dialogs[0]);
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
+            object o = saved;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_GetDataByWhere(Program.AppSessionId, 1, "(Dmn_name = '" + name + "')"), ref o);
+            Assert.Single(saved.Rows);
+            Assert.Equal(3, saved[0].Datatype_id);
+        }
+
+        static VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable Domain(string name)
+        {
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
+            object o = saved;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_GetDataByWhere(Program.AppSessionId, 1, "(Dmn_name = '" + name + "')"), ref o);
+            return saved;
+        }
+
+        /// <summary>Fetch All, tick the domain's Selected box, press Delete (answering Yes).</summary>
+        void DeleteDomain(string name)
+        {
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) r.Cells["Selected"].Value = true;
+            Click(frm, "buttonRemove_Click");
+        }
+
+        [Fact]
+        public void Domains_Delete_RemovesAnUnusedDomain()
+        {
+            string name = NewDomain("Tone", "Dark");
+            DeleteDomain(name);
+            Assert.Empty(Domain(name).Rows);
+        }
+
+        [Fact]
+        public void Domains_Delete_RefusesADomainAnAttributeUses()
+        {
+            string name = NewDomain("Grade", "A");
+            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+            DataRow row = atr.NewRow();
+            row["Atr_name"] = "Of" + name;
+            row["Atr_hint"] = "hint";
+            row["Datatype_id"] = 2;
+            row["Dmn_id"] = Domain(name)[0].Dmn_id;
+            row["isActive"] = true;
+            atr.Rows.Add(row);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_InsertUpdateRecord(Program.AppSessionId, 1, ref atr, false), ref o);
+            DeleteDomain(name);
+            Assert.Single(Domain(name).Rows);
+            Assert.Contains(dialogs, d => d.Contains("Attribute"));
         }
     }
 }
