@@ -320,5 +320,26 @@ namespace MineNor.Tests
             Assert.Single(Domain(name).Rows);
             Assert.Contains(dialogs, d => d.Contains("Attribute"));
         }
+
+        [Fact]
+        public void Domains_SaveOfARecordAnotherUserChanged_IsRefused()
+        {
+            string name = NewDomain("Band", "Low");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) grid.CurrentCell = r.Cells["Dmn_name"];
+            // Another user renames the domain meanwhile.
+            VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
+            other[0].Dmn_name = name + "y";
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_InsertUpdateRecordWithDetails(Program.AppSessionId, 1, ref other, new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnvalDataTable()), ref o);
+            Type(grid, name + "x");
+            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            Assert.Single(Domain(name + "y").Rows);
+            Assert.Empty(Domain(name + "x").Rows);
+            Assert.Contains(dialogs, d => d.Contains("20010"));
+        }
     }
 }
