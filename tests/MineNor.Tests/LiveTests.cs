@@ -212,17 +212,7 @@ namespace MineNor.Tests
         [Fact]
         public void Attributes_FetchAll_ListsAnAttributeSavedThroughTheService()
         {
-            string name = "Colour" + DateTime.Now.Ticks % 100000000;
-            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
-            DataRow row = atr.NewRow();
-            row["Atr_name"] = name;
-            row["Atr_hint"] = "hint";
-            row["Datatype_id"] = 2;
-            row["Dmn_id"] = 1;
-            row["isActive"] = true;
-            atr.Rows.Add(row);
-            object o = "";
-            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_InsertUpdateRecord(Program.AppSessionId, 1, ref atr, false), ref o);
+            string name = NewAttribute("Colour", 1);
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             Click(frm, "buttonFetchAll_Click");
             NoErrors();
@@ -306,16 +296,7 @@ namespace MineNor.Tests
         public void Domains_Delete_RefusesADomainAnAttributeUses()
         {
             string name = NewDomain("Grade", "A");
-            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
-            DataRow row = atr.NewRow();
-            row["Atr_name"] = "Of" + name;
-            row["Atr_hint"] = "hint";
-            row["Datatype_id"] = 2;
-            row["Dmn_id"] = Domain(name)[0].Dmn_id;
-            row["isActive"] = true;
-            atr.Rows.Add(row);
-            object o = "";
-            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_InsertUpdateRecord(Program.AppSessionId, 1, ref atr, false), ref o);
+            NewAttribute("Of" + name, Domain(name)[0].Dmn_id);
             DeleteDomain(name);
             Assert.Single(Domain(name).Rows);
             Assert.Contains(dialogs, d => d.Contains("Attribute"));
@@ -340,6 +321,51 @@ namespace MineNor.Tests
             Assert.Single(Domain(name + "y").Rows);
             Assert.Empty(Domain(name + "x").Rows);
             Assert.Contains(dialogs, d => d.Contains("20010"));
+        }
+
+        /// <summary>An attribute saved through the web service as the Attributes screen saves it.</summary>
+        static string NewAttribute(string prefix, int lintDmn_id)
+        {
+            string name = prefix + DateTime.Now.Ticks % 100000000;
+            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+            DataRow row = atr.NewRow();
+            row["Atr_name"] = name;
+            row["Atr_hint"] = "hint";
+            row["Datatype_id"] = 2;
+            row["Dmn_id"] = lintDmn_id;
+            row["isActive"] = true;
+            atr.Rows.Add(row);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_InsertUpdateRecord(Program.AppSessionId, 1, ref atr, false), ref o);
+            return name;
+        }
+
+        static List<string> Attributes(string name)
+        {
+            VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+            object o = atr;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_GetDataByWhere(Program.AppSessionId, 1, "(Atr_name = '" + name + "')"), ref o);
+            List<string> hints = new List<string>();
+            foreach (DataRow r in atr.Rows) hints.Add(Convert.ToString(r["Atr_hint"]));
+            return hints;
+        }
+
+        [Fact]
+        public void Attributes_AddAfterFetchAll_SavedWhenLeavingTheRow()
+        {
+            NewAttribute("Height", 1);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            Click(frm, "buttonNew_Click");
+            string name = "Width" + DateTime.Now.Ticks % 100000000;
+            Type(grid, name);
+            DataRowView drv = (DataRowView)grid.CurrentRow.DataBoundItem;
+            drv["Datatype_id"] = 3;
+            drv["Dmn_id"] = 1;
+            drv["Atr_hint"] = "in cm";
+            LeaveRow(frm, "dataGridViewAtr_RowValidating", grid);
+            Assert.Equal(new List<string> { "in cm" }, Attributes(name));
         }
     }
 }
