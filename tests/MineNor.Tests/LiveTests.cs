@@ -367,5 +367,18 @@ namespace MineNor.Tests
             LeaveRow(frm, "dataGridViewAtr_RowValidating", grid);
             Assert.Equal(new List<string> { "in cm" }, Attributes(name));
         }
+
+        [Fact]
+        public void Attributes_Delete_RemovesAnUnusedAttribute()
+        {
+            string name = NewAttribute("Depth", 1);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["Atr_name"].Value) == name) r.Cells["Selected"].Value = ((DataGridViewCheckBoxCell)r.Cells["Selected"]).TrueValue;
+            Click(frm, "buttonRemove_Click");
+            Assert.Empty(Attributes(name));
+        }
     }
 }
