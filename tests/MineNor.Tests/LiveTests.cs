@@ -26,6 +26,8 @@ namespace MineNor.Tests
         readonly List<string> dialogs = new List<string>();
         readonly List<Exception> errors = new List<Exception>();
         string Answer = "Yes";
+        /// <summary>Drives a dialog the test knows; returns false to leave it to Answer.</summary>
+        Func<Form, bool> OnDialog = f => false;
 
         public LiveTests()
         {
@@ -66,6 +68,7 @@ namespace MineNor.Tests
                         FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (msg != null) text += " " + msg.GetValue(f);
                         dialogs.Add(text);
+                        if (OnDialog(f)) return;
                         foreach (Control c in AllControls(f))
                             if (c is Button && c.Text.Replace("&", "") == Answer) { ((Button)c).PerformClick(); return; }
                         f.Close();
@@ -379,6 +382,31 @@ namespace MineNor.Tests
                 if (!r.IsNewRow && Convert.ToString(r.Cells["Atr_name"].Value) == name) r.Cells["Selected"].Value = ((DataGridViewCheckBoxCell)r.Cells["Selected"]).TrueValue;
             Click(frm, "buttonRemove_Click");
             Assert.Empty(Attributes(name));
+        }
+
+        [Fact]
+        public void DocumentClass_WizardAddsAClass()
+        {
+            string name = "Invoice" + DateTime.Now.Ticks % 100000000;
+            int steps = 0;
+            OnDialog = f =>
+            {
+                // Step 1: the name, Next; the attribute step is closed; step 2 (naming): Finish.
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                if (wizard == null || steps++ > 2) return false;
+                if (wizard.buttonFinish.Visible)
+                    wizard.buttonFinish.PerformClick();
+                else
+                {
+                    wizard.textBoxName.Text = name;
+                    wizard.buttonNext.PerformClick();
+                }
+                return true;
+            };
+            FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
+            Click(frm, "buttonNew_Click");
+            Click(frm, "buttonFetchAll_Click");
+            Assert.True(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename").Contains(name), string.Join("|", dialogs) + string.Join("|", errors));
         }
     }
 }

@@ -1799,9 +1799,9 @@ namespace MineNor.Dms
                   #region New Master Record
                   if (searchIsOn)
                   {
-                     tDmsDoctypeBindingSource.DataSource = null;
                      dataTableDocType.Clear();
                      dataTableDocType.AcceptChanges();
+                     tDmsDoctypeBindingSource.DataSource = null;
                      dataGridViewDocType.Columns[0].ReadOnly = false;
                      dataGridViewDocType.Columns[1].ReadOnly = true;
                      dataGridViewDocType.Columns[2].ReadOnly = true;
