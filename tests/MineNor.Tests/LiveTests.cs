@@ -408,5 +408,16 @@ namespace MineNor.Tests
             Click(frm, "buttonFetchAll_Click");
             Assert.True(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename").Contains(name), string.Join("|", dialogs) + string.Join("|", errors));
         }
+
+        [Fact]
+        public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
+        {
+            FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            TreeNode root = frm.treeViewFldr.Nodes[0];
+            root.Expand();
+            Application.DoEvents();
+            NoErrors();
+            Assert.Equal("Complete Database", root.Text);
+        }
     }
 }
