@@ -409,6 +409,81 @@ namespace MineNor.Tests
             Assert.True(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename").Contains(name), string.Join("|", dialogs) + string.Join("|", errors));
         }
 
+        /// <summary>A class with the given attributes (in that order), saved through the web service as the wizard and FrmDmsAttributeMap save them.</summary>
+        static int NewClass(string name, params string[] atrNames)
+        {
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable dt = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
+            DataRow row = dt.NewRow();
+            row["Doctype_name"] = name;
+            row["isActive"] = true;
+            row["isNameModifiable"] = true;
+            dt.Rows.Add(row);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_InsertUpdateRecord(Program.AppSessionId, 1, ref dt), ref o);
+            int id = Convert.ToInt32(dt.Rows[0]["Doctype_id"]);
+            for (int i = 0; i < atrNames.Length; i++)
+            {
+                VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
+                o = atr;
+                VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_GetDataByWhere(Program.AppSessionId, 1, "(Atr_name = '" + atrNames[i] + "')"), ref o);
+                VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable map = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable();
+                DataRow m = map.NewRow();
+                m["Doctype_id"] = id;
+                m["Atr_id"] = atr.Rows[0]["Atr_id"];
+                m["orderNumber"] = i + 1;
+                m["valInputType"] = "O";
+                map.Rows.Add(m);
+                o = "";
+                VELTEVIKCommunicator.GetResult(null, Program.proxyDms.DoctypeAtr_InsertUpdateRecord(Program.AppSessionId, 1, ref map), ref o);
+            }
+            return id;
+        }
+
+        static VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable ClassAttributes(int id)
+        {
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable map = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable();
+            object o = map;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeAtr(Program.AppSessionId, 1, id), ref o);
+            return map;
+        }
+
+        /// <summary>Document Class: Fetch All and put the cursor on the class.</summary>
+        FrmDmsDocTypeAtr OpenClass(string name)
+        {
+            FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["doctypename"].Value) == name) grid.CurrentCell = r.Cells["doctypename"];
+            Application.DoEvents();
+            return frm;
+        }
+
+        static bool Execute(Form frm, string command)
+        {
+            Type t = frm.GetType();
+            object c = Enum.Parse(t.GetNestedType("Command", BindingFlags.Public | BindingFlags.NonPublic), command);
+            return (bool)t.GetMethod("ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm, new object[] { (int)c });
+        }
+
+        [Fact]
+        public void DocumentClass_MoveDownAndSave_SwapsTheAttributeOrder()
+        {
+            string a = NewAttribute("First", 1), b = NewAttribute("Second", 1);
+            string name = "Order" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name, a, b);
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            Assert.Equal(2, Column(atrGrid, "atridDataGridViewTextBoxColumn").Count);
+            atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
+            Click(frm, "buttonMoveDown_Click");
+            Assert.True(Execute(frm, "SaveChanges"), string.Join("|", dialogs) + string.Join("|", errors));
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable saved = ClassAttributes(id);
+            saved.DefaultView.Sort = "orderNumber";
+            Assert.Equal(b, saved.DefaultView[0]["Atr_name"]);
+            Assert.Equal(a, saved.DefaultView[1]["Atr_name"]);
+        }
+
         [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
