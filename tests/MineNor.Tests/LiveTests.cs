@@ -485,6 +485,64 @@ namespace MineNor.Tests
         }
 
         [Fact]
+        public void DocumentClass_ModifyAttribute_SavesTheMappingsHint()
+        {
+            string a = NewAttribute("Ref", 1);
+            string name = "Memo" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name, a);
+            OnDialog = f =>
+            {
+                FrmDmsAttributeMap map = f as FrmDmsAttributeMap;
+                if (map == null) return false;
+                map.textBoxHint.Text = "our reference";
+                map.buttonOk.PerformClick();
+                return true;
+            };
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
+            Assert.True(Execute(frm, "ModifyDetail"));
+            Assert.Equal("our reference", ClassAttributes(id)[0]["DoctypeAtr_hint"]);
+            Assert.Equal("our reference", ((DataRowView)atrGrid.Rows[0].DataBoundItem)["DoctypeAtr_hint"]);
+        }
+
+        [Fact]
+        public void DocumentClass_RemoveAttributeThenClass_DeletesBoth()
+        {
+            string a = NewAttribute("Stamp", 1);
+            string name = "Note" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name, a);
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.Rows[0].Cells[0].Value = true;
+            Execute(frm, "RemoveDetail");
+            Assert.Empty(ClassAttributes(id).Rows);
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
+            grid.CurrentRow.Cells[0].Value = true;
+            Execute(frm, "RemoveMaster");
+            Assert.DoesNotContain(name, Column(grid, "doctypename"));
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable left = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
+            object o = left;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDataByWhere(Program.AppSessionId, 1, "(Doctype_name = '" + name + "')"), ref o);
+            Assert.Empty(left.Rows);
+        }
+
+        [Fact]
+        public void Attributes_Delete_RefusesAnAttributeAClassUses()
+        {
+            string name = NewAttribute("Author", 1);
+            NewClass("Letter" + DateTime.Now.Ticks % 100000000, name);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["Atr_name"].Value) == name) r.Cells["Selected"].Value = ((DataGridViewCheckBoxCell)r.Cells["Selected"]).TrueValue;
+            Click(frm, "buttonRemove_Click");
+            Assert.Single(Attributes(name));
+            Assert.Contains(dialogs, d => d.Contains("Document Classes"));
+        }
+
+        [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
             FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
