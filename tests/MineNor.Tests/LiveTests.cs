@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -540,6 +541,65 @@ namespace MineNor.Tests
             Click(frm, "buttonRemove_Click");
             Assert.Single(Attributes(name));
             Assert.Contains(dialogs, d => d.Contains("Document Classes"));
+        }
+
+        /// <summary>A folder under a parent (createdb.sh makes none), as 016 creates it; a site also gets the administrator's "View folder" right.</summary>
+        static int NewFolder(int lintParent, string lstrName)
+        {
+            using (System.Data.SqlClient.SqlConnection lcon = evvoDor.BLL.Msc.OITDatabase.GetComConnectionForWindows(null, null, 1))
+            {
+                System.Data.SqlClient.SqlTransaction ltrans = lcon.BeginTransaction();
+                int lintRec = evvoDor.BLL.Dms.TDmsFldr.CreateFolder(1, lcon, ltrans, 1, lintParent, lstrName, false, false, -1, null);
+                ltrans.Commit();
+                if (lintParent == 1)
+                {
+                    System.Data.SqlClient.SqlCommand lcmd = new System.Data.SqlClient.SqlCommand("insert into oit_master..UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id) values (1, 1, @Rec_ID, 1, 1)", lcon);
+                    lcmd.Parameters.AddWithValue("@Rec_ID", lintRec);
+                    lcmd.ExecuteNonQuery();
+                }
+                return lintRec;
+            }
+        }
+
+        static TreeNode Node(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes) if (n.Text == text) return n;
+            return null;
+        }
+
+        [Fact]
+        public void TreeView_BrowseASiteAndAssociateAClassWithItsFolder()
+        {
+            string site = "Site" + DateTime.Now.Ticks % 100000000;
+            int lintSite = NewFolder(1, site);
+            int lintFldr = NewFolder(lintSite, "Orders");
+            string name = "Order" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name);
+            FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            TreeNode siteNode = Node(frm.treeViewFldr.Nodes[0].Nodes, site);
+            Assert.NotNull(siteNode);
+            siteNode.Expand();
+            frm.treeViewFldr.SelectedNode = siteNode;
+            Application.DoEvents();
+            NoErrors();
+            Assert.NotNull(Node(siteNode.Nodes, "Orders"));
+            Assert.Contains("Orders", Column(frm.dataGridViewChildren, "Folder_Name"));
+            // Associate: the class list for the folder opens; the user ticks the new class and presses Ok.
+            frm.treeViewFldr.SelectedNode = Node(siteNode.Nodes, "Orders");
+            OnDialog = f =>
+            {
+                FrmDmsDocTypeAtr pick = f as FrmDmsDocTypeAtr;
+                if (pick == null) return false;
+                foreach (DataGridViewRow r in Get<DataGridView>(pick, "dataGridViewDocType").Rows)
+                    if (Convert.ToString(r.Cells["doctypename"].Value) == name) r.Cells[0].Value = true;
+                Click(pick, "buttonOk_Click");
+                return true;
+            };
+            Click(frm, "buttonAssociate_Click");
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable assoc = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
+            object o = assoc;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Fldr_GetAssociatedDoctypes(Program.AppSessionId, 1, lintFldr), ref o);
+            Assert.Contains(assoc.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["Doctype_id"]) == id);
         }
 
         [Fact]
