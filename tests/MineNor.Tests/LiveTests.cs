@@ -603,6 +603,41 @@ namespace MineNor.Tests
         }
 
         [Fact]
+        public void Search_LookInASiteFindsItsFolderByName()
+        {
+            string site = "Zone" + DateTime.Now.Ticks % 100000000;
+            int lintSite = NewFolder(1, site);
+            string folder = "Bills" + DateTime.Now.Ticks % 100000000;
+            int lintFldr = NewFolder(lintSite, folder);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            Click(tree, "buttonSearch_Click");
+            Application.DoEvents();
+            FrmDmsSearch frm = null;
+            foreach (Form f in main.MdiChildren) if (f is FrmDmsSearch) frm = (FrmDmsSearch)f;
+            // Look In: the folder picker opens; the user picks the site and presses Ok.
+            OnDialog = f =>
+            {
+                FrmDmsTree pick = f as FrmDmsTree;
+                if (pick == null) return false;
+                pick.treeViewFldr.SelectedNode = Node(pick.treeViewFldr.Nodes[0].Nodes, site);
+                pick.buttonOk.PerformClick();
+                return true;
+            };
+            Click(frm, "buttonLookIn_Click");
+            Assert.Equal(lintSite, Get<int>(frm, "lookInFldrId"));
+            dialogs.Clear();
+            Assert.Equal("\\" + site + "  [ " + Node(tree.treeViewFldr.Nodes[0].Nodes, site).Name + " ]", Get<Label>(frm, "labelLookInText").Text);
+            Get<RadioButton>(frm, "radioButtonName").Checked = true;
+            Get<ComboBox>(frm, "comboBoxMatchTypeName").SelectedItem = "Starting With";
+            Get<TextBox>(frm, "textBoxName").Text = folder.Substring(0, 7);
+            Click(frm, "buttonSearchNow_Click");
+            NoErrors();
+            DataGridView results = Get<DataGridView>(frm, "dataGridViewResults");
+            Assert.Single(results.Rows);
+            Assert.Equal(lintFldr, Convert.ToInt32(((DataRowView)results.Rows[0].DataBoundItem).Row.ItemArray[0]));
+        }
+
+        [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
             FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
