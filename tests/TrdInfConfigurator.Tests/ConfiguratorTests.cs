@@ -80,12 +80,12 @@ namespace TrdInfConfigurator.Tests
             }
         }
 
-        /// <summary>The main form, shown as Main shows it: its Load logs in and lists the applications.</summary>
+        /// <summary>The main form, shown as Main shows it: its Load (run within Show) logs in and lists the applications.
+        /// No DoEvents after it: on Mono under Xvfb the form's queue kept refilling, and DoEvents ran from seconds to minutes.</summary>
         CfTrdApp Open()
         {
             CfTrdApp lfrm = new CfTrdApp();
             lfrm.Show();
-            Application.DoEvents();
             return lfrm;
         }
 
