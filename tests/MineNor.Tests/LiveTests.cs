@@ -637,6 +637,78 @@ namespace MineNor.Tests
             Assert.Equal(lintFldr, Convert.ToInt32(((DataRowView)results.Rows[0].DataBoundItem).Row.ItemArray[0]));
         }
 
+        static int[] AssociatedClasses(int lintFldr)
+        {
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable assoc = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
+            object o = assoc;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Fldr_GetAssociatedDoctypes(Program.AppSessionId, 1, lintFldr), ref o);
+            return assoc.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Doctype_id"])).ToArray();
+        }
+
+        /// <summary>Drives the class list a folder action opens: ticks the class, presses Ok once, then waits for it to close.</summary>
+        Func<Form, bool> PickClass(string name)
+        {
+            bool pressed = false, chosen = false;
+            return f =>
+            {
+                // Mono's timer does not tick inside its own handler: the action's Ok (which opens the class list) runs after it.
+                FrmDmsSearchActions actions = f as FrmDmsSearchActions;
+                if (actions != null && !chosen) actions.BeginInvoke((Action)actions.buttonOk.PerformClick);
+                if (actions != null) return chosen = true;
+                FrmDmsDocTypeAtr pick = f as FrmDmsDocTypeAtr;
+                if (pick == null) return false;
+                if (pressed) return true;
+                pressed = true;
+                foreach (DataGridViewRow r in Get<DataGridView>(pick, "dataGridViewDocType").Rows)
+                    if (Convert.ToString(r.Cells["doctypename"].Value) == name) r.Cells[0].Value = true;
+                Click(pick, "buttonOk_Click");
+                return true;
+            };
+        }
+
+        [Fact]
+        public void Search_ActionsOnTheFoundFolderAssociateAClass()
+        {
+            string site = "Area" + DateTime.Now.Ticks % 100000000;
+            int lintSite = NewFolder(1, site);
+            string folder = "Deeds" + DateTime.Now.Ticks % 100000000;
+            int lintFldr = NewFolder(lintSite, folder);
+            string name = "Deed" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            tree.treeViewFldr.SelectedNode = Node(tree.treeViewFldr.Nodes[0].Nodes, site);
+            Click(tree, "buttonSearch_Click");
+            Application.DoEvents();
+            FrmDmsSearch frm = null;
+            foreach (Form f in main.MdiChildren) if (f is FrmDmsSearch) frm = (FrmDmsSearch)f;
+            Get<RadioButton>(frm, "radioButtonName").Checked = true;
+            Get<ComboBox>(frm, "comboBoxMatchTypeName").SelectedItem = "Exactly as";
+            Get<TextBox>(frm, "textBoxName").Text = folder;
+            Click(frm, "buttonSearchNow_Click");
+            DataGridView results = Get<DataGridView>(frm, "dataGridViewResults");
+            Assert.Single(results.Rows);
+            results.Rows[0].Cells[0].Value = "true";
+            OnDialog = PickClass(name);
+            Click(frm, "buttonActions_Click");
+            Assert.Contains(id, AssociatedClasses(lintFldr));
+        }
+
+        [Fact]
+        public void TreeView_DisassociateAClassFromAFolder()
+        {
+            string site = "Yard" + DateTime.Now.Ticks % 100000000;
+            int lintSite = NewFolder(1, site);
+            string name = "Plan" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name);
+            object o = false;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Fldr_AssociateDoctypes(Program.AppSessionId, 1, lintSite, new[] { id }), ref o);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            tree.treeViewFldr.SelectedNode = Node(tree.treeViewFldr.Nodes[0].Nodes, site);
+            OnDialog = PickClass(name);
+            Click(tree, "buttonDisassociate_Click");
+            Assert.DoesNotContain(id, AssociatedClasses(lintSite));
+        }
+
         [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
