@@ -28,6 +28,7 @@ namespace MonitoringService.Tests
         readonly string mstrRoot = Path.Combine(Path.GetTempPath(), "draraRa." + Guid.NewGuid().ToString("N"));
         readonly List<string> mlstMails = new List<string>();
         int mintWinFldrId;
+        string mstrOthers;
         TcpListener mtcpSink;
 
         public MonitoringServiceTests()
@@ -39,6 +40,7 @@ namespace MonitoringService.Tests
         {
             if (mtcpSink != null) mtcpSink.Stop();
             if (mintWinFldrId != 0) Sql("oit_master", "delete from InfWinFldr_WindowsFolder where WinFldr_id = " + mintWinFldrId);
+            if (mstrOthers != null) Sql("oit_master", "update InfWinFldr_WindowsFolder set IsActive = 1 where WinFldr_id in (" + mstrOthers + ")");
             Directory.Delete(mstrRoot, true);
         }
 
@@ -51,9 +53,23 @@ namespace MonitoringService.Tests
             }
         }
 
-        /// <summary>The watched folder: data files (application 1) or descriptor files (2) for the company Demo, into a new folder of the given type.</summary>
+        /// <summary>The watched folder: data files (application 1) or descriptor files (2) for the company Demo, into a new folder of the given type.
+        /// It is the only active one while the test runs: the service watches every active folder, and other tests' folders
+        /// (other applications, other locations) would be watched, or stop the loading, too.</summary>
         int WatchDataFolder(string lstrFolderType, int lintAppId = 1)
         {
+            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + SqlPort + ";Initial Catalog=oit_master;Integrated Security=SSPI;"))
+            {
+                c.Open();
+                List<string> llstIds = new List<string>();
+                using (SqlDataReader r = new SqlCommand("select WinFldr_id from InfWinFldr_WindowsFolder where IsActive = 1", c).ExecuteReader())
+                    while (r.Read()) llstIds.Add(r[0].ToString());
+                if (llstIds.Count > 0)
+                {
+                    mstrOthers = string.Join(",", llstIds);
+                    new SqlCommand("update InfWinFldr_WindowsFolder set IsActive = 0 where WinFldr_id in (" + mstrOthers + ")", c).ExecuteNonQuery();
+                }
+            }
             if (Convert.ToInt32(Sql("oit_master", "select count(*) from InfApp_Application where App_id = " + lintAppId)) == 0)
                 Sql("oit_master", "insert into InfApp_Application (App_id, App_name, App_type, IsActive) values (" + lintAppId + ", 'nordetra', '" + lintAppId + "', 1)");
             if (Convert.ToInt32(Sql("oit_demo", "select count(*) from TDmsDoctype where Doctype_name = 'Unknown'")) == 0)
@@ -134,8 +150,9 @@ namespace MonitoringService.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(psi))
             {
-                lacnWhile();
-                Process.Start("kill", "-TERM " + p.Id).WaitForExit();
+                // Stopped even when lacnWhile fails: a service left running would watch on for later tests.
+                try { lacnWhile(); }
+                finally { Process.Start("kill", "-TERM " + p.Id).WaitForExit(); }
                 Assert.True(p.WaitForExit(60000));
             }
             string lstrLog = Path.Combine(mstrRoot, "eventlog", "veltevikEventLog");
