@@ -710,6 +710,37 @@ namespace MineNor.Tests
         }
 
         [Fact]
+        public void DocumentClass_ArchivingRuleAddedThroughTheExpressionBuilder()
+        {
+            string a = NewAttribute("Expiry", 1);
+            string name = "Lease" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name, a);
+            bool added = false;
+            OnDialog = f =>
+            {
+                FrmDmsDocTypeArchExpr expr = Application.OpenForms.Cast<Form>().OfType<FrmDmsDocTypeArchExpr>().FirstOrDefault(x => x.Visible);
+                if (expr != null)
+                {
+                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddYears(" + a + ", 7) ";
+                    Get<Button>(expr, "buttonOk").PerformClick();
+                    return true;
+                }
+                // The rules list: Add (after this tick: Mono's timer does not tick inside its own handler), then close.
+                FrmDmsDocTypeArch rules = f as FrmDmsDocTypeArch;
+                if (rules == null) return false;
+                if (!added) rules.BeginInvoke((Action)rules.buttonAdd.PerformClick);
+                else if (rules.listBoxArch.Items.Count > 0) rules.Close();
+                return added = true;
+            };
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            Click(frm, "buttonArch_Click");
+            VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
+            object o = arch;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
+            Assert.Equal(new[] { "AddYears(" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
+        }
+
+        [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
             FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
