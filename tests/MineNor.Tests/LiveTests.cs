@@ -740,6 +740,64 @@ namespace MineNor.Tests
             Assert.Equal(new[] { "AddYears(" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
         }
 
+        static int secondComId;
+
+        /// <summary>A second company the administrator may use (created once per run, as 016 creates one).</summary>
+        static int SecondCompany()
+        {
+            if (secondComId != 0) return secondComId;
+            string lstrDb = "oit_mn" + DateTime.Now.Ticks % 100000000;
+            evvoDor.BLL.Adm.TAdmCom.CreateCompany(null, null, Program.AppSessionId, lstrDb, lstrDb.Substring(4), lstrDb, "/tmp", "/tmp");
+            return secondComId = evvoDor.BLL.Adm.TAdmCom.GetDataByDatabase(null, null, lstrDb)[0].Com_id;
+        }
+
+        /// <summary>Drives the company picker: checks the company and presses Ok.</summary>
+        Func<Form, bool> PickCompany(int comId)
+        {
+            return f =>
+            {
+                FrmCmnImportExport pick = f as FrmCmnImportExport;
+                if (pick == null) return false;
+                for (int i = 0; i < pick.checkedListBoxCompany.Items.Count; i++)
+                    if (((FrmCmnImportExport.CompanyItem)pick.checkedListBoxCompany.Items[i]).ComId == comId) pick.checkedListBoxCompany.SetItemChecked(i, true);
+                pick.buttonOk.PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Rows of a company's table with the name (the session's company is 1, so read the other company's database directly).</summary>
+        static int Count(int comId, string table, string column, string name)
+        {
+            using (System.Data.SqlClient.SqlConnection lcon = evvoDor.BLL.Msc.OITDatabase.GetComConnectionForWindows(null, null, comId))
+            {
+                System.Data.SqlClient.SqlCommand lcmd = new System.Data.SqlClient.SqlCommand("select count(*) from " + table + " where " + column + " = @name", lcon);
+                lcmd.Parameters.AddWithValue("@name", name);
+                return Convert.ToInt32(lcmd.ExecuteScalar());
+            }
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+        }
+
+        [Fact]
+        public void Domains_ExportToASecondCompany()
+        {
+            int comTo = SecondCompany();
+            string name = NewDomain("Finish", "Matt");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) r.Cells["Selected"].Value = true;
+            OnDialog = PickCompany(comTo);
+            Click(frm, "buttonExport_Click");
+            WaitFor(() => Count(comTo, "TCmnDmn", "Dmn_name", name) > 0);
+            Assert.Equal(1, Count(comTo, "TCmnDmn", "Dmn_name", name));
+            Assert.DoesNotContain(dialogs, d => !d.StartsWith("Export"));
+        }
+
         [Fact]
         public void TreeView_OpensFromTheMenuAndExpandsTheRoot()
         {
