@@ -742,13 +742,34 @@ namespace MineNor.Tests
 
         static int secondComId;
 
-        /// <summary>A second company the administrator may use (created once per run, as 016 creates one).</summary>
+        /// <summary>A new company the administrator may use, as 016 creates one; its name is its database's.</summary>
+        static int NewCompany(out string lstrDb)
+        {
+            lstrDb = "oit_mn" + DateTime.Now.Ticks % 100000000;
+            evvoDor.BLL.Adm.TAdmCom.CreateCompany(null, null, Program.AppSessionId, lstrDb, lstrDb.Substring(4), lstrDb, "/tmp", "/tmp");
+            return evvoDor.BLL.Adm.TAdmCom.GetDataByDatabase(null, null, lstrDb)[0].Com_id;
+        }
+
+        /// <summary>A second company (created once per run).</summary>
         static int SecondCompany()
         {
-            if (secondComId != 0) return secondComId;
-            string lstrDb = "oit_mn" + DateTime.Now.Ticks % 100000000;
-            evvoDor.BLL.Adm.TAdmCom.CreateCompany(null, null, Program.AppSessionId, lstrDb, lstrDb.Substring(4), lstrDb, "/tmp", "/tmp");
-            return secondComId = evvoDor.BLL.Adm.TAdmCom.GetDataByDatabase(null, null, lstrDb)[0].Com_id;
+            string lstrDb;
+            return secondComId != 0 ? secondComId : (secondComId = NewCompany(out lstrDb));
+        }
+
+        [Fact]
+        public void Domains_FetchAllInACompanyWithNoDomainsOfItsOwn()
+        {
+            string lstrDb;
+            int comId = NewCompany(out lstrDb);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateCompanyAccess(Program.AppSessionId, lstrDb), ref o);
+            Program.loginComId = comId;
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            Click(frm, "buttonFetchAll_Click");
+            Application.DoEvents();
+            NoErrors();
+            Assert.Empty(Column(Get<DataGridView>(frm, "dataGridViewDmn"), "Dmn_name"));
         }
 
         /// <summary>Drives the company picker: checks the company and presses Ok.</summary>

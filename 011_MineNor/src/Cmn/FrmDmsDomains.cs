@@ -1449,7 +1449,9 @@ namespace MineNor.Cmn
 
                         this.tCmnDmnBindingSource.DataSource = dataTableDmn;
                         dataGridViewDmn.Focus();
-                        dataGridViewDmn.CurrentCell = this.dataGridViewDmn.Rows[0].Cells[1];
+                        // Mono's grid breaks when the current cell is put on the new-row placeholder of an empty bound list.
+                        if (dataTableDmn.Count > 0)
+                            dataGridViewDmn.CurrentCell = this.dataGridViewDmn.Rows[0].Cells[1];
                         break;
 
                     // SEARCH BUTTON
