@@ -758,7 +758,7 @@ namespace MineNor.Tests
         }
 
         [Fact]
-        public void Domains_FetchAllInACompanyWithNoDomainsOfItsOwn()
+        public void FetchAll_InACompanyWithNoDomainsOrAttributesOfItsOwn()
         {
             string lstrDb;
             int comId = NewCompany(out lstrDb);
@@ -770,6 +770,10 @@ namespace MineNor.Tests
             Application.DoEvents();
             NoErrors();
             Assert.Empty(Column(Get<DataGridView>(frm, "dataGridViewDmn"), "Dmn_name"));
+            FrmDmsAttributes atr = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            Click(atr, "buttonFetchAll_Click");
+            Application.DoEvents();
+            NoErrors();
         }
 
         /// <summary>Drives the company picker: checks the company and presses Ok.</summary>

@@ -1358,7 +1358,9 @@ namespace MineNor.Cmn
                             VELTEVIKCommunicator.GetResult(this, test, ref result);
                             tDmsAtrBindingSource.DataSource = dataTableAtr;
                             dataGridViewAtr.Focus();
-                            dataGridViewAtr.CurrentCell = dataGridViewAtr.Rows[0].Cells[1];
+                            // Mono's grid breaks when the current cell is put on the new-row placeholder of an empty bound list.
+                            if (dataTableAtr.Count > 0)
+                                dataGridViewAtr.CurrentCell = dataGridViewAtr.Rows[0].Cells[1];
                         }
                         break;
                     case (int)Command.Export:
