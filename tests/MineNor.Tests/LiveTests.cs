@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using MineNor;
+using MineNor.Adm;
 using MineNor.App;
 using MineNor.Bas;
 using MineNor.Cmn;
@@ -821,6 +822,38 @@ namespace MineNor.Tests
             WaitFor(() => Count(comTo, "TCmnDmn", "Dmn_name", name) > 0);
             Assert.Equal(1, Count(comTo, "TCmnDmn", "Dmn_name", name));
             Assert.DoesNotContain(dialogs, d => !d.StartsWith("Export"));
+        }
+
+        [Fact]
+        public void Login_ThroughTheLoginForm_OpensTheChosenCompany()
+        {
+            FrmAppLogin login = new FrmAppLogin();
+            login.textBoxLogin.Text = "admin";
+            login.textBoxPassword.Text = "oit123";
+            bool companyAsked = false;
+            OnDialog = f =>
+            {
+                FrmAdmCompany company = f as FrmAdmCompany;
+                if (company == null) return false;
+                companyAsked = true;
+                company.buttonOk.PerformClick();
+                return true;
+            };
+            Program.loginComId = -1;
+            Assert.True(login.DoLogin());
+            Assert.True(companyAsked);
+            Assert.True(Program.loginComId > 0);
+            object o = 0;
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.GetLoggedUserId(Program.AppSessionId), ref o);
+            Assert.Equal(1, Convert.ToInt32(o));
+            login.Dispose();
+        }
+
+        [Fact]
+        public void HelpAbout_ShowsTheCopyright()
+        {
+            Click(main, "aboutToolStripMenuItem_Click");
+            Assert.Contains(dialogs, t => t.Contains("Copyright"));
         }
 
         [Fact]
