@@ -965,10 +965,6 @@ namespace evvoDor.BLL.Xml
                     ltransCom.Rollback();
                 }
                 ret = "Error:<OITWeb.OITSecurity.OITObjects.OITCtgKwd.AddKeywordToDomain>" + ex.Message;
-                if (lconComTmp == null && ltransCom != null)
-                {
-                    ltransCom.Rollback();
-                }
                 if (ex.Message == "2")
                 {
                     ret += "\nKeyword cannot be added to domain because company is not accessible to User.\n";
