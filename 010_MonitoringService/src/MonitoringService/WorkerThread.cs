@@ -553,7 +553,12 @@ namespace MonitoringService
                     (myException.Message == "9") ||
                     (myException.Message == "10") ||
                     (myException.Message == "11") ||
-                    (myException.Message == "25")
+                    (myException.Message == "12") ||
+                    (myException.Message == "12.2") ||
+                    (myException.Message == "13") ||
+                    (myException.Message == "14") ||
+                    (myException.Message == "25") ||
+                    (myException.Message == "26")
                     )
                 {
                     String myAppNm = null;
