@@ -109,7 +109,7 @@ namespace MonitoringService.Tests
         /// <summary>The watched folder (InfWinFldr_WindowsFolder, MonitoringType 2) of a new application of the given App_type
         /// (4: native XML) with the converter Xslt/Identity.xslt; but for native XML, a push that, for a Customer Insert from
         /// database crm, imports the customer's name and keeps its folder under lintSite (as 005 stores it); lbolWithFile: then
-        /// puts the customer's file (attributes file, desc) into the customer's folder.</summary>
+        /// puts the customer's file (attributes file, desc) into the customer's folder, its id listed under the customer's id.</summary>
         void WatchXmlFolder(string lstrAppType, int lintSite, bool lbolWithFile = false)
         {
             OnlyThisFolderActive("InfWinFldr_WindowsFolder", "WinFldr_id", "IsActive");
@@ -130,7 +130,7 @@ namespace MonitoringService.Tests
             string[][] larrReactions = {
                 new[] { "InfImportAttribute", "", "1", "Customer", "Folder", "fetch(name)", "fetch(id)", "", "", "" },
                 new[] { "InfSynchronizeFolder", "", "1", "Customer", "fetch(id)", lintSite.ToString(), "", "1", "", "0" },
-                new[] { "InfInsertFileForEntity", "", "1", "Customer", "fetch(id)", "", "fetch(file)", "fetch(desc)", "Unknown", "" } };
+                new[] { "InfInsertFileForEntity", "", "1", "Customer", "fetch(id)", "", "fetch(file)", "fetch(desc)", "Unknown", "fetch(id)" } };
             for (int i = 0; i < (lbolWithFile ? 3 : 2); i++)
             {
                 int lintType = Insert("oit_master", "insert into InfReactType_ReactionType (ReactType_name) values ('" + larrReactions[i][0] + "')");
@@ -421,6 +421,8 @@ namespace MonitoringService.Tests
             // The customer's folder was made once: the second pass started at the file's operation.
             Assert.Equal(1, FolderCount(lintSite, lstrName));
             Assert.Equal("order body", Sql("oit_demo", "select cast(File_Data as varchar(100)) from OIT_File where File_Description = '" + lstrDesc + "'"));
+            // The ids of the files put in are listed for the application, in output under the XML file's name.
+            Assert.Contains("<Handle>C1</Handle>", File.ReadAllText(Path.Combine(mstrRoot, "watch", "output", "orders.xml")));
         }
 
         [Fact]

@@ -1927,7 +1927,9 @@ namespace MonitoringService
 
                 System.IO.Directory.CreateDirectory(lstrDir + "\\oitxml");
                 FileInfo myFileInfo = new FileInfo(lstrFileNmPath);
-                lstrVeltevikXmlFileNmPath = lstrDir + "\\oitxml\\" + myFileInfo.Name + "veltevik.xml";
+                // The service cuts "oit.xml" (7 characters) off this name to name its list of the files
+                // put in (output\orders.xml for orders.xml).
+                lstrVeltevikXmlFileNmPath = lstrDir + "\\oitxml\\" + myFileInfo.Name + "oit.xml";
                 // From this point any exception moves the source into errorfiles. A failure before
                 // it, in the database lookups, leaves the source in place to be seen again.
                 hasExceptionBl = true;
