@@ -235,7 +235,7 @@ namespace evvoDor
 
             /// <summary>
             /// Copies this attribute of company Com_id_from into company Com_id: an attribute of
-            /// the same name there is updated, else one is added. The domain is matched by name.
+            /// the same name there is updated, else one is added. The domain is matched by name (copied first where Com_id lacks it).
             /// Returns the attribute's id in Com_id.
             /// </summary>
             public int Export(int Com_id, SqlConnection sqlConnection, SqlTransaction sqlTransaction, int Com_id_from, SqlConnection sqlConnectionFrom)
@@ -244,6 +244,11 @@ namespace evvoDor
                 TCmnDmnDataTable dmnTo = new TCmnDmnDataTable();
                 if (dmnFrom.Count != 0)
                 {
+                    // A domain the other company lacks goes with the attribute.
+                    if (BLL.Cmn.TCmnDmn.GetDataByName(Com_id, sqlConnection, sqlTransaction, dmnFrom[0].Dmn_name).Count == 0)
+                    {
+                        BLL.Cmn.TCmnDmn.Export(Com_id, sqlConnection, sqlTransaction, Com_id_from, new List<int> { dmnFrom[0].Dmn_id });
+                    }
                     FillByCommand(dmnTo, Com_id, sqlConnection, sqlTransaction, "SELECT Dmn_id, Dmn_name, Datatype_id, ts FROM TCmnDmn WHERE (Dmn_name = @Dmn_name)", "@Dmn_name", dmnFrom[0].Dmn_name);
                 }
                 TDmsAtrDataTable dataTableAtr = BLL.Dms.TDmsAtr.GetDataByName(Com_id, sqlConnection, sqlTransaction, this.Atr_name);

@@ -62,7 +62,8 @@ namespace MineNor.Tests
             Application.ThreadException += OnThreadException;
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms)
+                // The newest modal window first: a dialog may open another over itself.
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse())
                     if (f.Modal && f.Visible)
                     {
                         string text = f.Text + ":";
@@ -621,7 +622,8 @@ namespace MineNor.Tests
                 FrmDmsTree pick = f as FrmDmsTree;
                 if (pick == null) return false;
                 pick.treeViewFldr.SelectedNode = Node(pick.treeViewFldr.Nodes[0].Nodes, site);
-                pick.buttonOk.PerformClick();
+                // Later, not inside the timer: Ok may open the import form, a dialog of its own.
+                pick.BeginInvoke((Action)pick.buttonOk.PerformClick);
                 return true;
             };
             Click(frm, "buttonLookIn_Click");
@@ -786,7 +788,8 @@ namespace MineNor.Tests
                 if (pick == null) return false;
                 for (int i = 0; i < pick.checkedListBoxCompany.Items.Count; i++)
                     if (((FrmCmnImportExport.CompanyItem)pick.checkedListBoxCompany.Items[i]).ComId == comId) pick.checkedListBoxCompany.SetItemChecked(i, true);
-                pick.buttonOk.PerformClick();
+                // Later, not inside the timer: Ok may open the import form, a dialog of its own.
+                pick.BeginInvoke((Action)pick.buttonOk.PerformClick);
                 return true;
             };
         }
@@ -822,6 +825,79 @@ namespace MineNor.Tests
             WaitFor(() => Count(comTo, "TCmnDmn", "Dmn_name", name) > 0);
             Assert.Equal(1, Count(comTo, "TCmnDmn", "Dmn_name", name));
             Assert.DoesNotContain(dialogs, d => !d.StartsWith("Export"));
+        }
+
+        static void Tick(DataGridView grid, string column, string name)
+        {
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!r.IsNewRow && Convert.ToString(r.Cells[column].Value) == name) r.Cells["Selected"].Value = ((DataGridViewCheckBoxCell)r.Cells["Selected"]).TrueValue;
+        }
+
+        [Fact]
+        public void Attributes_ExportToASecondCompany()
+        {
+            int comTo = SecondCompany();
+            string name = NewAttribute("Ref", Convert.ToInt32(Domain(NewDomain("Kind", "A"))[0].Dmn_id));
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            Click(frm, "buttonFetchAll_Click");
+            Tick(Get<DataGridView>(frm, "dataGridViewAtr"), "Atr_name", name);
+            OnDialog = PickCompany(comTo);
+            Click(frm, "buttonExport_Click");
+            WaitFor(() => Count(comTo, "TDmsAtr", "Atr_name", name) > 0);
+            Assert.Equal(1, Count(comTo, "TDmsAtr", "Atr_name", name));
+        }
+
+        [Fact]
+        public void DocumentClass_ExportToASecondCompany()
+        {
+            int comTo = SecondCompany();
+            string name = "Memo" + DateTime.Now.Ticks % 100000000;
+            NewClass(name);
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            Tick(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename", name);
+            OnDialog = PickCompany(comTo);
+            Click(frm, "buttonExport_Click");
+            WaitFor(() => Count(comTo, "TDmsDoctype", "Doctype_name", name) > 0);
+            Assert.Equal(1, Count(comTo, "TDmsDoctype", "Doctype_name", name));
+        }
+
+        /// <summary>
+        /// Opens a new company, then imports from Demo through the screen's Import: the company
+        /// picker, then the import list of Demo's records with the one named ticked, Start Importing.
+        /// </summary>
+        void ImportFromDemo<T>(string menu, string grid, string column, string name, string table, string tableColumn) where T : Form
+        {
+            string lstrDb;
+            int comId = NewCompany(out lstrDb);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateCompanyAccess(Program.AppSessionId, lstrDb), ref o);
+            Program.loginComId = comId;
+            T frm = OpenMenu<T>(menu);
+            bool started = false;
+            OnDialog = f =>
+            {
+                if (f is FrmCmnImportExport) return PickCompany(1)(f);
+                if (!(f is T) || started) return f is T;
+                started = true;
+                Tick(Get<DataGridView>(f, grid), column, name);
+                Click(f, "buttonStartImporting_Click");
+                return true;
+            };
+            Click(frm, "buttonImport_Click");
+            Assert.Equal(1, Count(comId, table, tableColumn, name));
+            Assert.DoesNotContain(dialogs, d => !d.StartsWith("Import"));
+        }
+
+        [Fact]
+        public void Import_DomainsAttributesAndClassesFromAnotherCompany()
+        {
+            string dmn = NewDomain("Tone", "Warm");
+            ImportFromDemo<FrmDmsDomains>("menuItemDomains_Click", "dataGridViewDmn", "Dmn_name", dmn, "TCmnDmn", "Dmn_name");
+            string atr = NewAttribute("Ink", Convert.ToInt32(Domain(dmn)[0].Dmn_id));
+            ImportFromDemo<FrmDmsAttributes>("attributesToolStripMenuItem_Click", "dataGridViewAtr", "Atr_name", atr, "TDmsAtr", "Atr_name");
+            string cls = "Note" + DateTime.Now.Ticks % 100000000;
+            NewClass(cls, atr);
+            ImportFromDemo<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click", "dataGridViewDocType", "doctypename", cls, "TDmsDoctype", "Doctype_name");
         }
 
         [Fact]

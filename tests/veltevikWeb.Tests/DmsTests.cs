@@ -356,7 +356,6 @@ namespace veltevikWeb.Tests
 
             // The domain is copied from company 1 into the new company the session opens.
             Assert.Equal("true", X("OITSecurity", "ValidateCompanyAccess", "AppSessionId", mstrSid, "Com_nm", "Co" + mstrTag).C());
-            Assert.Equal("00001", Dms("Dmn_GetData").C());
             Assert1(X("VELTEVIKCmn", "Dmn_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listDmn_id", new[] { lintDmn }));
             Assert.Equal(1, X("VELTEVIKCmn", "Dmn_GetDataByName", "AppSessionId", mstrSid, "Com_id", lintCom, "Dmn_name", "Colour" + mstrTag).Table().Rows.Count);
             Assert1(X("OITDms", "Atr_Export", "AppSessionId", mstrSid, "Com_id", lintCom, "Com_id_from", 1, "listAtr_id", new[] { lintAtr }));

@@ -52,8 +52,8 @@ namespace veltevikWeb.Tests
             Assert.Equal("00001", x.C());
             Assert.Equal("00001", X("OITDms", "Doctype_GetData", "AppSessionId", "x", "Com_id", 1).C());
             Assert.Equal("00001", X("VELTEVIKCmn", "Dmn_GetData", "AppSessionId", "x", "Com_id", 1).C());
-            // A session of another company than the one asked for is refused too.
-            Assert.Equal("00001", X("OITDms", "Doctype_GetData", "AppSessionId", Login(), "Com_id", 2).C());
+            // A company the user may not use is refused too.
+            Assert.Equal("00001", X("OITDms", "Doctype_GetData", "AppSessionId", Login(), "Com_id", 99999).C());
         }
 
         [Fact]

@@ -95,7 +95,8 @@ namespace evvoDor.BLL.Old
         }
 
         /// <summary>
-        /// As HasUserLoggedIn, and the session has company Com_id open.
+        /// As HasUserLoggedIn, and the session's user may use company Com_id (the company open in
+        /// the session, or another one, as the clients' import and export read and write two).
         /// </summary>
         public static bool HasUserLoggedInNew(SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, string AppSessionId, int Com_id)
         {
@@ -103,9 +104,9 @@ namespace evvoDor.BLL.Old
             {
                 return false;
             }
-            object com_id = Execute(sqlConnectionDef, sqlTransactionDef, true,
-                "SELECT appsess_val FROM oit_master..appsess_appsession WHERE (appsess_id = @appsess_id) AND (appsess_var = 'com_id')", "@appsess_id", AppSessionId);
-            return com_id != null && com_id.ToString() == Com_id.ToString();
+            return Convert.ToInt32(Execute(sqlConnectionDef, sqlTransactionDef, true,
+                "SELECT COUNT(*) FROM oit_master..comusr_companyusers cu JOIN oit_master..com_company c ON (c.com_id = cu.com_id) WHERE (cu.com_id = @com_id) AND (cu.comusr_isactive = 1) AND (c.com_isactive = 1) AND cu.usr_id = (SELECT appsess_val FROM oit_master..appsess_appsession WHERE (appsess_id = @appsess_id) AND (appsess_var = 'usr_id'))",
+                "@com_id", Com_id, "@appsess_id", AppSessionId)) > 0;
         }
 
         /// <summary>
