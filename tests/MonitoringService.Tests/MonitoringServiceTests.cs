@@ -432,7 +432,8 @@ namespace MonitoringService.Tests
             WatchXmlFolder("4", lintFolder);
             string lstrData = Path.Combine(mstrRoot, "note.txt");
             File.WriteAllText(lstrData, "native note");
-            RunOnDroppedFile("files.xml", FileList(lstrData, "Note", lintFolder + 100000), "Target Folder specified is inactive or is deleted");
+            string[] larrLog = RunOnDroppedFile("files.xml", FileList(lstrData, "Note", lintFolder + 100000), "Target Folder specified is inactive or is deleted");
+            Assert.Contains(larrLog, l => l.Contains("Error:<MonitoringService.ProcessNativeXmlFile2>"));
             Assert.Single(ErrorFiles());
             Assert.True(File.Exists(lstrData));
         }

@@ -1683,7 +1683,7 @@ namespace MonitoringService
                             System.IO.File.Copy(myFileInfo.FullName, TmpFileNmPath);
                             System.IO.File.Delete(myFileInfo.FullName);
 
-                            string myErrorStr = "Error:<MonitoringService.ProcessDataFile2>" + retVal + "\nInsertion Error: <" +
+                            string myErrorStr = "Error:<MonitoringService.ProcessNativeXmlFile2>" + retVal + "\nInsertion Error: <" +
                                 myFileInfo.FullName + ">.\nSaved as Error File <" + TmpFileNmPath + ">";
                            
                             if (ostrErrorEmailFrom != null && ostrErrorEmailTo != null && ostrSmtpServer != null)
