@@ -374,6 +374,67 @@ namespace MineNor.Tests
             Assert.Equal(new List<string> { "in cm" }, Attributes(name));
         }
 
+        /// <summary>
+        /// Drives the add dialog a screen opens (once): types the name on its new row, sets the
+        /// columns, leaves the row (it saves) and closes it. Later, not inside the timer, as the
+        /// save asks a question of its own.
+        /// </summary>
+        Func<Form, bool> AddInDialog<T>(string grid, string handler, string name, Dictionary<string, object> values) where T : Form
+        {
+            bool done = false;
+            return f =>
+            {
+                if (!(f is T) || done) return f is T;
+                done = true;
+                f.BeginInvoke((Action)(() =>
+                {
+                    DataGridView g = Get<DataGridView>(f, grid);
+                    Type(g, name);
+                    foreach (KeyValuePair<string, object> v in values) ((DataRowView)g.CurrentRow.DataBoundItem)[v.Key] = v.Value;
+                    LeaveRow(f, handler, g);
+                    Click(f, "buttonClose_Click");
+                }));
+                return true;
+            };
+        }
+
+        [Fact]
+        public void DocumentClass_AssociateCreatesAnAttributeWithANewDomain()
+        {
+            // Document Class > associate attributes > Create Attribute > New Domain, each a dialog.
+            string cls = "Form" + DateTime.Now.Ticks % 100000000;
+            NewClass(cls);
+            string dmn = "Grade" + DateTime.Now.Ticks % 100000000, atr = "Mark" + DateTime.Now.Ticks % 100000000;
+            Func<Form, bool> addDomain = AddInDialog<FrmDmsDomains>("dataGridViewDmn", "dataGridViewDmn_RowValidating", dmn, new Dictionary<string, object> { { "Datatype_id", 2 } });
+            List<FrmDmsAttributes> seen = new List<FrmDmsAttributes>();
+            OnDialog = f =>
+            {
+                FrmDmsAttributes a = f as FrmDmsAttributes;
+                if (f is FrmDmsDomains) return addDomain(f);
+                if (a == null || seen.Contains(a)) return a != null;
+                seen.Add(a);
+                if (Get<FrmDmsAttributes.PurposeForCalling>(a, "purposeForCalling") == FrmDmsAttributes.PurposeForCalling.AssociatingToDocumentTypes)
+                    a.BeginInvoke((Action)(() => { Click(a, "buttonCreateAtr_Click"); Click(a, "buttonClose_Click"); }));
+                else
+                    a.BeginInvoke((Action)(() =>
+                    {
+                        Click(a, "buttonCreateDom_Click");
+                        DataGridView g = Get<DataGridView>(a, "dataGridViewAtr");
+                        Type(g, atr);
+                        DataRowView row = (DataRowView)g.CurrentRow.DataBoundItem;
+                        row["Datatype_id"] = 2;
+                        row["Dmn_id"] = Domain(dmn)[0].Dmn_id;
+                        row["Atr_hint"] = "A to F";
+                        LeaveRow(a, "dataGridViewAtr_RowValidating", g);
+                        Click(a, "buttonClose_Click");
+                    }));
+                return true;
+            };
+            Execute(OpenClass(cls), "NewDetail");
+            Assert.Single(Domain(dmn).Rows);
+            Assert.Equal(new List<string> { "A to F" }, Attributes(atr));
+        }
+
         [Fact]
         public void Attributes_Delete_RemovesAnUnusedAttribute()
         {
@@ -410,6 +471,34 @@ namespace MineNor.Tests
             Click(frm, "buttonNew_Click");
             Click(frm, "buttonFetchAll_Click");
             Assert.True(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename").Contains(name), string.Join("|", dialogs) + string.Join("|", errors));
+        }
+
+        [Fact]
+        public void DocumentClass_WizardRenamesAClass()
+        {
+            string name = "Letter" + DateTime.Now.Ticks % 100000000;
+            NewClass(name);
+            int steps = 0;
+            OnDialog = f =>
+            {
+                // Step 1 shows the class: a new name, Next; the attribute step is closed; naming: Finish.
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                if (wizard == null || steps++ > 2) return false;
+                if (wizard.buttonFinish.Visible)
+                    wizard.buttonFinish.PerformClick();
+                else
+                {
+                    Assert.Equal(name, wizard.textBoxName.Text);
+                    wizard.textBoxName.Text = name + "b";
+                    wizard.buttonNext.PerformClick();
+                }
+                return true;
+            };
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            Click(frm, "buttonEdit_Click");
+            Click(frm, "buttonFetchAll_Click");
+            Assert.Contains(name + "b", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
+            Assert.DoesNotContain(name, Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
         /// <summary>A class with the given attributes (in that order), saved through the web service as the wizard and FrmDmsAttributeMap save them.</summary>
@@ -923,6 +1012,18 @@ namespace MineNor.Tests
             VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.GetLoggedUserId(Program.AppSessionId), ref o);
             Assert.Equal(1, Convert.ToInt32(o));
             login.Dispose();
+        }
+
+        [Fact]
+        public void FileExit_WithAScreenOpen_ClosesItAndLogsOut()
+        {
+            OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            Click(main, "exitToolStripMenuItem_Click");
+            Application.DoEvents();
+            Assert.True(main.IsDisposed);
+            object o = "";
+            // The session's variables are gone: 00004, no such variable.
+            Assert.Equal("00004", Assert.Throws<VELTEVIKException>(() => VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.GetLoggedUserId(Program.AppSessionId), ref o)).AppErrorCode);
         }
 
         [Fact]

@@ -1018,6 +1018,11 @@ namespace MineNor.Cmn
                     dataTableAtr = new MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
                     tDmsAtrBindingSource.DataSource = dataTableAtr;
                     ExecuteCommand((int)Command.NewMaster);
+                    // Mono's grid makes no row of the new-row line of an empty bound table: add it.
+                    dataGridViewAtr.AllowUserToAddRows = false;
+                    dataTableAtr.AddTDmsAtrRow(dataTableAtr.NewTDmsAtrRow());
+                    dataGridViewAtr.AllowUserToAddRows = true;
+                    dataGridViewAtr.CurrentCell = dataGridViewAtr[1, 0];
                 }
                 else
                 {

@@ -1647,7 +1647,10 @@ namespace MineNor.Cmn
                                 return false;
                             }
                         }
+                        // Mono's grid misses a row added to an empty bound table while it shows the new-row line.
+                        dataGridViewDmn.AllowUserToAddRows = false;
                         dataTableDmn.AddTCmnDmnRow(dataTableDmn.NewTCmnDmnRow());
+                        dataGridViewDmn.AllowUserToAddRows = true;
                         dataGridViewDmn.CurrentCell = this.dataGridViewDmn[1, this.dataGridViewDmn.RowCount - 2];
                         break;
 
