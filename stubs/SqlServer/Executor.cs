@@ -279,7 +279,11 @@ namespace SqlServer
                         var args = ps.Skip(first).ToList();
                         foreach (var o in args.Where(p => p.Output))
                             ms.Exec("SET " + o.Name + " = @v", ("@v", Backend(o.Value)));
-                        if (!RunBatch(sql, args)) { mblnInProc = false; DoneProc(TdsWriter.DONE_ERROR); return; }
+                        // As in SQL Server, SET FMTONLY / NO_BROWSETABLE inside the statement (SqlClient's schema query) end with it.
+                        bool fmt = ms.FmtOnly, browse = ms.Browse;
+                        bool ok = RunBatch(sql, args);
+                        ms.FmtOnly = fmt; ms.Browse = browse;
+                        if (!ok) { mblnInProc = false; DoneProc(TdsWriter.DONE_ERROR); return; }
                         foreach (var o in args.Where(p => p.Output))
                             outs.Add((ps.IndexOf(o), ms.Scalar("SELECT " + o.Name)));
                         break;
