@@ -369,6 +369,7 @@ CREATE TABLE TrdPrtyDb_DbMappings (
   TrdPrtyDb_nm VARCHAR(255) NOT NULL,
   PRIMARY KEY (TrdApp_id, TrdPrtyDb_id),
   KEY IX_TrdPrtyDb_id (TrdPrtyDb_id),
+  UNIQUE KEY IX_TrdPrtyDb_nm (TrdApp_id, TrdPrtyDb_nm),
   CONSTRAINT FK_TrdPrtyDb_TrdApp FOREIGN KEY (TrdApp_id) REFERENCES TrdApp_TrdApplication (TrdApp_id)
 )
 GO
