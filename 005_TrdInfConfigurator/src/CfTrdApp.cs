@@ -279,7 +279,8 @@ namespace TrdInfConfigurator
 																						 this.etbbtnTrdAppModify,
 																						 this.toolBarButton1,
 																						 this.etbbtnDbMap});
-			this.etbTrdApp.Dock = System.Windows.Forms.DockStyle.Fill;
+			// Top: see ThirdPartyDbConfigForm (Mono resizes a toolbar docked Fill against its panel over and over).
+			this.etbTrdApp.Dock = System.Windows.Forms.DockStyle.Top;
 			this.etbTrdApp.DropDownArrows = true;
 			this.etbTrdApp.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.etbTrdApp.ImageList = this.imageList1;
@@ -484,7 +485,8 @@ namespace TrdInfConfigurator
 			this.etbTrdEty.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {
 																						 this.etbbtnTrdEtyAdd,
 																						 this.etbbtnTrdEtyModify});
-			this.etbTrdEty.Dock = System.Windows.Forms.DockStyle.Fill;
+			// Top: see ThirdPartyDbConfigForm (Mono resizes a toolbar docked Fill against its panel over and over).
+			this.etbTrdEty.Dock = System.Windows.Forms.DockStyle.Top;
 			this.etbTrdEty.DropDownArrows = true;
 			this.etbTrdEty.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(178)));
 			this.etbTrdEty.ImageList = this.imageList1;

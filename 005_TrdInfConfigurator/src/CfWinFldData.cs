@@ -345,7 +345,8 @@ namespace TrdInfConfigurator
 																						 this.etbbtnWinFldModify,
 																						 this.etbbtnIsActive});
 			this.etbWinFld.ButtonSize = new System.Drawing.Size(23, 22);
-			this.etbWinFld.Dock = System.Windows.Forms.DockStyle.Fill;
+			// Top: see ThirdPartyDbConfigForm (Mono resizes a toolbar docked Fill against its panel over and over).
+			this.etbWinFld.Dock = System.Windows.Forms.DockStyle.Top;
 			this.etbWinFld.DropDownArrows = true;
 			this.etbWinFld.ImageList = this.imageList1;
 			this.etbWinFld.Location = new System.Drawing.Point(0, 0);

@@ -377,7 +377,8 @@ namespace TrdInfConfigurator
             this.etbPshDtls.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {
             this.etbbtnPshDtlsAdd,
             this.etbbtnPshDtlsModify});
-            this.etbPshDtls.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Top: see ThirdPartyDbConfigForm (Mono resizes a toolbar docked Fill against its panel over and over).
+            this.etbPshDtls.Dock = System.Windows.Forms.DockStyle.Top;
             this.etbPshDtls.DropDownArrows = true;
             this.etbPshDtls.ImageList = this.imageList1;
             this.etbPshDtls.Location = new System.Drawing.Point(0, 0);
@@ -541,7 +542,8 @@ namespace TrdInfConfigurator
             this.etbbtnWinFldAdd,
             this.etbbtnWinFldModify,
             this.etbbtnWinFldIsActive});
-            this.etbWinFld.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Top: see ThirdPartyDbConfigForm (Mono resizes a toolbar docked Fill against its panel over and over).
+            this.etbWinFld.Dock = System.Windows.Forms.DockStyle.Top;
             this.etbWinFld.DropDownArrows = true;
             this.etbWinFld.ImageList = this.imageList1;
             this.etbWinFld.Location = new System.Drawing.Point(0, 0);

@@ -185,7 +185,8 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
         this.etbbtnTrdPrtyDbAdd,
         this.etbbtnTrdPrtyDbModify,
         this.etbbtnTrdPrtyDbRemove});
-        this.etbTrdApp.Dock = System.Windows.Forms.DockStyle.Fill;
+        // Top: Windows keeps an AutoSize toolbar at its own height even when docked Fill; Mono's fills the form and hides the grid.
+        this.etbTrdApp.Dock = System.Windows.Forms.DockStyle.Top;
         this.etbTrdApp.DropDownArrows = true;
         this.etbTrdApp.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
         this.etbTrdApp.ImageList = this.imageList1;

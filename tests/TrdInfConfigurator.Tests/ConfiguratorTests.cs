@@ -53,7 +53,9 @@ namespace TrdInfConfigurator.Tests
                     {
                         Action<Form> a = mdicAnswers[f.GetType().Name];
                         mdicAnswers.Remove(f.GetType().Name);
-                        a(f);
+                        // Run outside the tick (Mono does not tick a timer again while its handler runs, so a message
+                        // box the answer raises would stay open); a failing answer closes its dialog and counts as a message.
+                        f.BeginInvoke((MethodInvoker)(() => { try { a(f); } catch (Exception lexc) { mlstMessages.Add(lexc.ToString()); f.Close(); } }));
                     }
                 }
             };
@@ -166,6 +168,67 @@ namespace TrdInfConfigurator.Tests
                 Assert.Equal(0, ldt.Rows.Count);
                 Assert.Equal(" \"Application Name\" cannot be empty.", Assert.Single(mlstMessages));
             }
+        }
+
+        /// <summary>The main form with a new application (native or not) added to the table and selected in its grid.</summary>
+        CfTrdApp OpenWithApplication(bool lbolNative, out int lintApp)
+        {
+            string lstrApp = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrApp + "', " + (lbolNative ? 1 : 0) + ")");
+            lintApp = Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'"));
+            CfTrdApp lfrm = Open();
+            DataView ldv = ((DataTable)Field(lfrm, "mdtTrdApp")).DefaultView;
+            for (int i = 0; i < ldv.Count; i++)
+                if (ldv[i]["TrdApp_nm"].ToString() == lstrApp) ((DataGrid)Field(lfrm, "edgTrdApp")).CurrentRowIndex = i;
+            Assert.Equal(lstrApp, lfrm.mdrTrdApp["TrdApp_nm"]);
+            return lfrm;
+        }
+
+        static void Tool(Form f, string lstrHandler, string lstrButton)
+        {
+            Call(f, lstrHandler, f, new ToolBarButtonClickEventArgs((ToolBarButton)Field(f, lstrButton)));
+        }
+
+        [Fact]
+        public void DatabaseMappings_AddThenModify()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
+            mdicAnswers["ThirdPartyDbConfigForm"] = f =>
+            {
+                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                Set(f, "etbxTrdPrtyDbNm", "Sales");
+                Click(f, "ebtnTrdPrtyDbInsert");
+                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbModify");    // the added row is the current one
+                Set(f, "etbxTrdPrtyDbNm", "Sales 2");
+                Click(f, "ebtnTrdPrtyDbUpdate");
+                Click(f, "ebtnFinish");
+            };
+            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Assert.Empty(mlstMessages);
+            Assert.Equal("Sales 2", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp));
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void DatabaseMapping_NameTwiceInOneApplication_IsRefused()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
+            mdicAnswers["ThirdPartyDbConfigForm"] = f =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                    Set(f, "etbxTrdPrtyDbNm", "Sales");
+                    Click(f, "ebtnTrdPrtyDbInsert");
+                }
+                f.DialogResult = DialogResult.Abort;
+            };
+            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Assert.Equal("Database with name <Sales> already exists.", Assert.Single(mlstMessages));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp)));
+            lfrm.Close();
         }
 
         [Fact]
