@@ -892,7 +892,8 @@ namespace TrdInfConfigurator
 
 				if(!this.mdrWinFld.IsNull("com_id"))
 				{
-					this.ecobxWinFldComId.SelectedValue = this.mdrWinFld["com_id"].ToString();
+					// As numbers: Mono's combo matches SelectedValue with Equals, so the text "1" finds no company or user.
+					this.ecobxWinFldComId.SelectedValue = Convert.ToInt32(this.mdrWinFld["com_id"]);
 				}
 				else
 				{
@@ -909,7 +910,7 @@ namespace TrdInfConfigurator
 				
 				if(!this.mdrWinFld.IsNull("usr_id"))
 				{
-					this.ecobxWinFldUserId.SelectedValue = this.mdrWinFld["usr_id"].ToString();
+					this.ecobxWinFldUserId.SelectedValue = Convert.ToInt32(this.mdrWinFld["usr_id"]);
 					this.ecobxWinFldUserId_SelectionChangeCommitted(this,null);
 				}
 

@@ -231,6 +231,86 @@ namespace TrdInfConfigurator.Tests
             lfrm.Close();
         }
 
+        /// <summary>A folder of company 1 under a parent (createdb.sh makes none), as 016 creates it.</summary>
+        static int NewFolder(int lintParent, string lstrName)
+        {
+            using (SqlConnection lcon = evvoDor.BLL.Msc.OITDatabase.GetComConnectionForWindows(null, null, 1))
+            {
+                SqlTransaction ltrans = lcon.BeginTransaction();
+                int lintRec = evvoDor.BLL.Dms.TDmsFldr.CreateFolder(1, lcon, ltrans, 1, lintParent, lstrName, false, false, -1, null);
+                ltrans.Commit();
+                return lintRec;
+            }
+        }
+
+        static TreeNode Node(TreeNodeCollection lcol, string lstrText)
+        {
+            return lcol.Cast<TreeNode>().Single(n => n.Text == lstrText);
+        }
+
+        /// <summary>Next on a selected application opens its folder list (CfWinFldData or CfWinFldXml) in place of the main form.</summary>
+        static T Next<T>(CfTrdApp lfrm) where T : Form
+        {
+            Click(lfrm, "ebtnNext");
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        [Fact]
+        public void DataFolder_AddWithFolderFromTheTree_ThenInactive_ListedUnderAllOnly()
+        {
+            string lstrSite = "Site " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int lintFolder = NewFolder(NewFolder(NewFolder(1, lstrSite), "Customers"), "Orders");
+            string lstrDir = Path.Combine(Path.GetTempPath(), "winfld." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lstrDir);
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+
+            mdicAnswers["CfWinFldDataM"] = f =>
+            {
+                Set(f, "etbxWinFldNmPath", lstrDir);
+                ComboBox lcboCom = (ComboBox)Field(f, "ecobxWinFldComId");
+                lcboCom.SelectedValue = 1;
+                Call(f, "ecobxWinFldComId_SelectionChangeCommitted", f, EventArgs.Empty);
+                ((ComboBox)Field(f, "ecobxWinFldUserId")).SelectedValue = 1;
+                Call(f, "ecobxWinFldUserId_SelectionChangeCommitted", f, EventArgs.Empty);
+                TreeView ltv = (TreeView)Field(f, "etvOitFld");
+                TreeNode ltn = Node(ltv.Nodes, "nordetra");
+                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
+                {
+                    ltn = Node(ltn.Nodes, lstrName);
+                    ltv.SelectedNode = ltn;    // loads the node's children
+                }
+                Call(f, "etvOitFld_DoubleClick", ltv, EventArgs.Empty);
+                Click(f, "ebtnWinFldOk");
+            };
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Assert.Empty(mlstMessages);
+            DataTable ldt = (DataTable)Field(lfrmFld, "mdtWinFld");
+            DataRow ldr = Assert.Single(ldt.Rows.Cast<DataRow>());
+            Assert.Equal("\\nordetra\\" + lstrSite + "\\Customers\\Orders", ldr["WinFld_oitfldnmpath"]);
+            Assert.Equal(lintFolder.ToString(), Sql("select concat(Rec_ID, '') from WinFld_WindowsFolders where Usr_id = 1 and Com_id = 1 and WinFld_isdata = 1 and WinFld_isactive = 1 and TrdApp_id = " + lintApp));
+
+            mdicAnswers["CfWinFldDataM"] = f => { ((CheckBox)Field(f, "ecbxWinFldIs_Active")).Checked = false; Click(f, "ebtnWinFldOk"); };
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldModify");
+            Assert.Empty(mlstMessages);
+            Assert.Equal(0, Convert.ToInt32(Sql("select WinFld_isactive from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
+
+            ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
+            lbtnActive.Pushed = false;    // the toggle, as a click leaves it: all folders
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
+            lbtnActive.Pushed = true;     // active folders only
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Assert.Empty(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
+            Assert.Empty(mlstMessages);
+
+            Click(lfrmFld, "ebtnFinish");
+            Assert.True(lfrm.Visible);    // Finish shows the main form again
+            lfrm.Close();
+            Directory.Delete(lstrDir);
+        }
+
         [Fact]
         public void StartAndStopTheMonitoringService()
         {
