@@ -380,7 +380,7 @@ CREATE TABLE WinFld_WindowsFolders (
   Usr_id INT NULL,
   Rec_ID INT NULL,
   TrdApp_id INT NULL,
-  WinFld_dbfromxml TINYINT(1) NULL,
+  WinFld_dbfromxml INT NULL,
   WinFld_isdata TINYINT(1) NOT NULL DEFAULT 0,
   WinFld_xslt LONGTEXT NULL,
   WinFld_isactive TINYINT(1) NOT NULL DEFAULT 1,
