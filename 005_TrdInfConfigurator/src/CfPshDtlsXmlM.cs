@@ -645,7 +645,7 @@ namespace TrdInfConfigurator
 				ecobxPshDtlsTrdEtyId.ValueMember="TrdEty_id";
 				if(!mdrPshDtls.IsNull("TrdEty_id"))
 				{
-					ecobxPshDtlsTrdEtyId.SelectedValue=mdrPshDtls["TrdEty_id"].ToString();
+					ecobxPshDtlsTrdEtyId.SelectedValue=Convert.ToInt32(mdrPshDtls["TrdEty_id"]);
 				}
 				
 				elabAppNmValue.Text=mdrTrdApp["trdapp_nm"].ToString();
@@ -678,7 +678,7 @@ namespace TrdInfConfigurator
 				if(!mdrPshDtls.IsNull("com_id"))
 				{
 					ecobxPshDtlsComId.Enabled=false;
-					ecobxPshDtlsComId.SelectedValue=mdrPshDtls["com_id"].ToString();
+					ecobxPshDtlsComId.SelectedValue=Convert.ToInt32(mdrPshDtls["com_id"]);
 				}
 				else
 				{
@@ -741,8 +741,8 @@ namespace TrdInfConfigurator
                     conStr = (string)res;
 					sqlnCon=new SqlConnection(conStr);
 					sqlnCon.Open();
-					string query="SELECT VELTEVIK_Folder.Rec_ID, VELTEVIK_Folder.Folder_Parent, VELTEVIK_Folder.Folder_Name, VELTEVIK_Folder.IsAdmin , Icon_rec_id , Folder_Type FROM VELTEVIK_Folder " +
-                        " WHERE  (ISTEMPLATE<>1) and VELTEVIK_Folder.Folder_Parent=@folder_parent and IsRecycle<>1 ";
+					string query="SELECT OIT_Folder.Rec_ID, OIT_Folder.Folder_Parent, OIT_Folder.Folder_Name, OIT_Folder.IsAdmin , Icon_rec_id , Folder_Type FROM OIT_Folder " +
+                        " WHERE  (ISTEMPLATE<>1) and OIT_Folder.Folder_Parent=@folder_parent and IsRecycle<>1 ";
 					query += " ORDER BY Folder_Parent, Folder_Name";
 
 					sqlcmd=new SqlCommand(query,sqlnCon);

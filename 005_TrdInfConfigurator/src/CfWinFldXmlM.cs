@@ -359,7 +359,7 @@ namespace TrdInfConfigurator{
 					// Once a row has a company it can't be changed. This Enabled state later
 					// decides whether com_id is in the update SELECT.
 					this.ecobxWinFldComId.Enabled=false;
-					this.ecobxWinFldComId.SelectedValue=this.mdrWinFld["com_id"].ToString();
+					this.ecobxWinFldComId.SelectedValue=Convert.ToInt32(this.mdrWinFld["com_id"]);
 				}
 				else
 				{

@@ -171,10 +171,10 @@ namespace TrdInfConfigurator.Tests
         }
 
         /// <summary>The main form with a new application (native or not) added to the table and selected in its grid.</summary>
-        CfTrdApp OpenWithApplication(bool lbolNative, out int lintApp)
+        CfTrdApp OpenWithApplication(bool lbolNative, out int lintApp, string lstrXslt = "")
         {
             string lstrApp = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Sql("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrApp + "', " + (lbolNative ? 1 : 0) + ")");
+            Sql("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative, TrdApp_xslt) values ('" + lstrApp + "', " + (lbolNative ? 1 : 0) + ", '" + lstrXslt + "')");
             lintApp = Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'"));
             CfTrdApp lfrm = Open();
             DataView ldv = ((DataTable)Field(lfrm, "mdtTrdApp")).DefaultView;
@@ -309,6 +309,61 @@ namespace TrdInfConfigurator.Tests
             Assert.True(lfrm.Visible);    // Finish shows the main form again
             lfrm.Close();
             Directory.Delete(lstrDir);
+        }
+
+        [Fact]
+        public void XmlFolder_OfACompanyWithTheApplicationsXslt_ThenPushDetailsIntoAFolderInColour()
+        {
+            string lstrSite = "Site " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int lintFolder = NewFolder(NewFolder(NewFolder(1, lstrSite), "Customers"), "Orders");
+            string lstrDir = Path.Combine(Path.GetTempPath(), "winfld." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lstrDir);
+            string lstrXslt = Path.Combine(lstrDir, "app.xslt");
+            File.WriteAllText(lstrXslt, "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"/>");
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp, lstrXslt);
+            Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
+            Sql("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
+            CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
+
+            mdicAnswers["CfWinFldXmlM"] = f =>
+            {
+                Set(f, "etbxWinFldNmPath", lstrDir);
+                Set(f, "etbxWinFldXslt", "");
+                ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1;
+                Click(f, "ebtnRestore");    // the application's XSLT
+                Click(f, "ebtnWinFldInsert");
+            };
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Assert.Empty(mlstMessages);
+            Assert.Equal(lstrXslt, Sql("select WinFld_xslt from WinFld_WindowsFolders where Com_id = 1 and WinFld_dbfromxml = 0 and TrdApp_id = " + lintApp));
+
+            mdicAnswers["CfPshDtlsXmlM"] = f =>
+            {
+                ComboBox lcboEty = (ComboBox)Field(f, "ecobxPshDtlsTrdEtyId");
+                lcboEty.SelectedIndex = 0;
+                ((ComboBox)Field(f, "ecobxFolderColor")).SelectedValue = 2;    // Red
+                TreeView ltv = (TreeView)Field(f, "etvVeltevikFld");
+                TreeNode ltn = Node(ltv.Nodes, "nordetra");
+                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
+                {
+                    ltn = Node(ltn.Nodes, lstrName);
+                    ltv.SelectedNode = ltn;
+                }
+                Call(f, "etvVeltevikFld_DoubleClick", ltv, EventArgs.Empty);
+                Click(f, "ebtnWinFldInsert");
+            };
+            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
+            Assert.Empty(mlstMessages);
+            DataRow ldr = Assert.Single(((DataTable)Field(lfrmFld, "mdtPshDtls")).Rows.Cast<DataRow>());
+            Assert.Equal(lintFolder.ToString(), ldr["Rec_id"].ToString());
+            Assert.Equal("2", Sql("select concat(PshDtls_fldclr, '') from PshDtls_PushDetails where Com_id = 1 and Rec_ID = " + lintFolder + " and TrdApp_id = " + lintApp));
+            // the import set-up in the company's database, for the monitoring service
+            Assert.Equal("2", Sql("select concat(icon_rec_id, ' ', imp_flg = 'H') from oit_demo..oit_imp_setup_dtls where imp_rec_id = " + ldr["imp_rec_id"]).ToString().Split(' ')[0]);
+
+            Click(lfrmFld, "ebtnFinish");
+            lfrm.Close();
+            Directory.Delete(lstrDir, true);
         }
 
         [Fact]
