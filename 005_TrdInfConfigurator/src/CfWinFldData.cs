@@ -628,7 +628,8 @@ namespace TrdInfConfigurator
 						for (int liRow = 0; liRow < this.mdtWinFld.Rows.Count; liRow ++)
 						{
 							DataRow ldr = this.mdtWinFld.Rows[liRow];
-							if (lintCompanyId.ToString() != ldr["Com_id"].ToString())
+							// Rows with company 0 (folders for XML data) need no company connection, as on Load.
+							if (ldr["Com_id"].ToString() != "0" && lintCompanyId.ToString() != ldr["Com_id"].ToString())
 							{
 								if (oitcon != null)
 								{
@@ -652,8 +653,7 @@ namespace TrdInfConfigurator
 								oitcon = new SqlConnection(strOITConn);
 								oitcon.Open();
 							}
-							// In this branch rows with company 0 are not skipped for the
-							// connection step; the folder lookup runs only when Rec_id is set.
+							// The folder lookup runs only when Rec_id is set.
 							if (!ldr.IsNull("Rec_id"))
 							{
 								string cmdString = "select oit_folder_name_path.*, oit_folder.folder_name"

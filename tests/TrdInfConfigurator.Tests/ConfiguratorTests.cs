@@ -367,6 +367,71 @@ namespace TrdInfConfigurator.Tests
         }
 
         [Fact]
+        public void DataFolders_ActiveOnlyAgain_WithAFolderForXmlData()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            Sql("insert into WinFld_WindowsFolders (WinFld_nmpath, TrdApp_id, WinFld_isdata, WinFld_isactive) values ('/in/" + lintApp + "', " + lintApp + ", 0, 1)");
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+            ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
+            lbtnActive.Pushed = false;
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            lbtnActive.Pushed = true;
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Assert.Empty(mlstMessages);    // no company "(Company From XML)" is asked for
+            Assert.Equal("(Company From XML)", Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows.Cast<DataRow>())["WinFld_comnm"]);
+            lfrmFld.Close();
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void WindowsFolder_ActiveForAnotherApplication_IsRefused()
+        {
+            string lstrOther = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrOther + "', 1)");
+            int lintOther = Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrOther + "'"));
+            string lstrDir = Path.Combine(Path.GetTempPath(), "winfld." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lstrDir);
+            Sql("insert into WinFld_WindowsFolders (WinFld_nmpath, TrdApp_id, WinFld_isdata, WinFld_isactive) values ('" + lstrDir + "', " + lintOther + ", 0, 1)");
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+            mdicAnswers["CfWinFldDataM"] = f =>
+            {
+                Set(f, "etbxWinFldNmPath", lstrDir);
+                ((CheckBox)Field(f, "echkbxIsData")).Checked = false;
+                Click(f, "ebtnWinFldOk");
+                f.DialogResult = DialogResult.Abort;
+            };
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Assert.Equal("Windows-Folder <" + lstrDir + "> is already in use by application <" + lstrOther + ">.\nSelect another Windows-Folder.", Assert.Single(mlstMessages));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
+            lfrmFld.Close();
+            lfrm.Close();
+            Directory.Delete(lstrDir);
+        }
+
+        [Fact]
+        public void XmlFolder_WithAnXsltFileThatIsNotThere_IsRefused()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp, "/nowhere/app.xslt");
+            CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
+            mdicAnswers["CfWinFldXmlM"] = f =>
+            {
+                Set(f, "etbxWinFldNmPath", Path.GetTempPath());
+                ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1;
+                Click(f, "ebtnWinFldInsert");    // with the application's XSLT, which is not there
+                f.DialogResult = DialogResult.Abort;
+            };
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Assert.Equal("Specified XSLT File does not exist. Specify existing XSLT File...", Assert.Single(mlstMessages));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
+            lfrmFld.Close();
+            lfrm.Close();
+        }
+
+        [Fact]
         public void StartAndStopTheMonitoringService()
         {
             CfTrdApp lfrm = Open();
