@@ -431,6 +431,52 @@ namespace TrdInfConfigurator.Tests
             lfrm.Close();
         }
 
+        /// <summary>Inserts a row and gives its identity.</summary>
+        static int Insert(string lstrSql)
+        {
+            return Convert.ToInt32(Sql(lstrSql + "; select @@identity"));
+        }
+
+        [Fact]
+        public void PushDetails_IntoAFolderAnotherApplicationPushesTo_IsRefused()
+        {
+            string lstrSite = "Site " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int lintFolder = NewFolder(NewFolder(NewFolder(1, lstrSite), "Customers"), "Orders");
+            string lstrOther = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int lintOther = Insert("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrOther + "', 0)");
+            int lintWinFld = Insert("insert into WinFld_WindowsFolders (WinFld_nmpath, Com_id, TrdApp_id, WinFld_dbfromxml, WinFld_isactive) values ('/in/" + lstrOther + "', 1, " + lintOther + ", 0, 1)");
+            int lintEty = Insert("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintOther + ", 'Invoice')");
+            int lintDb = Insert("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintOther + ", 'Any Database')");
+            Sql("insert into PshDtls_PushDetails (WinFld_id, TrdApp_id, TrdEty_id, TrdPrtyDb_id, Com_id, Rec_ID, PshDtls_isactive) values (" + lintWinFld + ", " + lintOther + ", " + lintEty + ", " + lintDb + ", 1, " + lintFolder + ", 1)");
+
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
+            Sql("insert into WinFld_WindowsFolders (WinFld_nmpath, Com_id, TrdApp_id, WinFld_dbfromxml, WinFld_isactive) values ('/in/" + lintApp + "', 1, " + lintApp + ", 0, 1)");
+            Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
+            Sql("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
+            CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
+            string lstrPath = null;
+            mdicAnswers["CfPshDtlsXmlM"] = f =>
+            {
+                ((ComboBox)Field(f, "ecobxPshDtlsTrdEtyId")).SelectedIndex = 0;
+                TreeView ltv = (TreeView)Field(f, "etvVeltevikFld");
+                TreeNode ltn = Node(ltv.Nodes, "nordetra");
+                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
+                {
+                    ltn = Node(ltn.Nodes, lstrName);
+                    ltv.SelectedNode = ltn;
+                }
+                Call(f, "etvVeltevikFld_DoubleClick", ltv, EventArgs.Empty);
+                lstrPath = ((Control)Field(f, "etbxPshDtlsRecId")).Text;
+                f.DialogResult = DialogResult.Abort;
+            };
+            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
+            Assert.Equal("This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", Assert.Single(mlstMessages));
+            Assert.Equal("", lstrPath);    // the folder is not taken
+            lfrmFld.Close();
+            lfrm.Close();
+        }
+
         [Fact]
         public void StartAndStopTheMonitoringService()
         {
