@@ -448,25 +448,35 @@ namespace MineNor.Tests
             Assert.Empty(Attributes(name));
         }
 
-        [Fact]
-        public void DocumentClass_WizardAddsAClass()
+        /// <summary>
+        /// Drives the document-class wizard: step 1 shows the class's name (recorded as an error
+        /// when it is not the one expected), takes the new one, Next; the attribute step is
+        /// closed; step 2 (naming): Finish.
+        /// </summary>
+        Func<Form, bool> Wizard(string shown, string name)
         {
-            string name = "Invoice" + DateTime.Now.Ticks % 100000000;
             int steps = 0;
-            OnDialog = f =>
+            return f =>
             {
-                // Step 1: the name, Next; the attribute step is closed; step 2 (naming): Finish.
                 FrmDmsDocType wizard = f as FrmDmsDocType;
                 if (wizard == null || steps++ > 2) return false;
                 if (wizard.buttonFinish.Visible)
                     wizard.buttonFinish.PerformClick();
                 else
                 {
+                    if (wizard.textBoxName.Text != shown) errors.Add(new Exception("wizard shows " + wizard.textBoxName.Text));
                     wizard.textBoxName.Text = name;
                     wizard.buttonNext.PerformClick();
                 }
                 return true;
             };
+        }
+
+        [Fact]
+        public void DocumentClass_WizardAddsAClass()
+        {
+            string name = "Invoice" + DateTime.Now.Ticks % 100000000;
+            OnDialog = Wizard("", name);
             FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
             Click(frm, "buttonNew_Click");
             Click(frm, "buttonFetchAll_Click");
@@ -478,25 +488,11 @@ namespace MineNor.Tests
         {
             string name = "Letter" + DateTime.Now.Ticks % 100000000;
             NewClass(name);
-            int steps = 0;
-            OnDialog = f =>
-            {
-                // Step 1 shows the class: a new name, Next; the attribute step is closed; naming: Finish.
-                FrmDmsDocType wizard = f as FrmDmsDocType;
-                if (wizard == null || steps++ > 2) return false;
-                if (wizard.buttonFinish.Visible)
-                    wizard.buttonFinish.PerformClick();
-                else
-                {
-                    Assert.Equal(name, wizard.textBoxName.Text);
-                    wizard.textBoxName.Text = name + "b";
-                    wizard.buttonNext.PerformClick();
-                }
-                return true;
-            };
+            OnDialog = Wizard(name, name + "b");
             FrmDmsDocTypeAtr frm = OpenClass(name);
             Click(frm, "buttonEdit_Click");
             Click(frm, "buttonFetchAll_Click");
+            Assert.Empty(errors);
             Assert.Contains(name + "b", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
             Assert.DoesNotContain(name, Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }

@@ -248,6 +248,19 @@ namespace TrdInfConfigurator.Tests
             return lcol.Cast<TreeNode>().Single(n => n.Text == lstrText);
         }
 
+        /// <summary>Selects nordetra\site\Customers\Orders node by node in the form's folder tree (each selection loads the node's children), then double-clicks it.</summary>
+        static void PickOrders(Form f, string lstrTree, string lstrSite)
+        {
+            TreeView ltv = (TreeView)Field(f, lstrTree);
+            TreeNode ltn = Node(ltv.Nodes, "nordetra");
+            foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
+            {
+                ltn = Node(ltn.Nodes, lstrName);
+                ltv.SelectedNode = ltn;
+            }
+            Call(f, lstrTree + "_DoubleClick", ltv, EventArgs.Empty);
+        }
+
         /// <summary>Next on a selected application opens its folder list (CfWinFldData or CfWinFldXml) in place of the main form.</summary>
         static T Next<T>(CfTrdApp lfrm) where T : Form
         {
@@ -274,14 +287,7 @@ namespace TrdInfConfigurator.Tests
                 Call(f, "ecobxWinFldComId_SelectionChangeCommitted", f, EventArgs.Empty);
                 ((ComboBox)Field(f, "ecobxWinFldUserId")).SelectedValue = 1;
                 Call(f, "ecobxWinFldUserId_SelectionChangeCommitted", f, EventArgs.Empty);
-                TreeView ltv = (TreeView)Field(f, "etvOitFld");
-                TreeNode ltn = Node(ltv.Nodes, "nordetra");
-                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
-                {
-                    ltn = Node(ltn.Nodes, lstrName);
-                    ltv.SelectedNode = ltn;    // loads the node's children
-                }
-                Call(f, "etvOitFld_DoubleClick", ltv, EventArgs.Empty);
+                PickOrders(f, "etvOitFld", lstrSite);
                 Click(f, "ebtnWinFldOk");
             };
             Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
@@ -343,14 +349,7 @@ namespace TrdInfConfigurator.Tests
                 ComboBox lcboEty = (ComboBox)Field(f, "ecobxPshDtlsTrdEtyId");
                 lcboEty.SelectedIndex = 0;
                 ((ComboBox)Field(f, "ecobxFolderColor")).SelectedValue = 2;    // Red
-                TreeView ltv = (TreeView)Field(f, "etvVeltevikFld");
-                TreeNode ltn = Node(ltv.Nodes, "nordetra");
-                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
-                {
-                    ltn = Node(ltn.Nodes, lstrName);
-                    ltv.SelectedNode = ltn;
-                }
-                Call(f, "etvVeltevikFld_DoubleClick", ltv, EventArgs.Empty);
+                PickOrders(f, "etvVeltevikFld", lstrSite);
                 Click(f, "ebtnWinFldInsert");
             };
             Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
@@ -459,14 +458,7 @@ namespace TrdInfConfigurator.Tests
             mdicAnswers["CfPshDtlsXmlM"] = f =>
             {
                 ((ComboBox)Field(f, "ecobxPshDtlsTrdEtyId")).SelectedIndex = 0;
-                TreeView ltv = (TreeView)Field(f, "etvVeltevikFld");
-                TreeNode ltn = Node(ltv.Nodes, "nordetra");
-                foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
-                {
-                    ltn = Node(ltn.Nodes, lstrName);
-                    ltv.SelectedNode = ltn;
-                }
-                Call(f, "etvVeltevikFld_DoubleClick", ltv, EventArgs.Empty);
+                PickOrders(f, "etvVeltevikFld", lstrSite);
                 lstrPath = ((Control)Field(f, "etbxPshDtlsRecId")).Text;
                 f.DialogResult = DialogResult.Abort;
             };
