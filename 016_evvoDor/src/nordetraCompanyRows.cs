@@ -244,12 +244,13 @@ namespace evvoDor
                 TCmnDmnDataTable dmnTo = new TCmnDmnDataTable();
                 if (dmnFrom.Count != 0)
                 {
-                    // A domain the other company lacks goes with the attribute.
-                    if (BLL.Cmn.TCmnDmn.GetDataByName(Com_id, sqlConnection, sqlTransaction, dmnFrom[0].Dmn_name).Count == 0)
+                    dmnTo = BLL.Cmn.TCmnDmn.GetDataByName(Com_id, sqlConnection, sqlTransaction, dmnFrom[0].Dmn_name);
+                    if (dmnTo.Count == 0)
                     {
+                        // A domain the other company lacks goes with the attribute.
                         BLL.Cmn.TCmnDmn.Export(Com_id, sqlConnection, sqlTransaction, Com_id_from, new List<int> { dmnFrom[0].Dmn_id });
+                        dmnTo = BLL.Cmn.TCmnDmn.GetDataByName(Com_id, sqlConnection, sqlTransaction, dmnFrom[0].Dmn_name);
                     }
-                    FillByCommand(dmnTo, Com_id, sqlConnection, sqlTransaction, "SELECT Dmn_id, Dmn_name, Datatype_id, ts FROM TCmnDmn WHERE (Dmn_name = @Dmn_name)", "@Dmn_name", dmnFrom[0].Dmn_name);
                 }
                 TDmsAtrDataTable dataTableAtr = BLL.Dms.TDmsAtr.GetDataByName(Com_id, sqlConnection, sqlTransaction, this.Atr_name);
                 if (dataTableAtr.Count == 0)
