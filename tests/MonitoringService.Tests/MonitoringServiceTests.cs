@@ -241,8 +241,21 @@ namespace MonitoringService.Tests
                 finally { Process.Start("kill", "-TERM " + p.Id).WaitForExit(); }
                 Assert.True(p.WaitForExit(60000));
             }
+            return EventLog();
+        }
+
+        /// <summary>The service's event log entries so far.</summary>
+        string[] EventLog()
+        {
             string lstrLog = Path.Combine(mstrRoot, "eventlog", "veltevikEventLog");
             return Directory.Exists(lstrLog) ? Directory.GetFiles(lstrLog).Select(f => File.ReadAllText(f).TrimEnd('\0')).ToArray() : new string[0];
+        }
+
+        /// <summary>True once the event log, and the mail when the test holds the SMTP sink, tell of lstrText
+        /// (the service is not stopped while it still writes them).</summary>
+        bool Reported(string lstrText, bool lbolSink)
+        {
+            return EventLog().Any(l => l.Contains(lstrText)) && (!lbolSink || Mailed(lstrText));
         }
 
         static void WaitFor(Func<bool> lfnDone, int lintSeconds)
@@ -312,15 +325,15 @@ namespace MonitoringService.Tests
             bool lbolSink = SmtpSink();
             WatchDataFolder("CABINET");    // files cannot be put into a cabinet
             File.WriteAllText(Watched("refused.txt"), "x");
-            string[] larrLog = RunService(() => WaitFor(() => !File.Exists(Watched("refused.txt")) && (!lbolSink || Mailed("is not of type <Folder>")), 60));
+            string[] larrLog = RunService(() => WaitFor(() => !File.Exists(Watched("refused.txt")) && Reported("is not of type <Folder>", lbolSink), 60));
             Assert.False(File.Exists(Watched("refused.txt")));
             Assert.Single(Directory.GetFiles(Path.Combine(mstrRoot, "watch", "errorfiles"), "refused.txt*"));
             Assert.Contains(larrLog, l => l.Contains("is not of type <Folder>"));
             Assert.True(!lbolSink || Mailed("is not of type <Folder>"));
         }
 
-        /// <summary>Runs the service on a file written into the watched folder while it runs, until the file is gone and,
-        /// when the test holds the SMTP sink, a mail with lstrMail has come; returns the event log.</summary>
+        /// <summary>Runs the service on a file written into the watched folder while it runs, until the file is gone and
+        /// lstrMail is reported (Reported); returns the event log.</summary>
         string[] RunOnDroppedFile(string lstrName, string lstrText, string lstrMail = null, int lintMonitoringType = 2)
         {
             bool lbolSink = lstrMail != null && SmtpSink();
@@ -328,7 +341,7 @@ namespace MonitoringService.Tests
             {
                 Thread.Sleep(5000);
                 File.WriteAllText(Watched(lstrName), lstrText);
-                WaitFor(() => !File.Exists(Watched(lstrName)) && (!lbolSink || Mailed(lstrMail)), 60);
+                WaitFor(() => !File.Exists(Watched(lstrName)) && (lstrMail == null || Reported(lstrMail, lbolSink)), 60);
             }, lintMonitoringType: lintMonitoringType);
             Assert.False(File.Exists(Watched(lstrName)));
             if (lstrMail != null)
