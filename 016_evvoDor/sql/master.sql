@@ -373,6 +373,11 @@ CREATE TABLE TrdPrtyDb_DbMappings (
   CONSTRAINT FK_TrdPrtyDb_TrdApp FOREIGN KEY (TrdApp_id) REFERENCES TrdApp_TrdApplication (TrdApp_id)
 )
 GO
+-- Every application comes with its default database mapping "Any Database" (005 keeps it from being
+-- modified; its push details and 010 use it for XML that names no database).
+CREATE TRIGGER TrdApp_AnyDatabase AFTER INSERT ON TrdApp_TrdApplication FOR EACH ROW
+INSERT INTO TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) VALUES (NEW.TrdApp_id, 'Any Database')
+GO
 CREATE TABLE WinFld_WindowsFolders (
   WinFld_id INT AUTO_INCREMENT PRIMARY KEY,
   WinFld_nmpath LONGTEXT NOT NULL,

@@ -1,6 +1,6 @@
 -- oit_master seed rows: variables the code reads, versions for OITLicense.IDeclare, action types,
--- operations, the default role and group, the administrator (usr_id 1, type SU, empty password:
--- TAdmUsr.ResetEmptyPassword gives it the default). No licence key is seeded: LicenseKey stays
+-- operations, the default role and group, the administrator (usr_id 1, type SU, empty password: his
+-- first login gives it the default oit123, TAdmUsr.ResetEmptyPassword), the default application. No licence key is seeded: LicenseKey stays
 -- empty, so OITLicense refuses what needs a licence.
 -- Var_proftype is written as TAdmVar.SetProfileVariable compares it: App, Com, Usr, ComUsr.
 -- Profile values are stored as varbinary of their text (the code casts them back to varchar).
@@ -55,6 +55,9 @@ GO
 INSERT INTO Usr_Users (Usr_id, Usr_login, Usr_nm, Usr_pwd, Usr_desc, Usr_type) VALUES (1, 'admin', 'Administrator', NULL, 'Built-in administrator', 'SU')
 GO
 INSERT INTO UsrProf_UsrProfile (Usr_id, Var_id, UsrProf_val) SELECT 1, v.Var_id, v.Var_default FROM Var_Variables v WHERE v.Var_proftype = 'usr'
+GO
+-- Application 1 is the default application, which 005 keeps from being modified or given entity types.
+INSERT INTO TrdApp_TrdApplication (TrdApp_id, TrdApp_nm, TrdApp_isnative) VALUES (1, 'Default-Application', 1)
 GO
 INSERT INTO MsgType_MessageType (MsgType_id, MsgType_nm) VALUES (1, 'Error'), (2, 'Warning'), (3, 'Information')
 GO

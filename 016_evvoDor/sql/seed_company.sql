@@ -1,7 +1,8 @@
 -- The first company (name COMPANY_NAME, database COMPANY_DB; createdb.sh fills both in), set up in
 -- oit_master the way TAdmCom.CreateCompany sets up a new one: company row, its guid in the company
 -- database (var 39), its root folders in the master copy, the default role and group, the
--- administrator as company user, and the company / company-user profiles.
+-- administrator as company user with the default role's operations on the folder root, and the
+-- company / company-user profiles.
 INSERT INTO Com_Company (Com_nm, Com_abr, Com_db, Com_isactive, Com_type) VALUES ('COMPANY_NAME', 'COMPANY_ABR', 'COMPANY_DB', 1, 'L')
 GO
 INSERT INTO COMPANY_DB.AppProf_AppProfile (Var_id, AppProf_val)
@@ -18,6 +19,10 @@ SELECT c.Com_id, g.Grp_id, 1 FROM Com_Company c, Grp_Groups g WHERE c.Com_db = '
 GO
 INSERT INTO ComUsr_CompanyUsers (Com_id, Usr_id, ComUsr_isactive)
 SELECT c.Com_id, u.Usr_id, 1 FROM Com_Company c, Usr_Users u WHERE c.Com_db = 'COMPANY_DB' AND u.Usr_type = 'SU'
+GO
+INSERT INTO UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id)
+SELECT c.Com_id, u.Usr_id, 1, r.Rol_id, ro.Opr_id FROM Com_Company c, Usr_Users u, Rol_Roles r INNER JOIN RolOpr_RoleOperations ro ON ro.Rol_id = r.Rol_id
+ WHERE c.Com_db = 'COMPANY_DB' AND u.Usr_type = 'SU' AND r.Rol_type = 'DE'
 GO
 INSERT INTO ComProf_ComProfile (Com_id, Var_id, ComProf_val)
 SELECT c.Com_id, v.Var_id, v.Var_default FROM Com_Company c, Var_Variables v WHERE c.Com_db = 'COMPANY_DB' AND v.Var_proftype = 'com'

@@ -37,8 +37,6 @@ namespace MineNor.Tests
             Program.proxyAdm = new VELTEVIKAdmProxy.VELTEVIKAdm { Url = Web + "VELTEVIKAdm.asmx" };
             Program.proxyCmn = new VELTEVIKCmnProxy.VELTEVIKCmn { Url = Web + "VELTEVIKCmn.asmx" };
             Program.proxyDms = new VELTEVIKDmsProxy.VELTEVIKDms { Url = Web + "VELTEVIKDms.asmx" };
-            // The built-in administrator gets its initial password, as the support site gives it.
-            evvoDor.BLL.Adm.TAdmUsr.ResetEmptyPassword(null, null, "admin");
             object o = "";
             VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.OITNewSession("admin", true), ref o);
             Program.AppSessionId = (string)o;
@@ -630,7 +628,7 @@ namespace MineNor.Tests
             Assert.Contains(dialogs, d => d.Contains("Document Classes"));
         }
 
-        /// <summary>A folder under a parent (createdb.sh makes none), as 016 creates it; a site also gets the administrator's "View folder" right.</summary>
+        /// <summary>A folder under a parent (createdb.sh makes none), as 016 creates it; the administrator's operations on the folder root reach it.</summary>
         static int NewFolder(int lintParent, string lstrName)
         {
             using (System.Data.SqlClient.SqlConnection lcon = evvoDor.BLL.Msc.OITDatabase.GetComConnectionForWindows(null, null, 1))
@@ -638,12 +636,6 @@ namespace MineNor.Tests
                 System.Data.SqlClient.SqlTransaction ltrans = lcon.BeginTransaction();
                 int lintRec = evvoDor.BLL.Dms.TDmsFldr.CreateFolder(1, lcon, ltrans, 1, lintParent, lstrName, false, false, -1, null);
                 ltrans.Commit();
-                if (lintParent == 1)
-                {
-                    System.Data.SqlClient.SqlCommand lcmd = new System.Data.SqlClient.SqlCommand("insert into oit_master..UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id) values (1, 1, @Rec_ID, 1, 1)", lcon);
-                    lcmd.Parameters.AddWithValue("@Rec_ID", lintRec);
-                    lcmd.ExecuteNonQuery();
-                }
                 return lintRec;
             }
         }

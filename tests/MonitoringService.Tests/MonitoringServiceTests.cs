@@ -149,7 +149,7 @@ namespace MonitoringService.Tests
         {
             OnlyThisFolderActive("WinFld_WindowsFolders", "WinFld_id", "WinFld_isactive");
             int lintApp = Insert("oit_master", "insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_xslt) values ('crm', '" + Path.Combine(mstrRoot, "bin", "Xslt", "Identity.xslt") + "')");
-            int lintDb = Insert("oit_master", "insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
+            int lintDb = Convert.ToInt32(Sql("oit_master", "select TrdPrtyDb_id from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp + " and TrdPrtyDb_nm = 'Any Database'"));
             int lintEty = Insert("oit_master", "insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
             int lintWinFld = Insert("oit_master", "insert into WinFld_WindowsFolders (WinFld_nmpath, Com_id, Usr_id, Rec_ID, TrdApp_id, WinFld_dbfromxml, WinFld_isdata, WinFld_xslt, WinFld_isactive) values ('" +
                 Path.Combine(mstrRoot, "watch") + "', 1, 1, " + lintSite + ", " + lintApp + ", 0, 0, '" + Path.Combine(mstrRoot, "bin", "Xslt", "Identity.xslt") + "', 1)");

@@ -94,6 +94,8 @@ namespace SSIS10.Tests
             VELTEVIKSsis_Job.SsisDelete_JOB("s", "t10_job");
             Assert.Equal("true", VELTEVIKSsis_SQL.SsisMainSQL("s", "t10_job", 48, "SELECT 1", mstrServer, "", "", mstrDatabase, "SQL", "srcdb", mstrServer, "", "", 1));
             Assert.Equal("true", VELTEVIKSsis_Job.SsisCreate_JOB("s", "t10_job", ""));
+            // Owned by the web application's login (the install makes it).
+            Assert.NotNull(Scalar("SELECT name FROM msdb.dbo.sysjobs WHERE name = @name AND owner_login_name = 'oitWebUser'", "t10_job"));
             Assert.Equal("true", VELTEVIKSsis_Job.SsisCreate_JOB_Shd("s", "t10_job", mstrServer, 4, 1, 1, 0, 0, 0, 20260101, 99991231, 0, 235959));
             Assert.Equal("true", VELTEVIKSsis_Job.SsisCreate_JOB_Step1("s", "t10_job", mstrServer, true));
             Assert.Equal("true", VELTEVIKSsis_Job.SsisCreate_JOB_Server("s", "t10_job", mstrServer));

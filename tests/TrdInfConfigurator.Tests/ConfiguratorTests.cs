@@ -30,10 +30,6 @@ namespace TrdInfConfigurator.Tests
         public ConfiguratorTests()
         {
             CfTrdApp.proxySecurity.Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEB_PORT") ?? "8080") + "/VELTEVIKWeb/VELTEVIKSecurity.asmx";
-            evvoDor.BLL.Adm.TAdmUsr.ResetEmptyPassword(null, null, "admin");
-            // Application 1 is the protected default application the configurator expects.
-            if (Convert.ToInt32(Sql("select count(*) from TrdApp_TrdApplication where TrdApp_id = 1")) == 0)
-                Sql("insert into TrdApp_TrdApplication (TrdApp_id, TrdApp_nm, TrdApp_isnative) values (1, 'Default-Application', 1)");
             // The monitoring service as the stand-in's service manager knows it.
             Directory.CreateDirectory(mstrServices);
             File.WriteAllText(Path.Combine(mstrServices, "draraRa.service"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MonitoringService.exe") + "\nveltevik Windows Folder QualaTec\n");
@@ -136,6 +132,8 @@ namespace TrdInfConfigurator.Tests
             mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", "Customer"); Click(f, "ebtnTrdEtyOk"); };
             Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
             Assert.Equal("Customer", Sql("select TrdEty_nm from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"]));
+            // The application came with its default database mapping.
+            Assert.Equal("Any Database", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + ldrApp["TrdApp_id"]));
             Assert.Empty(mlstMessages);
             lfrm.Close();
         }
@@ -206,7 +204,7 @@ namespace TrdInfConfigurator.Tests
             };
             Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
             Assert.Empty(mlstMessages);
-            Assert.Equal("Sales 2", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp));
+            Assert.Equal("Sales 2", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp + " and TrdPrtyDb_nm <> 'Any Database'"));
             lfrm.Close();
         }
 
@@ -227,7 +225,7 @@ namespace TrdInfConfigurator.Tests
             };
             Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
             Assert.Equal("Database with name <Sales> already exists.", Assert.Single(mlstMessages));
-            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp)));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp + " and TrdPrtyDb_nm = 'Sales'")));
             lfrm.Close();
         }
 
@@ -329,7 +327,6 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp, lstrXslt);
             Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
-            Sql("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
 
             mdicAnswers["CfWinFldXmlM"] = f =>
@@ -445,14 +442,13 @@ namespace TrdInfConfigurator.Tests
             int lintOther = Insert("insert into TrdApp_TrdApplication (TrdApp_nm, TrdApp_isnative) values ('" + lstrOther + "', 0)");
             int lintWinFld = Insert("insert into WinFld_WindowsFolders (WinFld_nmpath, Com_id, TrdApp_id, WinFld_dbfromxml, WinFld_isactive) values ('/in/" + lstrOther + "', 1, " + lintOther + ", 0, 1)");
             int lintEty = Insert("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintOther + ", 'Invoice')");
-            int lintDb = Insert("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintOther + ", 'Any Database')");
+            int lintDb = Convert.ToInt32(Sql("select TrdPrtyDb_id from TrdPrtyDb_DbMappings where TrdApp_id = " + lintOther + " and TrdPrtyDb_nm = 'Any Database'"));
             Sql("insert into PshDtls_PushDetails (WinFld_id, TrdApp_id, TrdEty_id, TrdPrtyDb_id, Com_id, Rec_ID, PshDtls_isactive) values (" + lintWinFld + ", " + lintOther + ", " + lintEty + ", " + lintDb + ", 1, " + lintFolder + ", 1)");
 
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
             Sql("insert into WinFld_WindowsFolders (WinFld_nmpath, Com_id, TrdApp_id, WinFld_dbfromxml, WinFld_isactive) values ('/in/" + lintApp + "', 1, " + lintApp + ", 0, 1)");
             Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
-            Sql("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
             string lstrPath = null;
             mdicAnswers["CfPshDtlsXmlM"] = f =>

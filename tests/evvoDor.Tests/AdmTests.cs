@@ -9,10 +9,10 @@ using evvoDor.BLL.Old;
 public class AdmTests
 {
     // A logged-in session of the built-in administrator, as the login form makes it:
-    // OITNewSession, then ValidateLoggedUser (TAdmUsr.ValidateAndDoLogin).
+    // OITNewSession, then ValidateLoggedUser (TAdmUsr.ValidateAndDoLogin); the first login gives the
+    // administrator's empty password the initial oit123.
     internal static string Login(string lstrPwd = "oit123")
     {
-        TAdmUsr.ResetEmptyPassword(null, null, "admin");
         string lstrSession = OITSession.NewSession(null, null, "admin", false, "127.0.0.1");
         TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, lstrPwd);
         return lstrSession;
@@ -41,7 +41,6 @@ public class AdmTests
     [Fact]
     public void WrongPasswordIsRefused()
     {
-        TAdmUsr.ResetEmptyPassword(null, null, "admin");
         string lstrSession = OITSession.NewSession(null, null, "admin", false, "127.0.0.1");
         OITException e = Assert.Throws<OITException>(() => TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, "wrong"));
         Assert.Equal("00011", e.AppErrorCode);
@@ -58,8 +57,11 @@ public class AdmTests
         {
             new System.Data.SqlClient.SqlCommand("insert into oit_master..usr_users (usr_login, usr_nm) values ('" + lstrLogin + "', 'Test')", lcon).ExecuteNonQuery();
         }
-        TAdmUsr.ResetEmptyPassword(null, null, lstrLogin);
+        // Its password is empty: a wrong first login is refused, the first with the initial oit123
+        // sets it.
         string lstrSession = OITSession.NewSession(null, null, lstrLogin, false, "127.0.0.1");
+        Assert.Throws<OITException>(() => TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, "wrong"));
+        lstrSession = OITSession.NewSession(null, null, lstrLogin, false, "127.0.0.1");
         TAdmUsr.ValidateAndDoLogin(null, null, lstrSession, "oit123");
         TAdmUsr.ModifyCurrentUserPassword(null, null, lstrSession, "new456");
 

@@ -117,14 +117,11 @@ public class DmsTests : IClassFixture<CompanyFixture>
         Assert.Equal(lintFld, Convert.ToInt32(lds.Tables[0].Rows[0]["Rec_ID"]));
         Assert.Equal("\\Site\\" + lstrCab2 + "\\", TDmsFldr.GetFolderPath(mobjCom.Com_id, null, null, lintFld));
 
-        // Full control (3) and insert file (5) granted on the new cabinet, as the security module
-        // writes them, reach the folder below it; 3 adds 13, and 5 adds 6.
-        Assert.Equal("", TDmsFldr.GetAllowedOperationList(mobjCom.Com_id, null, null, 1, lintFld));
-        InCompany(mobjCom.Com_id, (cn, tx) => new SqlCommand("insert into oit_master..UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id) values ("
-            + mobjCom.Com_id + ", 1, " + lintCab2 + ", 1, 3), (" + mobjCom.Com_id + ", 1, " + lintCab2 + ", 1, 5)", cn, tx).ExecuteNonQuery());
-        Assert.Equal(new[] { "3", "5", "13", "6" }, TDmsFldr.GetAllowedOperationList(mobjCom.Com_id, null, null, 1, lintFld).Split(','));
+        // The administrator's operations on the company's folder root, which CreateCompany gives
+        // him, reach every folder below it; another user has none.
+        Assert.Contains("3", TDmsFldr.GetAllowedOperationList(mobjCom.Com_id, null, null, 1, lintFld).Split(','));
         Assert.True(TDmsFldr.IsOperationEnabled(mobjCom.Com_id, null, null, 1, lintFld, 6));
-        Assert.False(TDmsFldr.IsOperationEnabled(mobjCom.Com_id, null, null, 1, lintCab, 5));
+        Assert.False(TDmsFldr.IsOperationEnabled(mobjCom.Com_id, null, null, 2, lintFld, 6));
     }
 
     [Fact]

@@ -89,7 +89,8 @@ namespace sysaVo.Tests
         /// <summary>
         /// The SQL Server checks as the setup's user meets them: the instance named in the registry
         /// (InstalledInstances, here $SQLSERVER_INSTANCE) on this machine (Data Source=<machine>\<instance>,
-        /// SQL Server Browser giving the port), Windows authentication. Needs the stand-in started with
+        /// SQL Server Browser giving the port), Windows authentication, with the web application's login and
+        /// user that the install (scripts/createdb.sh) made. Needs the stand-in started with
         /// SQLSERVER_LISTEN=127.0.0.1,$(hostname) and SQLSERVER_INSTANCE (scripts/test.sh).
         /// </summary>
         [Fact]
@@ -100,20 +101,7 @@ namespace sysaVo.Tests
             Directory.CreateDirectory(P("reg", "LocalMachine", "software", "microsoft", "microsoft sql server"));
             File.WriteAllText(P("reg", "LocalMachine", "software", "microsoft", "microsoft sql server", "values.xml"), new XElement("values",
                 new XElement("value", new XAttribute("name", "InstalledInstances"), new XAttribute("type", "string-array"), new XElement("string", lstrInstance))).ToString());
-            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330") + ";Initial Catalog=oit_master;User ID=sa;Password=sa"))
-            {
-                c.Open();
-                new SqlCommand("CREATE LOGIN [oitWebUser] FROM WINDOWS", c).ExecuteNonQuery();
-                new SqlCommand("CREATE USER [oitWebUser] FOR LOGIN [oitWebUser]", c).ExecuteNonQuery();
-                try
-                {
-                    Assert.Equal(0, Run(P("deploy"), "/silent"));
-                }
-                finally
-                {
-                    new SqlCommand("DROP USER [oitWebUser]", c).ExecuteNonQuery();
-                }
-            }
+            Assert.Equal(0, Run(P("deploy"), "/silent"));
             string lstrLog = File.ReadAllText(P("tmp", "nordetraSetupLog.txt"));
             Assert.Contains("Information: Database oit_master found on " + lstrInstance + "\n", lstrLog);
             Assert.Contains("Information: Login oitWebUser exists\n", lstrLog);

@@ -206,15 +206,9 @@ namespace veltevikWeb.Tests
             // A site and a cabinet under the root, as an administrator sets them up.
             int lintSite = NewFolder(1, "Erp" + mstrTag);
             int lintCab = NewFolder(lintSite, "Customers");
-            // The security module grants the administrator "View folder" (1) on the site.
-            using (SqlConnection lcon = OITDatabase.GetComConnectionForWindows(null, null, 1))
-            {
-                SqlCommand lcmd = new SqlCommand("insert into oit_master..UsrFldOpr_UserFolderOperations (Com_id, Usr_id, Rec_ID, Rol_id, Opr_id) values (1, 1, @Rec_ID, 1, 1)", lcon);
-                lcmd.Parameters.AddWithValue("@Rec_ID", lintSite);
-                lcmd.ExecuteNonQuery();
-            }
+            // The administrator's operations on the company's folder root (the company comes with
+            // them) reach the cabinet.
             Assert.Equal("true", X("OITSecurity", "IsOperationEnabledForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab, "Opr_id", 1).C());
-            Assert.Equal("false", X("OITSecurity", "IsOperationEnabledForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab, "Opr_id", 9).C());
             Assert.Contains("1", X("OITSecurity", "GetAllowedOperationListForCurrentUser", "AppSessionId", mstrSid, "Rec_id", lintCab).C());
             string lstrRet = Text(Call("OITSecurity", "CreateModifyFolder_For_Entity", "CertificationKey", Key, "PullId", 7, "lintOITComId", 1,
                 "loginusr_id", 1, "lintParentRecId", lintCab, "EntityId", "E" + mstrTag, "lstrFolderName", "Globex", "TemplateId", 0,

@@ -116,18 +116,20 @@ namespace veltevikWeb.Tests
         }
 
         [Fact]
-        public void FolderRights_RootFolderWithoutGrants()
+        public void FolderRights_TheAdministratorsOnTheRootFolder()
         {
+            // The company came with the default role's operations for its administrator on its root;
+            // another user has none.
             string lstrSid = Login();
+            string lstrAll = "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15";
             Assert.Equal("nordetra", X("OITSecurity", "GetLoggedCompanyFolderName", "AppSessionId", lstrSid, "lintFldId", 1).C());
             Assert.Equal("\\", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", lstrSid, "lintFldId", 1).C());
-            Assert.Equal("", X("OITSecurity", "GetAllowedOperationListForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1).C());
-            Assert.Equal("", X("OITSecurity", "GetAllowedOperationList", "AppSessionId", lstrSid, "Com_id", 1, "Usr_id", 1, "Rec_id", 1).C());
-            Assert.Equal("", X("OITSecurity", "GetActualOperationListForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1).C());
-            Assert.Equal("false", X("OITSecurity", "IsOperationEnabledForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1, "Opr_id", 1).C());
-            Assert.Equal("false", X("OITSecurity", "IsActualOperationEnabledForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1, "Opr_id", 1).C());
-            Assert.Equal("false", X("OITSecurity", "AllowMoveOperation", "AppSessionId", lstrSid, "current_recid", 1, "target_recid", 1).C());
-            Assert.Equal("", X("OITSecurity", "GetOperationList", "Com_id", 1, "Usr_id", 1, "Fldr_id", 1).C());
+            Assert.Equal(lstrAll, X("OITSecurity", "GetAllowedOperationListForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1).C());
+            Assert.Equal("", X("OITSecurity", "GetAllowedOperationList", "AppSessionId", lstrSid, "Com_id", 1, "Usr_id", 2, "Rec_id", 1).C());
+            Assert.Equal(lstrAll, X("OITSecurity", "GetActualOperationListForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1).C());
+            Assert.Equal("true", X("OITSecurity", "IsActualOperationEnabledForCurrentUser", "AppSessionId", lstrSid, "Rec_id", 1, "Opr_id", 1).C());
+            Assert.Equal("true", X("OITSecurity", "AllowMoveOperation", "AppSessionId", lstrSid, "current_recid", 1, "target_recid", 1).C());
+            Assert.Equal("", X("OITSecurity", "GetOperationList", "Com_id", 1, "Usr_id", 2, "Fldr_id", 1).C());
         }
 
         [Fact]

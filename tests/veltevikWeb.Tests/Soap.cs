@@ -98,13 +98,12 @@ namespace veltevikWeb.Tests
         }
 
         /// <summary>
-        /// A logged-in session of the built-in administrator as a client makes it: the administrator
-        /// first gets the initial password (TAdmUsr.ResetEmptyPassword, as the support site does),
-        /// then OITNewSession, ValidateLoggedUser and, with a company, ValidateCompanyAccess.
+        /// A logged-in session of the built-in administrator as a client makes it (his first login
+        /// gives his empty password the initial oit123): OITNewSession, ValidateLoggedUser and, with a
+        /// company, ValidateCompanyAccess.
         /// </summary>
         public static string Login(string lstrCompany = "Demo")
         {
-            TAdmUsr.ResetEmptyPassword(null, null, "admin");
             string lstrSession = X("OITSecurity", "OITNewSession", "lstr_login", "admin", "Licensed", false).C();
             Assert1(X("OITSecurity", "ValidateLoggedUser", "AppSessionId", lstrSession, "Usr_pwd", "oit123"));
             if (lstrCompany != null)

@@ -60,7 +60,6 @@ namespace veltevikWeb.Tests
         {
             string lstrMachine = "PC" + Guid.NewGuid().ToString("N").Substring(0, 8);
             OITLicense.RegisterMachine(null, null, lstrMachine);
-            TAdmUsr.ResetEmptyPassword(null, null, "admin");
 
             Get("supportlogin.aspx");
             PostBack("etbSupportLogin", "admin", "etbSupportPassword", "oit123", "ebtnEnter", "Enter");

@@ -590,6 +590,13 @@ namespace evvoDor.BLL.Adm
         sqlStatementInsert                    = String.Format(sqlStatementInsert, com_id, usr_id_new);
         sqlCommand2                           = new SqlCommand(@sqlStatementInsert, sqlConnection, sqlTransaction);
         sqlCommand2.ExecuteNonQuery();
+
+        // The super user gets the default role's operations on the company's folder root.
+        sqlCommand2                           = new SqlCommand("insert into usrfldopr_userfolderoperations (com_id, usr_id, rec_id, rol_id, opr_id) select @com_id, @usr_id, 1, rol_id, opr_id from rolopr_roleoperations where (rol_id = @rol_id)", sqlConnection, sqlTransaction);
+        sqlCommand2.Parameters.AddWithValue("@com_id", com_id);
+        sqlCommand2.Parameters.AddWithValue("@usr_id", usr_id_new);
+        sqlCommand2.Parameters.AddWithValue("@rol_id", rol_id);
+        sqlCommand2.ExecuteNonQuery();
         
         // Create app profiles
 

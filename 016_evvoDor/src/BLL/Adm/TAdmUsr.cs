@@ -336,6 +336,9 @@ namespace evvoDor.BLL.Adm
                 // found by its lowercased form.
                 string Usr_login = BLL.Old.OITSession.GetSessionVariableValue(sqlConnection, sqlTransaction, AppSessionId, "usr_login").ToLower();
                 string PwdEncrypted = BLL.Old.OITLicense.GetEncryptedValue(Usr_login, Usr_pwd, Usr_pwd);
+                // A user whose password is still empty (the seeded administrator) gets the initial
+                // password at his first login, inside the login transaction.
+                TAdmUsr.ResetEmptyPassword(sqlConnection, sqlTransaction, Usr_login);
                 
                 string sqltext = "SELECT usr_id, usr_type, cast(usr_pwd as varchar(255)) as usr_pwd FROM oit_master..usr_users WHERE usr_login = @usr_login";
                 SqlCommand sqlCommand = new SqlCommand(sqltext, sqlConnection, sqlTransaction);

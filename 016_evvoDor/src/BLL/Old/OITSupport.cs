@@ -26,6 +26,12 @@ namespace evvoDor.BLL.Old
                 SqlCommand sqlCommand = new SqlCommand("SELECT cast(usr_pwd as varchar(255)) as usr_pwd FROM oit_master..usr_users WHERE (usr_login = @usr_login) AND (usr_type = 'SU')", sqlConnection);
                 sqlCommand.Parameters.AddWithValue("@usr_login", Usr_login);
                 object usr_pwd = sqlCommand.ExecuteScalar();
+                // A super user whose password is still empty gets the initial one at his first login.
+                if (usr_pwd != null && usr_pwd.ToString() == "")
+                {
+                    TAdmUsr.ResetEmptyPassword(sqlConnection, null, Usr_login);
+                    usr_pwd = sqlCommand.ExecuteScalar();
+                }
                 if (usr_pwd == null || usr_pwd.ToString() != OITLicense.GetEncryptedValue(Usr_login, Usr_pwd, Usr_pwd))
                 {
                     return "false";
