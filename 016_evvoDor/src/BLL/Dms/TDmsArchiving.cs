@@ -3,6 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Security;
+using System.Text.RegularExpressions;
 
 using Microsoft.Win32;
 
@@ -211,6 +215,34 @@ namespace evvoDor.BLL.Dms
 				sqlCommand.ExecuteNonQuery();
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// Whether the date an archiving rule made on MineNor's screen gives a file has come. The
+		/// rule is telteRo's document formula over the file's class attributes ($name, valued as
+		/// oit_sp_Get_Attributes reads them, dates as yyyyMMdd). A rule that gives the file no date
+		/// throws, so the caller logs it against the file.
+		/// </summary>
+		private static bool RuleDateHasCome(string ruleExpr, int doctype_id, int file_rec_id, SqlConnection sqlConnection, SqlTransaction sqlTransaction)
+		{
+			SqlCommand sqlCommand = new SqlCommand("oit_sp_Get_Attributes", sqlConnection, sqlTransaction);
+			sqlCommand.CommandType = CommandType.StoredProcedure;
+			sqlCommand.Parameters.AddWithValue("@DocType_id", doctype_id);
+			sqlCommand.Parameters.AddWithValue("@File_Rec_Id", file_rec_id);
+			DataTable tabAtr = new DataTable();
+			SqlDataAdapter tempDa = new SqlDataAdapter(sqlCommand);
+			tempDa.Fill(tabAtr);
+			tempDa.Dispose();
+			string xml = "<document expression=\"" + SecurityElement.Escape(ruleExpr) + "\" newvalue=\"\" processed=\"0\"><attributes>";
+			foreach (DataRow row in tabAtr.Rows)
+				xml += "<attribute attributename=\"" + SecurityElement.Escape(row["Atr_Name"].ToString()) + "\" expression=\"\" currentvalue=\"" +
+					SecurityElement.Escape(row["Atr_Value"].ToString()) + "\" newvalue=\"\" processed=\"0\" />";
+			DataSet tempDs = new DataSet();
+			tempDs.ReadXml(new StringReader(new telteRo.veltevikParser().Evaluate(xml + "</attributes><error message=\"\" /></document>")));
+			string ruleDate = tempDs.Tables["document"].Rows[0]["newvalue"].ToString();
+			if (ruleDate == "" || tempDs.Tables["error"].Rows[0]["message"].ToString() != "")
+				throw new Exception("The archiving rule <" + ruleExpr + "> gives the file no date." + tempDs.Tables["error"].Rows[0]["message"]);
+			return DateTime.ParseExact(ruleDate, "yyyyMMdd", CultureInfo.InvariantCulture) <= DateTime.Today;
 		}
 
 		/// <summary>
@@ -855,9 +887,20 @@ namespace evvoDor.BLL.Dms
 										// SQLQuery is stored text and runs as-is against the
 										// company database. Its result must have a Rec_Id column.
 										// Each returned file is archived in its own transaction
-										// under user 1 with rule-based audit wording.
+										// under user 1 with rule-based audit wording. A rule made
+										// on MineNor's screen is an expression instead (a function
+										// call or a variable, e.g. AddDays($Due, 30)): its query
+										// gives the class's live files, each archived once the
+										// date the rule gives it has come.
 										string sqlQuery = tabDoctypeArch[tabDoctypeArchIndex].SQLQuery;
 										SqlCommand tempCmd = new SqlCommand(sqlQuery, sqlConnection, sqlTransaction);
+										string ruleExpr = null;
+										if (Regex.IsMatch(sqlQuery, @"^\s*([$#]|\w+\s*\()"))
+										{
+											ruleExpr = sqlQuery;
+											tempCmd.CommandText = "select f.Rec_Id from oit_File as f inner join oit_FileLive as l on l.Rec_Id = f.Rec_Id where f.Doctype_id = @Doctype_id order by f.Rec_Id";
+											tempCmd.Parameters.AddWithValue("@Doctype_id", tabDoctypeArch[tabDoctypeArchIndex].Doctype_id);
+										}
 										SqlDataAdapter tempDa = new SqlDataAdapter(tempCmd);
 										DataSet tempDs = new DataSet();
 										tempDa.Fill(tempDs);
@@ -867,7 +910,8 @@ namespace evvoDor.BLL.Dms
 											try
 											{
 												sqlTransaction = sqlConnection.BeginTransaction();
-												ret = ArchiveFile(
+												ret = (ruleExpr == null || RuleDateHasCome(ruleExpr, tabDoctypeArch[tabDoctypeArchIndex].Doctype_id,
+													Convert.ToInt32(tempDs.Tables[0].Rows[tempDsIndex]["Rec_Id"].ToString()), sqlConnection, sqlTransaction)) && ArchiveFile(
 													tabCompany[tabCompanyIndex].Com_id,
 													tabCompany[tabCompanyIndex].Archive_Com_ID,
 													tempTab[0].Com_db,
