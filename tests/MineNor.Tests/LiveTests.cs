@@ -809,7 +809,7 @@ namespace MineNor.Tests
                 FrmDmsDocTypeArchExpr expr = Application.OpenForms.Cast<Form>().OfType<FrmDmsDocTypeArchExpr>().FirstOrDefault(x => x.Visible);
                 if (expr != null)
                 {
-                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddYears(" + a + ", 7) ";
+                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddYears($" + a + ", 7) ";
                     Get<Button>(expr, "buttonOk").PerformClick();
                     return true;
                 }
@@ -825,7 +825,7 @@ namespace MineNor.Tests
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
             object o = arch;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
-            Assert.Equal(new[] { "AddYears(" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
+            Assert.Equal(new[] { "AddYears($" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
         }
 
         static int secondComId;

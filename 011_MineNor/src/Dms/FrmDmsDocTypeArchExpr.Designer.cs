@@ -68,7 +68,7 @@ namespace MineNor.Dms
             this.textBoxArchExpr.VarType1Enabled = true;
             this.textBoxArchExpr.VarType1List = new string[0];
             this.textBoxArchExpr.VarType1Name = "VarType1";
-            this.textBoxArchExpr.VarType2Enabled = false;
+            this.textBoxArchExpr.VarType2Enabled = true;
             this.textBoxArchExpr.VarType2List = null;
             this.textBoxArchExpr.VarType2Name = "VarType2";
             this.textBoxArchExpr.Validating += new System.ComponentModel.CancelEventHandler(this.textBoxArchExpr_Validating);

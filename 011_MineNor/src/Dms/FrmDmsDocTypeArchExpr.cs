@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -166,6 +167,11 @@ namespace MineNor.Dms
             resultDoctypeAtr = tableDoctypeAtr;
             VELTEVIKCommunicator.GetResult(this, xmlNodeDoctypeAtr, ref resultDoctypeAtr);
             tDmsDoctypeAtrBindingSource.DataSource = tableDoctypeAtr;
+            // A rule's dates are the class's attributes, telteRo's $ variables (6 Date, 3 Numeric).
+            List<string> lstAttributes = new List<string>();
+            foreach (DataRow row in tableDoctypeAtr.Rows)
+                lstAttributes.Add((Convert.ToInt32(row["Datatype_id"]) == 6 ? "DateTime " : Convert.ToInt32(row["Datatype_id"]) == 3 ? "Numeric " : "String ") + row["Atr_name"]);
+            this.textBoxArchExpr.VarType2List = lstAttributes.ToArray();
 
             List<string> lstFunctions = new List<string>();
             // Data type names are compared exactly and case-sensitively after trimming.
