@@ -387,6 +387,12 @@ namespace telteRo
                         throw ex;
                     }
                 }
+                else if (tokens[0].currentToken.Trim().ToLower() == "GetDate".ToLower())
+                {
+                    // Today, in the yyyyMMdd form of the other date functions.
+                    newMetaData.currentToken = DateTime.Today.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
+                    newMetaData.currentTokenType = JalriTec.ETokenType.Constant;
+                }
                 else if (tokens[0].currentToken.Trim().ToLower() == "CreationDate".ToLower())
                 {
                     string val = "";
@@ -408,7 +414,7 @@ namespace telteRo
                                         + err.Message + "\n\n" + err.StackTrace);
                     }
                 }
-                else if (tokens[0].currentToken.Trim().ToLower() == "AddDays".ToLower())
+                else if (tokens[0].currentToken.Trim().ToLower() == "AddDays".ToLower() || tokens[0].currentToken.Trim().ToLower() == "SubtractDays".ToLower())
                 {
                     string dtStr = "";
                     string daysCntStr = "";
@@ -472,6 +478,9 @@ namespace telteRo
                         dt = new DateTime(yr, mon, day);
 
                         daysCnt = Convert.ToInt32(daysCntStr);
+                        // SubtractDays is AddDays with the count turned round.
+                        if (tokens[0].currentToken.Trim().ToLower() == "SubtractDays".ToLower())
+                            daysCnt = -daysCnt;
 
                         // A negative count moves backwards. For example, "20240301" with -1 gives
                         // "20240229".
@@ -494,7 +503,7 @@ namespace telteRo
                         throw ex;
                     }
                 }
-                else if (tokens[0].currentToken.Trim().ToLower() == "AddMonths".ToLower())
+                else if (tokens[0].currentToken.Trim().ToLower() == "AddMonths".ToLower() || tokens[0].currentToken.Trim().ToLower() == "SubtractMonths".ToLower())
                 {
                     string dtStr = "";
                     string monCntStr = "";
@@ -555,6 +564,9 @@ namespace telteRo
                         dt = new DateTime(yr, mon, day);
 
                         monCnt = Convert.ToInt32(monCntStr);
+                        // SubtractMonths is AddMonths with the count turned round.
+                        if (tokens[0].currentToken.Trim().ToLower() == "SubtractMonths".ToLower())
+                            monCnt = -monCnt;
 
                         // AddMonths clamps to the last valid day. For example, "20240131" plus 1
                         // month gives "20240229".
@@ -575,7 +587,7 @@ namespace telteRo
                         throw ex;
                     }
                 }
-                else if (tokens[0].currentToken.Trim().ToLower() == "AddYears".ToLower())
+                else if (tokens[0].currentToken.Trim().ToLower() == "AddYears".ToLower() || tokens[0].currentToken.Trim().ToLower() == "SubtractYears".ToLower())
                 {
                     string dtStr = "";
                     string yrCntStr = "";
@@ -635,6 +647,9 @@ namespace telteRo
                         dt = new DateTime(yr, mon, day);
 
                         yrCnt = Convert.ToInt32(yrCntStr);
+                        // SubtractYears is AddYears with the count turned round.
+                        if (tokens[0].currentToken.Trim().ToLower() == "SubtractYears".ToLower())
+                            yrCnt = -yrCnt;
 
                         // A 29 February start clamps to the 28th in non-leap years. For example,
                         // "20240229" plus 1 year gives "20250228".
