@@ -51,7 +51,6 @@ namespace TrdInfConfigurator
 			this.etbxPassword.PasswordChar = '*';
 			this.etbxPassword.Size = new System.Drawing.Size(176, 20);
 			this.etbxPassword.TabIndex = 1;
-			this.ebtnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.ebtnOk.Location = new System.Drawing.Point(116, 84);
 			this.ebtnOk.Name = "ebtnOk";
 			this.ebtnOk.TabIndex = 2;

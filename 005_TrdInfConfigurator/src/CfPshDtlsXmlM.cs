@@ -243,7 +243,6 @@ namespace TrdInfConfigurator
             // 
             // ebtnWinFldCancel
             // 
-            this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.Abort;
             this.ebtnWinFldCancel.Font = new System.Drawing.Font("Arial", 2.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ebtnWinFldCancel.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldCancel.Image")));
             this.ebtnWinFldCancel.Location = new System.Drawing.Point(186, 408);
@@ -255,7 +254,6 @@ namespace TrdInfConfigurator
             // 
             // ebtnWinFldInsert
             // 
-            this.ebtnWinFldInsert.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.ebtnWinFldInsert.Font = new System.Drawing.Font("Arial", 2.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ebtnWinFldInsert.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldInsert.Image")));
             this.ebtnWinFldInsert.Location = new System.Drawing.Point(98, 408);
@@ -432,6 +430,8 @@ namespace TrdInfConfigurator
             this.AcceptButton = this.ebtnWinFldInsert;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.CancelButton = this.ebtnWinFldCancel;
+            // The handlers set the result (Mono closes a dialog as soon as a button's result is set), not CancelButton's Cancel.
+            this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.None;
             this.ClientSize = new System.Drawing.Size(552, 456);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.label4);
@@ -903,8 +903,8 @@ namespace TrdInfConfigurator
             SqlConnection sqlConn1 = null;
 			try
 			{
-				// Each failed check sets DialogResult to None. The OK button carries
-				// DialogResult.OK, and without this the dialog would close.
+				// Each failed check leaves DialogResult None, so the dialog stays open; only a save
+				// sets OK.
 				if(ecobxPshDtlsDbId.SelectedIndex==-1)
 				{
 					MessageBox.Show(this,"Source Database cannot be empty.","Monitoring Configurator",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -1141,6 +1141,7 @@ namespace TrdInfConfigurator
 				}
 				sqlTrans.Commit();
 				mdtPshDtls.AcceptChanges();
+				DialogResult=DialogResult.OK;
 			}
 			catch(SqlException sqlEx)
 			{
@@ -1187,7 +1188,7 @@ namespace TrdInfConfigurator
 
 		private void ebtnWinFldCancel_Click(object sender, System.EventArgs e)
 		{
-			// Answering No keeps the dialog open. Otherwise the button's Abort result closes it.
+			// Answering No keeps the dialog open. Otherwise Abort closes it.
 			if(MessageBox.Show(this,"All Unsaved Data will be Lost. Are You Sure Want to Cancel?","Monitoring Configurator",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.No)
 			{
 				DialogResult=DialogResult.None;
@@ -1200,6 +1201,7 @@ namespace TrdInfConfigurator
 			{
 				mdrPshDtls["WinFld_oitfldnmpath"]=mstrVELTEVIKFldNmPath;
 			}
+			DialogResult=DialogResult.Abort;
 		}
 
 		private void CfPshDtlsXmlM_Closing(object sender, System.ComponentModel.CancelEventArgs e)

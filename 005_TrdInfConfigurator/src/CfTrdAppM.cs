@@ -81,7 +81,6 @@ namespace TrdInfConfigurator
 			this.ebtnTrdAppXsltBrowse.TabIndex = 3;
 			this.ebtnTrdAppXsltBrowse.Text = "...";
 			this.ebtnTrdAppXsltBrowse.Click += new System.EventHandler(this.ebtnTrdAppXsltBrowse_Click);
-			this.ebtnTrdAppOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.ebtnTrdAppOk.Location = new System.Drawing.Point(191, 152);
 			this.ebtnTrdAppOk.Name = "ebtnTrdAppOk";
 			this.ebtnTrdAppOk.TabIndex = 4;

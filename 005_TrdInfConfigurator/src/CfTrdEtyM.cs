@@ -64,7 +64,6 @@ namespace TrdInfConfigurator
 			this.etbxTrdEtyNm.Name = "etbxTrdEtyNm";
 			this.etbxTrdEtyNm.Size = new System.Drawing.Size(331, 20);
 			this.etbxTrdEtyNm.TabIndex = 0;
-			this.ebtnTrdEtyOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.ebtnTrdEtyOk.Location = new System.Drawing.Point(191, 120);
 			this.ebtnTrdEtyOk.Name = "ebtnTrdEtyOk";
 			this.ebtnTrdEtyOk.TabIndex = 1;

@@ -222,7 +222,6 @@ namespace TrdInfConfigurator
 			// 
 			// ebtnWinFldCancel
 			// 
-			this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.Abort;
 			this.ebtnWinFldCancel.Font = new System.Drawing.Font("Arial", 2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.ebtnWinFldCancel.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldCancel.Image")));
 			this.ebtnWinFldCancel.Location = new System.Drawing.Point(160, 328);
@@ -234,7 +233,6 @@ namespace TrdInfConfigurator
 			// 
 			// ebtnWinFldOk
 			// 
-			this.ebtnWinFldOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.ebtnWinFldOk.Font = new System.Drawing.Font("Arial", 2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.ebtnWinFldOk.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldOk.Image")));
 			this.ebtnWinFldOk.Location = new System.Drawing.Point(75, 328);
@@ -390,6 +388,8 @@ namespace TrdInfConfigurator
 			this.AcceptButton = this.ebtnWinFldOk;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.ebtnWinFldCancel;
+			// The handlers set the result (Mono closes a dialog as soon as a button's result is set), not CancelButton's Cancel.
+			this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.ClientSize = new System.Drawing.Size(504, 382);
 			this.Controls.Add(this.echkbxIsData);
 			this.Controls.Add(this.label7);
@@ -938,8 +938,8 @@ namespace TrdInfConfigurator
 		}
 		
 		/// <summary>
-		/// Each failed check sets DialogResult to None. That keeps the dialog open even though the
-		/// OK button carries DialogResult.OK. By the time later checks can return, the row has
+		/// Each failed check leaves DialogResult None, which keeps the dialog open; only a save sets
+		/// OK. By the time later checks can return, the row has
 		/// already been edited. Cancel's RejectChanges undoes those edits.
 		/// </summary>
 		private void ebtnWinFldOk_Click(object sender, System.EventArgs e)
@@ -1288,6 +1288,7 @@ namespace TrdInfConfigurator
 				// Accepted only after commit, so the table's rows become Unchanged and are not
 				// sent again.
 				this.mdtWinFld.AcceptChanges();
+				this.DialogResult=DialogResult.OK;
 			}
 			catch(Exception ex)
 			{
@@ -1332,6 +1333,7 @@ namespace TrdInfConfigurator
 			{
 				this.mdrWinFld["WinFld_oitfldnmpath"] = this.mstrOITFldNmPath;
 			}
+			this.DialogResult = DialogResult.Abort;
 		}
 
 		private void ecobxWinFldUserId_SelectionChangeCommitted(object sender, System.EventArgs e)

@@ -179,7 +179,6 @@ namespace TrdInfConfigurator{
 			// 
 			// ebtnWinFldCancel
 			// 
-			this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.Abort;
 			this.ebtnWinFldCancel.Font = new System.Drawing.Font("Arial", 2.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.ebtnWinFldCancel.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldCancel.Image")));
 			this.ebtnWinFldCancel.Location = new System.Drawing.Point(328, 264);
@@ -189,7 +188,6 @@ namespace TrdInfConfigurator{
 			// 
 			// ebtnWinFldInsert
 			// 
-			this.ebtnWinFldInsert.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.ebtnWinFldInsert.Font = new System.Drawing.Font("Arial", 2.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(178)));
 			this.ebtnWinFldInsert.Image = ((System.Drawing.Image)(resources.GetObject("ebtnWinFldInsert.Image")));
 			this.ebtnWinFldInsert.Location = new System.Drawing.Point(240, 264);
@@ -258,6 +256,8 @@ namespace TrdInfConfigurator{
 			this.AcceptButton = this.ebtnWinFldInsert;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.ebtnWinFldCancel;
+			// The handlers set the result (Mono closes a dialog as soon as a button's result is set), not CancelButton's Cancel.
+			this.ebtnWinFldCancel.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.ClientSize = new System.Drawing.Size(416, 310);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.label3);
@@ -411,7 +411,7 @@ namespace TrdInfConfigurator{
 			if (MessageBox.Show(this, "All Unsaved Data will be Lost. Are You Sure Want to Cancel?",
 				"Monitoring Configurator", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			{
-				// The button's DialogResult is Abort; resetting to None keeps the dialog open.
+				// None keeps the dialog open.
 				this.DialogResult=DialogResult.None;
 				return;
 			}
@@ -433,8 +433,7 @@ namespace TrdInfConfigurator{
 				{
 					MessageBox.Show(" \"Windows Folder Name Path\" cannot be empty.", "Configurator", MessageBoxButtons.OK);
 					this.ebtnWinFldBrowse.Focus();
-					// Insert's DialogResult is OK, so each failed check must reset it to None or
-					// the form would close.
+					// Each failed check leaves DialogResult None, so the form stays open; only a save sets OK.
 					this.DialogResult=DialogResult.None;
 					return;
 				}

@@ -251,7 +251,6 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
         // 
         // ebtnTrdPrtyDbCancel
         // 
-        this.ebtnTrdPrtyDbCancel.DialogResult = System.Windows.Forms.DialogResult.Abort;
         this.ebtnTrdPrtyDbCancel.Font = new System.Drawing.Font("Arial", 2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
         this.ebtnTrdPrtyDbCancel.Image = ((System.Drawing.Image)(resources.GetObject("ebtnTrdPrtyDbCancel.Image")));
         this.ebtnTrdPrtyDbCancel.Location = new System.Drawing.Point(304, 320);

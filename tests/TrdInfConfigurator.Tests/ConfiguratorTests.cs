@@ -73,6 +73,14 @@ namespace TrdInfConfigurator.Tests
         static void Click(Form f, string lstrName) { ((Button)Field(f, lstrName)).PerformClick(); }
         static void Call(object o, string lstrMethod, params object[] larrArgs) { o.GetType().GetMethod(lstrMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, larrArgs); }
 
+        int mintStillOpen;
+
+        /// <summary>Answers a dialog with an entry it refuses; a dialog still open for the next answer is counted and closed with Abort.</summary>
+        void Refuse(string lstrForm, Action<Form> lactEntry)
+        {
+            mdicAnswers[lstrForm] = f => { lactEntry(f); mdicAnswers[lstrForm] = g => { mintStillOpen++; g.DialogResult = DialogResult.Abort; }; };
+        }
+
         static object Sql(string lstrSql)
         {
             using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + SqlPort + ";Initial Catalog=oit_master;Integrated Security=SSPI;"))
@@ -109,17 +117,14 @@ namespace TrdInfConfigurator.Tests
         }
 
         [Fact]
-        public void WrongPassword_IsRefused_AndTheLoginStaysOpen()
+        public void WrongPassword_IsRefused_AndTheLoginStaysOpenForTheRightOne()
         {
-            using (CfLogin lfrm = new CfLogin())
-            {
-                Set(lfrm, "etbxLogin", "admin");
-                Set(lfrm, "etbxPassword", "wrong");
-                Call(lfrm, "ebtnOk_Click", lfrm, EventArgs.Empty);
-                Assert.Equal(DialogResult.None, lfrm.DialogResult);
-                Assert.Equal("", lfrm.mstrAppSessId);
-                Assert.Single(mlstMessages);
-            }
+            Action<Form> lactRight = mdicAnswers["CfLogin"];
+            mdicAnswers["CfLogin"] = f => { Set(f, "etbxLogin", "admin"); Set(f, "etbxPassword", "wrong"); Click(f, "ebtnOk"); mdicAnswers["CfLogin"] = lactRight; };
+            CfTrdApp lfrm = Open();
+            Assert.Single(mlstMessages);
+            Assert.NotEqual("", lfrm.mstrAppSessId);
+            lfrm.Close();
         }
 
         [Fact]
@@ -153,21 +158,21 @@ namespace TrdInfConfigurator.Tests
         }
 
         [Fact]
-        public void ApplicationWithoutName_IsNotSaved()
+        public void ApplicationOrEntityTypeWithoutName_IsRefused_AndItsDialogStaysOpen()
         {
-            DataTable ldt = new DataTable();
-            ldt.Columns.Add("TrdApp_id", typeof(int));
-            ldt.Columns.Add("TrdApp_nm");
-            ldt.Columns.Add("TrdApp_isnative", typeof(bool));
-            ldt.Columns.Add("TrdApp_xslt");
-            DataRow ldr = ldt.NewRow();
-            using (CfTrdAppM lfrm = new CfTrdAppM(ref ldt, ref ldr, "Data Source=127.0.0.1,9;"))
-            {
-                Call(lfrm, "ebtnTrdAppOk_Click", lfrm, EventArgs.Empty);
-                Assert.Equal(DialogResult.None, lfrm.DialogResult);
-                Assert.Equal(0, ldt.Rows.Count);
-                Assert.Equal(" \"Application Name\" cannot be empty.", Assert.Single(mlstMessages));
-            }
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
+            string lstrApp = lfrm.mdrTrdApp["TrdApp_nm"].ToString();
+            Refuse("CfTrdAppM", f => { Set(f, "etbxTrdAppNm", ""); Click(f, "ebtnTrdAppOk"); });
+            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnTrdAppModify");
+            Refuse("CfTrdEtyM", f => Click(f, "ebtnTrdEtyOk"));
+            Tool(lfrm, "etbTrdEty_ButtonClick", "etbbtnTrdEtyAdd");
+            Assert.Equal(new[] { " \"Application Name\" cannot be empty.", " \"Entity Type Name\" cannot be empty." }, mlstMessages);
+            Assert.Equal(2, mintStillOpen);
+            Assert.Equal(lstrApp, lfrm.mdrTrdApp["TrdApp_nm"]);
+            Assert.Equal(lstrApp, Sql("select TrdApp_nm from TrdApp_TrdApplication where TrdApp_id = " + lintApp));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from TrdEty_TrdEntity where TrdApp_id = " + lintApp)));
+            lfrm.Close();
         }
 
         /// <summary>The main form with a new application (native or not) added to the table and selected in its grid.</summary>
@@ -395,15 +400,15 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
             CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
-            mdicAnswers["CfWinFldDataM"] = f =>
+            Refuse("CfWinFldDataM", f =>
             {
                 Set(f, "etbxWinFldNmPath", lstrDir);
                 ((CheckBox)Field(f, "echkbxIsData")).Checked = false;
                 Click(f, "ebtnWinFldOk");
-                f.DialogResult = DialogResult.Abort;
-            };
+            });
             Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
             Assert.Equal("Windows-Folder <" + lstrDir + "> is already in use by application <" + lstrOther + ">.\nSelect another Windows-Folder.", Assert.Single(mlstMessages));
+            Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
@@ -416,15 +421,15 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp, "/nowhere/app.xslt");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
-            mdicAnswers["CfWinFldXmlM"] = f =>
+            Refuse("CfWinFldXmlM", f =>
             {
                 Set(f, "etbxWinFldNmPath", Path.GetTempPath());
                 ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1;
                 Click(f, "ebtnWinFldInsert");    // with the application's XSLT, which is not there
-                f.DialogResult = DialogResult.Abort;
-            };
+            });
             Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
             Assert.Equal("Specified XSLT File does not exist. Specify existing XSLT File...", Assert.Single(mlstMessages));
+            Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
@@ -455,16 +460,18 @@ namespace TrdInfConfigurator.Tests
             Sql("insert into TrdPrtyDb_DbMappings (TrdApp_id, TrdPrtyDb_nm) values (" + lintApp + ", 'Any Database')");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
             string lstrPath = null;
-            mdicAnswers["CfPshDtlsXmlM"] = f =>
+            Refuse("CfPshDtlsXmlM", f =>
             {
                 ((ComboBox)Field(f, "ecobxPshDtlsTrdEtyId")).SelectedIndex = 0;
                 PickOrders(f, "etvVeltevikFld", lstrSite);
                 lstrPath = ((Control)Field(f, "etbxPshDtlsRecId")).Text;
-                f.DialogResult = DialogResult.Abort;
-            };
+                Click(f, "ebtnWinFldInsert");    // without a folder
+            });
             Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
-            Assert.Equal("This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", Assert.Single(mlstMessages));
+            Assert.Equal(new[] { "This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", "nordetra Folder cannot be empty." }, mlstMessages);
             Assert.Equal("", lstrPath);    // the folder is not taken
+            Assert.Equal(1, mintStillOpen);
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PshDtls_PushDetails where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
         }
