@@ -643,11 +643,15 @@ namespace TrdInfConfigurator
 		{
 			try {
 				if (e.Button == etbbtnTrdAppAdd) {
+					// Mono's grid never selects rows added to a table that was empty when it was bound, so an
+					// empty table is unbound while the dialog adds to it and bound again after.
+					if (mdtTrdApp.DefaultView.Count == 0) { edgTrdApp.SetDataBinding(null, null); }
 					// NewRow gives a detached row with the table's schema. The dialog receives
 					// both the table and the row.
 					mdrTrdApp = mdtTrdApp.NewRow();
 					CfTrdAppM lwfrmTrdApp = new CfTrdAppM(ref mdtTrdApp, ref mdrTrdApp, mstrCon);
 					DialogResult ldlgrResult = lwfrmTrdApp.ShowDialog(this);
+					if (edgTrdApp.DataSource == null) { edgTrdApp.SetDataBinding(mdtTrdApp, null); }
 					// On Cancel or Abort the unsaved row is discarded, and the selection falls
 					// back to the grid's current row, or to null when the grid has no rows.
 					if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
@@ -719,11 +723,13 @@ namespace TrdInfConfigurator
 				if (mdrTrdApp == null) {
 					return;
 				}
+				if (mdtTrdEty.DefaultView.Count == 0) { edgTrdEty.SetDataBinding(null, null); }
 				mdrTrdEty = mdtTrdEty.NewRow();
 				// A new entity row gets its parent application's id before the dialog opens.
 				mdrTrdEty["TrdApp_id"] = mdrTrdApp["TrdApp_id"];
 				CfTrdEtyM lwfrmTrdEty = new CfTrdEtyM(mdrTrdApp, ref mdtTrdEty, ref mdrTrdEty, mstrCon);
 				DialogResult ldlgrResult = lwfrmTrdEty.ShowDialog(this);
+				if (edgTrdEty.DataSource == null) { edgTrdEty.SetDataBinding(mdtTrdEty, null); }
 				if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
 					if (edgTrdEty.CurrentRowIndex == -1 || edgTrdEty.CurrentRowIndex >= mdtTrdEty.DefaultView.Count) {
 						mdrTrdEty = null;

@@ -138,9 +138,16 @@ namespace TrdInfConfigurator.Tests
             Assert.Equal(lstrApp, ldrApp["TrdApp_nm"]);
             Assert.Equal(Convert.ToInt32(ldrApp["TrdApp_id"]), Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'")));
 
-            mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", "Customer"); Click(f, "ebtnTrdEtyOk"); };
-            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
-            Assert.Equal("Customer", Sql("select TrdEty_nm from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"]));
+            // The first entity type goes into the application's empty grid; each added one is selected.
+            foreach (string lstrEty in new[] { "Customer", "Supplier" })
+            {
+                mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", lstrEty); Click(f, "ebtnTrdEtyOk"); };
+                Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+                Assert.Equal(lstrEty, lfrm.mdrTrdEty["TrdEty_nm"]);
+            }
+            ((DataGrid)Field(lfrm, "edgTrdEty")).CurrentCell = new DataGridCell(0, 0);
+            Assert.Equal("Customer", lfrm.mdrTrdEty["TrdEty_nm"]);
+            Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"])));
             Assert.Empty(mlstMessages);
             lfrm.Close();
         }
