@@ -570,8 +570,11 @@ namespace TrdInfConfigurator
 			System.Data.SqlClient.SqlConnection	lsqlc = null;
 			try {
 				CfLogin lfrmOld = new CfLogin();
+				DialogResult ldlgrLogin = lfrmOld.ShowDialog(this);
+				// Each dialog is disposed when it closes: Mono's finalizer fails disposing one (GDI+ InvalidParameter).
+				lfrmOld.Dispose();
 				// Cancelling the login closes the form before any service or database access.
-				if (lfrmOld.ShowDialog(this) == DialogResult.Cancel) {
+				if (ldlgrLogin == DialogResult.Cancel) {
 					this.Close();
 					return;
 				}
@@ -651,6 +654,7 @@ namespace TrdInfConfigurator
 					mdrTrdApp = mdtTrdApp.NewRow();
 					CfTrdAppM lwfrmTrdApp = new CfTrdAppM(ref mdtTrdApp, ref mdrTrdApp, mstrCon);
 					DialogResult ldlgrResult = lwfrmTrdApp.ShowDialog(this);
+					lwfrmTrdApp.Dispose();
 					if (edgTrdApp.DataSource == null) { edgTrdApp.SetDataBinding(mdtTrdApp, null); }
 					// On Cancel or Abort the unsaved row is discarded, and the selection falls
 					// back to the grid's current row, or to null when the grid has no rows.
@@ -683,6 +687,7 @@ namespace TrdInfConfigurator
 					}
 					CfTrdAppM lwfrmTrdApp = new CfTrdAppM(ref mdtTrdApp, ref mdrTrdApp, mstrCon);
 					DialogResult ldlgrResult = lwfrmTrdApp.ShowDialog(this);
+					lwfrmTrdApp.Dispose();
 					if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
 						return;
 					}
@@ -706,6 +711,7 @@ namespace TrdInfConfigurator
 					}
 					ThirdPartyDbConfigForm lfrmCfgDb = new ThirdPartyDbConfigForm(mdrTrdApp, mstrCon);
 					lfrmCfgDb.ShowDialog(this);
+					lfrmCfgDb.Dispose();
 				}
 			} catch (Exception lexc) {
 				MessageBox.Show(this, lexc.Message, "Monitoring Configurator", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -729,6 +735,7 @@ namespace TrdInfConfigurator
 				mdrTrdEty["TrdApp_id"] = mdrTrdApp["TrdApp_id"];
 				CfTrdEtyM lwfrmTrdEty = new CfTrdEtyM(mdrTrdApp, ref mdtTrdEty, ref mdrTrdEty, mstrCon);
 				DialogResult ldlgrResult = lwfrmTrdEty.ShowDialog(this);
+				lwfrmTrdEty.Dispose();
 				if (edgTrdEty.DataSource == null) { edgTrdEty.SetDataBinding(mdtTrdEty, null); }
 				if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
 					if (edgTrdEty.CurrentRowIndex == -1 || edgTrdEty.CurrentRowIndex >= mdtTrdEty.DefaultView.Count) {
@@ -751,6 +758,7 @@ namespace TrdInfConfigurator
 				}
 				CfTrdEtyM lwfrmTrdEty = new CfTrdEtyM(mdrTrdApp, ref mdtTrdEty, ref mdrTrdEty, mstrCon);
 				DialogResult ldlgrResult = lwfrmTrdEty.ShowDialog(this);
+				lwfrmTrdEty.Dispose();
 				if (ldlgrResult == DialogResult.Cancel || ldlgrResult == DialogResult.Abort) {
 					return;
 				}

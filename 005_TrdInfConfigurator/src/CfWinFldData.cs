@@ -561,6 +561,7 @@ namespace TrdInfConfigurator
 					this.mdrWinFld["WinFld_isactive"] = true;
 					CfWinFldDataM mapFldDM = new CfWinFldDataM(ref this.mdrTrdApp, ref this.mdtWinFld, ref this.mdrWinFld, this.mstrAppSessId, this.mstrCon);
 					DialogResult drRet = mapFldDM.ShowDialog(this);
+					mapFldDM.Dispose();
 					if (drRet == DialogResult.Cancel || drRet == DialogResult.Abort)
 					{
 						// The edit dialog was given the new row, so on cancel the selection is
@@ -589,6 +590,7 @@ namespace TrdInfConfigurator
 						return;
 					CfWinFldDataM lmapFldDM = new CfWinFldDataM(ref this.mdrTrdApp, ref this.mdtWinFld, ref this.mdrWinFld, this.mstrAppSessId, this.mstrCon);
 					DialogResult ldr = lmapFldDM.ShowDialog(this);
+					lmapFldDM.Dispose();
 					if (ldr == DialogResult.Cancel || ldr == DialogResult.Abort)
 						return;
 					this.mdrWinFld = null;
@@ -813,6 +815,7 @@ namespace TrdInfConfigurator
 				return;
 			CfWinFldDataM lmapFldDM = new CfWinFldDataM(ref this.mdrTrdApp, ref this.mdtWinFld, ref this.mdrWinFld, this.mstrAppSessId, this.mstrCon);
 			DialogResult ldr = lmapFldDM.ShowDialog(this);
+			lmapFldDM.Dispose();
 			if (ldr == DialogResult.Cancel || ldr == DialogResult.Abort)
 				return;
 			this.mdrWinFld = null;

@@ -709,6 +709,7 @@ namespace TrdInfConfigurator
 					CfWinFldXmlM cfWinFldXmlM = 
 						new CfWinFldXmlM(ref mdrTrdApp, ref mdtWinFld, ref mdrWinFld, mstrCon);
 					System.Windows.Forms.DialogResult drResult = cfWinFldXmlM.ShowDialog(this);
+					cfWinFldXmlM.Dispose();
 					if (drResult == DialogResult.Cancel || drResult == DialogResult.Abort)
 					{
 						// On cancel or abort, mdrWinFld is pointed back at the grid's current row.
@@ -744,6 +745,7 @@ namespace TrdInfConfigurator
 					CfWinFldXmlM cfWinFldM = 
 						new CfWinFldXmlM(ref mdrTrdApp, ref mdtWinFld, ref mdrWinFld, mstrCon);
 					System.Windows.Forms.DialogResult drResult = cfWinFldM.ShowDialog(this);
+					cfWinFldM.Dispose();
 					if (drResult == DialogResult.Cancel || drResult == DialogResult.Abort)
 						return;
 					mdrWinFld = null;
