@@ -17,7 +17,7 @@ namespace TrdInfConfigurator.Tests
     /// Drives the configurator's forms under Xvfb against the web application ($WEB_PORT, default
     /// 8080) and the SQL Server stand-in ($SQLSERVER_PORT, default 14330), as scripts/test.sh
     /// starts them. A timer on the UI thread answers the dialogs the forms open (the login, the
-    /// edit dialogs) and closes message boxes, keeping their texts.
+    /// edit dialogs) and closes message boxes (or clicks their button mstrMessageButton), keeping their texts.
     /// </summary>
     public class ConfiguratorTests : IDisposable
     {
@@ -47,7 +47,8 @@ namespace TrdInfConfigurator.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         mlstMessages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.Close();
+                        Button lbtn = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == mstrMessageButton);
+                        if (lbtn != null) lbtn.PerformClick(); else f.Close();
                     }
                     else if (f.Modal && mdicAnswers.ContainsKey(f.GetType().Name))
                     {
@@ -74,6 +75,7 @@ namespace TrdInfConfigurator.Tests
         static void Call(object o, string lstrMethod, params object[] larrArgs) { o.GetType().GetMethod(lstrMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, larrArgs); }
 
         int mintStillOpen;
+        string mstrMessageButton;
 
         /// <summary>Answers a dialog with an entry it refuses; a dialog still open for the next answer is counted and closed with Abort.</summary>
         void Refuse(string lstrForm, Action<Form> lactEntry)
@@ -179,6 +181,24 @@ namespace TrdInfConfigurator.Tests
             Assert.Equal(lstrApp, lfrm.mdrTrdApp["TrdApp_nm"]);
             Assert.Equal(lstrApp, Sql("select TrdApp_nm from TrdApp_TrdApplication where TrdApp_id = " + lintApp));
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from TrdEty_TrdEntity where TrdApp_id = " + lintApp)));
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void CancelAnsweredNo_KeepsTheDialogOpen()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            mstrMessageButton = "No";
+            Refuse("ThirdPartyDbConfigForm", f => { Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd"); Click(f, "ebtnTrdPrtyDbCancel"); });
+            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+            Refuse("CfWinFldDataM", f => Click(f, "ebtnWinFldCancel"));
+            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            string lstrAsk = "All Unsaved Data will be Lost. Are You Sure Want to Cancel?";
+            Assert.Equal(new[] { lstrAsk, lstrAsk }, mlstMessages);
+            Assert.Equal(2, mintStillOpen);
+            lfrmFld.Close();
             lfrm.Close();
         }
 
