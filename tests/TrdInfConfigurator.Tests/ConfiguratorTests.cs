@@ -135,7 +135,7 @@ namespace TrdInfConfigurator.Tests
             string lstrApp = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
             CfTrdApp lfrm = Open();
             mdicAnswers["CfTrdAppM"] = f => { Set(f, "etbxTrdAppNm", lstrApp); Click(f, "ebtnTrdAppOk"); };
-            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppAdd")));
+            Tool(lfrm, "etbbtnTrdAppAdd");
             DataRow ldrApp = lfrm.mdrTrdApp;
             Assert.Equal(lstrApp, ldrApp["TrdApp_nm"]);
             Assert.Equal(Convert.ToInt32(ldrApp["TrdApp_id"]), Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'")));
@@ -144,7 +144,7 @@ namespace TrdInfConfigurator.Tests
             foreach (string lstrEty in new[] { "Customer", "Supplier" })
             {
                 mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", lstrEty); Click(f, "ebtnTrdEtyOk"); };
-                Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+                Tool(lfrm, "etbbtnTrdEtyAdd");
                 Assert.Equal(lstrEty, lfrm.mdrTrdEty["TrdEty_nm"]);
             }
             ((DataGrid)Field(lfrm, "edgTrdEty")).CurrentCell = new DataGridCell(0, 0);
@@ -160,8 +160,8 @@ namespace TrdInfConfigurator.Tests
             CfTrdApp lfrm = Open();
             ((DataGrid)Field(lfrm, "edgTrdApp")).CurrentRowIndex = 0;    // application 1 comes first
             Assert.Equal("1", lfrm.mdrTrdApp["TrdApp_id"].ToString());
-            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppModify")));
-            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+            Tool(lfrm, "etbbtnTrdAppModify");
+            Tool(lfrm, "etbbtnTrdEtyAdd");
             Assert.Equal(new[] { "Default-Application cannot be Modified or Deleted.", "Entity Types cannot exists with Default-Application." }, mlstMessages);
             lfrm.Close();
         }
@@ -173,9 +173,9 @@ namespace TrdInfConfigurator.Tests
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
             string lstrApp = lfrm.mdrTrdApp["TrdApp_nm"].ToString();
             Refuse("CfTrdAppM", f => { Set(f, "etbxTrdAppNm", ""); Click(f, "ebtnTrdAppOk"); });
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnTrdAppModify");
+            Tool(lfrm, "etbbtnTrdAppModify");
             Refuse("CfTrdEtyM", f => Click(f, "ebtnTrdEtyOk"));
-            Tool(lfrm, "etbTrdEty_ButtonClick", "etbbtnTrdEtyAdd");
+            Tool(lfrm, "etbbtnTrdEtyAdd");
             Assert.Equal(new[] { " \"Application Name\" cannot be empty.", " \"Entity Type Name\" cannot be empty." }, mlstMessages);
             Assert.Equal(2, mintStillOpen);
             Assert.Equal(lstrApp, lfrm.mdrTrdApp["TrdApp_nm"]);
@@ -190,11 +190,11 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
             mstrMessageButton = "No";
-            Refuse("ThirdPartyDbConfigForm", f => { Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd"); Click(f, "ebtnTrdPrtyDbCancel"); });
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Refuse("ThirdPartyDbConfigForm", f => { Tool(f, "etbbtnTrdPrtyDbAdd"); Click(f, "ebtnTrdPrtyDbCancel"); });
+            Tool(lfrm, "etbbtnDbMap");
             CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
             Refuse("CfWinFldDataM", f => Click(f, "ebtnWinFldCancel"));
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             string lstrAsk = "All Unsaved Data will be Lost. Are You Sure Want to Cancel?";
             Assert.Equal(new[] { lstrAsk, lstrAsk }, mlstMessages);
             Assert.Equal(2, mintStillOpen);
@@ -216,9 +216,11 @@ namespace TrdInfConfigurator.Tests
             return lfrm;
         }
 
-        static void Tool(Form f, string lstrHandler, string lstrButton)
+        /// <summary>A click on a toolbar button: its toolbar raises ButtonClick, which the form handles.</summary>
+        static void Tool(Form f, string lstrButton)
         {
-            Call(f, lstrHandler, f, new ToolBarButtonClickEventArgs((ToolBarButton)Field(f, lstrButton)));
+            ToolBarButton lbtn = (ToolBarButton)Field(f, lstrButton);
+            Call(lbtn.Parent, "OnButtonClick", new ToolBarButtonClickEventArgs(lbtn));
         }
 
         [Fact]
@@ -228,15 +230,15 @@ namespace TrdInfConfigurator.Tests
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
             mdicAnswers["ThirdPartyDbConfigForm"] = f =>
             {
-                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                Tool(f, "etbbtnTrdPrtyDbAdd");
                 Set(f, "etbxTrdPrtyDbNm", "Sales");
                 Click(f, "ebtnTrdPrtyDbInsert");
-                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbModify");    // the added row is the current one
+                Tool(f, "etbbtnTrdPrtyDbModify");    // the added row is the current one
                 Set(f, "etbxTrdPrtyDbNm", "Sales 2");
                 Click(f, "ebtnTrdPrtyDbUpdate");
                 Click(f, "ebtnFinish");
             };
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Tool(lfrm, "etbbtnDbMap");
             Assert.Empty(mlstMessages);
             Assert.Equal("Sales 2", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp));
             lfrm.Close();
@@ -251,13 +253,13 @@ namespace TrdInfConfigurator.Tests
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                    Tool(f, "etbbtnTrdPrtyDbAdd");
                     Set(f, "etbxTrdPrtyDbNm", "Sales");
                     Click(f, "ebtnTrdPrtyDbInsert");
                 }
                 f.DialogResult = DialogResult.Abort;
             };
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Tool(lfrm, "etbbtnDbMap");
             Assert.Equal("Database with name <Sales> already exists.", Assert.Single(mlstMessages));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp)));
             lfrm.Close();
@@ -322,7 +324,7 @@ namespace TrdInfConfigurator.Tests
                 PickOrders(f, "etvOitFld", lstrSite);
                 Click(f, "ebtnWinFldOk");
             };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Empty(mlstMessages);
             DataTable ldt = (DataTable)Field(lfrmFld, "mdtWinFld");
             DataRow ldr = Assert.Single(ldt.Rows.Cast<DataRow>());
@@ -330,16 +332,16 @@ namespace TrdInfConfigurator.Tests
             Assert.Equal(lintFolder.ToString(), Sql("select concat(Rec_ID, '') from WinFld_WindowsFolders where Usr_id = 1 and Com_id = 1 and WinFld_isdata = 1 and WinFld_isactive = 1 and TrdApp_id = " + lintApp));
 
             mdicAnswers["CfWinFldDataM"] = f => { ((CheckBox)Field(f, "ecbxWinFldIs_Active")).Checked = false; Click(f, "ebtnWinFldOk"); };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldModify");
+            Tool(lfrmFld, "etbbtnWinFldModify");
             Assert.Empty(mlstMessages);
             Assert.Equal(0, Convert.ToInt32(Sql("select WinFld_isactive from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
 
             ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = false;    // the toggle, as a click leaves it: all folders
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
             lbtnActive.Pushed = true;     // active folders only
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Empty(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
             Assert.Empty(mlstMessages);
 
@@ -372,7 +374,7 @@ namespace TrdInfConfigurator.Tests
                 Click(f, "ebtnRestore");    // the application's XSLT
                 Click(f, "ebtnWinFldInsert");
             };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Empty(mlstMessages);
             Assert.Equal(lstrXslt, Sql("select WinFld_xslt from WinFld_WindowsFolders where Com_id = 1 and WinFld_dbfromxml = 0 and TrdApp_id = " + lintApp));
 
@@ -384,7 +386,7 @@ namespace TrdInfConfigurator.Tests
                 PickOrders(f, "etvVeltevikFld", lstrSite);
                 Click(f, "ebtnWinFldInsert");
             };
-            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
+            Tool(lfrmFld, "etbbtnPshDtlsAdd");
             Assert.Empty(mlstMessages);
             DataRow ldr = Assert.Single(((DataTable)Field(lfrmFld, "mdtPshDtls")).Rows.Cast<DataRow>());
             Assert.Equal(lintFolder.ToString(), ldr["Rec_id"].ToString());
@@ -406,9 +408,9 @@ namespace TrdInfConfigurator.Tests
             CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
             ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = false;
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = true;
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Empty(mlstMessages);    // no company "(Company From XML)" is asked for
             Assert.Equal("(Company From XML)", Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows.Cast<DataRow>())["WinFld_comnm"]);
             lfrmFld.Close();
@@ -433,7 +435,7 @@ namespace TrdInfConfigurator.Tests
                 ((CheckBox)Field(f, "echkbxIsData")).Checked = false;
                 Click(f, "ebtnWinFldOk");
             });
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Equal("Windows-Folder <" + lstrDir + "> is already in use by application <" + lstrOther + ">.\nSelect another Windows-Folder.", Assert.Single(mlstMessages));
             Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
@@ -454,7 +456,7 @@ namespace TrdInfConfigurator.Tests
                 ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1;
                 Click(f, "ebtnWinFldInsert");    // with the application's XSLT, which is not there
             });
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Equal("Specified XSLT File does not exist. Specify existing XSLT File...", Assert.Single(mlstMessages));
             Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
@@ -494,7 +496,7 @@ namespace TrdInfConfigurator.Tests
                 lstrPath = ((Control)Field(f, "etbxPshDtlsRecId")).Text;
                 Click(f, "ebtnWinFldInsert");    // without a folder
             });
-            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
+            Tool(lfrmFld, "etbbtnPshDtlsAdd");
             Assert.Equal(new[] { "This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", "nordetra Folder cannot be empty." }, mlstMessages);
             Assert.Equal("", lstrPath);    // the folder is not taken
             Assert.Equal(1, mintStillOpen);
