@@ -17,7 +17,7 @@ namespace TrdInfConfigurator.Tests
     /// Drives the configurator's forms under Xvfb against the web application ($WEB_PORT, default
     /// 8080) and the SQL Server stand-in ($SQLSERVER_PORT, default 14330), as scripts/test.sh
     /// starts them. A timer on the UI thread answers the dialogs the forms open (the login, the
-    /// edit dialogs) and closes message boxes, keeping their texts.
+    /// edit dialogs) and closes message boxes (or clicks their button mstrMessageButton), keeping their texts.
     /// </summary>
     public class ConfiguratorTests : IDisposable
     {
@@ -43,7 +43,8 @@ namespace TrdInfConfigurator.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         mlstMessages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.Close();
+                        Button lbtn = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == mstrMessageButton);
+                        if (lbtn != null) lbtn.PerformClick(); else f.Close();
                     }
                     else if (f.Modal && mdicAnswers.ContainsKey(f.GetType().Name))
                     {
@@ -68,6 +69,15 @@ namespace TrdInfConfigurator.Tests
         static void Set(Form f, string lstrName, string lstrText) { ((Control)Field(f, lstrName)).Text = lstrText; }
         static void Click(Form f, string lstrName) { ((Button)Field(f, lstrName)).PerformClick(); }
         static void Call(object o, string lstrMethod, params object[] larrArgs) { o.GetType().GetMethod(lstrMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, larrArgs); }
+
+        int mintStillOpen;
+        string mstrMessageButton;
+
+        /// <summary>Answers a dialog with an entry it refuses; a dialog still open for the next answer is counted and closed with Abort.</summary>
+        void Refuse(string lstrForm, Action<Form> lactEntry)
+        {
+            mdicAnswers[lstrForm] = f => { lactEntry(f); mdicAnswers[lstrForm] = g => { mintStillOpen++; g.DialogResult = DialogResult.Abort; }; };
+        }
 
         static object Sql(string lstrSql)
         {
@@ -105,17 +115,14 @@ namespace TrdInfConfigurator.Tests
         }
 
         [Fact]
-        public void WrongPassword_IsRefused_AndTheLoginStaysOpen()
+        public void WrongPassword_IsRefused_AndTheLoginStaysOpenForTheRightOne()
         {
-            using (CfLogin lfrm = new CfLogin())
-            {
-                Set(lfrm, "etbxLogin", "admin");
-                Set(lfrm, "etbxPassword", "wrong");
-                Call(lfrm, "ebtnOk_Click", lfrm, EventArgs.Empty);
-                Assert.Equal(DialogResult.None, lfrm.DialogResult);
-                Assert.Equal("", lfrm.mstrAppSessId);
-                Assert.Single(mlstMessages);
-            }
+            Action<Form> lactRight = mdicAnswers["CfLogin"];
+            mdicAnswers["CfLogin"] = f => { Set(f, "etbxLogin", "admin"); Set(f, "etbxPassword", "wrong"); Click(f, "ebtnOk"); mdicAnswers["CfLogin"] = lactRight; };
+            CfTrdApp lfrm = Open();
+            Assert.Single(mlstMessages);
+            Assert.NotEqual("", lfrm.mstrAppSessId);
+            lfrm.Close();
         }
 
         [Fact]
@@ -124,14 +131,21 @@ namespace TrdInfConfigurator.Tests
             string lstrApp = "App " + Guid.NewGuid().ToString("N").Substring(0, 8);
             CfTrdApp lfrm = Open();
             mdicAnswers["CfTrdAppM"] = f => { Set(f, "etbxTrdAppNm", lstrApp); Click(f, "ebtnTrdAppOk"); };
-            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppAdd")));
+            Tool(lfrm, "etbbtnTrdAppAdd");
             DataRow ldrApp = lfrm.mdrTrdApp;
             Assert.Equal(lstrApp, ldrApp["TrdApp_nm"]);
             Assert.Equal(Convert.ToInt32(ldrApp["TrdApp_id"]), Convert.ToInt32(Sql("select TrdApp_id from TrdApp_TrdApplication where TrdApp_nm = '" + lstrApp + "'")));
 
-            mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", "Customer"); Click(f, "ebtnTrdEtyOk"); };
-            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
-            Assert.Equal("Customer", Sql("select TrdEty_nm from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"]));
+            // The first entity type goes into the application's empty grid; each added one is selected.
+            foreach (string lstrEty in new[] { "Customer", "Supplier" })
+            {
+                mdicAnswers["CfTrdEtyM"] = f => { Set(f, "etbxTrdEtyNm", lstrEty); Click(f, "ebtnTrdEtyOk"); };
+                Tool(lfrm, "etbbtnTrdEtyAdd");
+                Assert.Equal(lstrEty, lfrm.mdrTrdEty["TrdEty_nm"]);
+            }
+            ((DataGrid)Field(lfrm, "edgTrdEty")).CurrentCell = new DataGridCell(0, 0);
+            Assert.Equal("Customer", lfrm.mdrTrdEty["TrdEty_nm"]);
+            Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from TrdEty_TrdEntity where TrdApp_id = " + ldrApp["TrdApp_id"])));
             // The application came with its default database mapping.
             Assert.Equal("Any Database", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + ldrApp["TrdApp_id"]));
             Assert.Empty(mlstMessages);
@@ -144,28 +158,46 @@ namespace TrdInfConfigurator.Tests
             CfTrdApp lfrm = Open();
             ((DataGrid)Field(lfrm, "edgTrdApp")).CurrentRowIndex = 0;    // application 1 comes first
             Assert.Equal("1", lfrm.mdrTrdApp["TrdApp_id"].ToString());
-            Call(lfrm, "etbTrdApp_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdAppModify")));
-            Call(lfrm, "etbTrdEty_ButtonClick", lfrm, new ToolBarButtonClickEventArgs((ToolBarButton)Field(lfrm, "etbbtnTrdEtyAdd")));
+            Tool(lfrm, "etbbtnTrdAppModify");
+            Tool(lfrm, "etbbtnTrdEtyAdd");
             Assert.Equal(new[] { "Default-Application cannot be Modified or Deleted.", "Entity Types cannot exists with Default-Application." }, mlstMessages);
             lfrm.Close();
         }
 
         [Fact]
-        public void ApplicationWithoutName_IsNotSaved()
+        public void ApplicationOrEntityTypeWithoutName_IsRefused_AndItsDialogStaysOpen()
         {
-            DataTable ldt = new DataTable();
-            ldt.Columns.Add("TrdApp_id", typeof(int));
-            ldt.Columns.Add("TrdApp_nm");
-            ldt.Columns.Add("TrdApp_isnative", typeof(bool));
-            ldt.Columns.Add("TrdApp_xslt");
-            DataRow ldr = ldt.NewRow();
-            using (CfTrdAppM lfrm = new CfTrdAppM(ref ldt, ref ldr, "Data Source=127.0.0.1,9;"))
-            {
-                Call(lfrm, "ebtnTrdAppOk_Click", lfrm, EventArgs.Empty);
-                Assert.Equal(DialogResult.None, lfrm.DialogResult);
-                Assert.Equal(0, ldt.Rows.Count);
-                Assert.Equal(" \"Application Name\" cannot be empty.", Assert.Single(mlstMessages));
-            }
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
+            string lstrApp = lfrm.mdrTrdApp["TrdApp_nm"].ToString();
+            Refuse("CfTrdAppM", f => { Set(f, "etbxTrdAppNm", ""); Click(f, "ebtnTrdAppOk"); });
+            Tool(lfrm, "etbbtnTrdAppModify");
+            Refuse("CfTrdEtyM", f => Click(f, "ebtnTrdEtyOk"));
+            Tool(lfrm, "etbbtnTrdEtyAdd");
+            Assert.Equal(new[] { " \"Application Name\" cannot be empty.", " \"Entity Type Name\" cannot be empty." }, mlstMessages);
+            Assert.Equal(2, mintStillOpen);
+            Assert.Equal(lstrApp, lfrm.mdrTrdApp["TrdApp_nm"]);
+            Assert.Equal(lstrApp, Sql("select TrdApp_nm from TrdApp_TrdApplication where TrdApp_id = " + lintApp));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from TrdEty_TrdEntity where TrdApp_id = " + lintApp)));
+            lfrm.Close();
+        }
+
+        [Fact]
+        public void CancelAnsweredNo_KeepsTheDialogOpen()
+        {
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            mstrMessageButton = "No";
+            Refuse("ThirdPartyDbConfigForm", f => { Tool(f, "etbbtnTrdPrtyDbAdd"); Click(f, "ebtnTrdPrtyDbCancel"); });
+            Tool(lfrm, "etbbtnDbMap");
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+            Refuse("CfWinFldDataM", f => Click(f, "ebtnWinFldCancel"));
+            Tool(lfrmFld, "etbbtnWinFldAdd");
+            string lstrAsk = "All Unsaved Data will be Lost. Are You Sure Want to Cancel?";
+            Assert.Equal(new[] { lstrAsk, lstrAsk }, mlstMessages);
+            Assert.Equal(2, mintStillOpen);
+            lfrmFld.Close();
+            lfrm.Close();
         }
 
         /// <summary>The main form with a new application (native or not) added to the table and selected in its grid.</summary>
@@ -182,9 +214,11 @@ namespace TrdInfConfigurator.Tests
             return lfrm;
         }
 
-        static void Tool(Form f, string lstrHandler, string lstrButton)
+        /// <summary>A click on a toolbar button: its toolbar raises ButtonClick, which the form handles.</summary>
+        static void Tool(Form f, string lstrButton)
         {
-            Call(f, lstrHandler, f, new ToolBarButtonClickEventArgs((ToolBarButton)Field(f, lstrButton)));
+            ToolBarButton lbtn = (ToolBarButton)Field(f, lstrButton);
+            Call(lbtn.Parent, "OnButtonClick", new ToolBarButtonClickEventArgs(lbtn));
         }
 
         [Fact]
@@ -194,15 +228,15 @@ namespace TrdInfConfigurator.Tests
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp);
             mdicAnswers["ThirdPartyDbConfigForm"] = f =>
             {
-                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                Tool(f, "etbbtnTrdPrtyDbAdd");
                 Set(f, "etbxTrdPrtyDbNm", "Sales");
                 Click(f, "ebtnTrdPrtyDbInsert");
-                Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbModify");    // the added row is the current one
+                Tool(f, "etbbtnTrdPrtyDbModify");    // the added row is the current one
                 Set(f, "etbxTrdPrtyDbNm", "Sales 2");
                 Click(f, "ebtnTrdPrtyDbUpdate");
                 Click(f, "ebtnFinish");
             };
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Tool(lfrm, "etbbtnDbMap");
             Assert.Empty(mlstMessages);
             Assert.Equal("Sales 2", Sql("select TrdPrtyDb_nm from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp + " and TrdPrtyDb_nm <> 'Any Database'"));
             lfrm.Close();
@@ -217,13 +251,13 @@ namespace TrdInfConfigurator.Tests
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    Tool(f, "etbTrdApp_ButtonClick", "etbbtnTrdPrtyDbAdd");
+                    Tool(f, "etbbtnTrdPrtyDbAdd");
                     Set(f, "etbxTrdPrtyDbNm", "Sales");
                     Click(f, "ebtnTrdPrtyDbInsert");
                 }
                 f.DialogResult = DialogResult.Abort;
             };
-            Tool(lfrm, "etbTrdApp_ButtonClick", "etbbtnDbMap");
+            Tool(lfrm, "etbbtnDbMap");
             Assert.Equal("Database with name <Sales> already exists.", Assert.Single(mlstMessages));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from TrdPrtyDb_DbMappings where TrdApp_id = " + lintApp + " and TrdPrtyDb_nm = 'Sales'")));
             lfrm.Close();
@@ -288,7 +322,7 @@ namespace TrdInfConfigurator.Tests
                 PickOrders(f, "etvOitFld", lstrSite);
                 Click(f, "ebtnWinFldOk");
             };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Empty(mlstMessages);
             DataTable ldt = (DataTable)Field(lfrmFld, "mdtWinFld");
             DataRow ldr = Assert.Single(ldt.Rows.Cast<DataRow>());
@@ -296,16 +330,16 @@ namespace TrdInfConfigurator.Tests
             Assert.Equal(lintFolder.ToString(), Sql("select concat(Rec_ID, '') from WinFld_WindowsFolders where Usr_id = 1 and Com_id = 1 and WinFld_isdata = 1 and WinFld_isactive = 1 and TrdApp_id = " + lintApp));
 
             mdicAnswers["CfWinFldDataM"] = f => { ((CheckBox)Field(f, "ecbxWinFldIs_Active")).Checked = false; Click(f, "ebtnWinFldOk"); };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldModify");
+            Tool(lfrmFld, "etbbtnWinFldModify");
             Assert.Empty(mlstMessages);
             Assert.Equal(0, Convert.ToInt32(Sql("select WinFld_isactive from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
 
             ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = false;    // the toggle, as a click leaves it: all folders
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
             lbtnActive.Pushed = true;     // active folders only
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Empty(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows);
             Assert.Empty(mlstMessages);
 
@@ -337,7 +371,7 @@ namespace TrdInfConfigurator.Tests
                 Click(f, "ebtnRestore");    // the application's XSLT
                 Click(f, "ebtnWinFldInsert");
             };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Empty(mlstMessages);
             Assert.Equal(lstrXslt, Sql("select WinFld_xslt from WinFld_WindowsFolders where Com_id = 1 and WinFld_dbfromxml = 0 and TrdApp_id = " + lintApp));
 
@@ -349,7 +383,7 @@ namespace TrdInfConfigurator.Tests
                 PickOrders(f, "etvVeltevikFld", lstrSite);
                 Click(f, "ebtnWinFldInsert");
             };
-            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
+            Tool(lfrmFld, "etbbtnPshDtlsAdd");
             Assert.Empty(mlstMessages);
             DataRow ldr = Assert.Single(((DataTable)Field(lfrmFld, "mdtPshDtls")).Rows.Cast<DataRow>());
             Assert.Equal(lintFolder.ToString(), ldr["Rec_id"].ToString());
@@ -371,9 +405,9 @@ namespace TrdInfConfigurator.Tests
             CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
             ToolBarButton lbtnActive = (ToolBarButton)Field(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = false;
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             lbtnActive.Pushed = true;
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnIsActive");
+            Tool(lfrmFld, "etbbtnIsActive");
             Assert.Empty(mlstMessages);    // no company "(Company From XML)" is asked for
             Assert.Equal("(Company From XML)", Assert.Single(((DataTable)Field(lfrmFld, "mdtWinFld")).Rows.Cast<DataRow>())["WinFld_comnm"]);
             lfrmFld.Close();
@@ -392,15 +426,15 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
             CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
-            mdicAnswers["CfWinFldDataM"] = f =>
+            Refuse("CfWinFldDataM", f =>
             {
                 Set(f, "etbxWinFldNmPath", lstrDir);
                 ((CheckBox)Field(f, "echkbxIsData")).Checked = false;
                 Click(f, "ebtnWinFldOk");
-                f.DialogResult = DialogResult.Abort;
-            };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            });
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Equal("Windows-Folder <" + lstrDir + "> is already in use by application <" + lstrOther + ">.\nSelect another Windows-Folder.", Assert.Single(mlstMessages));
+            Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
@@ -413,15 +447,15 @@ namespace TrdInfConfigurator.Tests
             int lintApp;
             CfTrdApp lfrm = OpenWithApplication(false, out lintApp, "/nowhere/app.xslt");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
-            mdicAnswers["CfWinFldXmlM"] = f =>
+            Refuse("CfWinFldXmlM", f =>
             {
                 Set(f, "etbxWinFldNmPath", Path.GetTempPath());
                 ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1;
                 Click(f, "ebtnWinFldInsert");    // with the application's XSLT, which is not there
-                f.DialogResult = DialogResult.Abort;
-            };
-            Tool(lfrmFld, "etbWinFld_ButtonClick", "etbbtnWinFldAdd");
+            });
+            Tool(lfrmFld, "etbbtnWinFldAdd");
             Assert.Equal("Specified XSLT File does not exist. Specify existing XSLT File...", Assert.Single(mlstMessages));
+            Assert.Equal(1, mintStillOpen);
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from WinFld_WindowsFolders where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
@@ -451,16 +485,18 @@ namespace TrdInfConfigurator.Tests
             Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer')");
             CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
             string lstrPath = null;
-            mdicAnswers["CfPshDtlsXmlM"] = f =>
+            Refuse("CfPshDtlsXmlM", f =>
             {
                 ((ComboBox)Field(f, "ecobxPshDtlsTrdEtyId")).SelectedIndex = 0;
                 PickOrders(f, "etvVeltevikFld", lstrSite);
                 lstrPath = ((Control)Field(f, "etbxPshDtlsRecId")).Text;
-                f.DialogResult = DialogResult.Abort;
-            };
-            Tool(lfrmFld, "etbPshDtls_ButtonClick", "etbbtnPshDtlsAdd");
-            Assert.Equal("This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", Assert.Single(mlstMessages));
+                Click(f, "ebtnWinFldInsert");    // without a folder
+            });
+            Tool(lfrmFld, "etbbtnPshDtlsAdd");
+            Assert.Equal(new[] { "This nordetra folder cannot be used since it is already in use by application <" + lstrOther + "> and entity <Invoice>", "nordetra Folder cannot be empty." }, mlstMessages);
             Assert.Equal("", lstrPath);    // the folder is not taken
+            Assert.Equal(1, mintStillOpen);
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PshDtls_PushDetails where TrdApp_id = " + lintApp)));
             lfrmFld.Close();
             lfrm.Close();
         }
