@@ -185,9 +185,8 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             // The user types the start of the name into the criteria row and leaves the row.
-            ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"] = name.Substring(0, name.Length - 1);
-            frm.GetType().GetMethod("dataGridViewDmn_RowValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, 0) });
-            Application.DoEvents();
+            Type(grid, name.Substring(0, name.Length - 1));
+            LeaveRow(grid);
             NoErrors();
             Assert.False(Get<bool>(frm, "searchIsOn"));
             Assert.Equal(name, ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"]);
@@ -234,11 +233,28 @@ namespace MineNor.Tests
             Assert.Contains("Unknown", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
-        static void LeaveRow(Form frm, string handler, DataGridView grid)
+        /// <summary>The user moves the cursor to another row (a click on the first row, or on the second from the first).</summary>
+        static void LeaveRow(DataGridView grid)
         {
-            // What the grid raises when the user leaves the row (Enter, a click elsewhere).
-            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, grid.CurrentRow.Index) });
+            grid.CurrentCell = grid.Rows[grid.CurrentRow.Index == 0 ? 1 : 0].Cells[grid.CurrentCell.ColumnIndex];
             Application.DoEvents();
+        }
+
+        /// <summary>A mouse click on a button: it takes the focus, then clicks.</summary>
+        static void ClickButton(Form frm, string button)
+        {
+            Button b = Get<Button>(frm, button);
+            b.Focus();
+            b.PerformClick();
+        }
+
+        /// <summary>The user picks the item with the text in the current row's combo-box cell.</summary>
+        static void Choose(DataGridView grid, string column, string text)
+        {
+            grid.CurrentCell = grid.CurrentRow.Cells[column];
+            grid.BeginEdit(false);
+            ComboBox combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(text);
         }
 
         static void Type(DataGridView grid, string text)
@@ -259,10 +275,10 @@ namespace MineNor.Tests
             string name = "Weight" + DateTime.Now.Ticks % 100000000;
             Assert.NotNull(grid.CurrentRow.DataBoundItem);
             Type(grid, name);
-            ((DataRowView)grid.CurrentRow.DataBoundItem)["Datatype_id"] = 3;
-            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            Choose(grid, "Datatype_id", "Numeric");
+            LeaveRow(grid);
             // The one question asked is whether to save; the user answers Yes.
-            Assert.Equal(1, dialogs.Count);
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
             Assert.Contains("Do you wish to Save", dialogs[0]);
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
             object o = saved;
@@ -315,15 +331,14 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            foreach (DataGridViewRow r in grid.Rows)
-                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) grid.CurrentCell = r.Cells["Dmn_name"];
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
             // Another user renames the domain meanwhile.
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
             other[0].Dmn_name = name + "y";
             object o = "";
             VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_InsertUpdateRecordWithDetails(Program.AppSessionId, 1, ref other, new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnvalDataTable()), ref o);
             Type(grid, name + "x");
-            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            LeaveRow(grid);
             Assert.Single(Domain(name + "y").Rows);
             Assert.Empty(Domain(name + "x").Rows);
             Assert.Contains(dialogs, d => d.Contains("20010"));
@@ -366,20 +381,20 @@ namespace MineNor.Tests
             Click(frm, "buttonNew_Click");
             string name = "Width" + DateTime.Now.Ticks % 100000000;
             Type(grid, name);
-            DataRowView drv = (DataRowView)grid.CurrentRow.DataBoundItem;
-            drv["Datatype_id"] = 3;
-            drv["Dmn_id"] = 1;
-            drv["Atr_hint"] = "in cm";
-            LeaveRow(frm, "dataGridViewAtr_RowValidating", grid);
+            Choose(grid, "Dmn_id", "Undefined");
+            Choose(grid, "Datatype_id", "Numeric");
+            grid.CurrentCell = grid.CurrentRow.Cells["Atr_hint"];
+            Type(grid, "in cm");
+            LeaveRow(grid);
             Assert.Equal(new List<string> { "in cm" }, Attributes(name));
         }
 
         /// <summary>
-        /// Drives the add dialog a screen opens (once): types the name on its new row, sets the
-        /// columns, leaves the row (it saves) and closes it. Later, not inside the timer, as the
-        /// save asks a question of its own.
+        /// Drives the add dialog a screen opens (once): types the name on its new row, chooses the
+        /// data type, clicks Close (the grid loses the focus: it saves). Later, not inside the timer,
+        /// as the save asks a question of its own.
         /// </summary>
-        Func<Form, bool> AddInDialog<T>(string grid, string handler, string name, Dictionary<string, object> values) where T : Form
+        Func<Form, bool> AddInDialog<T>(string grid, string name, string datatype) where T : Form
         {
             bool done = false;
             return f =>
@@ -390,9 +405,8 @@ namespace MineNor.Tests
                 {
                     DataGridView g = Get<DataGridView>(f, grid);
                     Type(g, name);
-                    foreach (KeyValuePair<string, object> v in values) ((DataRowView)g.CurrentRow.DataBoundItem)[v.Key] = v.Value;
-                    LeaveRow(f, handler, g);
-                    Click(f, "buttonClose_Click");
+                    Choose(g, "Datatype_id", datatype);
+                    ClickButton(f, "buttonClose");
                 }));
                 return true;
             };
@@ -405,7 +419,7 @@ namespace MineNor.Tests
             string cls = "Form" + DateTime.Now.Ticks % 100000000;
             NewClass(cls);
             string dmn = "Grade" + DateTime.Now.Ticks % 100000000, atr = "Mark" + DateTime.Now.Ticks % 100000000;
-            Func<Form, bool> addDomain = AddInDialog<FrmDmsDomains>("dataGridViewDmn", "dataGridViewDmn_RowValidating", dmn, new Dictionary<string, object> { { "Datatype_id", 2 } });
+            Func<Form, bool> addDomain = AddInDialog<FrmDmsDomains>("dataGridViewDmn", dmn, "String");
             List<FrmDmsAttributes> seen = new List<FrmDmsAttributes>();
             OnDialog = f =>
             {
@@ -421,12 +435,11 @@ namespace MineNor.Tests
                         Click(a, "buttonCreateDom_Click");
                         DataGridView g = Get<DataGridView>(a, "dataGridViewAtr");
                         Type(g, atr);
-                        DataRowView row = (DataRowView)g.CurrentRow.DataBoundItem;
-                        row["Datatype_id"] = 2;
-                        row["Dmn_id"] = Domain(dmn)[0].Dmn_id;
-                        row["Atr_hint"] = "A to F";
-                        LeaveRow(a, "dataGridViewAtr_RowValidating", g);
-                        Click(a, "buttonClose_Click");
+                        Choose(g, "Dmn_id", dmn);
+                        Choose(g, "Datatype_id", "String");
+                        g.CurrentCell = g.CurrentRow.Cells["Atr_hint"];
+                        Type(g, "A to F");
+                        ClickButton(a, "buttonClose");
                     }));
                 return true;
             };

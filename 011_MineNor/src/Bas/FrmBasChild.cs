@@ -43,6 +43,20 @@ namespace MineNor.Bas
 
         #endregion
 
+        /// <summary>
+        /// Validates the focused control, as Windows' ContainerControl.Validate does: a grid its current
+        /// row (Mono's Validate validates nothing and answers true).
+        /// </summary>
+        public new bool Validate()
+        {
+            Control grid = ActiveControl;
+            while (grid != null && !(grid is VELTEVIKDataGridView))
+            {
+                grid = grid.Parent;
+            }
+            return (grid == null || ((VELTEVIKDataGridView)grid).ValidateCurrentRow()) && base.Validate();
+        }
+
         //Common component Keydown procedure
         private void FrmBasChild_KeyDown(object sender, KeyEventArgs e)
         {

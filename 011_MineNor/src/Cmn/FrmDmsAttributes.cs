@@ -131,11 +131,11 @@ namespace MineNor.Cmn
             this.buttonCreateDom = new System.Windows.Forms.Button();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.flowLayoutPanelFooter = new System.Windows.Forms.FlowLayoutPanel();
-            this.dataGridViewAtr = new System.Windows.Forms.DataGridView();
+            this.dataGridViewAtr = new VELTEVIKDataGridView();
             this.Selected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Atr_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Dmn_id = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.Dmn_id = new System.Windows.Forms.DataGridViewComboBoxColumn { CellTemplate = new VELTEVIKDataGridViewComboBoxCell() };
+            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn { CellTemplate = new VELTEVIKDataGridViewComboBoxCell() };
             this.Atr_hint = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.isActive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.panelAtr = new System.Windows.Forms.Panel();
@@ -1148,7 +1148,7 @@ namespace MineNor.Cmn
                     return false;
                 }
                 if (dataGridViewDataRowView.Row.HasVersion(DataRowVersion.Original) == true &&
-                    dataGridViewDataRowView.Row[1, DataRowVersion.Current] == dataGridViewDataRowView.Row[1, DataRowVersion.Original] &&
+                    Equals(dataGridViewDataRowView.Row[1, DataRowVersion.Current], dataGridViewDataRowView.Row[1, DataRowVersion.Original]) &&
                     dataGridViewDataRowView.Row[2, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[2, DataRowVersion.Original].ToString() &&
                     dataGridViewDataRowView.Row[3, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[3, DataRowVersion.Original].ToString() &&
                     dataGridViewDataRowView.Row[4, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[4, DataRowVersion.Original].ToString() &&

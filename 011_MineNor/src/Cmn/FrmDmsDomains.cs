@@ -189,7 +189,7 @@ namespace MineNor.Cmn
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle19 = new System.Windows.Forms.DataGridViewCellStyle();
             this.tCmnDatatypeBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.tCmnDmnBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.dataGridViewDmnval = new System.Windows.Forms.DataGridView();
+            this.dataGridViewDmnval = new VELTEVIKDataGridView();
             this.Selectval = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.valGeneric = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tCmnDmnvalBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -211,10 +211,10 @@ namespace MineNor.Cmn
             this.buttonClose = new System.Windows.Forms.Button();
             this.buttonStartImporting = new System.Windows.Forms.Button();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.dataGridViewDmn = new System.Windows.Forms.DataGridView();
+            this.dataGridViewDmn = new VELTEVIKDataGridView();
             this.Selected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Dmn_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn { CellTemplate = new VELTEVIKDataGridViewComboBoxCell() };
             this.Dmn_id = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.flowLayoutPanelFooter = new System.Windows.Forms.FlowLayoutPanel();
             this.labelDomains = new System.Windows.Forms.Label();
@@ -1221,7 +1221,7 @@ namespace MineNor.Cmn
                         return false;
                     }
                     if (rv.Row.HasVersion(DataRowVersion.Original) &&
-                        rv.Row[1, DataRowVersion.Current] == rv.Row[1, DataRowVersion.Original] &&
+                        Equals(rv.Row[1, DataRowVersion.Current], rv.Row[1, DataRowVersion.Original]) &&
                         rv.Row[2, DataRowVersion.Current].ToString() == rv.Row[2, DataRowVersion.Original].ToString())
                     {
                         return false;

@@ -226,7 +226,7 @@ namespace MineNor.Dms
             this.tDmsDoctypeAtrBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.toolTipDocTypeAtr = new System.Windows.Forms.ToolTip(this.components);
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.dataGridViewDocType = new System.Windows.Forms.DataGridView();
+            this.dataGridViewDocType = new VELTEVIKDataGridView();
             this.Selected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.doctypename = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.exprAttachType = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -234,7 +234,7 @@ namespace MineNor.Dms
             this.isNameModifiableDataGridViewCheckBoxColumn = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.isActive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Doctype_id = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewDocTypeAtr = new System.Windows.Forms.DataGridView();
+            this.dataGridViewDocTypeAtr = new VELTEVIKDataGridView();
             this.SelectedAtr = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.atridDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.orderNumberDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
