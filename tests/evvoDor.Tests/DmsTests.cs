@@ -198,6 +198,25 @@ public class DmsTests : IClassFixture<CompanyFixture>
     }
 
     [Fact]
+    public void ArchivingRuleForADoctypeWithoutAttributesIsRefused()
+    {
+        nordetraCompany.TDmsDoctypeDataTable ldt = new nordetraCompany.TDmsDoctypeDataTable();
+        nordetraCompany.TDmsDoctypeRow lrow = ldt.NewTDmsDoctypeRow();
+        lrow.Doctype_name = AdmTests.Fresh("Doc");
+        lrow.isNameModifiable = true;
+        lrow.isActive = true;
+        ldt.AddTDmsDoctypeRow(lrow);
+        TDmsDoctype.InsertUpdateRecord(mobjCom.Com_id, null, null, ldt);
+        nordetraCompany.TDmsDoctypeArchDataTable ldtArch = new nordetraCompany.TDmsDoctypeArchDataTable();
+        nordetraCompany.TDmsDoctypeArchRow lrowArch = ldtArch.NewTDmsDoctypeArchRow();
+        lrowArch.Doctype_id = TDmsDoctype.GetDataByName(mobjCom.Com_id, null, null, lrow.Doctype_name)[0].Doctype_id;
+        lrowArch.SQLQuery = "select 1";
+        ldtArch.AddTDmsDoctypeArchRow(lrowArch);
+        OITException e = Assert.Throws<OITException>(() => TDmsDoctypeArch.InsertUpdateRecord(mobjCom.Com_id, null, null, ldtArch));
+        Assert.Equal("90003", e.AppErrorCode);
+    }
+
+    [Fact]
     public void ReferredRecordsAreNotDeleted()
     {
         nordetraCompany.TDmsAtrRow lrowAtr = NewAttribute(AdmTests.Fresh("Atr"));

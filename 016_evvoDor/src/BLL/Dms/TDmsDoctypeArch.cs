@@ -163,7 +163,7 @@ namespace evvoDor.BLL.Dms
                 if (dtDoctypeAtr.Count == 0)
                 {
                     string strErrCode = "90003";
-                    string[] strPara = { "DocumentTypeArchiving", "DoctypeArch-id", "Id", dataTableDoctypeArch[0].DoctypeArch_id.ToString() };
+                    string[] strPara = { "DocumentTypeArchiving", "DoctypeArch-id", "Id", Convert.ToString(dataTableDoctypeArch[0]["DoctypeArch_id"]) };
                     throw new OITException(strErrCode, strPara);
                 }
                 TDmsDoctypeArchTableAdapter ladminDoctypeArchTableAdapter = new TDmsDoctypeArchTableAdapter();
