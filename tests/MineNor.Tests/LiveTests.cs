@@ -1036,10 +1036,10 @@ namespace MineNor.Tests
         }
 
         [Fact]
-        public void HelpAbout_ShowsTheCopyright()
+        public void HelpAbout_ShowsTheCopyrightAndTheCompany()
         {
             Click(main, "aboutToolStripMenuItem_Click");
-            Assert.Contains(dialogs, t => t.Contains("Copyright"));
+            Assert.Contains(dialogs, t => t.Contains("Copyright") && t.Contains("Sample Company Inc") && !t.Contains("Mono"));
         }
 
         [Fact]

@@ -41,7 +41,8 @@ namespace MineNor.Cmn
             ass_ccopyright = (System.Reflection.AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(l_ass, typeof(System.Reflection.AssemblyCopyrightAttribute));
             labelCopyright.Text = ass_ccopyright.Copyright;
 
-            this.labelCompanyName.Text = this.CompanyName;
+            // The assembly's company, as Windows' Control.CompanyName reads it (Mono's names Mono's maker).
+            this.labelCompanyName.Text = ((System.Reflection.AssemblyCompanyAttribute)Attribute.GetCustomAttribute(l_ass, typeof(System.Reflection.AssemblyCompanyAttribute))).Company;
 
             // Display solution version
             labelSolutionVer.Text += " " + Program.solnVer;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyTitle("MineNor")]
 [assembly: AssemblyDescription("")]
 [assembly: AssemblyConfiguration("")]
-[assembly: AssemblyCompany("")]
+[assembly: AssemblyCompany("Sample Company Inc")]
 [assembly: AssemblyProduct("MineNor")]
 [assembly: AssemblyCopyright("Copyright ©")]
 [assembly: AssemblyTrademark("")]
