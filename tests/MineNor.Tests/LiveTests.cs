@@ -296,7 +296,7 @@ namespace MineNor.Tests
         }
 
         /// <summary>Fetch All, tick the domain's Selected box, press Delete (answering Yes).</summary>
-        void DeleteDomain(string name)
+        DataGridView DeleteDomain(string name)
         {
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
@@ -304,14 +304,18 @@ namespace MineNor.Tests
             foreach (DataGridViewRow r in grid.Rows)
                 if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) r.Cells["Selected"].Value = true;
             Click(frm, "buttonRemove_Click");
+            return grid;
         }
 
         [Fact]
         public void Domains_Delete_RemovesAnUnusedDomain()
         {
             string name = NewDomain("Tone", "Dark");
-            DeleteDomain(name);
+            DataGridView grid = DeleteDomain(name);
             Assert.Empty(Domain(name).Rows);
+            Assert.DoesNotContain(name, Column(grid, "Dmn_name"));
+            // The one question asked is the confirmation.
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
         }
 
         [Fact]

@@ -2888,9 +2888,6 @@ namespace MineNor.Cmn
                 bool retValue = false;
                 object oretValue = retValue;
                 VELTEVIKCommunicator.GetResult(this, nodeRet, ref oretValue);
-
-                //Set binding source to null , For avoding Exception cannot remove row.                
-                tCmnDmnvalBindingSource.DataSource = null;
             }
             catch (Exception ex)
             {                
