@@ -365,13 +365,13 @@ namespace MineNor.Tests
             return name;
         }
 
-        static List<string> Attributes(string name)
+        static List<string> Attributes(string name, string column = "Atr_hint")
         {
             VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
             object o = atr;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_GetDataByWhere(Program.AppSessionId, 1, "(Atr_name = '" + name + "')"), ref o);
             List<string> hints = new List<string>();
-            foreach (DataRow r in atr.Rows) hints.Add(Convert.ToString(r["Atr_hint"]));
+            foreach (DataRow r in atr.Rows) hints.Add(Convert.ToString(r[column]));
             return hints;
         }
 
@@ -382,7 +382,8 @@ namespace MineNor.Tests
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
             Click(frm, "buttonFetchAll_Click");
-            Click(frm, "buttonNew_Click");
+            // The user clicks the grid's new-row line.
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Atr_name"];
             string name = "Width" + DateTime.Now.Ticks % 100000000;
             Type(grid, name);
             Choose(grid, "Dmn_id", "Undefined");
@@ -391,6 +392,21 @@ namespace MineNor.Tests
             Type(grid, "in cm");
             LeaveRow(grid);
             Assert.Equal(new List<string> { "in cm" }, Attributes(name));
+        }
+
+        [Fact]
+        public void Attributes_DomainChosenForAnAttribute_SavedWhenLeavingTheRow()
+        {
+            string dmn = NewDomain("Scale", "High"), name = NewAttribute("Level", 1);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Atr_name"].Value) == name).Cells["Atr_name"];
+            Choose(grid, "Dmn_id", dmn);
+            LeaveRow(grid);
+            // The one question asked is whether to save; the user answers Yes.
+            Assert.True(1 == dialogs.Count && errors.Count == 0, string.Join("\n", dialogs) + string.Join("\n", errors));
+            Assert.Equal(new List<string> { Convert.ToString(Domain(dmn)[0].Dmn_id) }, Attributes(name, "Dmn_id"));
         }
 
         /// <summary>

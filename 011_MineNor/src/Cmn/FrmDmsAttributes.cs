@@ -2596,7 +2596,7 @@ namespace MineNor.Cmn
             {
                 return;
             }
-            if (dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null)
+            if (dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null && dataGridViewAtr.Rows[e.RowIndex].DataBoundItem != null)
             {
                 dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value = true;
             }
@@ -2637,7 +2637,8 @@ namespace MineNor.Cmn
                     return;
                 }
                 MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrRow rowCurrent = (MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrRow)rowView.Row;
-                string dmnName = e.FormattedValue.ToString();
+                // The shown name: Mono hands CellValidating the parsed value (the domain's id).
+                string dmnName = Convert.ToString(dataGridViewAtr[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
                 int dmnId;
                 if (dmnName == "")
                 {
@@ -2945,7 +2946,7 @@ namespace MineNor.Cmn
             }
             if (!(searchIsOn))
             {
-                if ((dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null || dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value.ToString() == string.Empty))
+                if ((dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null || dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value.ToString() == string.Empty) && dataGridViewAtr.Rows[e.RowIndex].DataBoundItem != null)
                 {
                     dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value = true;
                     dataGridViewAtr.CurrentRow.Cells["isActive"].ReadOnly = true;
