@@ -524,10 +524,10 @@ namespace MineNor.Tests
             OnDialog = Wizard(name, name + "b");
             FrmDmsDocTypeAtr frm = OpenClass(name);
             Click(frm, "buttonEdit_Click");
-            Click(frm, "buttonFetchAll_Click");
             Assert.Empty(errors);
+            // Listed once, under its new name.
+            Assert.Single(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"), n => n.StartsWith(name));
             Assert.Contains(name + "b", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
-            Assert.DoesNotContain(name, Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
         /// <summary>A class with the given attributes (in that order), saved through the web service as the wizard and FrmDmsAttributeMap save them.</summary>

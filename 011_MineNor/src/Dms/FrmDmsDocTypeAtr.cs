@@ -1539,7 +1539,17 @@ namespace MineNor.Dms
          XmlNode nodeMasterRow = Program.proxyDms.Doctype_GetDataByPk(Program.AppSessionId, currentComId, documentTypeId);
          Object dataObj1 = (Object)dt;
          VELTEVIKCommunicator.GetResult(this, nodeMasterRow, ref dataObj1);
-         dataTableDocType.Merge(dt);
+         // The class table has no primary key for Merge to match: a class already listed takes the re-read values.
+         DataRow[] listed = dataTableDocType.Select("Doctype_id = " + documentTypeId);
+         if (listed.Length == 1 && dt.Count == 1)
+         {
+            listed[0].ItemArray = dt[0].ItemArray;
+            listed[0].AcceptChanges();
+         }
+         else
+         {
+            dataTableDocType.Merge(dt);
+         }
          if (Doc_id == -1)
          {
             dataGridViewDocType.AllowUserToAddRows = false;
