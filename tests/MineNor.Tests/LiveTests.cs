@@ -758,6 +758,24 @@ namespace MineNor.Tests
             Assert.Equal(lintFldr, Convert.ToInt32(((DataRowView)results.Rows[0].DataBoundItem).Row.ItemArray[0]));
         }
 
+        [Fact]
+        public void Search_CompleteDatabaseShowsTheFoundFolderAndItsPath()
+        {
+            string site = "Ward" + DateTime.Now.Ticks % 100000000, folder = "Rolls" + DateTime.Now.Ticks % 100000000;
+            NewFolder(NewFolder(1, site), folder);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            Click(tree, "buttonSearch_Click");
+            FrmDmsSearch frm = main.MdiChildren.OfType<FrmDmsSearch>().First();
+            Get<RadioButton>(frm, "radioButtonName").Checked = true;
+            Get<ComboBox>(frm, "comboBoxMatchTypeName").SelectedItem = "Exactly as";
+            Get<TextBox>(frm, "textBoxName").Text = folder;
+            Click(frm, "buttonSearchNow_Click");
+            DataGridViewRow found = Get<DataGridView>(frm, "dataGridViewResults").Rows[0];
+            Assert.Equal(site + "\\" + folder, found.Cells[4].FormattedValue);
+            Assert.Equal("", found.Cells[5].FormattedValue);
+            NoErrors();
+        }
+
         static int[] AssociatedClasses(int lintFldr)
         {
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable assoc = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();

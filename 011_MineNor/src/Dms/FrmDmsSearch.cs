@@ -404,8 +404,6 @@ namespace MineNor.Dms
                             {
                                 DataTable dt = ds.Tables[0];
 
-                                velteVikFolderBindingSource.DataSource = dt;
-
                                 // Column indexes follow the designer's AddRange order. The result
                                 // table must contain File_Name, Fullpath, File_DateUploaded,
                                 // KWFlag and Rec_ID, or the indexer returns null and the access
@@ -419,6 +417,12 @@ namespace MineNor.Dms
                                 dataGridViewResults.Columns[6].Visible = false;
                                 dataGridViewResults.Columns[7].DataPropertyName = dt.Columns["Rec_ID"].ColumnName;
                                 dataGridViewResults.Columns[7].Visible = false;
+
+                                // Bound after the columns name their fields, and the grid bound again: Mono's
+                                // grid reads the fields only as its own DataSource is set.
+                                velteVikFolderBindingSource.DataSource = dt;
+                                dataGridViewResults.DataSource = null;
+                                dataGridViewResults.DataSource = velteVikFolderBindingSource;
                                 
                                 statusProcess.Text = "Records found : " + dt.Rows.Count.ToString();
                                 ((CheckBox)dataGridViewResults.Controls.Find("checkboxHeader", true)[0]).Checked = false;
@@ -905,10 +909,11 @@ namespace MineNor.Dms
                         break;
                     }
                 case 5:
-                    // The raw value is expected as YYYYMMDD, one separator character, then HHMMSS
+                    // A file's raw value is expected as YYYYMMDD, one separator character, then HHMMSS
                     // (at least 15 characters). It is shown as MM/DD/YYYY HH:MM:SS, so
-                    // "YYYYMMDD-HHMMSS" becomes "MM/DD/YYYY HH:MM:SS". A shorter value throws from
-                    // Substring.
+                    // "YYYYMMDD-HHMMSS" becomes "MM/DD/YYYY HH:MM:SS". A folder has none: it stays empty.
+                    if (Convert.ToString(e.Value) == "")
+                        break;
                     e.Value = e.Value.ToString().Substring(4, 2) + "/" + e.Value.ToString().Substring(6, 2) + "/" + e.Value.ToString().Substring(0, 4) + " "
                         + e.Value.ToString().Substring(9, 2) + ":" + e.Value.ToString().Substring(11, 2) + ":" + e.Value.ToString().Substring(13, 2);
                     break;
