@@ -236,6 +236,7 @@ namespace MineNor.Tests
         /// <summary>The user moves the cursor to another row (a click on the first row, or on the second from the first).</summary>
         static void LeaveRow(DataGridView grid)
         {
+            grid.Focus();
             grid.CurrentCell = grid.Rows[grid.CurrentRow.Index == 0 ? 1 : 0].Cells[grid.CurrentCell.ColumnIndex];
             Application.DoEvents();
         }
@@ -598,7 +599,8 @@ namespace MineNor.Tests
             Assert.Equal(2, Column(atrGrid, "atridDataGridViewTextBoxColumn").Count);
             atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
             Click(frm, "buttonMoveDown_Click");
-            Assert.True(Execute(frm, "SaveChanges"), string.Join("|", dialogs) + string.Join("|", errors));
+            // The user clicks another class: the class left is saved with its attributes' order.
+            LeaveRow(Get<DataGridView>(frm, "dataGridViewDocType"));
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable saved = ClassAttributes(id);
             saved.DefaultView.Sort = "orderNumber";
             Assert.Equal(b, saved.DefaultView[0]["Atr_name"]);
