@@ -288,6 +288,20 @@ namespace MineNor.Tests
             Assert.Equal(3, saved[0].Datatype_id);
         }
 
+        [Fact]
+        public void Domains_DataTypeChosenForADomain_SavedWhenLeavingTheRow()
+        {
+            string name = NewDomain("Hue", "7");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
+            Choose(grid, "Datatype_id", "Numeric");
+            LeaveRow(grid);
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
+            Assert.Equal(3, Domain(name)[0].Datatype_id);
+        }
+
         static VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable Domain(string name)
         {
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();

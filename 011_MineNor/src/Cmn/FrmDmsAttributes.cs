@@ -1148,12 +1148,12 @@ namespace MineNor.Cmn
                     return false;
                 }
                 if (dataGridViewDataRowView.Row.HasVersion(DataRowVersion.Original) == true &&
-                    Equals(dataGridViewDataRowView.Row[1, DataRowVersion.Current], dataGridViewDataRowView.Row[1, DataRowVersion.Original]) &&
-                    dataGridViewDataRowView.Row[2, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[2, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[3, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[3, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[4, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[4, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[5, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[5, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[6, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[6, DataRowVersion.Original].ToString())
+                    Equals(dataGridViewDataRowView.Row["Atr_name", DataRowVersion.Current], dataGridViewDataRowView.Row["Atr_name", DataRowVersion.Original]) &&
+                    dataGridViewDataRowView.Row["Atr_hint", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Atr_hint", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["Datatype_id", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Datatype_id", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["Dmn_id", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Dmn_id", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["isActive", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["isActive", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["ts", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["ts", DataRowVersion.Original].ToString())
                 {
                     return false;
                 }

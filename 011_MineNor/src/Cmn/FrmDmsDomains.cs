@@ -1221,8 +1221,8 @@ namespace MineNor.Cmn
                         return false;
                     }
                     if (rv.Row.HasVersion(DataRowVersion.Original) &&
-                        Equals(rv.Row[1, DataRowVersion.Current], rv.Row[1, DataRowVersion.Original]) &&
-                        rv.Row[2, DataRowVersion.Current].ToString() == rv.Row[2, DataRowVersion.Original].ToString())
+                        Equals(rv.Row["Dmn_name", DataRowVersion.Current], rv.Row["Dmn_name", DataRowVersion.Original]) &&
+                        rv.Row["Datatype_id", DataRowVersion.Current].ToString() == rv.Row["Datatype_id", DataRowVersion.Original].ToString())
                     {
                         return false;
                     }                   
