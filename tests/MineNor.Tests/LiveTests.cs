@@ -110,9 +110,11 @@ namespace MineNor.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        /// <summary>The user clicks the button or menu item whose Click handler is named.</summary>
         static void Click(object frm, string handler)
         {
-            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+            object item = Get<object>(frm, handler.Substring(0, handler.Length - "_Click".Length));
+            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick(); else ((Button)item).PerformClick();
         }
 
         T OpenMenu<T>(string handler) where T : Form
@@ -478,7 +480,9 @@ namespace MineNor.Tests
                     }));
                 return true;
             };
-            Execute(OpenClass(cls), "NewDetail");
+            FrmDmsDocTypeAtr frm = OpenClass(cls);
+            Get<DataGridView>(frm, "dataGridViewDocTypeAtr").Focus();
+            Click(frm, "buttonNew_Click");
             Assert.Single(Domain(dmn).Rows);
             Assert.Equal(new List<string> { "A to F" }, Attributes(atr));
         }
@@ -595,13 +599,6 @@ namespace MineNor.Tests
             return frm;
         }
 
-        static bool Execute(Form frm, string command)
-        {
-            Type t = frm.GetType();
-            object c = Enum.Parse(t.GetNestedType("Command", BindingFlags.Public | BindingFlags.NonPublic), command);
-            return (bool)t.GetMethod("ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm, new object[] { (int)c });
-        }
-
         [Fact]
         public void DocumentClass_MoveDownAndSave_SwapsTheAttributeOrder()
         {
@@ -637,8 +634,9 @@ namespace MineNor.Tests
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.Focus();
             atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
-            Assert.True(Execute(frm, "ModifyDetail"));
+            Click(frm, "buttonEdit_Click");
             Assert.Equal("our reference", ClassAttributes(id)[0]["DoctypeAtr_hint"]);
             Assert.Equal("our reference", ((DataRowView)atrGrid.Rows[0].DataBoundItem)["DoctypeAtr_hint"]);
         }
@@ -651,12 +649,14 @@ namespace MineNor.Tests
             int id = NewClass(name, a);
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.Focus();
             atrGrid.Rows[0].Cells[0].Value = true;
-            Execute(frm, "RemoveDetail");
+            Click(frm, "buttonRemove_Click");
             Assert.Empty(ClassAttributes(id).Rows);
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
+            grid.Focus();
             grid.CurrentRow.Cells[0].Value = true;
-            Execute(frm, "RemoveMaster");
+            Click(frm, "buttonRemove_Click");
             Assert.DoesNotContain(name, Column(grid, "doctypename"));
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable left = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
             object o = left;
@@ -888,7 +888,8 @@ namespace MineNor.Tests
                 return added = true;
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
-            Click(frm, "buttonArch_Click");
+            // No control of the screen is wired to its archiving handler: called as the code has it.
+            frm.GetType().GetMethod("buttonArch_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
             object o = arch;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
