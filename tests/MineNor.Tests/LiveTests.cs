@@ -108,9 +108,11 @@ namespace MineNor.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        /// <summary>The user clicks the button or menu item whose Click handler is named.</summary>
         static void Click(object frm, string handler)
         {
-            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+            object item = Get<object>(frm, handler.Substring(0, handler.Length - "_Click".Length));
+            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick(); else ((Button)item).PerformClick();
         }
 
         T OpenMenu<T>(string handler) where T : Form
@@ -183,9 +185,8 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             // The user types the start of the name into the criteria row and leaves the row.
-            ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"] = name.Substring(0, name.Length - 1);
-            frm.GetType().GetMethod("dataGridViewDmn_RowValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, 0) });
-            Application.DoEvents();
+            Type(grid, name.Substring(0, name.Length - 1));
+            LeaveRow(grid);
             NoErrors();
             Assert.False(Get<bool>(frm, "searchIsOn"));
             Assert.Equal(name, ((DataRowView)grid.Rows[0].DataBoundItem)["Dmn_name"]);
@@ -232,11 +233,29 @@ namespace MineNor.Tests
             Assert.Contains("Unknown", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
-        static void LeaveRow(Form frm, string handler, DataGridView grid)
+        /// <summary>The user moves the cursor to another row (a click on the first row, or on the second from the first).</summary>
+        static void LeaveRow(DataGridView grid)
         {
-            // What the grid raises when the user leaves the row (Enter, a click elsewhere).
-            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellCancelEventArgs(1, grid.CurrentRow.Index) });
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[grid.CurrentRow.Index == 0 ? 1 : 0].Cells[grid.CurrentCell.ColumnIndex];
             Application.DoEvents();
+        }
+
+        /// <summary>A mouse click on a button: it takes the focus, then clicks.</summary>
+        static void ClickButton(Form frm, string button)
+        {
+            Button b = Get<Button>(frm, button);
+            b.Focus();
+            b.PerformClick();
+        }
+
+        /// <summary>The user picks the item with the text in the current row's combo-box cell.</summary>
+        static void Choose(DataGridView grid, string column, string text)
+        {
+            grid.CurrentCell = grid.CurrentRow.Cells[column];
+            grid.BeginEdit(false);
+            ComboBox combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(text);
         }
 
         static void Type(DataGridView grid, string text)
@@ -257,16 +276,30 @@ namespace MineNor.Tests
             string name = "Weight" + DateTime.Now.Ticks % 100000000;
             Assert.NotNull(grid.CurrentRow.DataBoundItem);
             Type(grid, name);
-            ((DataRowView)grid.CurrentRow.DataBoundItem)["Datatype_id"] = 3;
-            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            Choose(grid, "Datatype_id", "Numeric");
+            LeaveRow(grid);
             // The one question asked is whether to save; the user answers Yes.
-            Assert.Equal(1, dialogs.Count);
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
             Assert.Contains("Do you wish to Save", dialogs[0]);
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
             object o = saved;
             VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_GetDataByWhere(Program.AppSessionId, 1, "(Dmn_name = '" + name + "')"), ref o);
             Assert.Single(saved.Rows);
             Assert.Equal(3, saved[0].Datatype_id);
+        }
+
+        [Fact]
+        public void Domains_DataTypeChosenForADomain_SavedWhenLeavingTheRow()
+        {
+            string name = NewDomain("Hue", "7");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
+            Choose(grid, "Datatype_id", "Numeric");
+            LeaveRow(grid);
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
+            Assert.Equal(3, Domain(name)[0].Datatype_id);
         }
 
         static VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable Domain(string name)
@@ -278,7 +311,7 @@ namespace MineNor.Tests
         }
 
         /// <summary>Fetch All, tick the domain's Selected box, press Delete (answering Yes).</summary>
-        void DeleteDomain(string name)
+        DataGridView DeleteDomain(string name)
         {
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
@@ -286,14 +319,18 @@ namespace MineNor.Tests
             foreach (DataGridViewRow r in grid.Rows)
                 if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) r.Cells["Selected"].Value = true;
             Click(frm, "buttonRemove_Click");
+            return grid;
         }
 
         [Fact]
         public void Domains_Delete_RemovesAnUnusedDomain()
         {
             string name = NewDomain("Tone", "Dark");
-            DeleteDomain(name);
+            DataGridView grid = DeleteDomain(name);
             Assert.Empty(Domain(name).Rows);
+            Assert.DoesNotContain(name, Column(grid, "Dmn_name"));
+            // The one question asked is the confirmation.
+            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
         }
 
         [Fact]
@@ -313,15 +350,14 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            foreach (DataGridViewRow r in grid.Rows)
-                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) grid.CurrentCell = r.Cells["Dmn_name"];
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
             // Another user renames the domain meanwhile.
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
             other[0].Dmn_name = name + "y";
             object o = "";
             VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_InsertUpdateRecordWithDetails(Program.AppSessionId, 1, ref other, new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnvalDataTable()), ref o);
             Type(grid, name + "x");
-            LeaveRow(frm, "dataGridViewDmn_RowValidating", grid);
+            LeaveRow(grid);
             Assert.Single(Domain(name + "y").Rows);
             Assert.Empty(Domain(name + "x").Rows);
             Assert.Contains(dialogs, d => d.Contains("20010"));
@@ -344,13 +380,13 @@ namespace MineNor.Tests
             return name;
         }
 
-        static List<string> Attributes(string name)
+        static List<string> Attributes(string name, string column = "Atr_hint")
         {
             VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable atr = new VELTEVIKDmsProxy.nordetraCompany.TDmsAtrDataTable();
             object o = atr;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Atr_GetDataByWhere(Program.AppSessionId, 1, "(Atr_name = '" + name + "')"), ref o);
             List<string> hints = new List<string>();
-            foreach (DataRow r in atr.Rows) hints.Add(Convert.ToString(r["Atr_hint"]));
+            foreach (DataRow r in atr.Rows) hints.Add(Convert.ToString(r[column]));
             return hints;
         }
 
@@ -361,23 +397,39 @@ namespace MineNor.Tests
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
             Click(frm, "buttonFetchAll_Click");
-            Click(frm, "buttonNew_Click");
+            // The user clicks the grid's new-row line.
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Atr_name"];
             string name = "Width" + DateTime.Now.Ticks % 100000000;
             Type(grid, name);
-            DataRowView drv = (DataRowView)grid.CurrentRow.DataBoundItem;
-            drv["Datatype_id"] = 3;
-            drv["Dmn_id"] = 1;
-            drv["Atr_hint"] = "in cm";
-            LeaveRow(frm, "dataGridViewAtr_RowValidating", grid);
+            Choose(grid, "Dmn_id", "Undefined");
+            Choose(grid, "Datatype_id", "Numeric");
+            grid.CurrentCell = grid.CurrentRow.Cells["Atr_hint"];
+            Type(grid, "in cm");
+            LeaveRow(grid);
             Assert.Equal(new List<string> { "in cm" }, Attributes(name));
         }
 
+        [Fact]
+        public void Attributes_DomainChosenForAnAttribute_SavedWhenLeavingTheRow()
+        {
+            string dmn = NewDomain("Scale", "High"), name = NewAttribute("Level", 1);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Atr_name"].Value) == name).Cells["Atr_name"];
+            Choose(grid, "Dmn_id", dmn);
+            LeaveRow(grid);
+            // The one question asked is whether to save; the user answers Yes.
+            Assert.True(1 == dialogs.Count && errors.Count == 0, string.Join("\n", dialogs) + string.Join("\n", errors));
+            Assert.Equal(new List<string> { Convert.ToString(Domain(dmn)[0].Dmn_id) }, Attributes(name, "Dmn_id"));
+        }
+
         /// <summary>
-        /// Drives the add dialog a screen opens (once): types the name on its new row, sets the
-        /// columns, leaves the row (it saves) and closes it. Later, not inside the timer, as the
-        /// save asks a question of its own.
+        /// Drives the add dialog a screen opens (once): types the name on its new row, chooses the
+        /// data type, clicks Close (the grid loses the focus: it saves). Later, not inside the timer,
+        /// as the save asks a question of its own.
         /// </summary>
-        Func<Form, bool> AddInDialog<T>(string grid, string handler, string name, Dictionary<string, object> values) where T : Form
+        Func<Form, bool> AddInDialog<T>(string grid, string name, string datatype) where T : Form
         {
             bool done = false;
             return f =>
@@ -388,9 +440,8 @@ namespace MineNor.Tests
                 {
                     DataGridView g = Get<DataGridView>(f, grid);
                     Type(g, name);
-                    foreach (KeyValuePair<string, object> v in values) ((DataRowView)g.CurrentRow.DataBoundItem)[v.Key] = v.Value;
-                    LeaveRow(f, handler, g);
-                    Click(f, "buttonClose_Click");
+                    Choose(g, "Datatype_id", datatype);
+                    ClickButton(f, "buttonClose");
                 }));
                 return true;
             };
@@ -403,7 +454,7 @@ namespace MineNor.Tests
             string cls = "Form" + DateTime.Now.Ticks % 100000000;
             NewClass(cls);
             string dmn = "Grade" + DateTime.Now.Ticks % 100000000, atr = "Mark" + DateTime.Now.Ticks % 100000000;
-            Func<Form, bool> addDomain = AddInDialog<FrmDmsDomains>("dataGridViewDmn", "dataGridViewDmn_RowValidating", dmn, new Dictionary<string, object> { { "Datatype_id", 2 } });
+            Func<Form, bool> addDomain = AddInDialog<FrmDmsDomains>("dataGridViewDmn", dmn, "String");
             List<FrmDmsAttributes> seen = new List<FrmDmsAttributes>();
             OnDialog = f =>
             {
@@ -419,16 +470,17 @@ namespace MineNor.Tests
                         Click(a, "buttonCreateDom_Click");
                         DataGridView g = Get<DataGridView>(a, "dataGridViewAtr");
                         Type(g, atr);
-                        DataRowView row = (DataRowView)g.CurrentRow.DataBoundItem;
-                        row["Datatype_id"] = 2;
-                        row["Dmn_id"] = Domain(dmn)[0].Dmn_id;
-                        row["Atr_hint"] = "A to F";
-                        LeaveRow(a, "dataGridViewAtr_RowValidating", g);
-                        Click(a, "buttonClose_Click");
+                        Choose(g, "Dmn_id", dmn);
+                        Choose(g, "Datatype_id", "String");
+                        g.CurrentCell = g.CurrentRow.Cells["Atr_hint"];
+                        Type(g, "A to F");
+                        ClickButton(a, "buttonClose");
                     }));
                 return true;
             };
-            Execute(OpenClass(cls), "NewDetail");
+            FrmDmsDocTypeAtr frm = OpenClass(cls);
+            Get<DataGridView>(frm, "dataGridViewDocTypeAtr").Focus();
+            Click(frm, "buttonNew_Click");
             Assert.Single(Domain(dmn).Rows);
             Assert.Equal(new List<string> { "A to F" }, Attributes(atr));
         }
@@ -489,10 +541,10 @@ namespace MineNor.Tests
             OnDialog = Wizard(name, name + "b");
             FrmDmsDocTypeAtr frm = OpenClass(name);
             Click(frm, "buttonEdit_Click");
-            Click(frm, "buttonFetchAll_Click");
             Assert.Empty(errors);
+            // Listed once, under its new name.
+            Assert.Single(Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"), n => n.StartsWith(name));
             Assert.Contains(name + "b", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
-            Assert.DoesNotContain(name, Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
         /// <summary>A class with the given attributes (in that order), saved through the web service as the wizard and FrmDmsAttributeMap save them.</summary>
@@ -545,13 +597,6 @@ namespace MineNor.Tests
             return frm;
         }
 
-        static bool Execute(Form frm, string command)
-        {
-            Type t = frm.GetType();
-            object c = Enum.Parse(t.GetNestedType("Command", BindingFlags.Public | BindingFlags.NonPublic), command);
-            return (bool)t.GetMethod("ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm, new object[] { (int)c });
-        }
-
         [Fact]
         public void DocumentClass_MoveDownAndSave_SwapsTheAttributeOrder()
         {
@@ -563,7 +608,8 @@ namespace MineNor.Tests
             Assert.Equal(2, Column(atrGrid, "atridDataGridViewTextBoxColumn").Count);
             atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
             Click(frm, "buttonMoveDown_Click");
-            Assert.True(Execute(frm, "SaveChanges"), string.Join("|", dialogs) + string.Join("|", errors));
+            // The user clicks another class: the class left is saved with its attributes' order.
+            LeaveRow(Get<DataGridView>(frm, "dataGridViewDocType"));
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeAtrDataTable saved = ClassAttributes(id);
             saved.DefaultView.Sort = "orderNumber";
             Assert.Equal(b, saved.DefaultView[0]["Atr_name"]);
@@ -586,8 +632,9 @@ namespace MineNor.Tests
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.Focus();
             atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
-            Assert.True(Execute(frm, "ModifyDetail"));
+            Click(frm, "buttonEdit_Click");
             Assert.Equal("our reference", ClassAttributes(id)[0]["DoctypeAtr_hint"]);
             Assert.Equal("our reference", ((DataRowView)atrGrid.Rows[0].DataBoundItem)["DoctypeAtr_hint"]);
         }
@@ -600,12 +647,14 @@ namespace MineNor.Tests
             int id = NewClass(name, a);
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
+            atrGrid.Focus();
             atrGrid.Rows[0].Cells[0].Value = true;
-            Execute(frm, "RemoveDetail");
+            Click(frm, "buttonRemove_Click");
             Assert.Empty(ClassAttributes(id).Rows);
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
+            grid.Focus();
             grid.CurrentRow.Cells[0].Value = true;
-            Execute(frm, "RemoveMaster");
+            Click(frm, "buttonRemove_Click");
             Assert.DoesNotContain(name, Column(grid, "doctypename"));
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable left = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
             object o = left;
@@ -717,6 +766,24 @@ namespace MineNor.Tests
             Assert.Equal(lintFldr, Convert.ToInt32(((DataRowView)results.Rows[0].DataBoundItem).Row.ItemArray[0]));
         }
 
+        [Fact]
+        public void Search_CompleteDatabaseShowsTheFoundFolderAndItsPath()
+        {
+            string site = "Ward" + DateTime.Now.Ticks % 100000000, folder = "Rolls" + DateTime.Now.Ticks % 100000000;
+            NewFolder(NewFolder(1, site), folder);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            Click(tree, "buttonSearch_Click");
+            FrmDmsSearch frm = main.MdiChildren.OfType<FrmDmsSearch>().First();
+            Get<RadioButton>(frm, "radioButtonName").Checked = true;
+            Get<ComboBox>(frm, "comboBoxMatchTypeName").SelectedItem = "Exactly as";
+            Get<TextBox>(frm, "textBoxName").Text = folder;
+            Click(frm, "buttonSearchNow_Click");
+            DataGridViewRow found = Get<DataGridView>(frm, "dataGridViewResults").Rows[0];
+            Assert.Equal(site + "\\" + folder, found.Cells[4].FormattedValue);
+            Assert.Equal("", found.Cells[5].FormattedValue);
+            NoErrors();
+        }
+
         static int[] AssociatedClasses(int lintFldr)
         {
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable assoc = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeDataTable();
@@ -813,7 +880,8 @@ namespace MineNor.Tests
                 return added = true;
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
-            Click(frm, "buttonArch_Click");
+            // No control of the screen is wired to its archiving handler: called as the code has it.
+            frm.GetType().GetMethod("buttonArch_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
             object o = arch;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
@@ -1015,10 +1083,10 @@ namespace MineNor.Tests
         }
 
         [Fact]
-        public void HelpAbout_ShowsTheCopyright()
+        public void HelpAbout_ShowsTheCopyrightAndTheCompany()
         {
             Click(main, "aboutToolStripMenuItem_Click");
-            Assert.Contains(dialogs, t => t.Contains("Copyright"));
+            Assert.Contains(dialogs, t => t.Contains("Copyright") && t.Contains("Sample Company Inc") && !t.Contains("Mono"));
         }
 
         [Fact]

@@ -131,11 +131,11 @@ namespace MineNor.Cmn
             this.buttonCreateDom = new System.Windows.Forms.Button();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.flowLayoutPanelFooter = new System.Windows.Forms.FlowLayoutPanel();
-            this.dataGridViewAtr = new System.Windows.Forms.DataGridView();
+            this.dataGridViewAtr = new VELTEVIKDataGridView();
             this.Selected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Atr_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Dmn_id = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.Dmn_id = new System.Windows.Forms.DataGridViewComboBoxColumn { CellTemplate = new VELTEVIKDataGridViewComboBoxCell() };
+            this.Datatype_id = new System.Windows.Forms.DataGridViewComboBoxColumn { CellTemplate = new VELTEVIKDataGridViewComboBoxCell() };
             this.Atr_hint = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.isActive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.panelAtr = new System.Windows.Forms.Panel();
@@ -1148,12 +1148,12 @@ namespace MineNor.Cmn
                     return false;
                 }
                 if (dataGridViewDataRowView.Row.HasVersion(DataRowVersion.Original) == true &&
-                    dataGridViewDataRowView.Row[1, DataRowVersion.Current] == dataGridViewDataRowView.Row[1, DataRowVersion.Original] &&
-                    dataGridViewDataRowView.Row[2, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[2, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[3, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[3, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[4, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[4, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[5, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[5, DataRowVersion.Original].ToString() &&
-                    dataGridViewDataRowView.Row[6, DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row[6, DataRowVersion.Original].ToString())
+                    Equals(dataGridViewDataRowView.Row["Atr_name", DataRowVersion.Current], dataGridViewDataRowView.Row["Atr_name", DataRowVersion.Original]) &&
+                    dataGridViewDataRowView.Row["Atr_hint", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Atr_hint", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["Datatype_id", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Datatype_id", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["Dmn_id", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["Dmn_id", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["isActive", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["isActive", DataRowVersion.Original].ToString() &&
+                    dataGridViewDataRowView.Row["ts", DataRowVersion.Current].ToString() == dataGridViewDataRowView.Row["ts", DataRowVersion.Original].ToString())
                 {
                     return false;
                 }
@@ -2596,7 +2596,7 @@ namespace MineNor.Cmn
             {
                 return;
             }
-            if (dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null)
+            if (dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null && dataGridViewAtr.Rows[e.RowIndex].DataBoundItem != null)
             {
                 dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value = true;
             }
@@ -2637,7 +2637,8 @@ namespace MineNor.Cmn
                     return;
                 }
                 MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrRow rowCurrent = (MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsAtrRow)rowView.Row;
-                string dmnName = e.FormattedValue.ToString();
+                // The shown name: Mono hands CellValidating the parsed value (the domain's id).
+                string dmnName = Convert.ToString(dataGridViewAtr[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
                 int dmnId;
                 if (dmnName == "")
                 {
@@ -2945,7 +2946,7 @@ namespace MineNor.Cmn
             }
             if (!(searchIsOn))
             {
-                if ((dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null || dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value.ToString() == string.Empty))
+                if ((dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value == null || dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value.ToString() == string.Empty) && dataGridViewAtr.Rows[e.RowIndex].DataBoundItem != null)
                 {
                     dataGridViewAtr.Rows[e.RowIndex].Cells["isActive"].Value = true;
                     dataGridViewAtr.CurrentRow.Cells["isActive"].ReadOnly = true;
