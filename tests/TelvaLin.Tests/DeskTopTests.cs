@@ -53,7 +53,34 @@ namespace TelvaLin.Tests
 
         CcPhysicalFile Tile(CcGroup lgrp, int i = 0) { return (CcPhysicalFile)lgrp.epanGOuter.Controls[i]; }
 
+        CcPhysicalFile TileOf(string lstrName)
+        {
+            return mfrm.epanDeskTop.Controls.Cast<CcGroup>().SelectMany(g => g.epanGOuter.Controls.Cast<CcPhysicalFile>()).First(p => p.mstrNmPath.EndsWith("\\" + lstrName));
+        }
+
         string[] Listed() { return mfrm.elvContents.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
+
+        // The list entry dragged onto the desktop, as elvContents_ItemDrag hands it to the panel's drop.
+        void Drop(string lstrName)
+        {
+            string lstrTag = mfrm.elvContents.Items.Cast<ListViewItem>().First(i => i.Text == lstrName).Tag.ToString();
+            Call(mfrm.epanDeskTop, "OnDragDrop", new DragEventArgs(new DataObject(new string[] { lstrTag }), 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
+        }
+
+        // A tile's button or menu item, clicked; a message box it shows is answered with its button.
+        static void Click(CcPhysicalFile lpf, string lstrField)
+        {
+            object lctl = lpf.GetType().GetField(lstrField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lpf);
+            Timer ltmr = new Timer { Interval = 200 };
+            ltmr.Tick += delegate
+            {
+                foreach (Form lfrm in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    lfrm.Controls.OfType<Button>().First().PerformClick();
+            };
+            ltmr.Start();
+            if (lctl is Button) ((Button)lctl).PerformClick(); else ((MenuItem)lctl).PerformClick();
+            ltmr.Dispose();
+        }
 
         [Fact]
         public void Browse_ListsTheFolderFiles()
@@ -103,6 +130,23 @@ namespace TelvaLin.Tests
             Assert.Equal(2, Pages(Path.Combine(mstrRoot, "a_Page_2 to 3.pdf")));
             Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_1 to 1.pdf")));
             Assert.Equal(new[] { "b.pdf", "a_Page_2 to 3.pdf", "a_Page_1 to 1.pdf" }, Listed());
+        }
+
+        [Fact]
+        public void Pieces_AreOneWithTheirListEntries()
+        {
+            Drop("a.pdf");
+            CcPhysicalFile lpf = TileOf("a.pdf");
+            Click(lpf, "ebtnNext"); Click(lpf, "ebtnNext"); Click(lpf, "emitmTear");
+            Drop("a_Page_3 of 3.pdf");
+            Assert.Single(mfrm.epanDeskTop.Controls);
+            // a split piece whose file has gone is torn: its entry leaves the list
+            Drop("b.pdf");
+            lpf = TileOf("b.pdf");
+            Click(lpf, "ebtnNext"); Click(lpf, "emitmSplit");
+            File.Delete(Path.Combine(mstrRoot, "b_Page_2 to 2.pdf"));
+            Click(TileOf("b_Page_2 to 2.pdf"), "emitmTear");
+            Assert.DoesNotContain("b_Page_2 to 2.pdf", Listed());
         }
 
         [Fact]

@@ -283,21 +283,22 @@ namespace velneDor
 		/// </summary>
 		private void etvFolders_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			string lstrDirNmPath=e.Node.Tag.ToString();
+			// The node's tag ends with a separator; the folder's path, like CcPhysicalFile's, does not.
+			string lstrDirNmPath=e.Node.Tag.ToString().TrimEnd('\\');
 			Cursor=Cursors.WaitCursor;
 			elvContents.Items.Clear();
 			eimlContents.Images.Clear();
 			while(epanDeskTop.Controls.Count>0){epanDeskTop.Controls[0].Dispose();}
 			try
 			{
-				string[] lstrFiles=Directory.GetFiles(lstrDirNmPath);
+				string[] lstrFiles=Directory.GetFiles(e.Node.Tag.ToString());
 				Array.Sort(lstrFiles);
 				foreach(string lstrFile in lstrFiles)
 				{
 					string lstrName=Path.GetFileName(lstrFile);
 					ListViewItem lvitm=elvContents.Items.Add(lstrName);
-					lvitm.Tag=lstrDirNmPath+lstrName;
-					lvitm.ImageIndex=FillImages(lstrDirNmPath+lstrName);
+					lvitm.Tag=lstrDirNmPath+"\\"+lstrName;
+					lvitm.ImageIndex=FillImages(lvitm.Tag.ToString());
 				}
 				DataRow[] ldrGrps=mdtGrp.Select(String.Format("DirectoryNmPath = '{0}'",lstrDirNmPath.Replace("'","''")),"Order");
 				foreach(DataRow drw in ldrGrps)
@@ -358,7 +359,7 @@ namespace velneDor
 			Point lpt=epanDeskTop.PointToClient(new Point(e.X,e.Y));
 			if(e.Data.GetDataPresent(typeof(string[])))
 			{
-				string lstrDirNmPath=etvFolders.SelectedNode.Tag.ToString();
+				string lstrDirNmPath=etvFolders.SelectedNode.Tag.ToString().TrimEnd('\\');
 				foreach(string lstrFile in (string[])e.Data.GetData(typeof(string[])))
 				{
 					string lstrGrpId=null;
