@@ -233,11 +233,20 @@ namespace MineNor.Tests
             Assert.Contains("Unknown", Column(Get<DataGridView>(frm, "dataGridViewDocType"), "doctypename"));
         }
 
-        /// <summary>The user moves the cursor to another row (a click on the first row, or on the second from the first).</summary>
+        /// <summary>The user moves the cursor to another row (a click on the row above, or on the second from the first).</summary>
         static void LeaveRow(DataGridView grid)
         {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[grid.CurrentRow.Index == 0 ? 1 : 0].Cells[grid.CurrentCell.ColumnIndex];
+            ClickCell(grid, grid.CurrentRow.Index == 0 ? 1 : grid.CurrentRow.Index - 1, grid.Columns[grid.CurrentCell.ColumnIndex].Name);
+        }
+
+        /// <summary>A mouse click on the cell's display rectangle, as the window system hands it to the grid (button down, button up).</summary>
+        static void ClickCell(DataGridView grid, int row, string column)
+        {
+            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int msg in new[] { 0x201, 0x202 })
+                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
             Application.DoEvents();
         }
 
@@ -252,17 +261,17 @@ namespace MineNor.Tests
         /// <summary>The user picks the item with the text in the current row's combo-box cell.</summary>
         static void Choose(DataGridView grid, string column, string text)
         {
-            grid.CurrentCell = grid.CurrentRow.Cells[column];
-            grid.BeginEdit(false);
+            ClickCell(grid, grid.CurrentRow.Index, column);
+            if (!grid.IsCurrentCellInEditMode) grid.BeginEdit(false);
             ComboBox combo = (ComboBox)grid.EditingControl;
             combo.SelectedIndex = combo.FindStringExact(text);
         }
 
+        /// <summary>The user types into the current cell (its edit goes on).</summary>
         static void Type(DataGridView grid, string text)
         {
-            grid.BeginEdit(false);
+            if (!grid.IsCurrentCellInEditMode) grid.BeginEdit(false);
             grid.EditingControl.Text = text;
-            grid.EndEdit();
         }
 
         [Fact]
@@ -289,13 +298,51 @@ namespace MineNor.Tests
         }
 
         [Fact]
+        public void Domains_FirstOfACompanyWithTwoValues_SavedWhenLeavingTheRow()
+        {
+            int comId = NewCompanyOpened();
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn"), values = Get<DataGridView>(frm, "dataGridViewDmnval");
+            Click(frm, "buttonFetchAll_Click");
+            Click(frm, "buttonNew_Click");
+            Type(grid, "Colour");
+            Choose(grid, "Datatype_id", "String");
+            // Each value is typed on the values grid's new-row line; a click on the domains' new-row line leaves the domain.
+            ClickCell(values, values.NewRowIndex, "valGeneric");
+            Type(values, "Red");
+            ClickCell(values, values.NewRowIndex, "valGeneric");
+            Type(values, "Blue");
+            ClickCell(grid, grid.NewRowIndex, "Dmn_name");
+            Assert.Empty(errors);
+            Assert.Equal(1, Count(comId, "TCmnDmn", "Dmn_name", "Colour"));
+            Assert.Equal(1, Count(comId, "TCmnDmnval", "valGeneric", "Red"));
+            Assert.Equal(1, Count(comId, "TCmnDmnval", "valGeneric", "Blue"));
+        }
+
+        [Fact]
+        public void Domains_SearchWithNoMatch_LeavesTheGridUsable()
+        {
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            ClickCell(grid, 0, "Dmn_name");
+            Type(grid, "Zzq" + DateTime.Now.Ticks);
+            ClickCell(grid, 1, "Dmn_name");
+            Assert.Contains(dialogs, d => d.Contains("20001"));
+            // The next click is on the new-row line, where the user types.
+            ClickCell(grid, grid.NewRowIndex, "Dmn_name");
+            Type(grid, "Foo");
+            Assert.Empty(errors);
+            Assert.Equal("Foo", grid.EditingControl.Text);
+        }
+
+        [Fact]
         public void Domains_DataTypeChosenForADomain_SavedWhenLeavingTheRow()
         {
             string name = NewDomain("Hue", "7");
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
             Choose(grid, "Datatype_id", "Numeric");
             LeaveRow(grid);
             Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
@@ -350,7 +397,7 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Cells["Dmn_name"];
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
             // Another user renames the domain meanwhile.
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
             other[0].Dmn_name = name + "y";
@@ -390,23 +437,33 @@ namespace MineNor.Tests
             return hints;
         }
 
-        [Fact]
-        public void Attributes_AddAfterFetchAll_SavedWhenLeavingTheRow()
+        /// <summary>A new company's database, opened as the session's company.</summary>
+        int NewCompanyOpened()
         {
-            NewAttribute("Height", 1);
+            string lstrDb;
+            int comId = NewCompany(out lstrDb);
+            object o = "";
+            VELTEVIKCommunicator.GetResult(null, Program.proxySecurity.ValidateCompanyAccess(Program.AppSessionId, lstrDb), ref o);
+            return Program.loginComId = comId;
+        }
+
+        [Fact]
+        public void Attributes_FirstOfACompany_SavedWhenLeavingTheRow()
+        {
+            int comId = NewCompanyOpened();
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
             Click(frm, "buttonFetchAll_Click");
-            // The user clicks the grid's new-row line.
-            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Atr_name"];
-            string name = "Width" + DateTime.Now.Ticks % 100000000;
-            Type(grid, name);
+            // The user clicks the empty grid's new-row line, fills the row, and clicks the new-row line below it.
+            ClickCell(grid, grid.NewRowIndex, "Atr_name");
+            Type(grid, "Tone");
             Choose(grid, "Dmn_id", "Undefined");
             Choose(grid, "Datatype_id", "Numeric");
-            grid.CurrentCell = grid.CurrentRow.Cells["Atr_hint"];
+            ClickCell(grid, 0, "Atr_hint");
             Type(grid, "in cm");
-            LeaveRow(grid);
-            Assert.Equal(new List<string> { "in cm" }, Attributes(name));
+            ClickCell(grid, grid.NewRowIndex, "Atr_name");
+            NoErrors();
+            Assert.Equal(1, Count(comId, "TDmsAtr", "Atr_hint", "in cm"));
         }
 
         [Fact]
@@ -416,7 +473,7 @@ namespace MineNor.Tests
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
             Click(frm, "buttonFetchAll_Click");
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Atr_name"].Value) == name).Cells["Atr_name"];
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Atr_name"].Value) == name).Index, "Atr_name");
             Choose(grid, "Dmn_id", dmn);
             LeaveRow(grid);
             // The one question asked is whether to save; the user answers Yes.
@@ -472,7 +529,7 @@ namespace MineNor.Tests
                         Type(g, atr);
                         Choose(g, "Dmn_id", dmn);
                         Choose(g, "Datatype_id", "String");
-                        g.CurrentCell = g.CurrentRow.Cells["Atr_hint"];
+                        ClickCell(g, g.CurrentRow.Index, "Atr_hint");
                         Type(g, "A to F");
                         ClickButton(a, "buttonClose");
                     }));
@@ -592,7 +649,7 @@ namespace MineNor.Tests
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
             Click(frm, "buttonFetchAll_Click");
             foreach (DataGridViewRow r in grid.Rows)
-                if (!r.IsNewRow && Convert.ToString(r.Cells["doctypename"].Value) == name) grid.CurrentCell = r.Cells["doctypename"];
+                if (!r.IsNewRow && Convert.ToString(r.Cells["doctypename"].Value) == name) ClickCell(grid, r.Index, "doctypename");
             Application.DoEvents();
             return frm;
         }
@@ -606,7 +663,7 @@ namespace MineNor.Tests
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
             Assert.Equal(2, Column(atrGrid, "atridDataGridViewTextBoxColumn").Count);
-            atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
+            ClickCell(atrGrid, atrGrid.Rows[0].Index, "atridDataGridViewTextBoxColumn");
             Click(frm, "buttonMoveDown_Click");
             // The user clicks another class: the class left is saved with its attributes' order.
             LeaveRow(Get<DataGridView>(frm, "dataGridViewDocType"));
@@ -633,7 +690,7 @@ namespace MineNor.Tests
             FrmDmsDocTypeAtr frm = OpenClass(name);
             DataGridView atrGrid = Get<DataGridView>(frm, "dataGridViewDocTypeAtr");
             atrGrid.Focus();
-            atrGrid.CurrentCell = atrGrid.Rows[0].Cells["atridDataGridViewTextBoxColumn"];
+            ClickCell(atrGrid, atrGrid.Rows[0].Index, "atridDataGridViewTextBoxColumn");
             Click(frm, "buttonEdit_Click");
             Assert.Equal("our reference", ClassAttributes(id)[0]["DoctypeAtr_hint"]);
             Assert.Equal("our reference", ((DataRowView)atrGrid.Rows[0].DataBoundItem)["DoctypeAtr_hint"]);

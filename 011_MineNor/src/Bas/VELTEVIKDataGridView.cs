@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MineNor.Bas
@@ -14,7 +17,18 @@ namespace MineNor.Bas
     public class VELTEVIKDataGridView : DataGridView
     {
         static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
-        bool validating;
+        bool validating, clicking, moving, adding;
+        /// <summary>The row added as the cursor came onto the new-row line, and its values then.</summary>
+        object added;
+        object[] addedValues;
+        CurrencyManager listened;
+
+        /// <summary>Commits the cell's edit; false when it was refused.</summary>
+        bool EndChangedEdit()
+        {
+            // Mono's editing controls never mark the cell dirty: an edit is what differs from the cell's value.
+            return !IsCurrentCellInEditMode || Convert.ToString(CurrentCell.EditedFormattedValue) == Convert.ToString(CurrentCell.FormattedValue) || EndEdit();
+        }
 
         bool ValidateRow(int rowIndex)
         {
@@ -22,8 +36,7 @@ namespace MineNor.Bas
             {
                 return true;
             }
-            // Mono's editing controls never mark the cell dirty: an edit is what differs from the cell's value.
-            if (IsCurrentCellInEditMode && Convert.ToString(CurrentCell.EditedFormattedValue) != Convert.ToString(CurrentCell.FormattedValue) && !EndEdit())
+            if (!EndChangedEdit())
             {
                 return false;
             }
@@ -48,26 +61,159 @@ namespace MineNor.Bas
         /// <summary>On Mono, raises RowValidating for the current row; false when it was cancelled.</summary>
         public bool ValidateCurrentRow()
         {
-            return ValidateRow(CurrentCellAddress.Y);
+            return LeaveRow(-1);
         }
 
-        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        /// <summary>Whether the move is the user's (a key, or CurrentCell set by the form's code), not one of Mono's own.</summary>
+        static bool FromUser()
         {
-            // Mono also moves the cursor itself: off the rows (-1) as it rebinds or drops rows, and to
-            // the binding's new position after the form moved it. Only the cursor's own moves leave a row.
-            CurrencyManager binding = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
-            int row = CurrentCellAddress.Y;
-            bool moved = onMono && rowIndex >= 0 && row >= 0 && row < Rows.Count && row != rowIndex && (binding == null || binding.Position != rowIndex);
-            if (moved)
+            foreach (StackFrame frame in new StackTrace().GetFrames().Skip(2))
             {
-                // A cancel keeps the row; a handler that binds other rows (a search, a save) puts the cursor itself.
-                object left = Rows[row].DataBoundItem;
-                if (!ValidateRow(row) || rowIndex >= Rows.Count || CurrentRow == null || CurrentRow.DataBoundItem != left)
+                string name = frame.GetMethod().Name;
+                if (name != "MoveCurrentCell")
+                {
+                    return name == "set_CurrentCell" || name.StartsWith("Process") && name.EndsWith("Key");
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The cursor leaves its row for the target row (-1: the focus leaves the grid): the row is
+        /// validated; false when that was refused, or the handlers bound other rows (a search, a save)
+        /// and put the cursor themselves. A row added on the new-row line and left untouched is
+        /// dropped, as Windows drops its new row; the new-row line below it is that row.
+        /// </summary>
+        bool LeaveRow(int target)
+        {
+            int row = CurrentCellAddress.Y;
+            if (!onMono || validating || row < 0 || row >= Rows.Count || row == target || Rows[row].IsNewRow)
+            {
+                return true;
+            }
+            if (!EndChangedEdit())
+            {
+                return false;
+            }
+            object left = Rows[row].DataBoundItem;
+            if (left != null && left == added && Untouched())
+            {
+                if (target > row)
+                {
+                    return false;
+                }
+                added = null;
+                ((CurrencyManager)BindingContext[DataSource, DataMember]).CancelCurrentEdit();
+                return true;
+            }
+            return ValidateRow(row) && (target < 0 || target < Rows.Count && CurrentRow != null && CurrentRow.DataBoundItem == left);
+        }
+
+        bool Untouched()
+        {
+            object[] values = ((DataRowView)added).Row.ItemArray;
+            for (int i = 0; i < values.Length; i++)
+            {
+                if (!Equals(values[i], addedValues[i]))
                 {
                     return false;
                 }
             }
-            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            return true;
+        }
+
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            // Heard after the grid itself, which has just listened to its list again.
+            if (listened != null)
+            {
+                listened.ListChanged -= OnListChanged;
+            }
+            listened = onMono && DataSource != null ? BindingContext[DataSource, DataMember] as CurrencyManager : null;
+            if (listened != null)
+            {
+                listened.ListChanged += OnListChanged;
+            }
+            base.OnDataBindingComplete(e);
+        }
+
+        void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            // Mono's list also tells of a new item as its edit is ended, and the grid gives it a second row, bound to nothing.
+            int last = Rows.Count - (NewRowIndex < 0 ? 1 : 2);
+            if (e.ListChangedType == ListChangedType.ItemAdded && last >= 0 && Rows[last].DataBoundItem == null)
+            {
+                Rows.RemoveAt(last);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // Mono moves the cursor for a click without leaving the row first.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.Cell && !LeaveRow(hit.RowIndex))
+            {
+                return;
+            }
+            clicking = true;
+            try
+            {
+                base.OnMouseDown(e);
+            }
+            finally
+            {
+                clicking = false;
+            }
+        }
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            // Mono also moves the cursor itself (as it binds, adds or drops rows, ends or cancels an
+            // edit): only the user's moves leave a row, and only they add a row on the new-row line.
+            if (adding)
+            {
+                // The list tells its new item's position before the grid has its row: the cursor is put there below.
+                return false;
+            }
+            bool user = onMono && !moving && rowIndex >= 0 && (clicking ? throughMouseClick : FromUser());
+            if (!user)
+            {
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            moving = true;
+            try
+            {
+                if (!clicking && !LeaveRow(rowIndex))
+                {
+                    return false;
+                }
+                // Mono's own new row loses the row and the edits made in it: the new-row line takes a new item of the list, as on Windows.
+                CurrencyManager binding = DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+                bool add = binding != null && rowIndex == NewRowIndex && Rows[rowIndex].DataBoundItem == null;
+                if (add)
+                {
+                    adding = true;
+                    try
+                    {
+                        binding.AddNew();
+                    }
+                    finally
+                    {
+                        adding = false;
+                    }
+                }
+                bool moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                if (add && Rows[rowIndex].DataBoundItem is DataRowView)
+                {
+                    added = Rows[rowIndex].DataBoundItem;
+                    addedValues = ((DataRowView)added).Row.ItemArray;
+                }
+                return moved;
+            }
+            finally
+            {
+                moving = false;
+            }
         }
 
         protected override void OnValidating(CancelEventArgs e)
@@ -77,7 +223,7 @@ namespace MineNor.Bas
             Control to = FindForm() == null ? null : FindForm().ActiveControl;
             if (to != null && to != this && !Contains(to))
             {
-                e.Cancel = !ValidateRow(CurrentCellAddress.Y);
+                e.Cancel = !LeaveRow(-1);
             }
             base.OnValidating(e);
         }
