@@ -1099,5 +1099,17 @@ namespace MineNor.Tests
             NoErrors();
             Assert.Equal("Complete Database", root.Text);
         }
+
+        [Fact]
+        public void TreeView_QuickFindListsTheMatchingFolderWithItsPath()
+        {
+            string site = "Quay" + DateTime.Now.Ticks % 100000000, folder = "Bills" + DateTime.Now.Ticks % 100000000;
+            NewFolder(NewFolder(1, site), folder);
+            FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            frm.textBoxQuickFind.Text = folder.Substring(0, folder.Length - 1);
+            Click(frm, "buttonQuickFind_Click");
+            NoErrors();
+            Assert.Equal(new List<string> { "\\" + site + "\\" + folder }, Column(frm.dataGridViewChildren, "Fullpath"));
+        }
     }
 }

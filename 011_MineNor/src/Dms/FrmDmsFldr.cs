@@ -79,7 +79,7 @@ namespace MineNor.Dms
         internal void QuickFind(string folderName)
         {
             XmlNode nodeRet = Program.proxyDms.Fldr_QuickFind(Program.AppSessionId, currentComId, usrId, folderName, 0);
-            object oTableData = new DataTable();
+            object oTableData = new DataTable("Table");
             VELTEVIKCommunicator.GetResult(this, nodeRet, ref oTableData);
             dataGridViewChildren.DataSource = oTableData;
         }
