@@ -857,9 +857,9 @@ namespace MineNor.Tests
         }
 
         [Fact]
-        public void DocumentClass_ArchivingRuleAddedThroughTheExpressionBuilder()
+        public void DocumentClass_WizardArchivingStepAddsARuleThroughTheExpressionBuilder()
         {
-            string a = NewAttribute("Expiry", 1);
+            string a = NewAttribute("Due", 1);
             string name = "Lease" + DateTime.Now.Ticks % 100000000;
             int id = NewClass(name, a);
             bool added = false;
@@ -868,24 +868,27 @@ namespace MineNor.Tests
                 FrmDmsDocTypeArchExpr expr = Application.OpenForms.Cast<Form>().OfType<FrmDmsDocTypeArchExpr>().FirstOrDefault(x => x.Visible);
                 if (expr != null)
                 {
-                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddYears($" + a + ", 7) ";
+                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddDays($" + a + ", 30) ";
                     Get<Button>(expr, "buttonOk").PerformClick();
                     return true;
                 }
-                // The rules list: Add (after this tick: Mono's timer does not tick inside its own handler), then close.
-                FrmDmsDocTypeArch rules = f as FrmDmsDocTypeArch;
-                if (rules == null) return false;
+                // Step 1: tick Archiving rules, Next; the naming step: Finish.
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                if (wizard != null && wizard.buttonFinish.Visible) wizard.buttonFinish.PerformClick();
+                else if (wizard != null) { wizard.checkBoxArch.Checked = true; wizard.buttonNext.PerformClick(); }
+                // The rules step: Add (after this tick: Mono's timer does not tick inside its own handler), then close.
+                FrmDmsDocTypeArchive rules = f as FrmDmsDocTypeArchive;
+                if (rules == null) return wizard != null;
                 if (!added) rules.BeginInvoke((Action)rules.buttonAdd.PerformClick);
                 else if (rules.listBoxArch.Items.Count > 0) rules.Close();
                 return added = true;
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
-            // No control of the screen is wired to its archiving handler: called as the code has it.
-            frm.GetType().GetMethod("buttonArch_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Click(frm, "buttonEdit_Click");
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
             object o = arch;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
-            Assert.Equal(new[] { "AddYears($" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
+            Assert.Equal(new[] { "AddDays($" + a + ", 30)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
         }
 
         static int secondComId;

@@ -13,7 +13,8 @@ namespace MineNor.Dms
 {
     /// <summary>
     /// The document class wizard. AddNew/Modify: name, active, archiving; Next saves and closes
-    /// with Yes (the caller then attaches attributes). ModifyForNaming: the naming expression;
+    /// with Yes (the caller then attaches attributes), with OK when archiving is ticked (the caller
+    /// then opens the archiving rules). ModifyForNaming: the naming expression;
     /// Back closes with Yes, Next (archiving rules) with OK, Finish with No. Every step but Cancel
     /// saves the class (Doctype_InsertUpdateRecord) and returns DocumentTypeId and IsArch.
     /// </summary>
@@ -181,7 +182,7 @@ namespace MineNor.Dms
 
         private void buttonNext_Click(object sender, EventArgs e)
         {
-            CloseWith(purposeForCalling == PurposeForCalling.ModifyForNaming ? DialogResult.OK : DialogResult.Yes);
+            CloseWith(purposeForCalling == PurposeForCalling.ModifyForNaming || checkBoxArch.Checked ? DialogResult.OK : DialogResult.Yes);
         }
 
         private void buttonFinish_Click(object sender, EventArgs e) { CloseWith(DialogResult.No); }
