@@ -1114,5 +1114,15 @@ namespace MineNor.Tests
             NoErrors();
             Assert.Equal(new List<string> { "\\" + site + "\\" + folder }, Column(frm.dataGridViewChildren, "Fullpath"));
         }
+
+        [Fact]
+        public void GridView_OpensFromTheMenuOnTheRootsChildren()
+        {
+            string site = "Dock" + DateTime.Now.Ticks % 100000000;
+            NewFolder(1, site);
+            FrmDmsFldrGrid frm = OpenMenu<FrmDmsFldrGrid>("organiseitGridViewToolStripMenuItem_Click");
+            NoErrors();
+            Assert.Contains(site, Column(frm.dataGridViewChildren, "Folder_Name"));
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace MineNor.App
             this.documentTypesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemView = new System.Windows.Forms.ToolStripMenuItem();
             this.menuitemExploreOrganiseit = new System.Windows.Forms.ToolStripMenuItem();
+            this.organiseitGridViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripWindow = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -136,7 +137,8 @@ namespace MineNor.App
             // toolStripMenuItemView
             // 
             this.toolStripMenuItemView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuitemExploreOrganiseit});
+            this.menuitemExploreOrganiseit,
+            this.organiseitGridViewToolStripMenuItem});
             this.toolStripMenuItemView.Name = "toolStripMenuItemView";
             this.toolStripMenuItemView.Size = new System.Drawing.Size(41, 20);
             this.toolStripMenuItemView.Text = "View";
@@ -148,6 +150,13 @@ namespace MineNor.App
             this.menuitemExploreOrganiseit.Size = new System.Drawing.Size(132, 22);
             this.menuitemExploreOrganiseit.Text = "&Tree View";
             this.menuitemExploreOrganiseit.Click += new System.EventHandler(this.menuitemExploreOrganiseit_Click);
+            // 
+            // organiseitGridViewToolStripMenuItem
+            // 
+            this.organiseitGridViewToolStripMenuItem.Name = "organiseitGridViewToolStripMenuItem";
+            this.organiseitGridViewToolStripMenuItem.Size = new System.Drawing.Size(132, 22);
+            this.organiseitGridViewToolStripMenuItem.Text = "&Grid View";
+            this.organiseitGridViewToolStripMenuItem.Click += new System.EventHandler(this.organiseitGridViewToolStripMenuItem_Click);
             // 
             // toolStripWindow
             // 
@@ -310,6 +319,7 @@ namespace MineNor.App
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemView;
         private System.Windows.Forms.ToolStripMenuItem menuitemExploreOrganiseit;
+        private System.Windows.Forms.ToolStripMenuItem organiseitGridViewToolStripMenuItem;
 
     }
 }
