@@ -1109,6 +1109,8 @@ namespace MineNor.Tests
             string site = "Quay" + DateTime.Now.Ticks % 100000000, folder = "Bills" + DateTime.Now.Ticks % 100000000;
             NewFolder(NewFolder(1, site), folder);
             FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            // The box is in sight (Mono gives an empty one no width), and the user types into it.
+            Assert.NotEqual(0, frm.textBoxQuickFind.Width);
             frm.textBoxQuickFind.Text = folder.Substring(0, folder.Length - 1);
             Click(frm, "buttonQuickFind_Click");
             NoErrors();

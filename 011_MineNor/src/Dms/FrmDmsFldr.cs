@@ -231,6 +231,8 @@ namespace MineNor.Dms
             this.buttonDisassociate.Name = "buttonDisassociate";
             this.buttonDisassociate.Click += new EventHandler(this.buttonDisassociate_Click);
             this.textBoxQuickFind.Name = "textBoxQuickFind";
+            // Mono sizes an empty ToolStripTextBox to its text (nothing): Windows' width keeps the box in sight.
+            this.textBoxQuickFind.TextBox.MinimumSize = new Size(100, 0);
             this.buttonQuickFind.Name = "buttonQuickFind";
             this.buttonQuickFind.Click += new EventHandler(this.buttonQuickFind_Click);
             this.toolStripFldr.Items.AddRange(new ToolStripItem[] { this.buttonSearch, this.buttonAssociate, this.buttonDisassociate, new ToolStripSeparator(), this.textBoxQuickFind, this.buttonQuickFind });
