@@ -914,9 +914,9 @@ namespace MineNor.Tests
         }
 
         [Fact]
-        public void DocumentClass_ArchivingRuleAddedThroughTheExpressionBuilder()
+        public void DocumentClass_WizardArchivingStepAddsARuleThroughTheExpressionBuilder()
         {
-            string a = NewAttribute("Expiry", 1);
+            string a = NewAttribute("Due", 1);
             string name = "Lease" + DateTime.Now.Ticks % 100000000;
             int id = NewClass(name, a);
             bool added = false;
@@ -925,24 +925,27 @@ namespace MineNor.Tests
                 FrmDmsDocTypeArchExpr expr = Application.OpenForms.Cast<Form>().OfType<FrmDmsDocTypeArchExpr>().FirstOrDefault(x => x.Visible);
                 if (expr != null)
                 {
-                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddYears($" + a + ", 7) ";
+                    Get<JalriTec.ExprBldr>(expr, "textBoxArchExpr").Expr = " AddDays($" + a + ", 30) ";
                     Get<Button>(expr, "buttonOk").PerformClick();
                     return true;
                 }
-                // The rules list: Add (after this tick: Mono's timer does not tick inside its own handler), then close.
-                FrmDmsDocTypeArch rules = f as FrmDmsDocTypeArch;
-                if (rules == null) return false;
+                // Step 1: tick Archiving rules, Next; the naming step: Finish.
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                if (wizard != null && wizard.buttonFinish.Visible) wizard.buttonFinish.PerformClick();
+                else if (wizard != null) { wizard.checkBoxArch.Checked = true; wizard.buttonNext.PerformClick(); }
+                // The rules step: Add (after this tick: Mono's timer does not tick inside its own handler), then close.
+                FrmDmsDocTypeArchive rules = f as FrmDmsDocTypeArchive;
+                if (rules == null) return wizard != null;
                 if (!added) rules.BeginInvoke((Action)rules.buttonAdd.PerformClick);
                 else if (rules.listBoxArch.Items.Count > 0) rules.Close();
                 return added = true;
             };
             FrmDmsDocTypeAtr frm = OpenClass(name);
-            // No control of the screen is wired to its archiving handler: called as the code has it.
-            frm.GetType().GetMethod("buttonArch_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Click(frm, "buttonEdit_Click");
             VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable arch = new VELTEVIKDmsProxy.nordetraCompany.TDmsDoctypeArchDataTable();
             object o = arch;
             VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Doctype_GetDoctypeArch(Program.AppSessionId, 1, id), ref o);
-            Assert.Equal(new[] { "AddYears($" + a + ", 7)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
+            Assert.Equal(new[] { "AddDays($" + a + ", 30)" }, arch.Rows.Cast<DataRow>().Select(r => r["SQLQuery"].ToString()).ToArray());
         }
 
         static int secondComId;
@@ -1155,6 +1158,30 @@ namespace MineNor.Tests
             Application.DoEvents();
             NoErrors();
             Assert.Equal("Complete Database", root.Text);
+        }
+
+        [Fact]
+        public void TreeView_QuickFindListsTheMatchingFolderWithItsPath()
+        {
+            string site = "Quay" + DateTime.Now.Ticks % 100000000, folder = "Bills" + DateTime.Now.Ticks % 100000000;
+            NewFolder(NewFolder(1, site), folder);
+            FrmDmsFldr frm = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            // The box is in sight (Mono gives an empty one no width), and the user types into it.
+            Assert.NotEqual(0, frm.textBoxQuickFind.Width);
+            frm.textBoxQuickFind.Text = folder.Substring(0, folder.Length - 1);
+            Click(frm, "buttonQuickFind_Click");
+            NoErrors();
+            Assert.Equal(new List<string> { "\\" + site + "\\" + folder }, Column(frm.dataGridViewChildren, "Fullpath"));
+        }
+
+        [Fact]
+        public void GridView_OpensFromTheMenuOnTheRootsChildren()
+        {
+            string site = "Dock" + DateTime.Now.Ticks % 100000000;
+            NewFolder(1, site);
+            FrmDmsFldrGrid frm = OpenMenu<FrmDmsFldrGrid>("organiseitGridViewToolStripMenuItem_Click");
+            NoErrors();
+            Assert.Contains(site, Column(frm.dataGridViewChildren, "Folder_Name"));
         }
     }
 }
