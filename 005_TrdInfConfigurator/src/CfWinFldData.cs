@@ -554,6 +554,9 @@ namespace TrdInfConfigurator
 			{
 				if (e.Button == this.etbbtnWinFldAdd)
 				{
+					// Mono's grid never selects rows added to a table that was empty when it was bound, so an
+					// empty table is unbound while the dialog adds to it and bound again after.
+					if (this.mdtWinFld.DefaultView.Count == 0) { this.edgWinFld.SetDataBinding(null, null); }
 					// The new row carries the application id and the active flag before the edit
 					// dialog receives it by reference.
 					this.mdrWinFld = this.mdtWinFld.NewRow();
@@ -562,6 +565,7 @@ namespace TrdInfConfigurator
 					CfWinFldDataM mapFldDM = new CfWinFldDataM(ref this.mdrTrdApp, ref this.mdtWinFld, ref this.mdrWinFld, this.mstrAppSessId, this.mstrCon);
 					DialogResult drRet = mapFldDM.ShowDialog(this);
 					mapFldDM.Dispose();
+					if (this.edgWinFld.DataSource == null) { this.edgWinFld.SetDataBinding(this.mdtWinFld, null); }
 					if (drRet == DialogResult.Cancel || drRet == DialogResult.Abort)
 					{
 						// The edit dialog was given the new row, so on cancel the selection is
@@ -746,10 +750,12 @@ namespace TrdInfConfigurator
 						this.edgWinFld_CurrentCellChanged(this, null);
 					}
 					// After a reload the selection moves to the first row, and mdrWinFld is
-					// cleared so the handler reselects it.
+					// cleared so the handler reselects it. Mono's grid throws when a row is made current in an
+					// empty list, so an empty list is left without one.
 					this.mdrWinFld = null;
 
-					this.edgWinFld.CurrentRowIndex = 0;
+					if (this.mdtWinFld.DefaultView.Count > 0)
+						this.edgWinFld.CurrentRowIndex = 0;
 					this.edgWinFld_CurrentCellChanged(this, null);
 				}
 

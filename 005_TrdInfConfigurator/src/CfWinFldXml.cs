@@ -700,6 +700,9 @@ namespace TrdInfConfigurator
 			{
 				if (e.Button == etbbtnWinFldAdd)
 				{
+					// Mono's grid never selects rows added to a table that was empty when it was bound, so an
+					// empty table is unbound while the dialog adds to it and bound again after.
+					if (mdtWinFld.DefaultView.Count == 0) { edgWinFld.SetDataBinding(null, null); }
 					mdrWinFld = mdtWinFld.NewRow();
 					mdrWinFld["TrdApp_id"] = mdrTrdApp["TrdApp_id"];
 					// New folders inherit the application's XSLT and start active.
@@ -710,6 +713,7 @@ namespace TrdInfConfigurator
 						new CfWinFldXmlM(ref mdrTrdApp, ref mdtWinFld, ref mdrWinFld, mstrCon);
 					System.Windows.Forms.DialogResult drResult = cfWinFldXmlM.ShowDialog(this);
 					cfWinFldXmlM.Dispose();
+					if (edgWinFld.DataSource == null) { edgWinFld.SetDataBinding(mdtWinFld, null); }
 					if (drResult == DialogResult.Cancel || drResult == DialogResult.Abort)
 					{
 						// On cancel or abort, mdrWinFld is pointed back at the grid's current row.
@@ -838,9 +842,11 @@ namespace TrdInfConfigurator
 					}
 
 					// After switching lists, the selection returns to the first row and the
-					// details are forced to reload.
+					// details are forced to reload. Mono's grid throws when a row is made current in an
+					// empty list, so an empty list is left without one.
 					mdrWinFld = null;
-					edgWinFld.CurrentRowIndex = 0;
+					if (mdtWinFld.DefaultView.Count > 0)
+						edgWinFld.CurrentRowIndex = 0;
 					edgWinFld_CurrentCellChanged(this, null);
 				}					
 			}
@@ -867,6 +873,7 @@ namespace TrdInfConfigurator
 				if (mdrWinFld == null)
 					return;
 
+				if (mdtPshDtls.DefaultView.Count == 0) { edgPshDtls.SetDataBinding(null, null); }
 				mdrPshDtls = mdtPshDtls.NewRow();
 				mdrPshDtls["TrdApp_id"] = mdrTrdApp["TrdApp_id"];
 				mdrPshDtls["WinFld_id"] = mdrWinFld["WinFld_id"];
@@ -886,6 +893,7 @@ namespace TrdInfConfigurator
 				// A form shown with ShowDialog is not disposed when it closes, so it is disposed
 				// here.
 				cfPshDtlsM.Dispose();
+				if (edgPshDtls.DataSource == null) { edgPshDtls.SetDataBinding(mdtPshDtls, null); }
 				if (drResult == DialogResult.Cancel || drResult == DialogResult.Abort)
 				{
 					if ((edgPshDtls.CurrentRowIndex == -1 || edgPshDtls.CurrentRowIndex >= mdtPshDtls.DefaultView.Count))

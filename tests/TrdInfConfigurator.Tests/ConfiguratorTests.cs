@@ -280,12 +280,12 @@ namespace TrdInfConfigurator.Tests
             return lcol.Cast<TreeNode>().Single(n => n.Text == lstrText);
         }
 
-        /// <summary>Selects nordetra\site\Customers\Orders node by node in the form's folder tree (each selection loads the node's children), then double-clicks it.</summary>
-        static void PickOrders(Form f, string lstrTree, string lstrSite)
+        /// <summary>Selects nordetra\site\Customers\Orders (or another folder under Customers) node by node in the form's folder tree (each selection loads the node's children), then double-clicks it.</summary>
+        static void PickOrders(Form f, string lstrTree, string lstrSite, string lstrFolder = "Orders")
         {
             TreeView ltv = (TreeView)Field(f, lstrTree);
             TreeNode ltn = Node(ltv.Nodes, "nordetra");
-            foreach (string lstrName in new[] { lstrSite, "Customers", "Orders" })
+            foreach (string lstrName in new[] { lstrSite, "Customers", lstrFolder })
             {
                 ltn = Node(ltn.Nodes, lstrName);
                 ltv.SelectedNode = ltn;
@@ -392,6 +392,85 @@ namespace TrdInfConfigurator.Tests
             Assert.Equal("2", Sql("select concat(icon_rec_id, ' ', imp_flg = 'H') from oit_demo..oit_imp_setup_dtls where imp_rec_id = " + ldr["imp_rec_id"]).ToString().Split(' ')[0]);
 
             Click(lfrmFld, "ebtnFinish");
+            lfrm.Close();
+            Directory.Delete(lstrDir, true);
+        }
+
+        /// <summary>A click on a grid's row as the mouse gives it: down and up at the centre of the row's first cell.</summary>
+        static void ClickRow(Form f, string lstrGrid, int lintRow)
+        {
+            DataGrid ldg = (DataGrid)Field(f, lstrGrid);
+            System.Drawing.Rectangle lrct = ldg.GetCellBounds(lintRow, 0);
+            MouseEventArgs le = new MouseEventArgs(MouseButtons.Left, 1, lrct.X + lrct.Width / 2, lrct.Y + lrct.Height / 2, 0);
+            Call(ldg, "OnMouseDown", le);
+            Call(ldg, "OnMouseUp", le);
+        }
+
+        [Fact]
+        public void DataFolders_AddedToAnEmptyList_TheSecondIsSelectedByAClick()
+        {
+            string lstrDir = Path.Combine(Path.GetTempPath(), "winfld." + Guid.NewGuid().ToString("N"));
+            string[] larrDirs = { Path.Combine(lstrDir, "a"), Path.Combine(lstrDir, "b") };
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(true, out lintApp);
+            CfWinFldData lfrmFld = Next<CfWinFldData>(lfrm);
+            foreach (string lstrFld in larrDirs)
+            {
+                Directory.CreateDirectory(lstrFld);
+                mdicAnswers["CfWinFldDataM"] = f => { Set(f, "etbxWinFldNmPath", lstrFld); ((CheckBox)Field(f, "echkbxIsData")).Checked = false; Click(f, "ebtnWinFldOk"); };
+                Tool(lfrmFld, "etbbtnWinFldAdd");
+                Assert.Equal(lstrFld, ((DataRow)Field(lfrmFld, "mdrWinFld"))["WinFld_nmpath"]);    // the added folder is the current row
+            }
+            ClickRow(lfrmFld, "edgWinFld", 0);
+            ClickRow(lfrmFld, "edgWinFld", 1);
+            string lstrModified = null;
+            mdicAnswers["CfWinFldDataM"] = f => { lstrModified = ((Control)Field(f, "etbxWinFldNmPath")).Text; f.DialogResult = DialogResult.Abort; };
+            Tool(lfrmFld, "etbbtnWinFldModify");
+            Assert.Equal(larrDirs[1], lstrModified);
+            Assert.Empty(mlstMessages);
+            lfrmFld.Close();
+            lfrm.Close();
+            Directory.Delete(lstrDir, true);
+        }
+
+        [Fact]
+        public void XmlFolders_AddedToAnEmptyList_PushDetailsGoToTheClickedSecond()
+        {
+            string lstrSite = "Site " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int lintCustomers = NewFolder(NewFolder(1, lstrSite), "Customers");
+            int[] larrFolders = { NewFolder(lintCustomers, "Orders"), NewFolder(lintCustomers, "Invoices") };
+            string lstrDir = Path.Combine(Path.GetTempPath(), "winfld." + Guid.NewGuid().ToString("N"));
+            string[] larrDirs = { Path.Combine(lstrDir, "a"), Path.Combine(lstrDir, "b") };
+            Directory.CreateDirectory(lstrDir);
+            string lstrXslt = Path.Combine(lstrDir, "app.xslt");
+            File.WriteAllText(lstrXslt, "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"/>");
+            int lintApp;
+            CfTrdApp lfrm = OpenWithApplication(false, out lintApp, lstrXslt);
+            Sql("insert into TrdEty_TrdEntity (TrdApp_id, TrdEty_nm) values (" + lintApp + ", 'Customer'), (" + lintApp + ", 'Supplier')");
+            CfWinFldXml lfrmFld = Next<CfWinFldXml>(lfrm);
+            foreach (string lstrFld in larrDirs)
+            {
+                Directory.CreateDirectory(lstrFld);
+                mdicAnswers["CfWinFldXmlM"] = f => { Set(f, "etbxWinFldNmPath", lstrFld); ((ComboBox)Field(f, "ecobxWinFldComId")).SelectedValue = 1; Click(f, "ebtnWinFldInsert"); };
+                Tool(lfrmFld, "etbbtnWinFldAdd");
+            }
+            ClickRow(lfrmFld, "edgWinFld", 0);
+            ClickRow(lfrmFld, "edgWinFld", 1);
+            // Two push details into the second folder's empty list, each the current row after its Add.
+            for (int i = 0; i < 2; i++)
+            {
+                mdicAnswers["CfPshDtlsXmlM"] = f =>
+                {
+                    ((ComboBox)Field(f, "ecobxPshDtlsTrdEtyId")).SelectedIndex = i;
+                    PickOrders(f, "etvVeltevikFld", lstrSite, new[] { "Orders", "Invoices" }[i]);
+                    Click(f, "ebtnWinFldInsert");
+                };
+                Tool(lfrmFld, "etbbtnPshDtlsAdd");
+                Assert.Equal(larrFolders[i].ToString(), ((DataRow)Field(lfrmFld, "mdrPshDtls"))["Rec_id"].ToString());
+            }
+            Assert.Empty(mlstMessages);
+            Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from PshDtls_PushDetails p join WinFld_WindowsFolders w on p.WinFld_id = w.WinFld_id where w.WinFld_nmpath = '" + larrDirs[1] + "'")));
+            lfrmFld.Close();
             lfrm.Close();
             Directory.Delete(lstrDir, true);
         }
