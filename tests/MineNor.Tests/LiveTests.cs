@@ -243,6 +243,12 @@ namespace MineNor.Tests
         static void ClickCell(DataGridView grid, int row, string column)
         {
             System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            if (r.IsEmpty || r.Bottom > grid.ClientSize.Height)
+            {
+                // The user scrolls the row into sight first.
+                grid.FirstDisplayedScrollingRowIndex = row;
+                r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            }
             IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (int msg in new[] { 0x201, 0x202 })
