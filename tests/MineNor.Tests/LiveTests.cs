@@ -363,6 +363,23 @@ namespace MineNor.Tests
             return saved;
         }
 
+        [Fact]
+        public void Domains_ClosedWithAnEditInProgress_AsksAndSavesIt()
+        {
+            string name = NewDomain("Shade", "Dark");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
+            Type(grid, name + "y");
+            // The user closes the screen with the cell still being edited, and answers Yes.
+            frm.Close();
+            Application.DoEvents();
+            Assert.True(frm.IsDisposed);
+            Assert.Contains(dialogs, d => d.Contains("Do you wish to Save"));
+            Assert.Single(Domain(name + "y").Rows);
+        }
+
         /// <summary>Fetch All, tick the domain's Selected box, press Delete (answering Yes).</summary>
         DataGridView DeleteDomain(string name)
         {

@@ -49,12 +49,31 @@ namespace MineNor.Bas
         /// </summary>
         public new bool Validate()
         {
+            return ValidateGrid() && base.Validate();
+        }
+
+        /// <summary>Validates the focused grid's current row; true when no grid has the focus.</summary>
+        bool ValidateGrid()
+        {
             Control grid = ActiveControl;
             while (grid != null && !(grid is VELTEVIKDataGridView))
             {
                 grid = grid.Parent;
             }
-            return (grid == null || ((VELTEVIKDataGridView)grid).ValidateCurrentRow()) && base.Validate();
+            return grid == null || ((VELTEVIKDataGridView)grid).ValidateCurrentRow();
+        }
+
+        /// <summary>
+        /// Windows validates the focused control as the user closes its form, before FormClosing, and
+        /// a refusal cancels the close (Mono validates nothing): a grid leaves its row.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && !e.Cancel && !ValidateGrid())
+            {
+                e.Cancel = true;
+            }
+            base.OnFormClosing(e);
         }
 
         //Common component Keydown procedure
