@@ -672,7 +672,7 @@ namespace MineNor.Tests
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDocType");
             Click(frm, "buttonFetchAll_Click");
             foreach (DataGridViewRow r in grid.Rows)
-                if (!r.IsNewRow && Convert.ToString(r.Cells["doctypename"].Value) == name) ClickCell(grid, r.Index, "doctypename");
+                if (!r.IsNewRow && Convert.ToString(r.Cells["doctypename"].Value) == name) grid.CurrentCell = r.Cells["doctypename"];
             Application.DoEvents();
             return frm;
         }
