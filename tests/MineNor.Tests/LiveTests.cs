@@ -256,6 +256,12 @@ namespace MineNor.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A mouse click on the column's cell of the row that shows the name.</summary>
+        static void ClickName(DataGridView grid, string column, string name)
+        {
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == name).Index, column);
+        }
+
         /// <summary>A mouse click on a button: it takes the focus, then clicks.</summary>
         static void ClickButton(Form frm, string button)
         {
@@ -348,7 +354,7 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
+            ClickName(grid, "Dmn_name", name);
             Choose(grid, "Datatype_id", "Numeric");
             LeaveRow(grid);
             Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
@@ -370,7 +376,7 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
+            ClickName(grid, "Dmn_name", name);
             Type(grid, name + "y");
             // The user closes the screen with the cell still being edited, and answers Yes.
             frm.Close();
@@ -420,7 +426,7 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Dmn_name");
+            ClickName(grid, "Dmn_name", name);
             // Another user renames the domain meanwhile.
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
             other[0].Dmn_name = name + "y";
@@ -496,7 +502,7 @@ namespace MineNor.Tests
             FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
             Click(frm, "buttonFetchAll_Click");
-            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Atr_name"].Value) == name).Index, "Atr_name");
+            ClickName(grid, "Atr_name", name);
             Choose(grid, "Dmn_id", dmn);
             LeaveRow(grid);
             // The one question asked is whether to save; the user answers Yes.

@@ -96,7 +96,7 @@ namespace MineNor.Bas
                 return false;
             }
             object left = Rows[row].DataBoundItem;
-            if (left != null && left == added && Untouched())
+            if (left != null && left == added && ((DataRowView)added).Row.ItemArray.SequenceEqual(addedValues))
             {
                 if (target > row)
                 {
@@ -107,19 +107,6 @@ namespace MineNor.Bas
                 return true;
             }
             return ValidateRow(row) && (target < 0 || target < Rows.Count && CurrentRow != null && CurrentRow.DataBoundItem == left);
-        }
-
-        bool Untouched()
-        {
-            object[] values = ((DataRowView)added).Row.ItemArray;
-            for (int i = 0; i < values.Length; i++)
-            {
-                if (!Equals(values[i], addedValues[i]))
-                {
-                    return false;
-                }
-            }
-            return true;
         }
 
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
