@@ -1079,6 +1079,12 @@ namespace MineNor.Tests
             Click(frm, "buttonExport_Click");
             WaitFor(() => Count(comTo, "TDmsAtr", "Atr_name", name) > 0);
             Assert.Equal(1, Count(comTo, "TDmsAtr", "Atr_name", name));
+            // The screen reloads its attributes as the export completes; then the user closes it.
+            WaitFor(() => !Get<ToolStripItem>(frm, "progressBar1").Visible);
+            frm.Close();
+            Application.DoEvents();
+            Assert.True(frm.IsDisposed && errors.Count == 0, string.Join("\n", dialogs) + string.Join("\n", errors));
+            Assert.DoesNotContain(dialogs, d => !d.StartsWith("Export"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace MineNor.Bas
@@ -22,6 +23,8 @@ namespace MineNor.Bas
         object added;
         object[] addedValues;
         CurrencyManager listened;
+        /// <summary>The column of a move to the list's position that waits for its row (-1: none).</summary>
+        int waiting = -1;
 
         /// <summary>Commits the cell's edit; false when it was refused.</summary>
         bool EndChangedEdit()
@@ -132,6 +135,15 @@ namespace MineNor.Bas
             {
                 Rows.RemoveAt(last);
             }
+            int position = listened.Position;
+            if (waiting >= 0 && position >= 0 && position < Rows.Count && !Rows[position].IsNewRow)
+            {
+                int column = waiting;
+                waiting = -1;
+                base.SetCurrentCellAddressCore(column, position, true, false, false);
+                // Mono's list, unlike Windows', tells no change of its current item as its first item comes.
+                typeof(BindingManagerBase).GetMethod("OnCurrentChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listened, new object[] { EventArgs.Empty });
+            }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -163,6 +175,13 @@ namespace MineNor.Bas
                 return false;
             }
             bool user = onMono && !moving && rowIndex >= 0 && (clicking ? throughMouseClick : FromUser());
+            if (!user && onMono && listened != null && rowIndex >= 0 && rowIndex == NewRowIndex && rowIndex < listened.Count)
+            {
+                // The list tells an item's position before the grid has its row (rows read into a bound
+                // table): the cursor goes onto that row as it comes, not onto the new-row line.
+                waiting = columnIndex;
+                return false;
+            }
             if (!user)
             {
                 return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
