@@ -299,14 +299,44 @@ namespace MineNor.Tests
             Type(grid, name);
             Choose(grid, "Datatype_id", "Numeric");
             LeaveRow(grid);
-            // The one question asked is whether to save; the user answers Yes.
-            Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
-            Assert.Contains("Do you wish to Save", dialogs[0]);
+            // A new domain is saved with no question.
+            NoErrors();
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable saved = new VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable();
             object o = saved;
             VELTEVIKCommunicator.GetResult(null, Program.proxyCmn.Dmn_GetDataByWhere(Program.AppSessionId, 1, "(Dmn_name = '" + name + "')"), ref o);
             Assert.Single(saved.Rows);
             Assert.Equal(3, saved[0].Datatype_id);
+        }
+
+        [Fact]
+        public void Domains_AddedThenDown_SavedOnTheNewRowLine()
+        {
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            Click(frm, "buttonNew_Click");
+            string name = "Depth" + DateTime.Now.Ticks % 100000000;
+            Choose(grid, "Datatype_id", "Numeric");
+            ClickCell(grid, grid.CurrentRow.Index, "Dmn_name");
+            Type(grid, name);
+            int row = grid.CurrentCellAddress.Y;
+            Press(grid, Keys.Down);
+            NoErrors();
+            Assert.Equal(row + 1, grid.CurrentCellAddress.Y);
+            Assert.Single(Domain(name));
+        }
+
+        /// <summary>A key pressed in the grid or its cell's editing control, as the window system hands it over (key down, key up).</summary>
+        static void Press(DataGridView grid, Keys key)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int msg in new[] { 0x100, 0x101 })
+            {
+                Control focused = grid.IsCurrentCellInEditMode ? grid.EditingControl : grid;
+                Message m = Message.Create(focused.Handle, msg, (IntPtr)key, IntPtr.Zero);
+                if (!focused.PreProcessMessage(ref m)) wndProc.Invoke(focused, new object[] { m });
+            }
+            Application.DoEvents();
         }
 
         [Fact]
@@ -329,6 +359,21 @@ namespace MineNor.Tests
             Assert.Equal(1, Count(comId, "TCmnDmn", "Dmn_name", "Colour"));
             Assert.Equal(1, Count(comId, "TCmnDmnval", "valGeneric", "Red"));
             Assert.Equal(1, Count(comId, "TCmnDmnval", "valGeneric", "Blue"));
+        }
+
+        [Fact]
+        public void Domains_ValueAddedToADomain_SavedWhenAnotherDomainIsClicked()
+        {
+            string name = NewDomain("Size", "10"), other = NewDomain("Shape", "Round"), value = "V" + DateTime.Now.Ticks % 100000000;
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn"), values = Get<DataGridView>(frm, "dataGridViewDmnval");
+            Click(frm, "buttonFetchAll_Click");
+            ClickName(grid, "Dmn_name", name);
+            ClickCell(values, values.NewRowIndex, "valGeneric");
+            Type(values, value);
+            ClickName(grid, "Dmn_name", other);
+            Assert.Empty(errors);
+            Assert.Equal(1, Count(1, "TCmnDmnval", "valGeneric", value));
         }
 
         [Fact]
@@ -493,6 +538,20 @@ namespace MineNor.Tests
             ClickCell(grid, grid.NewRowIndex, "Atr_name");
             NoErrors();
             Assert.Equal(1, Count(comId, "TDmsAtr", "Atr_hint", "in cm"));
+        }
+
+        [Fact]
+        public void Attributes_SearchByName_ListsTheAttribute()
+        {
+            string name = NewAttribute("Tone", 1);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            // The user types the start of the name into the criteria row and leaves the row.
+            ClickCell(grid, 0, "Atr_name");
+            Type(grid, name.Substring(0, name.Length - 1));
+            LeaveRow(grid);
+            NoErrors();
+            Assert.Equal(new List<string> { name }, Column(grid, "Atr_name"));
         }
 
         [Fact]

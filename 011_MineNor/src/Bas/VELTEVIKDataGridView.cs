@@ -25,6 +25,8 @@ namespace MineNor.Bas
         CurrencyManager listened;
         /// <summary>The column of a move to the list's position that waits for its row (-1: none).</summary>
         int waiting = -1;
+        /// <summary>The unchanged row whose cell's value is being committed.</summary>
+        DataRow unchanged;
 
         /// <summary>Commits the cell's edit; false when it was refused.</summary>
         bool EndChangedEdit()
@@ -220,6 +222,29 @@ namespace MineNor.Bas
             {
                 moving = false;
             }
+        }
+
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            base.OnCellValidating(e);
+            // Mono commits the cell's value also when its edit changed nothing, and the row would read
+            // as modified: that value goes to an edit of the row, cancelled as the cell's edit ends.
+            DataRowView item = onMono && !e.Cancel && e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+            if (item != null && item.Row.RowState == DataRowState.Unchanged && !item.Row.HasVersion(DataRowVersion.Proposed) && Convert.ToString(e.FormattedValue) == Convert.ToString(this[e.ColumnIndex, e.RowIndex].Value))
+            {
+                unchanged = item.Row;
+                unchanged.BeginEdit();
+            }
+        }
+
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        {
+            if (unchanged != null)
+            {
+                unchanged.CancelEdit();
+                unchanged = null;
+            }
+            base.OnCellEndEdit(e);
         }
 
         protected override void OnValidating(CancelEventArgs e)
