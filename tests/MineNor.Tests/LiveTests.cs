@@ -437,8 +437,8 @@ namespace MineNor.Tests
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
-            foreach (DataGridViewRow r in grid.Rows)
-                if (!r.IsNewRow && Convert.ToString(r.Cells["Dmn_name"].Value) == name) r.Cells["Selected"].Value = true;
+            // The user ticks the domain's Select box.
+            ClickCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Dmn_name"].Value) == name).Index, "Selected");
             Click(frm, "buttonRemove_Click");
             return grid;
         }
@@ -452,6 +452,11 @@ namespace MineNor.Tests
             Assert.DoesNotContain(name, Column(grid, "Dmn_name"));
             // The one question asked is the confirmation.
             Assert.True(1 == dialogs.Count, string.Join("\n", dialogs));
+            // Then the user edits the first domain's name.
+            ClickCell(grid, 0, "Dmn_name");
+            Type(grid, "Foo");
+            Assert.Empty(errors);
+            Assert.Equal("Foo", grid.EditingControl.Text);
         }
 
         [Fact]

@@ -69,18 +69,10 @@ namespace MineNor.Bas
             return LeaveRow(-1);
         }
 
-        /// <summary>Whether the move is the user's (a key, or CurrentCell set by the form's code), not one of Mono's own.</summary>
-        static bool FromUser()
+        /// <summary>What moves the cursor: a key or CurrentCell set by the form's code (the user's moves), or Mono itself.</summary>
+        static string Mover()
         {
-            foreach (StackFrame frame in new StackTrace().GetFrames().Skip(2))
-            {
-                string name = frame.GetMethod().Name;
-                if (name != "MoveCurrentCell")
-                {
-                    return name == "set_CurrentCell" || name.StartsWith("Process") && name.EndsWith("Key");
-                }
-            }
-            return false;
+            return new StackTrace().GetFrames().Skip(2).Select(frame => frame.GetMethod().Name).First(name => name != "MoveCurrentCell");
         }
 
         /// <summary>
@@ -176,7 +168,19 @@ namespace MineNor.Bas
                 // The list tells its new item's position before the grid has its row: the cursor is put there below.
                 return false;
             }
-            bool user = onMono && !moving && rowIndex >= 0 && (clicking ? throughMouseClick : FromUser());
+            string mover = onMono && !moving && !clicking ? Mover() : null;
+            bool user = onMono && !moving && rowIndex >= 0 && (clicking ? throughMouseClick : mover == "set_CurrentCell" || mover.StartsWith("Process") && mover.EndsWith("Key"));
+            if (mover == "OnRowsPreRemovedInternal" && listened != null)
+            {
+                // The current row goes as the list drops its item: its edit ends uncommitted, and the
+                // cursor goes to the next row or, for the last, to the list's current item, as on Windows.
+                CancelEdit();
+                if (rowIndex >= 0 && rowIndex == NewRowIndex)
+                {
+                    rowIndex = listened.Position;
+                    columnIndex = rowIndex < 0 ? -1 : columnIndex;
+                }
+            }
             if (!user && onMono && listened != null && rowIndex >= 0 && rowIndex == NewRowIndex && rowIndex < listened.Count)
             {
                 // The list tells an item's position before the grid has its row (rows read into a bound
