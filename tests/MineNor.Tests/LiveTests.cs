@@ -242,15 +242,17 @@ namespace MineNor.Tests
         /// <summary>A mouse click on the cell's display rectangle, as the window system hands it to the grid (button down, button up).</summary>
         static void ClickCell(DataGridView grid, int row, string column)
         {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            ScrollBar across = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+            // The grid is drawn (its scroll bars are measured then), and the user turns the mouse wheel until the row is wholly in sight.
+            grid.Refresh();
             System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-            if (r.IsEmpty || r.Bottom > grid.ClientSize.Height)
+            for (int i = 0; i < 100 && (r.Height == 0 || r.Bottom > grid.ClientSize.Height - (across.Visible ? across.Height : 0)); i++)
             {
-                // The user scrolls the row into sight first.
-                grid.FirstDisplayedScrollingRowIndex = row;
+                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, 0x20A, (IntPtr)((r.Height == 0 ? 120 : -120) << 16), IntPtr.Zero) });
                 r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
             }
             IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (int msg in new[] { 0x201, 0x202 })
                 wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
             Application.DoEvents();
@@ -370,6 +372,8 @@ namespace MineNor.Tests
             Click(frm, "buttonFetchAll_Click");
             ClickName(grid, "Dmn_name", name);
             ClickCell(values, values.NewRowIndex, "valGeneric");
+            // The keys go to the clicked grid.
+            Assert.True(values.ContainsFocus);
             Type(values, value);
             ClickName(grid, "Dmn_name", other);
             Assert.Empty(errors);

@@ -159,6 +159,17 @@ namespace MineNor.Bas
             }
         }
 
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            // Mono gives the clicked grid no focus when the focused control, another grid's editing
+            // control, went as that grid was left: the keys went nowhere.
+            if (onMono && !ContainsFocus && GetContainerControl() != null && GetContainerControl().ActiveControl == this)
+            {
+                Focus();
+            }
+        }
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             // Mono also moves the cursor itself (as it binds, adds or drops rows, ends or cancels an
