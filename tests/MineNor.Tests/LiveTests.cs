@@ -381,6 +381,25 @@ namespace MineNor.Tests
         }
 
         [Fact]
+        public void Domains_EditAnsweredNo_IsDroppedAndTheClickGoesOn()
+        {
+            string name = NewDomain("Hue", "1"), other = NewDomain("Size", "2");
+            FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
+            Click(frm, "buttonFetchAll_Click");
+            ClickName(grid, "Dmn_name", name);
+            Type(grid, "X" + name);
+            // The user answers No to the save question (Cancel, should it come again).
+            Answer = "No";
+            OnDialog = f => { if (dialogs.Count > 1) Answer = "Cancel"; return false; };
+            ClickName(grid, "Dmn_name", other);
+            Assert.True(1 == dialogs.Count && errors.Count == 0, string.Join("\n", dialogs) + string.Join("\n", errors));
+            Assert.Equal(other, Convert.ToString(grid.CurrentRow.Cells["Dmn_name"].Value));
+            Assert.Contains(name, Column(grid, "Dmn_name"));
+            Assert.Single(Domain(name).Rows);
+        }
+
+        [Fact]
         public void Domains_SearchWithNoMatch_LeavesTheGridUsable()
         {
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");

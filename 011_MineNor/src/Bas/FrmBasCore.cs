@@ -20,9 +20,10 @@ namespace MineNor.Bas
     public enum ConfirmationMessage { None = 0, Save = 1 }
 
     /// <summary>
-    /// Record commands every child form understands.
+    /// Record commands every child form understands, by their index among its commands (each form's
+    /// command 0 refetches the current record): Close drops the record's edits.
     /// </summary>
-    public enum VELTEVIKRecCmd { Refetch = 0, Close = 1 }
+    public enum VELTEVIKRecCmd { Refetch = 0, Close = Refetch }
 
     /// <summary>
     /// Base of every MineNor form: opens another form with its purpose and initial arguments.

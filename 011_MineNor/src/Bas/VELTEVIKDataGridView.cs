@@ -140,12 +140,30 @@ namespace MineNor.Bas
             }
         }
 
+        /// <summary>The item a row shows (a table's row for a row view); null for none.</summary>
+        object Item(int rowIndex)
+        {
+            object item = rowIndex >= 0 && rowIndex < Rows.Count ? Rows[rowIndex].DataBoundItem : null;
+            return item is DataRowView ? ((DataRowView)item).Row : item;
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             // Mono moves the cursor for a click without leaving the row first.
             HitTestInfo hit = HitTest(e.X, e.Y);
+            object target = hit.Type == DataGridViewHitTestType.Cell ? Item(hit.RowIndex) : null;
             if (hit.Type == DataGridViewHitTestType.Cell && !LeaveRow(hit.RowIndex))
             {
+                return;
+            }
+            if (target != null && Item(HitTest(e.X, e.Y).RowIndex) != target)
+            {
+                // The handlers bound the rows again (a refetch), and Mono shows them from the first: the click goes to its row.
+                DataGridViewRow row = Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Item(r.Index) == target);
+                if (row != null)
+                {
+                    CurrentCell = row.Cells[hit.ColumnIndex];
+                }
                 return;
             }
             clicking = true;
@@ -178,6 +196,11 @@ namespace MineNor.Bas
             {
                 // The list tells its new item's position before the grid has its row: the cursor is put there below.
                 return false;
+            }
+            if (listened != null && listened.Position >= listened.Count)
+            {
+                // Mono's list keeps its position past its end as its binding source takes a shorter list.
+                typeof(CurrencyManager).GetField("listposition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(listened, listened.Count - 1);
             }
             string mover = onMono && !moving && !clicking ? Mover() : null;
             bool user = onMono && !moving && rowIndex >= 0 && (clicking ? throughMouseClick : mover == "set_CurrentCell" || mover.StartsWith("Process") && mover.EndsWith("Key"));
