@@ -425,10 +425,10 @@ namespace TelvaLin
 				foreach(string sFile in lstrFiles)
 				{
 					string lstrGrpId=null;
-					if(!CfDeskTop.FileOnDesktop(((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString(),sFile,ref lstrGrpId))
+					if(!CfDeskTop.FileOnDesktop(mstrDirectoryNmPath,sFile,ref lstrGrpId))
 					{
 						// create the desktop links
-						CreateFile(((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString(),
+						CreateFile(mstrDirectoryNmPath,
 							mstrId,sFile,false);
 					}
 				}
@@ -464,10 +464,10 @@ namespace TelvaLin
 						}
 						string lstrGrpId=null;
 						// A file already placed on the desktop is never placed again.
-						if(!CfDeskTop.FileOnDesktop(((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString(),((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString()+lfiFile.Name,ref lstrGrpId))
+						if(!CfDeskTop.FileOnDesktop(mstrDirectoryNmPath,((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString()+lfiFile.Name,ref lstrGrpId))
 						{
 							// create the desktop links
-							CreateFile(((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString(),
+							CreateFile(mstrDirectoryNmPath,
 								mstrId,((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString()+lfiFile.Name,false);
 						}
 					}
@@ -541,7 +541,7 @@ namespace TelvaLin
 						lctrl.Restructure();
 					}
 					// create an new physical file
-					CreateFile(((CfDeskTop)this.Parent.Parent).etvFolders.SelectedNode.Tag.ToString(),
+					CreateFile(mstrDirectoryNmPath,
 						mstrId,lstrFileNmPath,false);
 				}
 			}

@@ -63,14 +63,12 @@ namespace TelvaLin.Tests
         // The list entry dragged onto the desktop, as elvContents_ItemDrag hands it to the panel's drop.
         void Drop(string lstrName)
         {
-            string lstrTag = mfrm.elvContents.Items.Cast<ListViewItem>().First(i => i.Text == lstrName).Tag.ToString();
-            Call(mfrm.epanDeskTop, "OnDragDrop", new DragEventArgs(new DataObject(new string[] { lstrTag }), 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
+            Call(mfrm.epanDeskTop, "OnDragDrop", new DragEventArgs(Entry(lstrName), 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
         }
 
-        // A tile's button or menu item, clicked; a message box it shows is answered with its button.
-        static void Click(CcPhysicalFile lpf, string lstrField)
+        // The user's action; a message box it shows is answered with its button.
+        static void Answering(Action lact)
         {
-            object lctl = lpf.GetType().GetField(lstrField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lpf);
             Timer ltmr = new Timer { Interval = 200 };
             ltmr.Tick += delegate
             {
@@ -78,9 +76,24 @@ namespace TelvaLin.Tests
                     lfrm.Controls.OfType<Button>().First().PerformClick();
             };
             ltmr.Start();
-            if (lctl is Button) ((Button)lctl).PerformClick(); else ((MenuItem)lctl).PerformClick();
+            lact();
             ltmr.Dispose();
         }
+
+        // A tile's button or menu item, clicked.
+        static void Click(CcPhysicalFile lpf, string lstrField)
+        {
+            object lctl = lpf.GetType().GetField(lstrField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lpf);
+            Answering(() => { if (lctl is Button) ((Button)lctl).PerformClick(); else ((MenuItem)lctl).PerformClick(); });
+        }
+
+        // Data dropped onto the group's panel.
+        static void DropOn(CcGroup lgrp, DataObject ldata)
+        {
+            Answering(() => Call(lgrp.epanGOuter, "OnDragDrop", new DragEventArgs(ldata, 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move)));
+        }
+
+        DataObject Entry(string lstrName) { return new DataObject(new string[] { mfrm.elvContents.Items.Cast<ListViewItem>().First(i => i.Text == lstrName).Tag.ToString() }); }
 
         [Fact]
         public void Browse_ListsTheFolderFiles()
@@ -89,23 +102,38 @@ namespace TelvaLin.Tests
         }
 
         [Fact]
-        public void Groups_FileMovesToAnotherGroup_AndDesktopIsRestored()
+        public void Groups_DropsJoinTheTargetGroup_AndDesktopIsRestored()
         {
-            CcGroup lg1 = mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf");
-            CcGroup lg2 = mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf");
-            string lstrGrp = null;
-            Assert.True(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "a.pdf", ref lstrGrp));
-            Assert.Equal(lg1.mstrId, lstrGrp);
-            // drag a's tile onto b's group
-            Call(lg2, "epanGOuter_DragDrop", lg2.epanGOuter, new DragEventArgs(new DataObject(Tile(lg1)), 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
-            Assert.True(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "a.pdf", ref lstrGrp));
-            Assert.Equal(lg2.mstrId, lstrGrp);
-            Assert.Equal(2, lg2.epanGOuter.Controls.Count);
-            Assert.Single(CfDeskTop.mdtGrp.Select());
-            // the desktop is saved on close and read back
-            CfDeskTop.SaveDeskTop();
-            CfDeskTop.LoadDeskTop();
-            Assert.Equal(2, CfDeskTop.mdtFil.Select("GroupId = '" + lg2.mstrId + "'").Length);
+            Drop("a.pdf");
+            CcGroup lg1 = (CcGroup)mfrm.epanDeskTop.Controls[0];
+            // a list entry; the entry of a file already on the desktop adds no second tile
+            DropOn(lg1, Entry("b.pdf"));
+            DropOn(lg1, Entry("a.pdf"));
+            Assert.Equal(2, lg1.epanGOuter.Controls.Count);
+            // a file from another folder is copied, listed once and placed
+            Directory.CreateDirectory(Path.Combine(mstrRoot, "other"));
+            Pdf(Path.Combine("other", "c.pdf"), 1);
+            DropOn(lg1, new DataObject(DataFormats.FileDrop, new string[] { Path.Combine(mstrRoot, "other", "c.pdf") }));
+            Assert.Equal(new[] { "a.pdf", "b.pdf", "c.pdf" }, Listed());
+            Assert.Equal(3, lg1.epanGOuter.Controls.Count);
+            // a tile from another group; the group it leaves empty goes
+            Click(TileOf("c.pdf"), "emitmRemove");
+            Drop("c.pdf");
+            DropOn(lg1, new DataObject(TileOf("c.pdf")));
+            Assert.Equal(new[] { lg1 }, mfrm.epanDeskTop.Controls.Cast<CcGroup>());
+            // a page torn off a tile that joined the group is one with its entry
+            Click(TileOf("b.pdf"), "emitmTear");
+            DropOn(lg1, Entry("b_Page_1 of 2.pdf"));
+            Assert.Equal(4, lg1.epanGOuter.Controls.Count);
+            // closed and started again
+            mfrm.Close();
+            using (CfDeskTop lfrm = new CfDeskTop(new string[] { mstrRoot }))
+            {
+                lfrm.Show();
+                Application.DoEvents();
+                CcGroup lgrp = lfrm.epanDeskTop.Controls.Cast<CcGroup>().Single();
+                Assert.Equal(new[] { "a.pdf", "b.pdf", "b_Page_1 of 2.pdf", "c.pdf" }, lgrp.epanGOuter.Controls.Cast<CcPhysicalFile>().Select(p => Path.GetFileName(p.mstrNmPath.Replace('\\', '/'))).OrderBy(n => n, StringComparer.Ordinal));
+            }
         }
 
         [Fact]
