@@ -239,23 +239,33 @@ namespace MineNor.Tests
             ClickCell(grid, grid.CurrentRow.Index == 0 ? 1 : grid.CurrentRow.Index - 1, grid.Columns[grid.CurrentCell.ColumnIndex].Name);
         }
 
-        /// <summary>A mouse click on the cell's display rectangle, as the window system hands it to the grid (button down, button up).</summary>
+        static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>A mouse click at the point (the control's middle when none), as the window system hands it to the control (button down, button up).</summary>
+        static void MouseClick(Control c, System.Drawing.Point? point = null)
+        {
+            // The window system hands a disabled control no click.
+            if (!c.Enabled) return;
+            System.Drawing.Point p = point ?? new System.Drawing.Point(c.Width / 2, c.Height / 2);
+            foreach (int msg in new[] { 0x201, 0x202 })
+                wndProc.Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(p.Y << 16 | p.X)) });
+            Application.DoEvents();
+        }
+
+        /// <summary>A mouse click on the cell's display rectangle (the row's header for no column).</summary>
         static void ClickCell(DataGridView grid, int row, string column)
         {
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            int col = column == null ? -1 : grid.Columns[column].Index;
             ScrollBar across = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
             // The grid is drawn (its scroll bars are measured then), and the user turns the mouse wheel until the row is wholly in sight.
             grid.Refresh();
-            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(col, row, false);
             for (int i = 0; i < 100 && (r.Height == 0 || r.Bottom > grid.ClientSize.Height - (across.Visible ? across.Height : 0)); i++)
             {
                 wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, 0x20A, (IntPtr)((r.Height == 0 ? 120 : -120) << 16), IntPtr.Zero) });
-                r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+                r = grid.GetCellDisplayRectangle(col, row, false);
             }
-            IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-            foreach (int msg in new[] { 0x201, 0x202 })
-                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
-            Application.DoEvents();
+            MouseClick(grid, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
         }
 
         /// <summary>A mouse click on the column's cell of the row that shows the name.</summary>
@@ -1304,6 +1314,116 @@ namespace MineNor.Tests
             FrmDmsFldrGrid frm = OpenMenu<FrmDmsFldrGrid>("organiseitGridViewToolStripMenuItem_Click");
             NoErrors();
             Assert.Contains(site, Column(frm.dataGridViewChildren, "Folder_Name"));
+        }
+        [Fact]
+        public void Search_ByADocumentClassPickedInItsList_RunsAndTheFormCloses()
+        {
+            string site = "Moor" + DateTime.Now.Ticks % 100000000, folder = "Maps" + DateTime.Now.Ticks % 100000000;
+            int lintFldr = NewFolder(NewFolder(1, site), folder);
+            NewClass("Chart" + DateTime.Now.Ticks % 100000000);
+            NewClass("Plot" + DateTime.Now.Ticks % 100000000);
+            FrmDmsFldr tree = OpenMenu<FrmDmsFldr>("menuitemExploreOrganiseit_Click");
+            Click(tree, "buttonSearch_Click");
+            FrmDmsSearch frm = main.MdiChildren.OfType<FrmDmsSearch>().First();
+            MouseClick(Get<CheckBox>(frm, "checkBoxDocType"));
+            // The user picks the last class of the list, then clicks into the Name box and types.
+            ComboBox classes = Get<ComboBox>(frm, "comboBoxDocumentClass");
+            MouseClick(classes);
+            DataRowView pick = (DataRowView)classes.Items[classes.Items.Count - 1];
+            object o = false;
+            VELTEVIKCommunicator.GetResult(null, Program.proxyDms.Fldr_AssociateDoctypes(Program.AppSessionId, 1, lintFldr, new[] { Convert.ToInt32(pick["Doctype_id"]) }), ref o);
+            classes.SelectedIndex = classes.Items.Count - 1;
+            TextBox name = Get<TextBox>(frm, "textBoxName");
+            MouseClick(name);
+            Assert.True(name.Focused);
+            Assert.Equal(pick["Doctype_name"], classes.Text);
+            name.Text = folder;
+            Get<ComboBox>(frm, "comboBoxMatchTypeName").SelectedItem = "Exactly as";
+            ClickButton(frm, "buttonSearchNow");
+            NoErrors();
+            Assert.Equal(lintFldr, Convert.ToInt32(((DataRowView)Get<DataGridView>(frm, "dataGridViewResults").Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Row.ItemArray[0]));
+            ClickButton(frm, "buttonClose");
+            Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void DocumentClass_RowHeaderClickInTheAttributeStep_AssociatesThatRow()
+        {
+            NewAttribute("Tint", 1);
+            NewAttribute("Glow", 1);
+            string b = null, name = "Poster" + DateTime.Now.Ticks % 100000000;
+            int id = NewClass(name);
+            List<Form> seen = new List<Form>();
+            OnDialog = f =>
+            {
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                FrmDmsAttributes step = f as FrmDmsAttributes;
+                FrmDmsAttributeMap map = f as FrmDmsAttributeMap;
+                if (wizard == null && step == null && map == null) return false;
+                if (seen.Contains(f)) return true;
+                seen.Add(f);
+                if (wizard != null) (wizard.buttonFinish.Visible ? wizard.buttonFinish : wizard.buttonNext).PerformClick();
+                if (map != null) map.BeginInvoke((Action)map.buttonOk.PerformClick);
+                if (step != null)
+                    step.BeginInvoke((Action)(() =>
+                    {
+                        // The user clicks the row header of an attribute other than the current one, then Associate.
+                        DataGridView grid = Get<DataGridView>(step, "dataGridViewAtr");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Index != grid.CurrentCellAddress.Y);
+                        b = Convert.ToString(row.Cells["Atr_name"].Value);
+                        ClickCell(grid, row.Index, null);
+                        Click(step, "buttonAssociate_Click");
+                        Click(step, "buttonClose_Click");
+                    }));
+                return true;
+            };
+            FrmDmsDocTypeAtr frm = OpenClass(name);
+            Click(frm, "buttonEdit_Click");
+            Assert.Equal(new[] { b }, ClassAttributes(id).Rows.Cast<DataRow>().Select(r => r["Atr_name"].ToString()).ToArray());
+        }
+
+        [Fact]
+        public void Attributes_ActiveBoxOfAnAttributeAClassUsesRefuses_ItsNameSaysNothing()
+        {
+            string name = NewAttribute("Shade", 1);
+            NewClass("Swatch" + DateTime.Now.Ticks % 100000000, name);
+            FrmDmsAttributes frm = OpenMenu<FrmDmsAttributes>("attributesToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(frm, "dataGridViewAtr");
+            Click(frm, "buttonFetchAll_Click");
+            ClickName(grid, "Atr_name", name);
+            NoErrors();
+            ClickCell(grid, grid.CurrentRow.Index, "isActive");
+            // The user clicks another attribute's name: nothing to save.
+            ClickCell(grid, grid.CurrentRow.Index == 0 ? 1 : 0, "Atr_name");
+            Assert.True(dialogs.Count == 1 && dialogs[0].Contains("20038"), string.Join("\n", dialogs));
+            Assert.Equal(new List<string> { "True" }, Attributes(name, "isActive"));
+        }
+
+        [Fact]
+        public void DocumentClass_WizardAdd_ReachesTheArchivingRulesOnlyAfterTheAttributeStep()
+        {
+            string name = "Ledger" + DateTime.Now.Ticks % 100000000;
+            List<Form> seen = new List<Form>();
+            OnDialog = f =>
+            {
+                FrmDmsDocType wizard = f as FrmDmsDocType;
+                if (wizard == null && !(f is FrmDmsAttributes) && !(f is FrmDmsDocTypeArchive)) return false;
+                if (seen.Contains(f)) return true;
+                seen.Add(f);
+                if (wizard != null && wizard.buttonFinish.Visible) wizard.buttonFinish.PerformClick();
+                else if (wizard != null)
+                {
+                    // The first page: the name, and Archiving rules ticked where the box takes a click.
+                    wizard.textBoxName.Text = name;
+                    MouseClick(wizard.checkBoxArch);
+                    wizard.buttonNext.PerformClick();
+                }
+                else f.BeginInvoke((Action)(() => { if (f is FrmDmsAttributes) Click(f, "buttonClose_Click"); else f.Close(); }));
+                return true;
+            };
+            FrmDmsDocTypeAtr frm = OpenMenu<FrmDmsDocTypeAtr>("documentTypesToolStripMenuItem_Click");
+            Click(frm, "buttonNew_Click");
+            Assert.Equal(new[] { "FrmDmsDocType", "FrmDmsAttributes", "FrmDmsDocType" }, seen.Select(f => f.GetType().Name).ToArray());
         }
     }
 }

@@ -151,8 +151,11 @@ namespace MineNor.Bas
         {
             // Mono moves the cursor for a click without leaving the row first.
             HitTestInfo hit = HitTest(e.X, e.Y);
-            object target = hit.Type == DataGridViewHitTestType.Cell ? Item(hit.RowIndex) : null;
-            if (hit.Type == DataGridViewHitTestType.Cell && !LeaveRow(hit.RowIndex))
+            // A row-header click goes to the current column, or the first one.
+            bool header = hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex >= 0;
+            int column = !header ? hit.ColumnIndex : CurrentCellAddress.X >= 0 ? CurrentCellAddress.X : Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+            object target = hit.Type == DataGridViewHitTestType.Cell || header ? Item(hit.RowIndex) : null;
+            if ((hit.Type == DataGridViewHitTestType.Cell || header) && !LeaveRow(hit.RowIndex))
             {
                 return;
             }
@@ -162,7 +165,7 @@ namespace MineNor.Bas
                 DataGridViewRow row = Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Item(r.Index) == target);
                 if (row != null)
                 {
-                    CurrentCell = row.Cells[hit.ColumnIndex];
+                    CurrentCell = row.Cells[column];
                 }
                 return;
             }
@@ -170,6 +173,11 @@ namespace MineNor.Bas
             try
             {
                 base.OnMouseDown(e);
+                if (onMono && header && CurrentCellAddress.Y != hit.RowIndex && hit.RowIndex < Rows.Count)
+                {
+                    // Mono selects the row of a row-header click but leaves the cursor: as on Windows, it goes onto that row.
+                    SetCurrentCellAddressCore(column, hit.RowIndex, true, false, true);
+                }
             }
             finally
             {
@@ -259,6 +267,26 @@ namespace MineNor.Bas
             finally
             {
                 moving = false;
+            }
+        }
+
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            // On Windows a click on the current check box begins its edit before the form hears the
+            // click, and the box toggles only while that edit goes on (a handler's CancelEdit or a
+            // refused CellBeginEdit keeps it); Mono toggles it whatever the handlers did.
+            if (onMono && CurrentCell is DataGridViewCheckBoxCell && CurrentCellAddress == new System.Drawing.Point(e.ColumnIndex, e.RowIndex) && !CurrentCell.ReadOnly && !IsCurrentCellInEditMode)
+            {
+                BeginEdit(false);
+            }
+            base.OnCellClick(e);
+        }
+
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            if (!onMono || !(CurrentCell is DataGridViewCheckBoxCell) || IsCurrentCellInEditMode)
+            {
+                base.OnCellContentClick(e);
             }
         }
 

@@ -3091,7 +3091,7 @@ namespace MineNor.Cmn
                 return;
             if (e.RowIndex == -1)
                 return;
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 5)
             {
                 if (purposeForCalling == PurposeForCalling.Maintenance || purposeForCalling == PurposeForCalling.AddNew)
                 {

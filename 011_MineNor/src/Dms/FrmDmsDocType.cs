@@ -12,9 +12,9 @@ using TDmsDoctypeArchDataTable = MineNor.VELTEVIKDmsProxy.nordetraCompany.TDmsDo
 namespace MineNor.Dms
 {
     /// <summary>
-    /// The document class wizard. AddNew/Modify: name, active, archiving; Next saves and closes
-    /// with Yes (the caller then attaches attributes), with OK when archiving is ticked (the caller
-    /// then opens the archiving rules). ModifyForNaming: the naming expression;
+    /// The document class wizard. AddNew: name, active; Modify: also archiving. Next saves and
+    /// closes with Yes (the caller then attaches attributes), with OK when archiving is ticked (the
+    /// caller then opens the archiving rules; a new class reaches them after its attribute step). ModifyForNaming: the naming expression;
     /// Back closes with Yes, Next (archiving rules) with OK, Finish with No. Every step but Cancel
     /// saves the class (Doctype_InsertUpdateRecord) and returns DocumentTypeId and IsArch.
     /// </summary>
@@ -66,6 +66,7 @@ namespace MineNor.Dms
             textBoxName.ReadOnly = naming;
             checkBoxActive.Enabled = !naming;
             textBoxNamingExpr.Enabled = comboBoxAttachType.Enabled = checkBoxNameModifiable.Enabled = naming;
+            checkBoxArch.Enabled = purposeForCalling != PurposeForCalling.AddNew;
             buttonBack.Visible = buttonFinish.Visible = naming;
             this.Text = naming ? "Document Class : Naming" : "Document Class";
         }

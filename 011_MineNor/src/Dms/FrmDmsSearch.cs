@@ -65,6 +65,10 @@ namespace MineNor.Dms
         public FrmDmsSearch()
         {
             InitializeComponent();
+            // The class list is the combo's own data source: a pick moves its position. Its Text and
+            // SelectedValue bindings to that source wrote the pick back into the list (on Mono, into
+            // the row left), which refused it and kept the focus in the combo.
+            comboBoxDocumentClass.DataBindings.Clear();
         }
 
         public override void InitializeArguments(string purpose, Dictionary<string, object> args)
