@@ -154,8 +154,9 @@ namespace MineNor.Bas
             // A row-header click goes to the current column, or the first one.
             bool header = hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex >= 0;
             int column = !header ? hit.ColumnIndex : CurrentCellAddress.X >= 0 ? CurrentCellAddress.X : Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
-            object target = hit.Type == DataGridViewHitTestType.Cell || header ? Item(hit.RowIndex) : null;
-            if ((hit.Type == DataGridViewHitTestType.Cell || header) && !LeaveRow(hit.RowIndex))
+            bool onRow = hit.Type == DataGridViewHitTestType.Cell || header;
+            object target = onRow ? Item(hit.RowIndex) : null;
+            if (onRow && !LeaveRow(hit.RowIndex))
             {
                 return;
             }

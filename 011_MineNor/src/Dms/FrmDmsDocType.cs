@@ -14,8 +14,8 @@ namespace MineNor.Dms
     /// <summary>
     /// The document class wizard. AddNew: name, active; Modify: also archiving. Next saves and
     /// closes with Yes (the caller then attaches attributes), with OK when archiving is ticked (the
-    /// caller then opens the archiving rules; a new class reaches them after its attribute step). ModifyForNaming: the naming expression;
-    /// Back closes with Yes, Next (archiving rules) with OK, Finish with No. Every step but Cancel
+    /// caller then opens the archiving rules; a new class reaches them after its attribute step).
+    /// ModifyForNaming: the naming expression; Back closes with Yes, Next (archiving rules) with OK, Finish with No. Every step but Cancel
     /// saves the class (Doctype_InsertUpdateRecord) and returns DocumentTypeId and IsArch.
     /// </summary>
     public class FrmDmsDocType : FrmBasChild
