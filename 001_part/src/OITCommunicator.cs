@@ -88,10 +88,10 @@ public class OITCommunicator
             if (oitExc.AppErrorCode == "00001")
                 return OITCommunicator.GetReturnMessage(AppMessageType.Error, oitExc.AppErrorCode, oitExc.AppErrorMessage, null);
             else
-                return OITCommunicator.GetReturnMessage(AppMessageType.Failure, oitExc.AppErrorCode, oitExc.AppErrorMessage, oitExc.Message + "\n\n" + oitExc.StackTrace);
+                return OITCommunicator.GetReturnMessage(AppMessageType.Failure, oitExc.AppErrorCode, oitExc.AppErrorMessage, null);
         }
         else
-            return OITCommunicator.GetReturnMessage(AppMessageType.Error, null, exc.Message, exc.StackTrace);
+            return OITCommunicator.GetReturnMessage(AppMessageType.Error, null, exc.Message, null);
     }
 
 
