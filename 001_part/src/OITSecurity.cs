@@ -172,6 +172,12 @@ using static evvoDor.nordetraMaster;
         {
             try
             {
+                if (!OITSession.HasUserLoggedIn(null, null,AppSessionId))
+                {
+                    OITException excOIT = new OITException(
+                        "00001");
+                    throw excOIT;
+                }
                 return OITCommunicator.GetSuccessMessage(
                     OITDatabase.GetComConnectionStringForClient(null, null, com_id));
             }
@@ -1444,6 +1450,8 @@ using static evvoDor.nordetraMaster;
             string[] id
             )
         {
+            if (CertificationKey != "CERTIFICATION_KEY_PLACEHOLDER")
+                throw new Exception("Error: Call to PrepareEmailList could not pass the Certification Test");
             SqlConnection conMaster = null;
             SqlCommand cmdMaster = null;
             SqlDataReader dataReaderMaster = null;
