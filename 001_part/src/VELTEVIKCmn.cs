@@ -411,6 +411,8 @@ public class VELTEVIKCmn : System.Web.Services.WebService {
         SqlConnection Con_for_Win = null;
         SqlTransaction SqlTra_for_Win = null;
         try {
+            if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_id))
+                throw new OITException("00001");
 
             //Get sql connection and transactions
             Con_for_Win = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
