@@ -37,6 +37,7 @@ public partial class supporttasks_aspx : System.Web.UI.Page
     }
     protected void elbtnLogout_Click(object sender, System.EventArgs e)
     {
+        Session.Abandon();
         String _strAlertScript = "<script language='javascript'> { self.close() }</script>";
         Response.Write(_strAlertScript);
     }
