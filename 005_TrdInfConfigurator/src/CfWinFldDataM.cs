@@ -596,12 +596,12 @@ namespace TrdInfConfigurator
 		/// </summary>
 		private void etvOitFld_DoubleClick(object sender, System.EventArgs e)
 		{
-			if(this.etvOitFld.SelectedNode.Parent==null)
+			if(this.etvOitFld.SelectedNode!=null && this.etvOitFld.SelectedNode.Parent==null)
 			{
 				this.ConstructPrimaryTree();
 			}
 
-			if(this.etvOitFld.SelectedNode.Parent==null || this.etvOitFld.SelectedNode.Parent.Parent==null || this.etvOitFld.SelectedNode.Parent.Parent.Parent==null)
+			if(this.etvOitFld.SelectedNode==null || this.etvOitFld.SelectedNode.Parent==null || this.etvOitFld.SelectedNode.Parent.Parent==null || this.etvOitFld.SelectedNode.Parent.Parent.Parent==null)
 			{
 				return;
 			}
