@@ -425,6 +425,7 @@ namespace TrdInfConfigurator{
 		{
 			SqlConnection cnnConnection=null;
 			SqlTransaction sttTransaction=null;
+			bool blnNew=false;
 
 			try
 			{
@@ -565,7 +566,6 @@ namespace TrdInfConfigurator{
 				}
 
 				// Verifying if it is a new windows Folder 
-				bool blnNew=false;
 				// A new row joins the table only after all checks pass, so an early return leaves
 				// the table without it.
 				if (this.mdrWinFld.RowState == DataRowState.Detached)
@@ -644,6 +644,14 @@ namespace TrdInfConfigurator{
 				{
 					// Failures before BeginTransaction have no transaction to roll back.
 					sttTransaction.Rollback();
+				}
+				if (blnNew)
+				{
+					// A new row leaves the table again, so a retry still treats it as new. Removing
+					// drops its values, so they are put back.
+					object[] aobjValues=this.mdrWinFld.ItemArray;
+					this.mdtWinFld.Rows.Remove(this.mdrWinFld);
+					this.mdrWinFld.ItemArray=aobjValues;
 				}
 
 				MessageBox.Show(this, ex.Message, "Monitoring Configurator", MessageBoxButtons.OK, MessageBoxIcon.Error);
