@@ -44,9 +44,8 @@ namespace TrdInfConfigurator
                 if (result is System.Data.DataTable)
                 {
                     Byte[] byteArray;
-                    // Child 1's inner XML is encoded as ASCII, so any non-ASCII character becomes
-                    // '?' before ReadXml sees it.
-                    byteArray = System.Text.Encoding.ASCII.GetBytes(xmlNode.ChildNodes[1].InnerXml);
+                    // Child 1's inner XML is encoded as UTF-8, which ReadXml reads by default.
+                    byteArray = System.Text.Encoding.UTF8.GetBytes(xmlNode.ChildNodes[1].InnerXml);
 
                     stream.Write(byteArray, 0, byteArray.Length);
                     // Rewind after writing, or ReadXml would start at the end of the stream and
@@ -59,7 +58,7 @@ namespace TrdInfConfigurator
                 else if (result is System.Data.DataSet)
                 {                
                     Byte[] byteArray;
-                    byteArray = System.Text.Encoding.ASCII.GetBytes(xmlNode.ChildNodes[1].InnerXml);
+                    byteArray = System.Text.Encoding.UTF8.GetBytes(xmlNode.ChildNodes[1].InnerXml);
                     stream.Write(byteArray, 0, byteArray.Length);
                     stream.Position = 0;
                     ((System.Data.DataSet)result).Clear();
