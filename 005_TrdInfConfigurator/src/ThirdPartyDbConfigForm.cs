@@ -468,7 +468,10 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
         }
         catch(Exception ex)
         {
-            tempdr.RejectChanges();
+            if(tempdr != null)
+            {
+                tempdr.RejectChanges();
+            }
             MessageBox.Show(this, ex.Message, "Monitoring Configurator", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Hand);
             this.DialogResult = DialogResult.None;
         }
@@ -552,8 +555,8 @@ public class ThirdPartyDbConfigForm : System.Windows.Forms.Form
             etbTrdApp.Enabled = true;
             edgTrdPrtyDbMp.Enabled = true;
             edgTrdPrtyDbMp.Focus();
-            this.DialogResult = DialogResult.None;
         }
+        this.DialogResult = DialogResult.None;
     }
 
     private void CfgDb_Load(object sender, System.EventArgs e)
