@@ -101,7 +101,7 @@ namespace sysaVo
 		{
 			string					lstrSitePath		= GetSitePath(lstrSiteName);
 			DirectoryEntry			lde					= new DirectoryEntry(lstrSitePath);
-			string					lstrBindings		= lde.Properties["ServerBindings"].Value.ToString();
+			string					lstrBindings		= lde.Properties["ServerBindings"][0].ToString();
 			string[]				lstrParts;
 
 			// Splitting into at most three parts keeps a host header intact, so ":8080:example"
