@@ -316,6 +316,14 @@ namespace sysaVo
             {
                 string strConnectString = "Integrated Security=SSPI;persist security info=false;Data Source={0};Connection Timeout=0";
                 strConnectString = string.Format(strConnectString, strInstanceName, lstrUsr, lstrPwd);
+                if (!string.IsNullOrEmpty(lstrUsr))
+                {
+                    SqlConnectionStringBuilder oBuilder = new SqlConnectionStringBuilder(strConnectString);
+                    oBuilder.IntegratedSecurity = false;
+                    oBuilder.UserID = lstrUsr;
+                    oBuilder.Password = lstrPwd ?? "";
+                    strConnectString = oBuilder.ConnectionString;
+                }
                 oConn = new SqlConnection(strConnectString);
                 oConn.Open();
                 // "Databases" is a standard SqlClient schema collection, and its database_name
@@ -959,6 +967,7 @@ namespace sysaVo
                     // DeleteService only marks the service for deletion. It is removed once it has
                     // stopped and all handles to it are closed.
                     int iRetVal = DeleteService(svc_handle);
+                    CloseServiceHandle(svc_handle);
                     if (iRetVal != 0)
                     {
                         CloseServiceHandle(sc_handle);
