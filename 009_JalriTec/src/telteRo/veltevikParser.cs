@@ -11,9 +11,9 @@ namespace telteRo
     public class veltevikParser : IoitParser
     {
         /// <summary>
-        /// One parser instance is shared across calls. Its errorMessage accumulates and is not
-        /// reset in this class, so messages from earlier Evaluate calls on the same instance carry
-        /// over into later output.
+        /// One parser instance is shared across calls. Its errorMessage is cleared at the start of
+        /// each evaluation pass, so only messages from the last pass and the document formula
+        /// reach the output.
         /// </summary>
         JalriTec.Parser p = new JalriTec.Parser();
 
@@ -78,6 +78,20 @@ namespace telteRo
 			// A name with an unknown prefix silently resolves to an empty string, which most
 			// callers treat as an error.
 			return ("");
+		}
+
+		/// <summary>
+		/// True while atr is an attribute whose expression has not been evaluated yet, so its
+		/// empty newvalue means "not ready" rather than a genuinely empty value.
+		/// </summary>
+		private bool isPending(string atr, DataTable dataTableAtr)
+		{
+			atr = atr.Trim();
+			if (atr[0] != '$')
+				return false;
+			DataView dv = new DataView(dataTableAtr);
+			dv.RowFilter = "attributename='" + atr.Substring(1).Replace("'", "''") + "'";
+			return dv.Count > 0 && dv[0]["expression"].ToString() != "" && dv[0]["processed"].ToString() != "1";
 		}
 
         /// <summary>
@@ -310,18 +324,29 @@ namespace telteRo
                     {
                         string val = "";
                         // Join concatenates every argument in order and accepts any number of
-                        // them. Unlike the other functions, an unresolved variable adds "" here
-                        // instead of returning Error, so Join can succeed before its inputs are
-                        // ready.
+                        // them. An attribute not evaluated yet returns Error, so the row can be
+                        // retried on a later pass; a genuinely empty value joins as "".
                         for (int i = 1; i < tokens.Count; i++)
                         {
                             if (tokens[i].currentTokenType == JalriTec.ETokenType.VarType1)
                             {
-                                val += getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
+                                string part = getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
+                                if (part == "" && isPending(tokens[i].currentToken, dataTableAtr))
+                                {
+                                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
+                                    return newMetaData;
+                                }
+                                val += part;
                             }
                             else if (tokens[i].currentTokenType == JalriTec.ETokenType.VarType2)
                             {
-                                val += getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
+                                string part = getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
+                                if (part == "" && isPending(tokens[i].currentToken, dataTableAtr))
+                                {
+                                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
+                                    return newMetaData;
+                                }
+                                val += part;
                             }
                             else if (tokens[i].currentTokenType == JalriTec.ETokenType.Constant)
                             {
@@ -816,14 +841,24 @@ namespace telteRo
             }
             else if (tokens[0].currentTokenType == JalriTec.ETokenType.VarType1)
             {
-                // A bare variable with no function resolves directly. This one does not check for
-                // "", so an unresolved reference can be stored as an empty final value.
+                // A bare variable with no function resolves directly. An attribute not evaluated
+                // yet returns Error, so the reference is retried on a later pass.
                 newMetaData.currentToken = getValue(expression, tokens[0].currentToken, dataTableAtr, dataTableSys);
+                if (newMetaData.currentToken == "" && isPending(tokens[0].currentToken, dataTableAtr))
+                {
+                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
+                    return newMetaData;
+                }
                 newMetaData.currentTokenType = JalriTec.ETokenType.Constant;
             }
             else if (tokens[0].currentTokenType == JalriTec.ETokenType.VarType2)
             {
                 newMetaData.currentToken = getValue(expression, tokens[0].currentToken, dataTableAtr, dataTableSys);
+                if (newMetaData.currentToken == "" && isPending(tokens[0].currentToken, dataTableAtr))
+                {
+                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
+                    return newMetaData;
+                }
                 newMetaData.currentTokenType = JalriTec.ETokenType.Constant;
             }
             else if (tokens[0].currentTokenType == JalriTec.ETokenType.Constant)
@@ -913,6 +948,7 @@ namespace telteRo
             do
             {
                 processStatus = false;
+                p.errorMessage = "";
                 string attribute = null;
                 for (int i = 0; i < dataTableAtr.Rows.Count; i++)
                 {
@@ -985,8 +1021,8 @@ namespace telteRo
                     {
                         // Exceptions are not fatal to the pass. The message and stack trace are
                         // appended to the parser's errorMessage, and the loop moves on to the next
-                        // row. The row stays unprocessed, so the same error is appended again on
-                        // every later pass that runs.
+                        // row. The row stays unprocessed and is retried; errorMessage is cleared
+                        // at the start of each pass, so the error appears only once.
                         p.errorMessage = p.errorMessage + "\n" + err.Message + "\n" + err.StackTrace;
                     }
                 }
@@ -1054,9 +1090,8 @@ namespace telteRo
             MemoryStream stream = new MemoryStream();
             ds.WriteXml(stream);
             Byte[] xmlByteArray = stream.ToArray();
-            // The bytes are decoded as ASCII. Any non-ASCII characters in values come out as '?'
-            // in the returned string.
-            string outputXml = Encoding.ASCII.GetString(xmlByteArray);
+            // The bytes are decoded as UTF-8, the encoding WriteXml uses for the stream.
+            string outputXml = Encoding.UTF8.GetString(xmlByteArray);
             return outputXml;
         }
     }
