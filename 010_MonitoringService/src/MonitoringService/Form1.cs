@@ -107,6 +107,7 @@ namespace MonitoringService
         #endregion
 
 
+        [STAThread]
         public static void Main(string[] args)
         {
             VELTEVIK_WindowsService oOITwatchService = OITwatchService.ApplicationInstance;
