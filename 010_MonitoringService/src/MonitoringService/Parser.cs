@@ -118,13 +118,13 @@ namespace MonitoringService {
                         // A run followed by '(' is a function name. A run followed by ',' or ')'
                         // is a value, which is numeric when it parses as Int32: "-5" does, "3.5"
                         // does not.
-                        if (expression[j] == '(') {
+                        if (j < expression.Length && expression[j] == '(') {
                             Token t = new Token();
                             t.tokenType = TokenType.Function;
                             t.tokenValue = s1;
                             t.result = s1;
                             tokens.Add(t);
-                        } else if (expression[j] == ',' || expression[j] == ')') {
+                        } else if (j < expression.Length && (expression[j] == ',' || expression[j] == ')')) {
                             Token t = new Token();
                             int value;
                             if (Int32.TryParse(s1, out value)) {
@@ -200,7 +200,7 @@ namespace MonitoringService {
                             cmd.Parameters.AddWithValue("@Alias", alias);
                             rs = cmd.ExecuteReader();
                             if (rs.Read()) {
-                                Int32 intVELTEVIKFldrAliasID = Convert.ToInt32(rs["VELTEVIKFldrAlias"].ToString());
+                                strResult = rs["VELTEVIKFolder"].ToString();
                                 rs.Close();
                                 rs = null;
                             } else {
