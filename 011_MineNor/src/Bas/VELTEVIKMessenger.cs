@@ -40,9 +40,9 @@ namespace MineNor.Bas
 
                 /************ Read messages.xml ************/
                 dataSetMessages = new DataSet();
-                // The folder name is swapped for "veltevikCommon" everywhere it occurs in the
-                // path, so an exe in C:\App\bin\x.exe reads C:\App\veltevikCommon\messages.xml.
-                string DIRPATH_VELTEVIK_COMMOM = Path.Combine(fi.Directory.FullName.Replace(fi.Directory.Name, "veltevikCommon"), "messages.xml");
+                // The exe's own folder (the last one in the path) is swapped for "veltevikCommon",
+                // so an exe in C:\App\bin\x.exe reads C:\App\veltevikCommon\messages.xml.
+                string DIRPATH_VELTEVIK_COMMOM = Path.Combine(Path.Combine(Path.GetDirectoryName(fi.Directory.FullName) ?? string.Empty, "veltevikCommon"), "messages.xml");
 
                 try
                 {
