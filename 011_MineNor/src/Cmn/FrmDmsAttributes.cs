@@ -1583,6 +1583,7 @@ namespace MineNor.Cmn
                             dataTableAtr.AcceptChanges();
                             deletionOn = false;
                         }
+                        deletionOn = false;
                         ((CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0])).Checked = false;
                         dataGridViewAtr.Focus();
                         break;
@@ -2754,7 +2755,7 @@ namespace MineNor.Cmn
                 {
                     Program.proxyDms.Atr_Export(Program.AppSessionId, importToComId, currentComId, attributes.ToArray());
                 }
-                catch (Exception) { return; }
+                catch (Exception) { throw; }
                 Thread.Sleep(1000);
                 if (!_closeClick)
                 {
