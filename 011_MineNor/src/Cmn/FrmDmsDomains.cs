@@ -1392,6 +1392,10 @@ namespace MineNor.Cmn
                                             RefreshMaster();
                                         }
                                     }
+                                    else
+                                    {
+                                        VELTEVIKMessenger.FlashMessage(ex);
+                                    }
                                     return false;
                                 }
                                 //merge copy saved record back into current record
@@ -1850,6 +1854,7 @@ namespace MineNor.Cmn
                                 deletionOn = false;
                             }
                         }
+                        deletionOn = false;
 
                         CheckBox headerbox = (CheckBox)dataGridViewDmn.Controls.Find("checkboxHeader", true)[0];
                         headerbox.Checked = false;
@@ -3574,7 +3579,7 @@ namespace MineNor.Cmn
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
                 //pause so that the progress can be seen
                 System.Threading.Thread.Sleep(1000);
