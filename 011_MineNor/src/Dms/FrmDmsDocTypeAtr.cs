@@ -2763,6 +2763,7 @@ namespace MineNor.Dms
          }
          else
          {
+            if (backgroundWorker1.IsBusy) return;
             statusProcess.Text = "Importing Document Classes... Please wait...";
             statusProcess.Visible = true;
             progressBar1.Visible = true;
@@ -3201,6 +3202,7 @@ namespace MineNor.Dms
       private void RefreshIfRequired()
       {
          existanceChecked = false;
+         viewRefreshed = false;
          if (tDmsDoctypeBindingSource.DataSource == null)
          {
             existanceChecked = true;
@@ -3588,7 +3590,7 @@ namespace MineNor.Dms
             }
             catch (System.Exception)
             {
-               return;
+               throw;
             }
             System.Threading.Thread.Sleep(1000);
             if (_closeClick == false) backgroundWorker1.ReportProgress(progressBar1.Maximum);
