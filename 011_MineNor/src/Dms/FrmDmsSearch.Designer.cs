@@ -459,7 +459,7 @@ namespace MineNor.Dms
             this.comboBoxDocumentClass.Name = "comboBoxDocumentClass";
             this.comboBoxDocumentClass.Size = new System.Drawing.Size(258, 21);
             this.comboBoxDocumentClass.TabIndex = 11;
-            this.comboBoxDocumentClass.ValueMember = "Doctype_name";
+            this.comboBoxDocumentClass.ValueMember = "Doctype_id";
             // 
             // tDmsDoctypeBindingSource
             // 
