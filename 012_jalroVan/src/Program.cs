@@ -58,13 +58,14 @@ namespace jalroVan
             // Each product code is tried under the native and WOW6432Node views. For each view it
             // tries the plain code, the InstallShield_ prefix, and the same two names under
             // "InstallShield Uninstall Information".
+            try
+            {
             for (int i = 0; i < installationIDs.Count; i++)
             {
                 try
                 {
-                    // Only the first block sits inside this try, so an exception from any later
-                    // delete (for example, access denied when not elevated) ends the program
-                    // unhandled instead of printing the abort message.
+                    // An exception from this or any later delete (for example, access denied when
+                    // not elevated) prints the abort message and ends the program.
                     key = Registry.LocalMachine.OpenSubKey(@"software\microsoft\windows\currentversion\uninstall\" + installationIDs[i], false);
                     
                     if (key != null)
@@ -317,6 +318,15 @@ namespace jalroVan
             {
                 key.Close();
                 Registry.LocalMachine.DeleteSubKeyTree(@"software\nordetra\nordetra\installation");
+            }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.GetType().ToString());
+                Console.WriteLine(ex.Message);
+                Console.WriteLine("jalroVan will abort!!!");
+                Console.ReadKey();
+                return;
             }
         }
     }
