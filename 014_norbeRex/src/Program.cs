@@ -278,9 +278,11 @@ namespace norbeRex
         {
             try
             {
-                // Setting MaximumKilobytes and the overflow policy on a log that does not exist
-                // yet is expected to throw. Any error is printed to the console and waits for a
-                // key press.
+                // The log and its source are created first when they do not exist yet, so that
+                // the overflow policy and size can be set. Any error is printed to the console
+                // and waits for a key press.
+                if (!EventLog.SourceExists("veltevikEventLog"))
+                    EventLog.CreateEventSource("veltevikEventLog", "veltevikEventLog");
                 EventLog veltevikLog = new EventLog("veltevikEventLog");
                 veltevikLog.ModifyOverflowPolicy(OverflowAction.OverwriteAsNeeded, 0);
                 //Set the maximum size in rentention file to 2 Megabytes
@@ -290,8 +292,8 @@ namespace norbeRex
                 OverflowAction overflowAction = veltevikLog.OverflowAction;
                 int daysToRetain = veltevikLog.MinimumRetentionDays;
 
-                // The source is set before WriteEntry, because writing needs a source. The first
-                // write also registers that source under this log.
+                // The source is set before WriteEntry, because writing needs a source. That
+                // source is registered under this log above.
                 veltevikLog.Source = "veltevikEventLog";
                 veltevikLog.WriteEntry("TEST String", EventLogEntryType.Information, 1/*event Id*/, 1);
                 veltevikLog = null;
