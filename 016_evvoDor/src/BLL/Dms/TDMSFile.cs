@@ -73,6 +73,17 @@ namespace evvoDor.BLL.Dms
                 }
             }
         }
+        private static string GetComName(int Com_id)
+        {
+            nordetraMaster.Com_CompanyDataTable ldtComNm = TAdmCom.GetDataByPk(null, null, Com_id);
+            return ldtComNm.Count == 0 ? "" : ldtComNm[0].Com_nm;
+        }
+
+        private static string GetUsrLogin(int Usr_id)
+        {
+            var ldtUsrLogin = TAdmUsr.GetDataByPk(null, null, Usr_id);
+            return ldtUsrLogin.Count == 0 ? "" : ldtUsrLogin[0].Usr_login;
+        }
         #endregion DataAvailMethods
 
 		/// <summary>
@@ -905,6 +916,8 @@ namespace evvoDor.BLL.Dms
                 // If file path is not specified (means EntityType is FOLDER) then get folder record id
                 if (lstrFileNmPath != null)
                 {
+                    // Commit folder creation first, the upload below runs on its own connection
+                    sqlTransLoc.Commit();
                     string lstrInsertResult = InsertFile(loginusr_id, lintOITComId, lintRecId, lstrFileNmPath, lstrFileDescription, "Unknown", IsAuto);
 
                     if (lstrInsertResult.Length > 5 && lstrInsertResult.Substring(0, 6) == "Error:")
@@ -936,7 +949,8 @@ namespace evvoDor.BLL.Dms
                 }
 
                 // Step 9: Success
-                sqlTransLoc.Commit();
+                if (sqlTransLoc.Connection != null)
+                    sqlTransLoc.Commit();
             }
             catch (System.Exception objException)
             {
@@ -1227,7 +1241,7 @@ namespace evvoDor.BLL.Dms
                 if (objException.Message == "3")
                 {
                     lstrResult += ":Cannot set attribute for a file because company <" +
-                        TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
+                        GetComName(lintOITComId) + ", " + lintOITComId +
                         "> does-not exists or is inactive.\n";
                 }
 
@@ -1235,8 +1249,8 @@ namespace evvoDor.BLL.Dms
                 else if (objException.Message == "1")
                 {
                     lstrResult += ":Cannot set attribute for a file because company <" +
-                        TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
-                        ">/user <" + TAdmUsr.GetDataByPk(null, null, loginusr_id)[0].Usr_login + ", " +
+                        GetComName(lintOITComId) + ", " + lintOITComId +
+                        ">/user <" + GetUsrLogin(loginusr_id) + ", " +
                         loginusr_id + "> does not exist or access is denied.\n";
                 }
 
@@ -1412,7 +1426,7 @@ namespace evvoDor.BLL.Dms
                 if (objException.Message == "3")
                 {
                     lstrResult += ":Cannot attach keyword to the file because company <" +
-                        TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
+                        GetComName(lintOITComId) + ", " + lintOITComId +
                         "> does-not exists or is inactive.\n";
                 }
 
@@ -1420,8 +1434,8 @@ namespace evvoDor.BLL.Dms
                 else if (objException.Message == "1")
                 {
                     lstrResult += ":Cannot attach keyword to the file because company <" +
-                        TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
-                        ">/user <" + TAdmUsr.GetDataByPk(null, null, loginusr_id)[0].Usr_login + ", " +
+                        GetComName(lintOITComId) + ", " + lintOITComId +
+                        ">/user <" + GetUsrLogin(loginusr_id) + ", " +
                         loginusr_id + "> does not exist or access is denied.\n";
                 }
 
@@ -1658,7 +1672,7 @@ namespace evvoDor.BLL.Dms
                         lstrInsertSql += " @File_Description_Middle, ";
                         lstrInsertSql += totalBytes + ", ";
                         lstrInsertSql += "getDate(), ";
-                        lstrInsertSql += "1, ";
+                        lstrInsertSql += loginusr_id + ", ";
                         lstrInsertSql += lintOITRecId + ", ";
                         lstrInsertSql += "null, null, 0, 1, null, 'AA', 1)";
 
@@ -1838,7 +1852,7 @@ namespace evvoDor.BLL.Dms
                 if (objException.Message == "3")
                 {
                     lstrRetVal += ":Cannot process file <" + lstrFileNmPath + "> because company <" +
-                                TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
+                                GetComName(lintOITComId) + ", " + lintOITComId +
                                 "> does-not exists or is inactive.\n";
                 }
 
@@ -1846,8 +1860,8 @@ namespace evvoDor.BLL.Dms
                 else if (objException.Message == "1")
                 {
                     lstrRetVal += ":Cannot process file <" + lstrFileNmPath + "> because company <" + 
-                                TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
-                                ">/user <" + TAdmUsr.GetDataByPk(null, null, loginusr_id)[0].Usr_login + ", " +
+                                GetComName(lintOITComId) + ", " + lintOITComId +
+                                ">/user <" + GetUsrLogin(loginusr_id) + ", " +
                                 loginusr_id + "> does not exist or access is denied.\n";
                 }
 
@@ -2063,7 +2077,7 @@ namespace evvoDor.BLL.Dms
                     lstrInsertSql += " @File_Description_Middle, ";
                     lstrInsertSql += totalBytes + ", ";
                     lstrInsertSql += "getDate(), ";
-                    lstrInsertSql += "1, ";
+                    lstrInsertSql += loginusr_id + ", ";
                     lstrInsertSql += lintOITRecId + ", ";
                     lstrInsertSql += "null, null, 0, 1, null, 'AA', 1)";
 
@@ -2224,7 +2238,7 @@ namespace evvoDor.BLL.Dms
                 if (objException.Message == "3")
                 {
                     lstrRetVal += ":Cannot process file <" + lstrFileNmPath + "> because company <" + 
-                                TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
+                                GetComName(lintOITComId) + ", " + lintOITComId +
                                 "> does-not exists or is inactive.\n";
                 }
 
@@ -2232,8 +2246,8 @@ namespace evvoDor.BLL.Dms
                 else if (objException.Message == "1")
                 {
                     lstrRetVal += ":Cannot process file <" + lstrFileNmPath + "> because company <" +
-                                TAdmCom.GetDataByPk(null, null, lintOITComId)[0].Com_nm + ", " + lintOITComId +
-                                ">/user <" + TAdmUsr.GetDataByPk(null, null, loginusr_id)[0].Usr_login + ", " +
+                                GetComName(lintOITComId) + ", " + lintOITComId +
+                                ">/user <" + GetUsrLogin(loginusr_id) + ", " +
                                 loginusr_id + "> does not exist or access is denied.\n";
                 }
 
