@@ -237,7 +237,12 @@ namespace evvoDor.BLL.Dms
                 ladminTDmsDoctypeArchTableAdapter.Connection = dlocSqlConnection;
                 ladminTDmsDoctypeArchTableAdapter.Transaction = dlocSqlTransaction;
                 // The timestamp supplied by the caller is passed along with the key.
-                ladminTDmsDoctypeArchTableAdapter.Delete(DoctypeArch_id, ts);
+                if (ladminTDmsDoctypeArchTableAdapter.Delete(DoctypeArch_id, ts) == 0)
+                {
+                    string strErrCode = "90002";
+                    string[] strPara = { "DocumentType Archiving", "id", "DoctypeArch_id", DoctypeArch_id.ToString() };
+                    throw new OITException(strErrCode, strPara);
+                }
                 if (sqlConnectionDef == null)
                 {
                     dlocSqlTransaction.Commit();
