@@ -465,6 +465,7 @@ namespace evvoDor.BLL.Dms
                     hasRec = true;
                     lstrRet += lrdr["opr_id"].ToString();
                 }
+                lrdr.Close();
                 return lstrRet;
             }
             finally
@@ -1096,6 +1097,7 @@ namespace evvoDor.BLL.Dms
                     {
                         lstrSql = "delete from oit_folder_keyword where rec_id = " + RecId;
                         lcom = new SqlCommand(lstrSql, sqlConnection, sqlTransaction);
+                        lcom.ExecuteNonQuery();
 
                         lstrTemp = "Folder Name Marked as Keyword by User <" + TAdmUsr.GetDataByPk(sqlConnection, sqlTransaction, LoginUsr_id)[0].Usr_login + ">.";
                         if (IsAuto)
@@ -1627,6 +1629,10 @@ namespace evvoDor.BLL.Dms
             string lstrTemp;
 
             lstrTemp = OITFolderMoved2(lintOITComId, lintRecId, lintNewParentRecId, usr_id);
+            if (lstrTemp.StartsWith("Error:"))
+            {
+                throw new System.Exception(lstrTemp);
+            }
 
             lstrTemp.Replace("@$", "");
             string lstrTmp2;
