@@ -61,7 +61,7 @@ namespace evvoDor.BLL.Old
                         strSql = "select folder_rec_id, atr_value from infAtrMap_AttributeMap where ((Psh_id = " + Psh_id + ")" +
                      "and(AtrType_name = '" + AtrType_name.Replace("'", "''") + "')" +
                     "and(Atr_purpose = '" + "Folder".Replace("'", "''") + "')" +
-                     "and(Atr_id = '" + Atr_id.Replace("'", "''") + "'))";
+                     "and(Atr_id = '" + Atr_id_old.Replace("'", "''") + "'))";
 
                         SqlComm = new SqlCommand(strSql, cnCom, trnComUpdate);
                         drdrPoiter = SqlComm.ExecuteReader();
@@ -147,9 +147,9 @@ namespace evvoDor.BLL.Old
                         strSql = "insert into infAtr_Attribute (Psh_id, Atr_id, AtrType_name, Atr_id_p, AtrType_name_p) values (" +
                             Psh_id + ", '" +
                             Atr_id.Replace("'", "''") + "', '" +
-                            AtrType_name.Replace("'", "''") + "', '" +
-                            Atr_id_p.Replace("'", "''") + "','" +
-                            AtrType_name_p.Replace("'", "''") + "')";
+                            AtrType_name.Replace("'", "''") + "', " +
+                            (Atr_id_p == null ? "null" : "'" + Atr_id_p.Replace("'", "''") + "'") + ", " +
+                            (AtrType_name_p == null ? "null" : "'" + AtrType_name_p.Replace("'", "''") + "'") + ")";
                         SqlComm = new SqlCommand(strSql, cnCom, trnComUpdate);
                         SqlComm.ExecuteNonQuery();
 
@@ -166,8 +166,8 @@ namespace evvoDor.BLL.Old
                         strSql = "delete infAtr_Attribute where ((Psh_id = " + Psh_id + ")" +
                             "and(Atr_id = '" + Atr_id_old.Replace("'", "''") + "')" +
                             "and(AtrType_name = '" + AtrType_name.Replace("'", "''") + "')" +
-                            "and(Atr_id_p = '" + Atr_id_p.Replace("'", "''") + "')" +
-                            "and(AtrType_name_p = '" + AtrType_name_p.Replace("'", "''") + "'))";
+                            (Atr_id_p == null ? "and(Atr_id_p is null)" : "and(Atr_id_p = '" + Atr_id_p.Replace("'", "''") + "')") +
+                            (AtrType_name_p == null ? "and(AtrType_name_p is null))" : "and(AtrType_name_p = '" + AtrType_name_p.Replace("'", "''") + "'))");
                         SqlComm = new SqlCommand(strSql, cnCom, trnComUpdate);
                         SqlComm.ExecuteNonQuery();
 
@@ -245,11 +245,11 @@ namespace evvoDor.BLL.Old
 
                 SqlComm = new SqlCommand(strSql, cnCom, trnComUpdate);
                 drdrPointer = SqlComm.ExecuteReader();
-                drdrPointer.Read();
-                strNewFolderName = drdrPointer["atr_value"].ToString();
+                bool blnRowFound = drdrPointer.Read();
+                strNewFolderName = blnRowFound ? drdrPointer["atr_value"].ToString() : null;
                 intNewParentFldRecId = 0;
 
-                if (!drdrPointer.IsDBNull(0))
+                if (blnRowFound && !drdrPointer.IsDBNull(0))
                 {
                     intFolderRecId = System.Convert.ToInt32(drdrPointer["folder_rec_id"].ToString());
 
