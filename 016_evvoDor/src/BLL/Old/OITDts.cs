@@ -1453,7 +1453,7 @@ namespace evvoDor.BLL.Old
 				object ra;
 				string timet;
 
-				ADOgoRecordSet.Open("select replace(convert(varchar,getdate(),108),':','')",ADOgoConnection,ADODB.CursorTypeEnum.adOpenStatic,ADODB.LockTypeEnum.adLockBatchOptimistic,1);
+				ADOgoRecordSet.Open("select convert(varchar,getdate(),112) + replace(convert(varchar,getdate(),108),':','')",ADOgoConnection,ADODB.CursorTypeEnum.adOpenStatic,ADODB.LockTypeEnum.adLockBatchOptimistic,1);
 				timet = ADOgoRecordSet.Fields[0].Value.ToString();
 			
 				bool retjob = false;
@@ -1465,7 +1465,7 @@ namespace evvoDor.BLL.Old
 				{
 					ADOgoRecordSet = ADOgoConnection.Execute("msdb..sp_help_jobserver  @job_name ='"+SqlText(Name)+"', @show_last_run_details = 1",out ra,-1);
 
-					if ((!(ADOgoRecordSet.EOF)) && (Convert.ToInt32(timet) <= Convert.ToInt32(ADOgoRecordSet.Fields[5].Value)))
+					if ((!(ADOgoRecordSet.EOF)) && (Convert.ToInt64(timet) <= Convert.ToInt64(ADOgoRecordSet.Fields[4].Value) * 1000000 + Convert.ToInt64(ADOgoRecordSet.Fields[5].Value)))
 					{
 						if(Convert.ToInt32(ADOgoRecordSet.Fields[7].Value) > 0)
 						{
@@ -1481,7 +1481,7 @@ namespace evvoDor.BLL.Old
 				}
 				
 				
-				return "true";
+				return retjob ? "true" : "false";
 				
 			}
 			catch (Exception ex)
