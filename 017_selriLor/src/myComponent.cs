@@ -76,10 +76,6 @@ namespace selriLor
 		{
 			try
 			{
-				// The marker is removed first, so the ComponentExists checks further down already
-				// count this component as gone.
-				myRegistry.DeleteRegistryValue("nordetra\\nordetra\\Installation",omyComponentName.ToString());
-
 				if(omyComponentName == myComponentName.WebService && omyComponentInstallAction == myComponentInstallAction.UnInstall)
 				{
 					// Both names are read before the services are removed; they identify the
@@ -135,6 +131,12 @@ namespace selriLor
 				{
 					myXmlInterface.ExecuteSteps_UnInstall(omyComponentName.ToString(), null, lstrInstallDir);
 					ComponentExists(myComponentName.MainApplication.ToString());
+				}
+				// The marker is removed once the steps above have run, so the ComponentExists checks
+				// below already count this component as gone.
+				if(omyComponentInstallAction == myComponentInstallAction.UnInstall)
+				{
+					myRegistry.DeleteRegistryValue("nordetra\\nordetra\\Installation",omyComponentName.ToString());
 				}
 				// Once the web service, main application and administration module are all
 				// unregistered, the scripted steps run for this component, which can repeat steps
