@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 namespace selriLor
 {
     /// <summary>
-    /// This maps the Win32 SYSTEM_INFO structure field for field, all as 32-bit values. The sizes
-    /// match the native layout only in a 32-bit process, where pointer-sized fields take 4 bytes.
+    /// This holds the Win32 SYSTEM_INFO fields, all as 32-bit values. mySystem.GetSystemInfo()
+    /// fills it from a native-layout copy, so pointer-sized fields are truncated to 32 bits.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     struct SYSTEM_INFO
@@ -36,13 +36,43 @@ namespace selriLor
         private static extern void GetSystemInfo(
                             ref SYSTEM_INFO pSI);
 
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NATIVE_SYSTEM_INFO
+        {
+            public uint    dwOemId;
+            public uint    dwPageSize;
+            public UIntPtr lpMinimumApplicationAddress;
+            public UIntPtr lpMaximumApplicationAddress;
+            public UIntPtr dwActiveProcessorMask;
+            public uint    dwNumberOfProcessors;
+            public uint    dwProcessorType;
+            public uint    dwAllocationGranularity;
+            public ushort  wProcessorLevel;
+            public ushort  wProcessorRevision;
+        }
+
+        [DllImport("kernel32", EntryPoint = "GetSystemInfo")]
+        private static extern void GetSystemInfoRaw(
+                            ref NATIVE_SYSTEM_INFO pSI);
+
         /// <summary>
         /// Wraps the native call and returns the filled structure by value.
         /// </summary>
         public static SYSTEM_INFO GetSystemInfo()
         {
             SYSTEM_INFO oSI = new SYSTEM_INFO();
-            GetSystemInfo(ref oSI);
+            NATIVE_SYSTEM_INFO oNSI = new NATIVE_SYSTEM_INFO();
+            GetSystemInfoRaw(ref oNSI);
+            oSI.dwOemId = oNSI.dwOemId;
+            oSI.dwPageSize = oNSI.dwPageSize;
+            oSI.lpMinimumApplicationAddress = (uint)oNSI.lpMinimumApplicationAddress.ToUInt64();
+            oSI.lpMaximumApplicationAddress = (uint)oNSI.lpMaximumApplicationAddress.ToUInt64();
+            oSI.dwActiveProcessorMask = (uint)oNSI.dwActiveProcessorMask.ToUInt64();
+            oSI.dwNumberOfProcessors = oNSI.dwNumberOfProcessors;
+            oSI.dwProcessorType = oNSI.dwProcessorType;
+            oSI.dwAllocationGranularity = oNSI.dwAllocationGranularity;
+            oSI.dwProcessorLevel = oNSI.wProcessorLevel;
+            oSI.dwProcessorRevision = oNSI.wProcessorRevision;
            
             return oSI;
         }
