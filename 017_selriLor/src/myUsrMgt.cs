@@ -192,10 +192,9 @@ namespace selriLor
                     DirectoryEntry y = new DirectoryEntry(x);
                     if (y != null)
                     {
-                        // The membership check compares lower-cased names against the fixed name
-                        // oitWebUser, not against the User argument. If that name is already a
-                        // member, nothing is added.
-                        if (y.Name.ToLower() == ("oitWebUser").ToLower())
+                        // The membership check compares lower-cased names against the User
+                        // argument. If that user is already a member, nothing is added.
+                        if (y.Name.ToLower() == User.ToLower())
                             return;
                     }
                 }
