@@ -168,9 +168,10 @@ namespace JalriTec
                 return;
             }
 
-            // Handled keeps the box from inserting the character itself. Characters outside 32 to
-            // 126, non-ASCII letters included, are dropped.
-            e.Handled = true;
+            // Handled keeps the box from inserting the character itself. Backspace stays unhandled
+            // so the box deletes as usual. Other characters outside 32 to 126, non-ASCII letters
+            // included, are dropped.
+            e.Handled = (keyPressed != (int)Keys.Back);
             if (keyPressed < 32 || keyPressed > 126) return;
 
             // Replaces any selected text, as normal typing would.
