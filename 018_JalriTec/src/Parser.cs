@@ -46,9 +46,11 @@ namespace JalriTec
 				// tokens by its first char.
 				if (value == 0) {
 					_EnumPrefix = '@';
+					FillEnums();
 					return;
 				}
 				_EnumPrefix = value;
+				FillEnums();
 			}
 		}
 
@@ -97,6 +99,7 @@ namespace JalriTec
 				if (value != 0) {
 					_VarType1Prefix = value;
 				}
+				FillVarType1s();
 			}
 		}
 
@@ -141,9 +144,11 @@ namespace JalriTec
 			set {
 				if (value == 0) {
 					_VarType2Prefix = '$';
+					FillVarType2s();
 					return;
 				}
 				_VarType2Prefix = value;
+				FillVarType2s();
 			}
 		}
 
@@ -651,10 +656,10 @@ namespace JalriTec
 						closeCount--;
 					} else {
 						metaData.paramNumber++;
-						// A '(' at index 0 has no name in front; returning here leaves the token
-						// fields and trace from any earlier call.
+						// A '(' at index 0 has no name in front, so the search ends with no
+						// function name.
 						if (i == 0)
-							return;
+							break;
 						temp = expression;
 						// The function name is the text between this '(' and the previous '(' or
 						// ',', e.g. "a(b, c(" gives "c".
