@@ -60,7 +60,8 @@ namespace SSIS10
                 //package destination
                 string destDataConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" +
                                                     DestDatabase_Name +
-                                                    ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" +
+                                                    (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") +
+                                                    ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" +
                                                     DestPwd + ";User ID=" + DestUsrName + ";";
 
                 Microsoft.SqlServer.Dts.Pipeline.Wrapper.CManagedComponentWrapper managedDerivedCInstanceComponent = null;
