@@ -72,7 +72,7 @@ namespace SSIS10
             // script runs at execution, the path must be reachable from the machine that runs the
             // package, and CreateObject needs Excel installed there.
             MyScript += "Set Excel_WorkBook = Excel_Application.Workbooks.Open(\"" + SrcDatabase_Name + "\")\r\n";
-            MyScript += "Set Excel_WorkSheet = Excel_WorkBook.ActiveSheet\r\n";
+            MyScript += "Set Excel_WorkSheet = Excel_WorkBook.Worksheets(\"" + XlsSheetName.Replace("\"", "\"\"") + "\")\r\nExcel_WorkSheet.Activate\r\n";
             // The script runs when the package executes, not when it is built. The A1 check makes
             // reruns harmless: once the marker header is in place, later runs leave row 1 alone
             // and do not insert another header row.
