@@ -25,8 +25,8 @@ namespace SSIS10
                 {
                     // Auto Translate=false stops the provider from converting character data
                     // between code pages, which leaves the 1252 settings on the columns in effect.
-                    SrcConnectionString = "Data Source=" + SrcSrvName + ";Initial Catalog=" + SrcDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + SrcPwd + ";User ID=" + SrcUsrName + ";";
-                    DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog= " + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+                    SrcConnectionString = "Data Source=" + SrcSrvName + ";Initial Catalog=" + SrcDatabase_Name + ";" + (string.IsNullOrEmpty(SrcUsrName) ? "Integrated Security=SSPI;" : "User ID=" + SrcUsrName + ";Password=" + SrcPwd + ";") + "Provider=SQLOLEDB.1;Auto Translate=false;";
+                    DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog= " + DestDatabase_Name + ";" + (string.IsNullOrEmpty(DestUsrName) ? "Integrated Security=SSPI;" : "User ID=" + DestUsrName + ";Password=" + DestPwd + ";") + "Provider=SQLOLEDB.1;Auto Translate=false;";
 
                     Package package = null;
                     ConnectionManager SourceConnectionManager = null;
