@@ -32,9 +32,9 @@ namespace SSIS10
 
                 string DestConnStr = @"Data Source=" + DestSrvName
                            + ";Initial Catalog=" + DestDatabase_Name
-                           + ";Integrated Security=SSPI"
+                           + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "")
                             + ";Provider=SQLOLEDB.1;Auto Translate=false"
-                           + ";Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+                           + ";Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
 
                 string destTable = "SSIS.Pipeline.2";
                 string myscript = "";
