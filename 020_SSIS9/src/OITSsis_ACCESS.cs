@@ -36,7 +36,7 @@ namespace SSIS9
                     SrcConnectionString = "Data Source=" + SrcDatabase_Name + ";Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=" + SrcPwd + ";User ID=" +SrcUsrName+ ";";
                 }
 
-                string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+                string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + (DestUsrName != "" ? "" : ";Integrated Security=SSPI") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
 
 
                 // Create the package.
