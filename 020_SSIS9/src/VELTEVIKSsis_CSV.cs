@@ -250,7 +250,7 @@ namespace SSIS9
                     fileCol.DataType = Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR;
                     fileCol.ColumnWidth = 0;
                     fileCol.TextQualified = true;
-                    fileCol.MaximumWidth = 1;
+                    fileCol.MaximumWidth = 255;
                     fileCol.DataPrecision = 0;
                     fileCol.DataScale = 0;
                    
