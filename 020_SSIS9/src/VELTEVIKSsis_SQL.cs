@@ -20,8 +20,8 @@ namespace SSIS9
 
                
                 //get source sql connection string
-                string SrcConnectionString = "Data Source=" + SrcSrvName + ";Initial Catalog=" + SrcDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + SrcPwd + ";User ID=" + SrcUsrName + ";";
-                string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog= " + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+                string SrcConnectionString = "Data Source=" + SrcSrvName + ";Initial Catalog=" + SrcDatabase_Name + (string.IsNullOrEmpty(SrcUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + SrcPwd + ";User ID=" + SrcUsrName + ";";
+                string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog= " + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
                 Package package = null;
                 ConnectionManager SourceConnectionManager = null;
                 ConnectionManager destinationDatabaseConnectionManager = null;
