@@ -56,7 +56,8 @@ namespace SSIS9
                 myScript = myScript + "Dim Excel_WorkSheet" + "\r\n";
                 myScript = myScript + "Set Excel_Application = CreateObject(\"Excel.Application\")" + "\r\n";
                 myScript = myScript + "Set Excel_WorkBook = Excel_Application.Workbooks.Open(\"" + SrcDatabase_Name + "\")" + "\r\n";
-                myScript = myScript + "Set Excel_WorkSheet = Excel_WorkBook.ActiveSheet" + "\r\n";
+                myScript = myScript + "Set Excel_WorkSheet = Excel_WorkBook.Worksheets(\"" + XlsSheetName.Replace("\"", "\"\"") + "\")" + "\r\n";
+                myScript = myScript + "Excel_WorkSheet.Activate" + "\r\n";
                 // The header is written only when the first cell does not already hold
                 // source_db_id_col, so running the package again on a workbook that already has
                 // its header adds no second header row.
