@@ -67,9 +67,8 @@ namespace SSIS9
 						}
 						catch (System.Exception ex)
 						{
-							// When both keys fail, the exception text is returned as the server
-							// name, so callers receive it as a Data Source.
-							RegValue = ex.Message;
+							// When both keys fail, the exception is passed on to the caller.
+							throw;
 						}
 					}
 				}//64bit
@@ -89,7 +88,7 @@ namespace SSIS9
 						}
 						catch (System.Exception ex)
 						{
-							RegValue = ex.Message;
+							throw;
 						}
 					}
 				}
