@@ -56,7 +56,8 @@ namespace organiseitWeb.SupportSite
 		{
 			string strscript;
 
-			// Logout only closes the browser window.
+			// Logout ends the support session and closes the browser window.
+			Session.Abandon();
 			strscript = "<script language='javascript'> { self.close() }</script>";
 
 			Response.Write(strscript);
