@@ -84,6 +84,9 @@ namespace veltevikWeb.Tests
 
             Click("elbtnLogout");
             Assert.Contains("self.close()", mstrPage);
+            // After logout the support pages ask for the login again.
+            Get("supporttasks.aspx");
+            Assert.Contains("supportlogin.aspx", mstrUrl);
         }
 
         [Fact]
