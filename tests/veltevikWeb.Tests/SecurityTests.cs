@@ -52,6 +52,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("00001", x.C());
             Assert.Equal("00001", X("OITDms", "Doctype_GetData", "AppSessionId", "x", "Com_id", 1).C());
             Assert.Equal("00001", X("VELTEVIKCmn", "Dmn_GetData", "AppSessionId", "x", "Com_id", 1).C());
+            Assert.Equal("00001", X("VELTEVIKCmn", "Dmn_Export", "AppSessionId", "x", "Com_id", 1, "Com_id_from", 1, "listDmn_id", new int[0]).C());
             // A company the user may not use is refused too.
             Assert.Equal("00001", X("OITDms", "Doctype_GetData", "AppSessionId", Login(), "Com_id", 99999).C());
         }
