@@ -947,6 +947,7 @@ namespace TrdInfConfigurator
 			SqlConnection sqlcon = null;
 			SqlConnection oitcon = null;
 			SqlTransaction sqltr = null;
+			bool newrow=false;
 
 			try
 			{
@@ -1245,8 +1246,6 @@ namespace TrdInfConfigurator
 				}
 
 				//for save - new row added in mdtWinFld
-				bool newrow;
-				newrow=false;
 				// A Detached row must be added to the table first, or the adapter would not insert
 				// it.
 				if(this.mdrWinFld.RowState==DataRowState.Detached)
@@ -1295,6 +1294,13 @@ namespace TrdInfConfigurator
 				// Rolls back the insert or update when any later step fails.
 				if (sqltr!=null)
 					sqltr.Rollback();
+				// A new row leaves the table again, values kept, so a retry still treats it as new.
+				if(newrow == true)
+				{
+					object[] values = this.mdrWinFld.ItemArray;
+					this.mdtWinFld.Rows.Remove(this.mdrWinFld);
+					this.mdrWinFld.ItemArray = values;
+				}
 
 				MessageBox.Show(this, ex.Message, "Monitoring Configurator", MessageBoxButtons.OK, MessageBoxIcon.Error);	
 				this.DialogResult=DialogResult.None;
