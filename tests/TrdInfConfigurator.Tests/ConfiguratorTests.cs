@@ -313,6 +313,7 @@ namespace TrdInfConfigurator.Tests
 
             mdicAnswers["CfWinFldDataM"] = f =>
             {
+                Call(f, "etvOitFld_DoubleClick", f, EventArgs.Empty);    // on the tree, still empty before a user is chosen
                 Set(f, "etbxWinFldNmPath", lstrDir);
                 ComboBox lcboCom = (ComboBox)Field(f, "ecobxWinFldComId");
                 lcboCom.SelectedValue = 1;
