@@ -66,6 +66,17 @@ namespace telteRo.Tests
         }
 
         [Fact]
+        public void Evaluate_ReferencesToLaterRowsWaitForThem_EmptyValuesStillJoin()
+        {
+            DataSet ds = Evaluate("", "j", "Join('A',$late)", "", "b", "$late", "", "late", "PadLeft('1',2,'0')", "",
+                "opt", "", "", "e", "Join('x',$opt,'y')", "");
+
+            Assert.Equal("A01", Value(ds, "j"));
+            Assert.Equal("01", Value(ds, "b"));
+            Assert.Equal("xy", Value(ds, "e"));
+        }
+
+        [Fact]
         public void Evaluate_UnknownFunctionAndAttributeAreReported_OthersStillEvaluate()
         {
             DataSet ds = Evaluate("", "bad", "Reverse('abc')", "", "missing", "PadLeft($nosuch,3,'0')", "", "ok", "Space(1)", "");
