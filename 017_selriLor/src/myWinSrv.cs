@@ -50,6 +50,7 @@ namespace selriLor
                     // DeleteService only marks the service for deletion. It is removed once it has
                     // stopped and all handles to it are closed.
                     int iRetVal = DeleteService(svc_handle);
+                    CloseServiceHandle(svc_handle);
                     if (iRetVal != 0)
                     {
                         CloseServiceHandle(sc_handle);
