@@ -13,14 +13,14 @@ namespace sysaVo
     {
         public uint   dwOemId;
         public uint   dwPageSize; 
-        public uint   lpMinimumApplicationAddress; 
-        public uint   lpMaximumApplicationAddress; 
-        public uint   dwActiveProcessorMask; 
+        public UIntPtr lpMinimumApplicationAddress; 
+        public UIntPtr lpMaximumApplicationAddress; 
+        public UIntPtr dwActiveProcessorMask; 
         public uint   dwNumberOfProcessors; 
         public uint   dwProcessorType; 
         public uint   dwAllocationGranularity; 
-        public uint   dwProcessorLevel; 
-        public uint   dwProcessorRevision; 
+        public ushort dwProcessorLevel; 
+        public ushort dwProcessorRevision; 
     }
 
     /// <summary>
