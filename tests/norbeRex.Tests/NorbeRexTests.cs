@@ -45,6 +45,7 @@ namespace norbeRex.Tests
             psi.RedirectStandardInput = true;
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(mstrRoot, "reg");
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(mstrRoot, "eventlog");
             using (Process p = Process.Start(psi))
             {
                 p.StandardInput.Close();
@@ -70,6 +71,17 @@ namespace norbeRex.Tests
             Assert.Equal("http://127.0.0.1:8080/veltevikWeb/OITSecurity.asmx", GetValue(SETTINGS, "veltevikWebSecurityURL"));
             Assert.Equal("<add value=\"http://127.0.0.1:8080/veltevikWeb/OITSecurity.asmx\" />", File.ReadAllText(lstrInstall + "veltevikMonitoring/draraRa.exe.config"));
             Assert.False(Directory.Exists(lstrInstall + "dorbeRen"));
+        }
+
+        [Fact]
+        public void Mode1_Path_CreatesTheEventLogAndItsSource()
+        {
+            Directory.CreateDirectory(Path.Combine(mstrRoot, "pdf", "bin"));
+
+            Run("mode:1", "Path:" + Path.Combine(mstrRoot, "pdf", "bin"));
+
+            Assert.True(File.Exists(Path.Combine(mstrRoot, "pdf", "veltevikPDFPrinter", "pdfwrite.txt")));
+            Assert.True(Directory.Exists(Path.Combine(mstrRoot, "eventlog", "veltevikEventLog", "veltevikEventLog")));
         }
 
         [Fact]
