@@ -148,6 +148,19 @@ namespace selriLor.Tests
         }
 
         [Fact]
+        public void AddUserToGroup2_AddsTheGivenUser_WhenAnotherUserIsAlreadyAMember()
+        {
+            Environment.SetEnvironmentVariable("ADSI_DIR", P("adsi"));
+            foreach (string[] e in new[] { new[] { "IIS_IUSRS", "<entry class='group'><p name='Members'><v>WinNT://pc/oitWebUser</v></p></entry>" }, new[] { "oitWebUser", "<entry class='user'/>" }, new[] { "webUser2", "<entry class='user'/>" } })
+            {
+                Directory.CreateDirectory(P("adsi", "WinNT", "pc", e[0]));
+                File.WriteAllText(P("adsi", "WinNT", "pc", e[0], "entry.xml"), e[1]);
+            }
+            Call("myUsrMgt", "AddUserToGroup2", "pc", "pc", "webUser2");
+            Assert.Contains("WinNT://pc/webUser2", File.ReadAllText(P("adsi", "WinNT", "pc", "IIS_IUSRS", "entry.xml")));
+        }
+
+        [Fact]
         public void ResolvedToken_ReplacesFolders_AndJoinsCommaParts()
         {
             Environment.SetEnvironmentVariable("SHELL_FOLDERS", P("shell"));
