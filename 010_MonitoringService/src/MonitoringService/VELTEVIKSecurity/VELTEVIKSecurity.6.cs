@@ -1,7 +1,7 @@
 namespace MonitoringService.VELTEVIKSecurity {
     
     // Members the other files of this proxy call or its callers use and no file holds
-    // (written as 005's VELTEVIKSecurity.5.cs has them, with the server's names).
+    // (written as 005's VELTEVIKSecurity.KeywordsAndFiles.cs has them, with the server's names).
     public partial class VELTEVIKSecurity : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private void OnLogoutOperationCompleted(object arg) {
