@@ -1299,6 +1299,10 @@ namespace MineNor.Cmn
                                         dataGridViewAtr.InvalidateRow(dataGridViewAtr.CurrentRow.Index);
                                     }
                                 }
+                                else
+                                {
+                                    VELTEVIKMessenger.FlashMessage(ex);
+                                }
                                 return false;
                             }
                             masterRow.ItemArray = updateData.Rows[0].ItemArray;
