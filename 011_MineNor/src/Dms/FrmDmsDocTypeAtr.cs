@@ -1643,6 +1643,10 @@ namespace MineNor.Dms
                               RefreshMaster();
                            }
                         }
+                        else
+                        {
+                           VELTEVIKMessenger.FlashMessage(ex);
+                        }
                         return false;
                      }
                      currentDocTypeRow.ItemArray = toDoTable.Rows[0].ItemArray;
