@@ -502,13 +502,17 @@ namespace MineNor.Tests
             Assert.Contains(dialogs, d => d.Contains("Attribute"));
         }
 
-        [Fact]
-        public void Domains_SaveOfARecordAnotherUserChanged_IsRefused()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Domains_SaveOfARecordAnotherUserChanged_IsRefused(bool afterDeleteWithNoneTicked)
         {
             string name = NewDomain("Band", "Low");
             FrmDmsDomains frm = OpenMenu<FrmDmsDomains>("menuItemDomains_Click");
             DataGridView grid = Get<DataGridView>(frm, "dataGridViewDmn");
             Click(frm, "buttonFetchAll_Click");
+            // Also after the user presses Delete with no Select box ticked, which deletes nothing.
+            if (afterDeleteWithNoneTicked) Click(frm, "buttonRemove_Click");
             ClickName(grid, "Dmn_name", name);
             // Another user renames the domain meanwhile.
             VELTEVIKCmnProxy.nordetraCompany.TCmnDmnDataTable other = Domain(name);
@@ -520,6 +524,8 @@ namespace MineNor.Tests
             Assert.Single(Domain(name + "y").Rows);
             Assert.Empty(Domain(name + "x").Rows);
             Assert.Contains(dialogs, d => d.Contains("20010"));
+            // The screen shows the record as the other user saved it.
+            Assert.Contains(name + "y", Column(grid, "Dmn_name"));
         }
 
         /// <summary>An attribute saved through the web service as the Attributes screen saves it.</summary>
