@@ -192,6 +192,21 @@ public class DmsTests : IClassFixture<CompanyFixture>
         OITException e = Assert.Throws<OITException>(() => TDmsDoctype.InsertUpdateRecord(mobjCom.Com_id, null, null, ldt2));
         Assert.Equal("90002", e.AppErrorCode);
         Assert.Equal("first", TDmsDoctype.GetDataByPk(mobjCom.Com_id, null, null, lrowDoc.Doctype_id)[0].namingExpr);
+
+        // The same for deleting an archiving rule that another client has changed since.
+        nordetraCompany.TDmsDoctypeArchDataTable ldtArch = new nordetraCompany.TDmsDoctypeArchDataTable();
+        nordetraCompany.TDmsDoctypeArchRow lrowArch = ldtArch.NewTDmsDoctypeArchRow();
+        lrowArch.Doctype_id = lrowDoc.Doctype_id;
+        lrowArch.SQLQuery = "1 = 0";
+        ldtArch.AddTDmsDoctypeArchRow(lrowArch);
+        TDmsDoctypeArch.InsertUpdateRecord(mobjCom.Com_id, null, null, ldtArch);
+        nordetraCompany.TDmsDoctypeArchDataTable ldtArch1 = TDmsDoctypeArch.GetDataByDoctype(mobjCom.Com_id, null, null, lrowDoc.Doctype_id);
+        nordetraCompany.TDmsDoctypeArchRow lrowStale = TDmsDoctypeArch.GetDataByDoctype(mobjCom.Com_id, null, null, lrowDoc.Doctype_id)[0];
+        ldtArch1[0].SQLQuery = "1 = 1";
+        TDmsDoctypeArch.InsertUpdateRecord(mobjCom.Com_id, null, null, ldtArch1);
+        e = Assert.Throws<OITException>(() => TDmsDoctypeArch.DeleteRecord(mobjCom.Com_id, null, null, lrowStale.DoctypeArch_id, lrowStale.ts));
+        Assert.Equal("90002", e.AppErrorCode);
+        Assert.Equal(1, TDmsDoctypeArch.GetDataByDoctype(mobjCom.Com_id, null, null, lrowDoc.Doctype_id).Count);
     }
 
     [Fact]
