@@ -154,8 +154,8 @@ namespace veltevikWeb.Tests
                 + "where a.step_id = 1 and j.name = @name", lstrName));
             Assert.Equal(1, Convert.ToInt32(Msdb("select s.enabled from msdb..sysjobschedules s inner join msdb..sysjobs j on j.job_id = s.job_id where j.name = @name", lstrName)));
 
-            // Run now: the call waits for the job's outcome on the server (here the DTSRun step cannot run).
-            Assert.Equal("true", X("OITSecurity", "DTSRun_JOB", "AppSessionId", lstrSid, "Name", lstrName, "Job_rec_Id", 1, "g_User_id", 1, "DestDatabase_Name", "oit_demo").C());
+            // Run now: the call waits for the job's outcome on the server (here the DTSRun step cannot run, so it reports "false").
+            Assert.Equal("false", X("OITSecurity", "DTSRun_JOB", "AppSessionId", lstrSid, "Name", lstrName, "Job_rec_Id", 1, "g_User_id", 1, "DestDatabase_Name", "oit_demo").C());
             Assert.Equal(0, Convert.ToInt32(Msdb("select v.last_run_outcome from msdb..sysjobservers v inner join msdb..sysjobs j on j.job_id = v.job_id where j.name = @name", lstrName)));
 
             Assert.Equal("true", X("OITSecurity", "DTSDelete_JOB", "AppSessionId", lstrSid, "Name", lstrName).C());
