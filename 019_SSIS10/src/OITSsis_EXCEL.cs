@@ -61,7 +61,7 @@ namespace SSIS10
             // written by the script is read as an ordinary data row. Excel 8.0 limits the source
             // to the .xls format.
             string SrcCon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + SrcDatabase_Name + ";Extended Properties=\"Excel 8.0;HDR=NO;\"";
-            string DestCon = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+            string DestCon = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
             string MyScript = "Function Main()\r\n";
 
             MyScript += " Dim Excel_Application\r\n";
