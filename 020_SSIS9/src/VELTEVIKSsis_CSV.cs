@@ -35,7 +35,7 @@ namespace SSIS9
             // reads.
             string flatFileName = SrcDatabase_Name;
             // Create the destination connection
-            string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+            string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
             CManagedComponentWrapper managedDerivedCInstanceComponent = null;
             CManagedComponentWrapper managedOleInstanceDestinationComponent = null;
             PrecedenceConstraint pcDtr;
