@@ -31,7 +31,7 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
                 // With HDR=NO the provider treats the first row as data and names the columns F1,
                 // F2 and so on. The source output columns below rely on those names.
                 string SrcConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + SrcDatabase_Name + ";Extended Properties=\"Excel 8.0;HDR=NO;\""; 
-            string DestConnectionString = @"Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password="+DestPwd +";User ID=" + DestUsrName + ";";
+            string DestConnectionString = @"Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password="+DestPwd +";User ID=" + DestUsrName + ";";
                             // Doubling each quote keeps the file path a valid VBScript string
                             // literal when it is spliced into the script below; a null path
                             // becomes an empty literal.
