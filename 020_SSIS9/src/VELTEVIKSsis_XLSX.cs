@@ -44,7 +44,7 @@ namespace SSIS9
                           "Extended Properties=\"Excel 12.0;HDR=YES;IMEX=0;\"";
                 string tempdir = SrcDatabase_Name;
                 string DestConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog="
-                            + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password="
+                            + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password="
                             + DestPwd + ";User ID=" + DestUsrName + ";";
                 const string cnstProgID_SQLOLEDB = @"DTS.Pipeline.1";
 
