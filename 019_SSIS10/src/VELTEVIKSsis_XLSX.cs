@@ -50,7 +50,8 @@ namespace SSIS10
                 // Double quotes in the path are doubled so the path stays one VBScript string
                 // literal.
                 myscript = myscript + "Set Excel_WorkBook = Excel_Application.Workbooks.Open(\"" + SrcDatabase_Name.Replace("\"", "\"\"") + "\")" + "\r\n";
-                myscript = myscript + "Set Excel_WorkSheet = Excel_WorkBook.ActiveSheet" + "\r\n";
+                myscript = myscript + "Set Excel_WorkSheet = Excel_WorkBook.Worksheets(\"" + XlsSheetName.Replace("\"", "\"\"") + "\")" + "\r\n";
+                myscript = myscript + "Excel_WorkSheet.Activate" + "\r\n";
                 myscript = myscript + "If Excel_WorkBook.ActiveSheet.cells(1, 1) <> \"source_db_id_col\" Then" + "\r\n";
                 myscript = myscript + " " + "\r\n";
                 // Shifts only columns A to E down by one row to make room for the header. Data
