@@ -42,7 +42,7 @@ using Microsoft.SqlServer.Dts.Tasks.ActiveXScriptTask;
                             myscript += "Dim Excel_WorkSheet\r\n";
                             myscript += "Set Excel_Application = CreateObject(\"Excel.Application\")\r\n";
                             myscript += "Set Excel_WorkBook = Excel_Application.Workbooks.Open(\"" + scriptFilePath + "\")\r\n";
-                            myscript += "Set Excel_WorkSheet = Excel_WorkBook.ActiveSheet\r\n";
+                            myscript += "Set Excel_WorkSheet = Excel_WorkBook.Worksheets(\"" + XlsSheetName.Replace("\"", "\"\"") + "\")\r\nExcel_WorkSheet.Activate\r\n";
                             // The header row is inserted only when the first cell does not already
                             // hold "Source_Db_Id_Col", so running the package again on the same
                             // workbook does not stack a second header row.
