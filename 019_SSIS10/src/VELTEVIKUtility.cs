@@ -67,7 +67,7 @@ namespace SSIS10
                         }
                         catch(Exception ex2)
                         {
-                            SNA = ex2.Message;
+                            throw;
                         }
                     }
                 }
@@ -87,7 +87,7 @@ namespace SSIS10
                         }
                         catch(Exception ex2)
                         {
-                            SNA = ex2.Message;
+                            throw;
                         }
                     }
                 }
