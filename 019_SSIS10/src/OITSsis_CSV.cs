@@ -276,8 +276,7 @@ namespace SSIS10
                     flatFileColumn.DataType = Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR;
                     flatFileColumn.ColumnWidth = 0;
                     flatFileColumn.TextQualified = true;
-                    // Column 4 holds at most one character in the file.
-                    flatFileColumn.MaximumWidth = 1;
+                    flatFileColumn.MaximumWidth = 255;
                     flatFileColumn.DataPrecision = 0;
                     flatFileColumn.DataScale = 0;
                 }
