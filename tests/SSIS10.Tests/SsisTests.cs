@@ -59,6 +59,12 @@ namespace SSIS10.Tests
             Assert.Contains("ConnectionString=\"/data/in.csv\"", lstrXml);
             Assert.Contains("Name=\"Column 4\"", lstrXml);
             Assert.Contains("oit_sp_imp_1 43", lstrXml);
+            // No user name: Windows authentication; a user name: that SQL login.
+            Assert.Contains("Integrated Security=SSPI", lstrXml);
+            Assert.Equal("true", VELTEVIKSsis_CSV.SsisMainCSV("s", "t10_csvsql", 49, mstrServer, "imp", "pw", mstrDatabase, "CSV", "/data/in.csv", "", "", "", 2));
+            lstrXml = PackageXml("t10_csvsql");
+            Assert.Contains("Password=pw;User ID=imp;", lstrXml);
+            Assert.DoesNotContain("Integrated Security", lstrXml);
         }
 
         [Fact]
@@ -69,6 +75,8 @@ namespace SSIS10.Tests
 
             Assert.Contains("Workbooks.Open(\"/data/in.xls\")", Script("t10_xls"));
             Assert.Contains("Workbooks.Open(\"/data/in.xlsx\")", Script("t10_xlsx"));
+            Assert.Contains("Worksheets(\"Sheet1\")", Script("t10_xls"));
+            Assert.Contains("Worksheets(\"Sheet1\")", Script("t10_xlsx"));
         }
 
         [Fact]
