@@ -60,7 +60,8 @@ namespace SSIS10
                 //package destination
                 string destDataConnectionString = "Data Source=" + DestSrvName + ";Initial Catalog=" +
                                                     DestDatabase_Name +
-                                                    ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" +
+                                                    (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") +
+                                                    ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" +
                                                     DestPwd + ";User ID=" + DestUsrName + ";";
 
                 Microsoft.SqlServer.Dts.Pipeline.Wrapper.CManagedComponentWrapper managedDerivedCInstanceComponent = null;
@@ -275,8 +276,7 @@ namespace SSIS10
                     flatFileColumn.DataType = Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR;
                     flatFileColumn.ColumnWidth = 0;
                     flatFileColumn.TextQualified = true;
-                    // Column 4 holds at most one character in the file.
-                    flatFileColumn.MaximumWidth = 1;
+                    flatFileColumn.MaximumWidth = 255;
                     flatFileColumn.DataPrecision = 0;
                     flatFileColumn.DataScale = 0;
                 }

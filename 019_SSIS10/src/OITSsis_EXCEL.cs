@@ -61,7 +61,7 @@ namespace SSIS10
             // written by the script is read as an ordinary data row. Excel 8.0 limits the source
             // to the .xls format.
             string SrcCon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + SrcDatabase_Name + ";Extended Properties=\"Excel 8.0;HDR=NO;\"";
-            string DestCon = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + ";Integrated Security=SSPI;Provider=SQLOLEDB.1;Auto Translate=false;Database Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
+            string DestCon = "Data Source=" + DestSrvName + ";Initial Catalog=" + DestDatabase_Name + (string.IsNullOrEmpty(DestUsrName) ? ";Integrated Security=SSPI" : "") + ";Provider=SQLOLEDB.1;Auto Translate=false;Password=" + DestPwd + ";User ID=" + DestUsrName + ";";
             string MyScript = "Function Main()\r\n";
 
             MyScript += " Dim Excel_Application\r\n";
@@ -72,7 +72,7 @@ namespace SSIS10
             // script runs at execution, the path must be reachable from the machine that runs the
             // package, and CreateObject needs Excel installed there.
             MyScript += "Set Excel_WorkBook = Excel_Application.Workbooks.Open(\"" + SrcDatabase_Name + "\")\r\n";
-            MyScript += "Set Excel_WorkSheet = Excel_WorkBook.ActiveSheet\r\n";
+            MyScript += "Set Excel_WorkSheet = Excel_WorkBook.Worksheets(\"" + XlsSheetName.Replace("\"", "\"\"") + "\")\r\nExcel_WorkSheet.Activate\r\n";
             // The script runs when the package executes, not when it is built. The A1 check makes
             // reruns harmless: once the marker header is in place, later runs leave row 1 alone
             // and do not insert another header row.

@@ -1299,6 +1299,10 @@ namespace MineNor.Cmn
                                         dataGridViewAtr.InvalidateRow(dataGridViewAtr.CurrentRow.Index);
                                     }
                                 }
+                                else
+                                {
+                                    VELTEVIKMessenger.FlashMessage(ex);
+                                }
                                 return false;
                             }
                             masterRow.ItemArray = updateData.Rows[0].ItemArray;
@@ -1583,6 +1587,7 @@ namespace MineNor.Cmn
                             dataTableAtr.AcceptChanges();
                             deletionOn = false;
                         }
+                        deletionOn = false;
                         ((CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0])).Checked = false;
                         dataGridViewAtr.Focus();
                         break;
@@ -2754,7 +2759,7 @@ namespace MineNor.Cmn
                 {
                     Program.proxyDms.Atr_Export(Program.AppSessionId, importToComId, currentComId, attributes.ToArray());
                 }
-                catch (Exception) { return; }
+                catch (Exception) { throw; }
                 Thread.Sleep(1000);
                 if (!_closeClick)
                 {
