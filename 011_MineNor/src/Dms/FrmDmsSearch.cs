@@ -53,7 +53,7 @@ namespace MineNor.Dms
         int currentComId = -1;
 
         string lookInPath = "Complete Database";
-        int lookInFldrId = 1;
+        int lookInFldrId = FrmDmsTree.ROOT_FLDR_ID;
         string searchWithin = "N";
         string lookInArchive = "N";
 
@@ -91,7 +91,7 @@ namespace MineNor.Dms
                 lookInFldrId = (int)args[InitialingArgumentNames.LookInFldrId.ToString()];
 
                 // Folder id 1 stands for the complete database.
-                if (lookInFldrId == 1)
+                if (lookInFldrId == FrmDmsTree.ROOT_FLDR_ID)
                 {
                     lookInPath = args[InitialingArgumentNames.LookInPath.ToString()].ToString();
                     labelLookInText.Text = "Complete Database";
@@ -743,7 +743,7 @@ namespace MineNor.Dms
                 dateTimePickerTo.CustomFormat = "MM/dd/yyyy";
 
                 // A caller-supplied folder id of 1 shows as the whole database.
-                if (searchFromHere == 1 && lookInFldrId == 1)
+                if (searchFromHere == 1 && lookInFldrId == FrmDmsTree.ROOT_FLDR_ID)
                 {
                     labelLookInText.Text = "Complete Database";
                 }
@@ -791,7 +791,7 @@ namespace MineNor.Dms
 
             lookInFldrId = (int)frm.resultArgs[FrmDmsTree.ReturnArgumentNames.FldrId.ToString()];
 
-            if (lookInFldrId == 1)
+            if (lookInFldrId == FrmDmsTree.ROOT_FLDR_ID)
             {
                 lookInPath = (string)frm.resultArgs[FrmDmsTree.ReturnArgumentNames.CurrentFldrPath.ToString()];
                 labelLookInText.Text = "Complete Database";
@@ -894,7 +894,7 @@ namespace MineNor.Dms
                         int cti = 0;
                         string dd = "";
 
-                        if (lookInFldrId != 1)
+                        if (lookInFldrId != FrmDmsTree.ROOT_FLDR_ID)
                         {
                             cti = lookInPath.LastIndexOf(@"\");
                             dd = e.Value.ToString().Trim();
