@@ -185,7 +185,7 @@ namespace selriLor
 
             string system32 = null;
 
-            myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, (int)36, false);
+            myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 36, false);
 
             // intPtrSize is fixed at 4, so the "syswow64" branch is never taken.
             int intPtrSize = 4;
@@ -270,11 +270,11 @@ namespace selriLor
 
                 // The same buffer is reused for each folder lookup; each call overwrites it before
                 // ToString reads it.
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, (int)25, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 25, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_DESKTOPDIRECTORY", sbPath.ToString());
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, (int)24, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 24, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_STARTUP", sbPath.ToString());
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, (int)23, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 23, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_PROGRAMS", sbPath.ToString());
 
 
