@@ -176,7 +176,7 @@ namespace selriLor
         }
 
         /// <summary>
-        /// Builds a path from the special folder with CSIDL 36 plus "system32" or "syswow64".
+        /// Builds a path from the special folder CSIDL_WINDOWS plus "system32" or "syswow64".
         /// </summary>
         public static string getSystem32()
         {
@@ -185,7 +185,7 @@ namespace selriLor
 
             string system32 = null;
 
-            myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 36, false);
+            myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, myRegistry.CSIDL_WINDOWS, false);
 
             // intPtrSize is fixed at 4, so the "syswow64" branch is never taken.
             int intPtrSize = 4;
@@ -270,11 +270,11 @@ namespace selriLor
 
                 // The same buffer is reused for each folder lookup; each call overwrites it before
                 // ToString reads it.
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 25, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, myRegistry.CSIDL_COMMON_DESKTOPDIRECTORY, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_DESKTOPDIRECTORY", sbPath.ToString());
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 24, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, myRegistry.CSIDL_COMMON_STARTUP, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_STARTUP", sbPath.ToString());
-                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, 23, false);
+                myRegistry.SHGetSpecialFolderPath(IntPtr.Zero, sbPath, myRegistry.CSIDL_COMMON_PROGRAMS, false);
                 tokens[i] = tokens[i].Replace(":CSIDL_COMMON_PROGRAMS", sbPath.ToString());
 
 
