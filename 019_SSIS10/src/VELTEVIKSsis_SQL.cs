@@ -562,7 +562,7 @@ namespace SSIS10
                                 // [dbo].[oit_imp_temp] from the destination server. That
                                 // server and table must therefore be reachable while the package
                                 // is being generated, not only when it runs.
-                                destinationInstance.AcquireConnections((object)null);
+                                destinationInstance.AcquireConnections(null);
                     // Reinitialize the metadata.
                     destinationInstance.ReinitializeMetaData();
 
