@@ -195,7 +195,7 @@ namespace evvoDor.BLL.Old
 					for(int i=0;i<args.Count;i++)
 					{
 						string AttributeType = Convert.ToString(args[i]);
-						DataView dv=new DataView((DataTable)dtAttribute);
+						DataView dv=new DataView(dtAttribute);
 						dv.RowFilter="id='"+AttributeType+"'";
 						if(dv.Count==0){
 							return "0";							
