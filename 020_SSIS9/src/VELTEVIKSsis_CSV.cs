@@ -67,11 +67,11 @@ namespace SSIS9
                 // Steps run in this order: empty the staging rows for this PackId, load the file,
                 // then run the procedure. Each step starts only if the previous one succeeded, so
                 // the procedure never runs on a partial or failed load.
-                pcDtr = package.PrecedenceConstraints.Add((Executable)ExecuteSqlTask, (Executable)executable);
+                pcDtr = package.PrecedenceConstraints.Add(ExecuteSqlTask, executable);
                 pcDtr.Value = Microsoft.SqlServer.Dts.Runtime.DTSExecResult.Success;
                 // The procedure task depends only on the data flow. It is reached only through the
                 // chain that starts with the delete.
-                packageConstraint = package.PrecedenceConstraints.Add((Executable)executable, (Executable)ExecuteProTask);
+                packageConstraint = package.PrecedenceConstraints.Add(executable, ExecuteProTask);
                 packageConstraint.Value = Microsoft.SqlServer.Dts.Runtime.DTSExecResult.Success;
                 Microsoft.SqlServer.Dts.Runtime.Application sqlExeApp = new Microsoft.SqlServer.Dts.Runtime.Application();
 
