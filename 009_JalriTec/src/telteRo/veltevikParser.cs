@@ -1091,8 +1091,7 @@ namespace telteRo
             ds.WriteXml(stream);
             Byte[] xmlByteArray = stream.ToArray();
             // The bytes are decoded as UTF-8, the encoding WriteXml uses for the stream.
-            string outputXml = Encoding.UTF8.GetString(xmlByteArray);
-            return outputXml;
+            return Encoding.UTF8.GetString(xmlByteArray);
         }
     }
 }
