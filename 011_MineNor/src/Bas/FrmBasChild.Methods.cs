@@ -110,8 +110,7 @@ namespace MineNor.Bas
         /// </summary>
         protected virtual List<int> GetApplicableCommands()
         {
-            List<int> l = new List<int>();
-            return l;
+            return new List<int>();
         }
 
         /// <summary>
