@@ -472,8 +472,7 @@ namespace meldeNia
 			}
 			catch (Exception vEx)
 			{
-				Exception errEx = new Exception("Error while preparing working folder." + "\n\r" + vEx.Message + vEx.StackTrace.ToString());
-				throw errEx;
+				throw new Exception("Error while preparing working folder." + "\n\r" + vEx.Message + vEx.StackTrace.ToString());
 			}
 
 		}
