@@ -81,14 +81,12 @@ namespace telteRo
 		}
 
 		/// <summary>
-		/// True while atr is an attribute whose expression has not been evaluated yet, so its
-		/// empty newvalue means "not ready" rather than a genuinely empty value.
+		/// True while the attribute $atr names has an expression not evaluated yet, so its empty
+		/// newvalue means "not ready" rather than a genuinely empty value.
 		/// </summary>
 		private bool isPending(string atr, DataTable dataTableAtr)
 		{
 			atr = atr.Trim();
-			if (atr[0] != '$')
-				return false;
 			DataView dv = new DataView(dataTableAtr);
 			dv.RowFilter = "attributename='" + atr.Substring(1).Replace("'", "''") + "'";
 			return dv.Count > 0 && dv[0]["expression"].ToString() != "" && dv[0]["processed"].ToString() != "1";
@@ -330,13 +328,7 @@ namespace telteRo
                         {
                             if (tokens[i].currentTokenType == JalriTec.ETokenType.VarType1)
                             {
-                                string part = getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
-                                if (part == "" && isPending(tokens[i].currentToken, dataTableAtr))
-                                {
-                                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
-                                    return newMetaData;
-                                }
-                                val += part;
+                                val += getValue(expression, tokens[i].currentToken, dataTableAtr, dataTableSys);
                             }
                             else if (tokens[i].currentTokenType == JalriTec.ETokenType.VarType2)
                             {
@@ -841,18 +833,14 @@ namespace telteRo
             }
             else if (tokens[0].currentTokenType == JalriTec.ETokenType.VarType1)
             {
-                // A bare variable with no function resolves directly. An attribute not evaluated
-                // yet returns Error, so the reference is retried on a later pass.
+                // A bare variable with no function resolves directly.
                 newMetaData.currentToken = getValue(expression, tokens[0].currentToken, dataTableAtr, dataTableSys);
-                if (newMetaData.currentToken == "" && isPending(tokens[0].currentToken, dataTableAtr))
-                {
-                    newMetaData.currentTokenType = JalriTec.ETokenType.Error;
-                    return newMetaData;
-                }
                 newMetaData.currentTokenType = JalriTec.ETokenType.Constant;
             }
             else if (tokens[0].currentTokenType == JalriTec.ETokenType.VarType2)
             {
+                // An attribute not evaluated yet returns Error, so the reference is retried on a
+                // later pass.
                 newMetaData.currentToken = getValue(expression, tokens[0].currentToken, dataTableAtr, dataTableSys);
                 if (newMetaData.currentToken == "" && isPending(tokens[0].currentToken, dataTableAtr))
                 {
