@@ -1585,7 +1585,6 @@ namespace MineNor.Cmn
                                 }
                             }
                             dataTableAtr.AcceptChanges();
-                            deletionOn = false;
                         }
                         deletionOn = false;
                         ((CheckBox)(dataGridViewAtr.Controls.Find("checkboxHeader", true)[0])).Checked = false;

@@ -1851,7 +1851,6 @@ namespace MineNor.Cmn
                                     }
                                 }
                                 dataTableDmn.AcceptChanges();
-                                deletionOn = false;
                             }
                         }
                         deletionOn = false;
