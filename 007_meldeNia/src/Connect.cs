@@ -616,10 +616,9 @@ namespace meldeNia
 				m_Items = null;
 			}
 
-			// The delegate is released only after it has been removed from m_Items above.
+			// The delegate is a managed object, not a COM object: it is only dropped, after it has been removed from m_Items above.
 			if (ItemEvent != null)
 			{
-				Marshal.FinalReleaseComObject(ItemEvent);
 				ItemEvent = null;
 			}
 			if (MySentItemsFolder != null)

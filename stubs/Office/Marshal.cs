@@ -1,6 +1,7 @@
 // Stands in for System.Runtime.InteropServices.Marshal's COM release calls as the add-in meldeNia makes them: the
 // stand-in Office objects are managed, and Mono releases only runtime-callable wrappers (anything else throws), so
-// a release of a stand-in object is counted and ends there. Real COM objects and every other call go to the framework.
+// a release of a stand-in object is counted and ends there. Any other managed object (a delegate, say) is refused as the
+// framework refuses it. Real COM objects and every other call go to the framework.
 using System;
 namespace meldeNia
 {
@@ -11,6 +12,7 @@ namespace meldeNia
 		{
 			if (System.Runtime.InteropServices.Marshal.IsComObject(o)) return System.Runtime.InteropServices.Marshal.FinalReleaseComObject(o);
 			if (o == null) throw new ArgumentException("Value cannot be null.", "o");
+			if (o is Delegate || o.GetType().Assembly != typeof(Marshal).Assembly) throw new ArgumentException("The object's type must be __ComObject or derived from __ComObject.", "o");
 			Released++;
 			return 0;
 		}

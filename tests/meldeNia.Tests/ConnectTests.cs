@@ -158,8 +158,11 @@ namespace meldeNia.Tests
             lmail.Subject = "kept";
             lmail.Send();
             Assert.Equal(new[] { "0_pushed.msg" }, Sent());
+            int lintReleased = Marshal.Released;
             mcon.OnBeginShutdown(ref mcustom);
             mcon.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref mcustom);
+            // Sent Items' items, the folder, the command bars and the application
+            Assert.Equal(lintReleased + 4, Marshal.Released);
         }
     }
 }
