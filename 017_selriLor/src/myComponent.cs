@@ -139,9 +139,10 @@ namespace selriLor
 					myRegistry.DeleteRegistryValue("nordetra\\nordetra\\Installation",omyComponentName.ToString());
 				}
 				// Once the web service, main application and administration module are all
-				// unregistered, the scripted steps run for this component, which can repeat steps
-				// already run above.
-				if(ComponentExists(myComponentName.WebService.ToString()) == false &&
+				// unregistered, the scripted steps run for this component, unless its branch above
+				// already ran them.
+				if(omyComponentInstallAction != myComponentInstallAction.UnInstall &&
+                    ComponentExists(myComponentName.WebService.ToString()) == false &&
                     ComponentExists(myComponentName.MainApplication.ToString()) == false &&
                     ComponentExists(myComponentName.AdministrationModule.ToString()) == false)
 				{

@@ -89,8 +89,14 @@ namespace selriLor.Tests
         [Fact]
         public void Uninstall_RemovesComponentsMarkersAndSetupXml()
         {
+            // a script step of the main application's uninstall, which must run once
+            XDocument xd = XDocument.Load(P("app", "Setup.xml"));
+            xd.Root.Add(new XElement("step", new XElement("comid", "MainApplication"), new XElement("action", "uninstall"), new XElement("subaction", "execute"), new XElement("order", "3"),
+                new XElement("params", "/bin/sh"), new XElement("subparams", "-c \"echo run >> " + P("uninstalled.txt") + "\"")));
+            xd.Save(P("app", "Setup.xml"));
             Install();
             Assert.Equal(1, Run("/u"));
+            Assert.Equal(new[] { "run" }, File.ReadAllLines(P("uninstalled.txt")));
             Assert.False(Directory.Exists(P("inst", "MainApplication")));
             Assert.False(File.Exists(P("shell", "Common Desktop", "nordetra.lnk")));
             Assert.Null(Value(INSTALLATION, "MainApplication"));
