@@ -39,7 +39,7 @@ namespace SSIS10
         /// </summary>
         public static string Oit_WebUser()
         {
-            SqlConnection cnadmin;
+            SqlConnection cnadmin = null;
             SqlCommand cmd;
             SqlDataReader dr;
             Int32 intCols;
@@ -82,15 +82,20 @@ namespace SSIS10
                 e = new Exception("Error:Ssis_Job.Oit_WebUser():" + e.Message);
                 throw e;
             }
+            finally
+            {
+                // Closing the connection closes its reader too.
+                if (cnadmin != null) cnadmin.Close();
+            }
 
         }
 
 	public static string SsisCreate_JOB(string AppSessionId,string Name,string UsrName)
 	{
+		ADODB.Connection cnn = null;
 		try{
             object Object;
             string connectionString;
-            ADODB.Connection cnn;
             // Windows authentication, so every statement runs as the identity of the process. The
             // catalog is msdb because all the Agent procedures and tables used here live there.
             connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
@@ -123,6 +128,11 @@ namespace SSIS10
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB>"+ex.Message;
 		}
+		finally
+		{
+			// State 1 is adStateOpen; Close raises an error on a connection that never opened.
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
    
 
@@ -133,11 +143,11 @@ namespace SSIS10
 											long active_end_date, long active_start_time, 
 											long active_end_time)
     {
+        ADODB.Connection cnn = null;
         try
         {
             object Object;
             string connectionString;
-            ADODB.Connection cnn;
            
             connectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;" +
                                "Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;" +
@@ -191,15 +201,19 @@ namespace SSIS10
         {
 			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Shd>"+ex.Message;
         }
+        finally
+        {
+			if (cnn != null && cnn.State == 1) cnn.Close();
+        }
     }
 
     public static string SsisCreate_JOB_Step1(string AppSessionId,string Name,string SrvName,bool optAuto)
 	{
+		ADODB.Connection cnn = null;
 		try{
 			object Object;
 			string strJob;
 		
-			ADODB.Connection cnn;
 			string connectionString;
 			
 
@@ -239,15 +253,19 @@ namespace SSIS10
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Step1>"+ex.Message;
 		}
+		finally
+		{
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
 
 public static string SsisCreate_JOB_Server(string AppSessionId,string Name,string SrvName)
 	{
+		ADODB.Connection cnn = null;
 		try{
 			object Object;
 			string strJob;
 		
-			ADODB.Connection cnn;
 			string connectionString;
 			
 
@@ -271,15 +289,19 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisCreate_JOB_Server>"+ex.Message;
 		}
+		finally
+		{
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
 
 	
 	public static string SsisEnable_JOB(string AppSessionId,string Name)
 	{
+		ADODB.Connection cnn = null;
 		try{
 			object Object;
 			string strJob;
-			ADODB.Connection cnn;
 			string connectionString;
 			ADODB.Recordset rsHoldId;
 			string strjobid;
@@ -305,6 +327,10 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisEnable_JOB>"+ex.Message;
 		}
+		finally
+		{
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
 
 
@@ -312,10 +338,10 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 	
 	public static string SsisDisable_JOB(string AppSessionId,string Name)
 	{
+		ADODB.Connection cnn = null;
 		try{
 			object Object;
 			string strJob;
-			ADODB.Connection cnn;
 			string connectionString;
 			ADODB.Recordset rsHoldId;
 			string strjobid;
@@ -343,6 +369,10 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisDisable_JOB>"+ex.Message;
 		}
+		finally
+		{
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
 
 	
@@ -350,10 +380,10 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 	
 	public static string SsisDelete_JOB(string AppSessionId,string Name)
 	{
+		ADODB.Connection cnn = null;
 		try{
 			object Object;
 			string strJob;
-			ADODB.Connection cnn;
 			string connectionString;
 			ADODB.Recordset rsHoldId;
 			string strjobid;
@@ -380,16 +410,20 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
 		{
 			return "Error:<VELTEVIKSsis_Job.SsisDelete_JOB>"+ex.Message;
 		}
+		finally
+		{
+			if (cnn != null && cnn.State == 1) cnn.Close();
+		}
 	}
     
 
     //fetching DB version sql server 2000/2005 or later
     public static string SQL_Version(string AppSessionId)
     {
+        ADODB.Connection cnn = null;
         try
         {
             object Object;
-            ADODB.Connection cnn;
             string connectionString;
             ADODB.Recordset rsHoldId;
             string strSqlVrsn;
@@ -411,6 +445,10 @@ public static string SsisCreate_JOB_Server(string AppSessionId,string Name,strin
         catch (Exception ex)
         {
             return "Error:<VELTEVIKSsis_Job.SQL_Version>" + ex.Message;
+        }
+        finally
+        {
+            if (cnn != null && cnn.State == 1) cnn.Close();
         }
     }
 	}

@@ -17,6 +17,7 @@ namespace SSIS10
         /// </summary>
         public static string SsisDelete_Package(string AppSessionId, string Pack_Name, string DestinationServer, string DestinationUserName, string DestinationPassword)
         {
+            ADODB.Connection connSSIS = null;
             try
             {
                 Microsoft.SqlServer.Dts.Runtime.Application pkgapp = new Microsoft.SqlServer.Dts.Runtime.Application();
@@ -27,7 +28,6 @@ namespace SSIS10
                 object objRecordsAffected;
                 string strJobName;
                 ADODB.Recordset rstSSIS = new ADODB.Recordset();
-                ADODB.Connection connSSIS;
                 // The job tables are read from the utility's database server with Windows
                 // authentication, not from DestinationServer with the given credentials.
                 string ConnectionString = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
@@ -54,6 +54,11 @@ namespace SSIS10
             catch (Exception e)
             {
                 return "Error:<VELTEVIKSsis_DeletePackage.SsisDelete_Package>" + e.Message;
+            }
+            finally
+            {
+                // State 1 is adStateOpen; Close raises an error on a connection that never opened.
+                if (connSSIS != null && connSSIS.State == 1) connSSIS.Close();
             }
         }
 

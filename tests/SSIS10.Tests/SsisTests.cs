@@ -31,6 +31,27 @@ namespace SSIS10.Tests
             return lobjData == null || lobjData == DBNull.Value ? null : Encoding.UTF8.GetString((byte[])lobjData);
         }
 
+        // The server session a new connection gets, as the jobs connect: to oit_master (the web
+        // user's login) and, through ADODB, to msdb. The pool gives the same one again as long as
+        // every call hands its connections back.
+        static object MasterSession()
+        {
+            using (SqlConnection lobjConn = new SqlConnection("Initial Catalog=oit_master;Integrated Security=SSPI;Trusted_Connection=yes;Data Source=" + mstrServer))
+            {
+                lobjConn.Open();
+                return new SqlCommand("SELECT @@SPID", lobjConn).ExecuteScalar();
+            }
+        }
+
+        static object MsdbSession()
+        {
+            ADODB.Connection lobjConn = new ADODB.Connection();
+            object lobjAffected;
+            lobjConn.Open("Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + mstrServer + ";Initial Catalog=msdb;Integrated Security=SSPI", "", "", -1);
+            try { return lobjConn.Execute("SELECT @@SPID", out lobjAffected, -1).Fields[0].Value; }
+            finally { lobjConn.Close(); }
+        }
+
         static string Script(string lstrName)
         {
             System.Xml.XmlDocument lxmlPackage = new System.Xml.XmlDocument();
@@ -99,6 +120,7 @@ namespace SSIS10.Tests
         [Fact]
         public void AJobIsCreatedScheduledDisabledEnabledAndDeletedWithItsPackage()
         {
+            object lobjMaster = MasterSession(), lobjMsdb = MsdbSession();
             VELTEVIKSsis_Job.SsisDelete_JOB("s", "t10_job");
             Assert.Equal("true", VELTEVIKSsis_SQL.SsisMainSQL("s", "t10_job", 48, "SELECT 1", mstrServer, "", "", mstrDatabase, "SQL", "srcdb", mstrServer, "", "", 1));
             Assert.Equal("true", VELTEVIKSsis_Job.SsisCreate_JOB("s", "t10_job", ""));
@@ -117,6 +139,9 @@ namespace SSIS10.Tests
 
             Assert.Null(PackageXml("t10_job"));
             Assert.Null(Scalar("SELECT job_id FROM msdb.dbo.sysjobs WHERE name = @name", "t10_job"));
+            // Every call closed its connections, so none is still held.
+            Assert.Equal(lobjMaster, MasterSession());
+            Assert.Equal(lobjMsdb, MsdbSession());
         }
 
         [Fact]
