@@ -13,6 +13,7 @@ public VELTEVIKSsis_DeletePackage()
 public static string SsisDelete_Package(string AppSessionId, string Pack_Name, string DestinationServer, string DestinationUserName, string DestinationPassword)
 {
 
+	Connection oConn = null;
 	try
 	{
 		// Creating an Application object
@@ -23,7 +24,6 @@ public static string SsisDelete_Package(string AppSessionId, string Pack_Name, s
 		object obj;
 		string Sql;
 		Recordset oRec = new Recordset();
-		Connection oConn ;
 		
 		
 		string strConn;		
@@ -57,6 +57,11 @@ public static string SsisDelete_Package(string AppSessionId, string Pack_Name, s
 	catch (Exception )
 	{ 
 		throw ;
+	}
+	finally
+	{
+		// State 1 is adStateOpen; Close raises an error on a connection that never opened.
+		if (oConn != null && oConn.State == 1) oConn.Close();
 	}
 }
 

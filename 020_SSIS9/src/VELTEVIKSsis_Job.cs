@@ -54,10 +54,11 @@ namespace SSIS9
         public static string Veltevik_WebUser()
         {
            
+            SqlConnection cnn = null;
             try
             {
               
-                SqlConnection cnn = VELTEVIKUtility.PrepareConnection("oit_master");
+                cnn = VELTEVIKUtility.PrepareConnection("oit_master");
                 SqlCommand cmd = new SqlCommand("sp_helpuser", cnn);
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 
@@ -89,6 +90,11 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                // Closing the connection closes its reader too.
+                if (cnn != null) cnn.Close();
+            }
 
 
         }
@@ -102,11 +108,12 @@ namespace SSIS9
         public static string SsisCreate_JOB(string AppSessionId, string Name, string UsrName)
         {
 
+            ADODB.Connection conn = null;
             try
             {
 
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 // If no matching login exists this is the text "False", which is then passed as
                 // the owner name.
@@ -130,6 +137,11 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                // State 1 is adStateOpen; Close raises an error on a connection that never opened.
+                if (conn != null && conn.State == 1) conn.Close();
+            }
            
         }
 
@@ -142,11 +154,12 @@ namespace SSIS9
         /// </summary>
         public static string SsisCreate_JOB_Shd(string AppSessionId, string Name, string SrvName, int freq_type, int freq_interval, int freq_subday_type, int freq_subday_interval, int freq_relative_interval, int freq_recurrence_factor, long active_start_date, long active_end_date, long active_start_time, long active_end_time)
         {
+            ADODB.Connection conn = null;
             try
             {
                 
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
 
@@ -187,6 +200,10 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
 
         }
 
@@ -198,12 +215,12 @@ namespace SSIS9
         /// </summary>
         public static string SsisCreate_JOB_Step1(string AppSessionId, string Name, string SrvName, bool optAuto)
         {
+            ADODB.Connection conn = null;
             try
             {
                 object o;
                 string sql;
 
-                ADODB.Connection conn = null;
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
 
                 conn = new ADODB.ConnectionClass();
@@ -224,6 +241,10 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
         }
 
 
@@ -234,12 +255,13 @@ namespace SSIS9
         /// </summary>
         public static string SsisCreate_JOB_Server(string AppSessionId, string Name, string SrvName)
         {
+            ADODB.Connection conn = null;
             try
             {
                 object o;
                 string sql;
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
 
@@ -251,6 +273,10 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
         }
         #endregion
 
@@ -260,11 +286,12 @@ namespace SSIS9
 
         public static string SsisEnable_JOB(string AppSessionId, string Name)
         {
+            ADODB.Connection conn = null;
             try
             {
                 string sql;
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
 
@@ -283,17 +310,22 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
 
         }
         public static string SsisDisable_JOB(string AppSessionId, string Name)
         {
 
+            ADODB.Connection conn = null;
             try
             {
                 string sql;
 
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
                 object o;
@@ -311,6 +343,10 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
         }
 
         /// <summary>
@@ -320,13 +356,14 @@ namespace SSIS9
         public static string SsisDelete_JOB(string AppSessionId, string Name)
         {
 
+            ADODB.Connection conn = null;
             try
             {
 
                 object o;
                 string sql;
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
 
@@ -344,6 +381,10 @@ namespace SSIS9
             {
                 throw;
             }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
+            }
         }
 
         /// <summary>
@@ -352,13 +393,14 @@ namespace SSIS9
         /// </summary>
         public static string SQL_Version(string AppSessionId)
         {
+            ADODB.Connection conn = null;
             try
             {
 
                 object o;
                 string sql;
                 string connStr = "Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + VELTEVIKUtility.getDatabaseServer() + ";Initial Catalog=msdb;Integrated Security=SSPI";
-                ADODB.Connection conn = new ADODB.ConnectionClass();
+                conn = new ADODB.ConnectionClass();
                 conn.ConnectionString = connStr;
                 conn.Open(connStr, "", "", (int)ADODB.ConnectOptionEnum.adConnectUnspecified);
 
@@ -373,6 +415,10 @@ namespace SSIS9
             catch (Exception e)
             {
                 throw;
+            }
+            finally
+            {
+                if (conn != null && conn.State == 1) conn.Close();
             }
         }
 

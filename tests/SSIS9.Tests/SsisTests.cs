@@ -24,9 +24,31 @@ namespace SSIS9.Tests
             }
         }
 
+        // The server session a new connection gets, as the jobs connect: to oit_master (the web
+        // user's login) and, through ADODB, to msdb. The pool gives the same one again as long as
+        // every call hands its connections back.
+        static object MasterSession()
+        {
+            using (SqlConnection lobjConn = new SqlConnection("Initial Catalog=oit_master;Integrated Security=SSPI;Trusted_Connection=yes;Data Source=" + mstrServer))
+            {
+                lobjConn.Open();
+                return new SqlCommand("SELECT @@SPID", lobjConn).ExecuteScalar();
+            }
+        }
+
+        static object MsdbSession()
+        {
+            ADODB.Connection lobjConn = new ADODB.Connection();
+            object lobjAffected;
+            lobjConn.Open("Provider=SQLOLEDB.1;Persist Security Info=true;Data Source=" + mstrServer + ";Initial Catalog=msdb;Integrated Security=SSPI", "", "", -1);
+            try { return lobjConn.Execute("SELECT @@SPID", out lobjAffected, -1).Fields[0].Value; }
+            finally { lobjConn.Close(); }
+        }
+
         [Fact]
         public void SsisMainACCESSSavesThePackageAndDeleteRemovesItWithItsJob()
         {
+            object lobjMaster = MasterSession(), lobjMsdb = MsdbSession();
             try { VELTEVIKSsis_Job.SsisDelete_JOB("s", "t9_mdb"); } catch (Exception) { }
             Assert.Equal("true", VELTEVIKSsis_ACCESS.SsisMainACCESS("s", "t9_mdb", 52, "SELECT * FROM q", mstrServer, "", "", mstrDatabase, "ACCESS", "/data/in.mdb", "", "", "", 2));
             Assert.NotNull(Scalar("SELECT id FROM msdb.dbo.sysssispackages WHERE name = @name", "t9_mdb"));
@@ -36,6 +58,9 @@ namespace SSIS9.Tests
 
             Assert.Null(Scalar("SELECT id FROM msdb.dbo.sysssispackages WHERE name = @name", "t9_mdb"));
             Assert.Null(Scalar("SELECT job_id FROM msdb.dbo.sysjobs WHERE name = @name", "t9_mdb"));
+            // Every call closed its connections, so none is still held.
+            Assert.Equal(lobjMaster, MasterSession());
+            Assert.Equal(lobjMsdb, MsdbSession());
         }
 
         [Fact]
