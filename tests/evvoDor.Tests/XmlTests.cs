@@ -85,5 +85,14 @@ public class XmlTests : IClassFixture<CompanyFixture>
         // Entity folders sit in a folder named by their first letter.
         nordetraCompany.OIT_FolderRow lrowLetter = TDmsFldr.GetDataByPk(mobjCom.Com_id, null, null, lintCab)[0].GetChildFoldersByName(mobjCom.Com_id, null, null, "G")[0];
         Assert.Equal(1, lrowLetter.GetChildFoldersByName(mobjCom.Com_id, null, null, "Globex").Count);
+
+        // Deleted entities' folders go to one "_Deleted Clients" beside the letter folders; an
+        // older folder of the same name there gets a timestamp.
+        Assert.Equal("true", XMLType1.DeleteFolder_For_Entity(7, mobjCom.Com_id, 1, lintCab, "E1", false));
+        Assert.DoesNotContain("Error", XMLType1.CreateModifyFolder_For_Entity(7, mobjCom.Com_id, 1, lintCab, "E1", "Globex", 0, 1, false, false));
+        Assert.Equal("true", XMLType1.DeleteFolder_For_Entity(7, mobjCom.Com_id, 1, lintCab, "E1", false));
+        nordetraCompany.OIT_FolderDataTable ldtDeleted = TDmsFldr.GetDataByPk(mobjCom.Com_id, null, null, lintCab)[0].GetChildFoldersByName(mobjCom.Com_id, null, null, "_Deleted Clients");
+        Assert.Equal(1, ldtDeleted.Count);
+        Assert.Equal(1, ldtDeleted[0].GetChildFoldersByName(mobjCom.Com_id, null, null, "Globex").Count);
     }
 }

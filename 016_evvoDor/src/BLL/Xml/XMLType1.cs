@@ -76,10 +76,9 @@ namespace evvoDor.BLL.Xml
                         BLL.Dms.TDmsFldr.GetDataByPk(lintOITComId, lconCom, ltransCom, lintEntityFolderRecId);
                     if (ltblFldrEntity.Count != 0)
                     {
-                        // The "_Deleted Clients" folder is looked up among the children of the
-                        // entity folder itself, but a newly created one is placed under
-                        // lintParentRecId.
-                        nordetraCompany.OIT_FolderDataTable ltblFldrDeletedClient = ltblFldrEntity[0].GetChildFoldersByName(
+                        // The "_Deleted Clients" folder is looked up among the children of
+                        // lintParentRecId, where a newly created one is placed too.
+                        nordetraCompany.OIT_FolderDataTable ltblFldrDeletedClient = BLL.Dms.TDmsFldr.GetDataByPk(lintOITComId, lconCom, ltransCom, lintParentRecId)[0].GetChildFoldersByName(
                             lintOITComId, lconCom, ltransCom, "_Deleted Clients");
                         int lintDeletedClientFldrRecId = -1;
                         if (ltblFldrDeletedClient.Count == 0)
