@@ -265,41 +265,28 @@ CREATE TABLE TDmsDocAtr (
   CONSTRAINT FK_TDmsDocAtr_Atr FOREIGN KEY (Atr_id) REFERENCES TDmsAtr (Atr_id)
 )
 GO
--- Attribute values by datatype (2 string, 3 numeric, 4 character, 6 date). Rec_id and Atr_id
--- repeat the TDmsDocAtr row's (filled by trigger) because the code updates values by them.
+-- Attribute values by datatype (2 string, 3 numeric, 4 character, 6 date), keyed by the TDmsDocAtr row.
 CREATE TABLE TDmsDocAtrValStr (
   DocAtr_id INT NOT NULL PRIMARY KEY,
-  Rec_id INT NULL,
-  Atr_id INT NULL,
   valString VARCHAR(4000) NULL,
-  KEY IX_TDmsDocAtrValStr (Rec_id, Atr_id),
   CONSTRAINT FK_TDmsDocAtrValStr FOREIGN KEY (DocAtr_id) REFERENCES TDmsDocAtr (DocAtr_id)
 )
 GO
 CREATE TABLE TDmsDocAtrValNum (
   DocAtr_id INT NOT NULL PRIMARY KEY,
-  Rec_id INT NULL,
-  Atr_id INT NULL,
   valNumeric DECIMAL(28,8) NULL,
-  KEY IX_TDmsDocAtrValNum (Rec_id, Atr_id),
   CONSTRAINT FK_TDmsDocAtrValNum FOREIGN KEY (DocAtr_id) REFERENCES TDmsDocAtr (DocAtr_id)
 )
 GO
 CREATE TABLE TDmsDocAtrValChar (
   DocAtr_id INT NOT NULL PRIMARY KEY,
-  Rec_id INT NULL,
-  Atr_id INT NULL,
   valChar VARCHAR(10) NULL,
-  KEY IX_TDmsDocAtrValChar (Rec_id, Atr_id),
   CONSTRAINT FK_TDmsDocAtrValChar FOREIGN KEY (DocAtr_id) REFERENCES TDmsDocAtr (DocAtr_id)
 )
 GO
 CREATE TABLE TDmsDocAtrValDtti (
   DocAtr_id INT NOT NULL PRIMARY KEY,
-  Rec_id INT NULL,
-  Atr_id INT NULL,
   valDatetime DATETIME(3) NULL,
-  KEY IX_TDmsDocAtrValDtti (Rec_id, Atr_id),
   CONSTRAINT FK_TDmsDocAtrValDtti FOREIGN KEY (DocAtr_id) REFERENCES TDmsDocAtr (DocAtr_id)
 )
 GO
@@ -466,14 +453,6 @@ GO
 CREATE TRIGGER AppProf_AppProfile_ts_i BEFORE INSERT ON AppProf_AppProfile FOR EACH ROW SET NEW.Timestamp = UNHEX(LPAD(HEX(NEXTVAL(oit_rowversion)), 16, '0'))
 GO
 CREATE TRIGGER AppProf_AppProfile_ts_u BEFORE UPDATE ON AppProf_AppProfile FOR EACH ROW SET NEW.Timestamp = UNHEX(LPAD(HEX(NEXTVAL(oit_rowversion)), 16, '0'))
-GO
-CREATE TRIGGER TDmsDocAtrValStr_i BEFORE INSERT ON TDmsDocAtrValStr FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
-GO
-CREATE TRIGGER TDmsDocAtrValNum_i BEFORE INSERT ON TDmsDocAtrValNum FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
-GO
-CREATE TRIGGER TDmsDocAtrValChar_i BEFORE INSERT ON TDmsDocAtrValChar FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
-GO
-CREATE TRIGGER TDmsDocAtrValDtti_i BEFORE INSERT ON TDmsDocAtrValDtti FOR EACH ROW SET NEW.Rec_id = (SELECT d.Rec_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id), NEW.Atr_id = (SELECT d.Atr_id FROM TDmsDocAtr d WHERE d.DocAtr_id = NEW.DocAtr_id)
 GO
 -- The template folders (everything below folder 3); the folders right under it are the groups.
 CREATE VIEW oit_folder_template AS

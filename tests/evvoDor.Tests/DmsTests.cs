@@ -243,6 +243,10 @@ public class DmsTests : IClassFixture<CompanyFixture>
         int lintFld = NewFolder(NewFolder(mobjCom.Site_id, AdmTests.Fresh("Cab")), "Docs");
         int lintFile = NewFile(lintFld, "Customer", AdmTests.Fresh("k"));
         InCompany(mobjCom.Com_id, (cn, tx) => new SqlCommand("update oit_file set Doctype_id = " + lrowDoc.Doctype_id + " where Rec_Id = " + lintFile, cn, tx).ExecuteNonQuery());
+        // The file's value of the attribute, set and then changed.
+        Assert.Equal("true", TDmsFile.FileSetAttributeValue(1, mobjCom.Com_id, lintFile, lrowAtr.Atr_name, "first", false, null, null));
+        Assert.Equal("true", TDmsFile.FileSetAttributeValue(1, mobjCom.Com_id, lintFile, lrowAtr.Atr_name, "second", false, null, null));
+        Assert.Equal("second", InCompany(mobjCom.Com_id, (cn, tx) => new SqlCommand("select v.valString from TDmsDocAtrValStr v inner join TDmsDocAtr d on d.DocAtr_id = v.DocAtr_id where d.Rec_id = " + lintFile, cn, tx).ExecuteScalar()));
         e = Assert.Throws<OITException>(() => TDmsDoctype.DeleteRecord(mobjCom.Com_id, null, null, lrowDoc.Doctype_id, lrowDoc.ts));
         Assert.Equal("90004", e.AppErrorCode);
 

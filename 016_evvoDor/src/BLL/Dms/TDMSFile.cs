@@ -1180,9 +1180,9 @@ namespace evvoDor.BLL.Dms
                     // string
                     if (lobjDmsAtr[0].Datatype_id == 2)
                     {
-                        lstrModifyDocAtrTableName = "update TDmsDocAtrValStr set valString = @Attribute_value where ((Rec_id = {0})and(Atr_id={1}))";
+                        lstrModifyDocAtrTableName = "update TDmsDocAtrValStr set valString = @Attribute_value where (DocAtr_id = {0})";
                         lstrModifyDocAtrTableName = string.Format(lstrModifyDocAtrTableName,
-                                                            lintFileRecId, lobjDmsAtr[0].Atr_id);
+                                                            lobjDocAtr[0].DocAtr_id);
                         lsqlModifyDocAtrCommand = new SqlCommand(lstrModifyDocAtrTableName, sqlConLoc, sqlTransLoc);
                         lsqlModifyDocAtrCommand.Parameters.AddWithValue("@Attribute_value", Attribute_value);
                         lsqlModifyDocAtrCommand.ExecuteNonQuery();
@@ -1191,9 +1191,9 @@ namespace evvoDor.BLL.Dms
                     // Numeric
                     else if (lobjDmsAtr[0].Datatype_id == 3)
                     {
-                        lstrModifyDocAtrTableName = "update TDmsDocAtrValNum set valNumeric = @Attribute_value where ((Rec_id = {0})and(Atr_id={1}))";
+                        lstrModifyDocAtrTableName = "update TDmsDocAtrValNum set valNumeric = @Attribute_value where (DocAtr_id = {0})";
                         lstrModifyDocAtrTableName = string.Format(lstrModifyDocAtrTableName,
-                                                            lintFileRecId, lobjDmsAtr[0].Atr_id);
+                                                            lobjDocAtr[0].DocAtr_id);
                         lsqlModifyDocAtrCommand = new SqlCommand(lstrModifyDocAtrTableName, sqlConLoc, sqlTransLoc);
                         lsqlModifyDocAtrCommand.Parameters.AddWithValue("@Attribute_value", Attribute_value);
                         lsqlModifyDocAtrCommand.ExecuteNonQuery();
@@ -1202,9 +1202,9 @@ namespace evvoDor.BLL.Dms
                     // Char
                     else if (lobjDmsAtr[0].Datatype_id == 4)
                     {
-                        lstrModifyDocAtrTableName = "update TDmsDocAtrValChar set valChar = @Attribute_value where ((Rec_id = {0})and(Atr_id={1}))";
+                        lstrModifyDocAtrTableName = "update TDmsDocAtrValChar set valChar = @Attribute_value where (DocAtr_id = {0})";
                         lstrModifyDocAtrTableName = string.Format(lstrModifyDocAtrTableName,
-                                                            lintFileRecId, lobjDmsAtr[0].Atr_id);
+                                                            lobjDocAtr[0].DocAtr_id);
                         lsqlModifyDocAtrCommand = new SqlCommand(lstrModifyDocAtrTableName, sqlConLoc, sqlTransLoc);
                         lsqlModifyDocAtrCommand.Parameters.AddWithValue("@Attribute_value", Attribute_value);
                         lsqlModifyDocAtrCommand.ExecuteNonQuery();
@@ -1213,9 +1213,9 @@ namespace evvoDor.BLL.Dms
                     // Date
                     else if (lobjDmsAtr[0].Datatype_id == 6)
                     {
-                        lstrModifyDocAtrTableName = "update TDmsDocAtrValDtti set valDatetime = @Attribute_value where ((Rec_id = {0})and(Atr_id={1}))";
+                        lstrModifyDocAtrTableName = "update TDmsDocAtrValDtti set valDatetime = @Attribute_value where (DocAtr_id = {0})";
                         lstrModifyDocAtrTableName = string.Format(lstrModifyDocAtrTableName,
-                                                            lintFileRecId, lobjDmsAtr[0].Atr_id);
+                                                            lobjDocAtr[0].DocAtr_id);
                         lsqlModifyDocAtrCommand = new SqlCommand(lstrModifyDocAtrTableName, sqlConLoc, sqlTransLoc);
                         lsqlModifyDocAtrCommand.Parameters.AddWithValue("@Attribute_value", Attribute_value);
                         lsqlModifyDocAtrCommand.ExecuteNonQuery();
