@@ -1634,7 +1634,9 @@ namespace evvoDor.BLL.Dms
                 throw new System.Exception(lstrTemp);
             }
 
-            lstrTemp.Replace("@$", "");
+            // Fields a row kind does not set hold "$" and are dropped, so a RevokeOpr row keeps
+            // the procedure's parameters in order, from company to IsValidated.
+            lstrTemp = lstrTemp.Replace("@$", "");
             string lstrTmp2;
             string[] larrTmp;
             string lstrTmp;
@@ -1667,7 +1669,8 @@ namespace evvoDor.BLL.Dms
                     lcom3.Parameters.AddWithValue("@GrpUsr_type", larrTmp2[6]);
                     lcom3.Parameters.AddWithValue("@Usr_id_Audit", larrTmp2[7]);
                     lcom3.Parameters.AddWithValue("@isValidated", larrTmp2[8]);
-                    lcom3.Parameters.AddWithValue("@aud_isauto", larrTmp2[9]);
+                    lcom3.Parameters.AddWithValue("@aud_isauto", IsAuto ? "1" : "0");
+                    lcom3.ExecuteNonQuery();
                     lcom3.Dispose();
                     break;
                 }
