@@ -772,8 +772,8 @@ namespace TrdInfConfigurator
 
 		private void ebtnNext_Click(object sender, System.EventArgs e)
 		{
-			this.Hide();
 			if (mdrTrdApp != null) {
+				this.Hide();
 				// TrdApp_isnative comes from the "select *" query and is compared as text without
 				// regard to case. Native applications go to CfWinFldData and all others go to
 				// CfWinFldXml.
