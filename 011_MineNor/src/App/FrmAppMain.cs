@@ -282,12 +282,19 @@ namespace MineNor.App
                 // which the dialog is expected to have updated.
                 if (frmAdmCompany.DialogResult == DialogResult.OK)
                 {
-                    var result = Program.proxyAdm.Com_GetDataByPk(Program.loginComId);
-                    var dt = new nordetraMaster.Com_CompanyDataTable();
-                    object arg = dt;
-                    VELTEVIKCommunicator.GetResult(null, result, ref arg);
+                    try
+                    {
+                        var result = Program.proxyAdm.Com_GetDataByPk(Program.loginComId);
+                        var dt = new nordetraMaster.Com_CompanyDataTable();
+                        object arg = dt;
+                        VELTEVIKCommunicator.GetResult(null, result, ref arg);
 
-                    statusCompany.Text = dt[0].Com_nm;
+                        statusCompany.Text = dt[0].Com_nm;
+                    }
+                    catch (System.Exception ex)
+                    {
+                        VELTEVIKMessenger.FlashMessage(ex);
+                    }
                 }
             }
         }
