@@ -630,7 +630,7 @@ namespace TelvaLin
 				lint--;
 				string lstrSmallName; lstrSmallName = lstrName + "_Page_" + (++lint).ToString() + " of " + lintCurTotPages.ToString() + lfil.Extension;
 				lint--;
-				while (System.IO.File.Exists(lstrPath) == true){}
+				while (System.IO.File.Exists(lstrPath) == true){ lstrSmallName = "Copy of " + lstrSmallName; lstrPath = mstrDirectoryNmPath + "\\" + lstrSmallName; }
 				// Save results...
 				lpdfdocDest.Save(lstrPath);
 				((CcGroup) this.Parent.Parent).CreateFile(mstrDirectoryNmPath, mstrGrpId, lstrPath, false);
@@ -728,7 +728,7 @@ namespace TelvaLin
 			}
 			lstrPath = mstrDirectoryNmPath + "\\" + lstrName + "_Page_" + this.mintPage + " to " + lintCurTotPages + lfil.Extension;
 			string lstrSmallName; lstrSmallName = lstrName + "_Page_" + this.mintPage + " to " + lintCurTotPages + lfil.Extension;
-			while (System.IO.File.Exists(lstrPath) == true){}
+			while (System.IO.File.Exists(lstrPath) == true){ lstrSmallName = "Copy of " + lstrSmallName; lstrPath = mstrDirectoryNmPath + "\\" + lstrSmallName; }
 			// Save results...
 			lpdfdocDest.Save(lstrPath);
 			((CcGroup) this.Parent.Parent).CreateFile(mstrDirectoryNmPath, mstrGrpId, lstrPath, false);
@@ -743,7 +743,7 @@ namespace TelvaLin
 			{
 				lstrPath = mstrDirectoryNmPath + "\\" + lstrName + "_Page_1 to " + Convert.ToInt32(this.mintPage - 1) + lfil.Extension;
 				lstrSmallName = lstrName + "_Page_1 to " + (this.mintPage - 1) + lfil.Extension;
-				while (System.IO.File.Exists(lstrPath) == true){}
+				while (System.IO.File.Exists(lstrPath) == true){ lstrSmallName = "Copy of " + lstrSmallName; lstrPath = mstrDirectoryNmPath + "\\" + lstrSmallName; }
 				// An import-mode document cannot be saved, so the pages left go into a new one.
 				lpdfdocDest = new PdfDocument(); foreach (PdfPage lpge in lpdfdocSrc.Pages) lpdfdocDest.Pages.Add(lpge);
 				lpdfdocDest.Save(lstrPath);
@@ -835,7 +835,7 @@ namespace TelvaLin
 			lpdfdocSrc.Pages.RemoveAt(this.mintPage - 1);
 			lstrPath = mstrDirectoryNmPath + "\\" + lstrName + "_Page_" + this.mintPage + " of " + lintCurTotPages + lfil.Extension;
 			string lstrSmallName; lstrSmallName = lstrName + "_Page_" + this.mintPage + " of " + lintCurTotPages + lfil.Extension;
-			while (System.IO.File.Exists(lstrPath) == true){}
+			while (System.IO.File.Exists(lstrPath) == true){ lstrSmallName = "Copy of " + lstrSmallName; lstrPath = mstrDirectoryNmPath + "\\" + lstrSmallName; }
 			// Save results...
 			lpdfdocDest.Save(lstrPath);
 			((CcGroup) this.Parent.Parent).CreateFile(mstrDirectoryNmPath, mstrGrpId, lstrPath, false);

@@ -187,6 +187,21 @@ namespace TelvaLin.Tests
         }
 
         [Fact]
+        public void SplitAll_WhenAPieceNameIsTaken_KeepsThatFile_AndSavesThePieceUnderAnotherName()
+        {
+            Pdf("a_Page_2 of 3.pdf", 2);
+            string lstrTaken = Path.Combine(mstrRoot, "a_Page_2 of 3.pdf");
+            Drop("a.pdf");
+            // Should the split wait for the name to come free, the file goes after 5 s and the wait ends.
+            using (new System.Threading.Timer(s => File.Delete(lstrTaken), null, 5000, System.Threading.Timeout.Infinite))
+                Click(TileOf("a.pdf"), "emitmSplitAll");
+            Assert.Equal(2, Pages(lstrTaken));
+            Assert.Equal(1, Pages(Path.Combine(mstrRoot, "Copy of a_Page_2 of 3.pdf")));
+            Assert.Contains("Copy of a_Page_2 of 3.pdf", Listed());
+            Assert.False(File.Exists(Path.Combine(mstrRoot, "a.pdf")));
+        }
+
+        [Fact]
         public void Tear_TakesOutTheCurrentPage_AndKeepsTheRest()
         {
             CcPhysicalFile lpf = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
