@@ -88,6 +88,46 @@ namespace evvoDor
             }
         }
 
+        // A where-condition as the clients write it ("(isActive = 1)and(Atr_name like 'In%')": columns of
+        // dataTable compared with =, <>, <, >, <=, >= or like to numbers or quoted strings, joined by and/or,
+        // in parentheses) with its values as parameters; nameValues gets their name/value pairs.
+        internal static string WhereWithParameters(string whereCondition, DataTable dataTable, out object[] nameValues)
+        {
+            List<object> values = new List<object>();
+            string where = "";
+            int position = 0;
+            foreach (System.Text.RegularExpressions.Match token in System.Text.RegularExpressions.Regex.Matches(whereCondition,
+                @"\s*(?:'(?<text>(?:[^']|'')*)'|(?<number>-?\d+)\b|(?<word>[A-Za-z_]\w*)|(?<sign><>|<=|>=|[()=<>]))\s*"))
+            {
+                if (token.Index != position)
+                {
+                    break;
+                }
+                string word = token.Groups["word"].Value;
+                if (token.Groups["text"].Success || token.Groups["number"].Success)
+                {
+                    values.Add("@where" + values.Count / 2);
+                    values.Add(token.Groups["text"].Success ? (object)token.Groups["text"].Value.Replace("''", "'") : int.Parse(token.Groups["number"].Value));
+                    where += " " + values[values.Count - 2];
+                }
+                else if (token.Groups["sign"].Success || Array.IndexOf(new string[] { "and", "or", "like" }, word.ToLower()) >= 0 || dataTable.Columns.Contains(word))
+                {
+                    where += " " + token.Value.Trim();
+                }
+                else
+                {
+                    break;
+                }
+                position += token.Length;
+            }
+            if (position != whereCondition.Length)
+            {
+                throw new ArgumentException("The condition is not one of columns compared with values: " + whereCondition);
+            }
+            nameValues = values.ToArray();
+            return where;
+        }
+
         internal const string FolderSelect = "SELECT mt.Rec_ID, mt.Folder_Name, mt.Folder_Parent, mt.Folder_Type, mt.Icon_Rec_id, mt.Folder_CreationDate, mt.IsFolderName_Keyword, mt.Old_Parent_Folder, mt.Psh_id, mt.Atr_id, mt.TimeStamp "
                                             + "FROM OIT_Folder AS mt INNER JOIN OIT_FolderLive AS FolderLive ON FolderLive.Rec_ID = mt.Rec_ID ";
         internal const string DoctypeSelect = "SELECT mt.Doctype_id, mt.Doctype_name, mt.namingExpr, mt.exprAttachType, mt.isNameModifiable, mt.isActive, mt.ts FROM TDmsDoctype AS mt ";

@@ -128,6 +128,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("Invoice " + mstrTag, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["Doctype_name"]);
             Assert.Equal(1, Dms("Doctype_GetDataByName", "Doctype_name", "Invoice " + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "Doctype_id = " + lintDt).Table().Rows.Count);
+            Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "(isActive = 1)and(Doctype_name like 'Invoice " + mstrTag + "%')").Table().Rows.Count);
             Assert1(Dms("Doctype_GetData"));
             Assert.Equal("1", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", dt[0].ts).C());
             Assert.Equal("0", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", new byte[8]).C());

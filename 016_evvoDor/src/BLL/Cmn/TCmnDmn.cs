@@ -44,7 +44,9 @@ namespace evvoDor.BLL.Cmn
 
         public static TCmnDmnDataTable GetDataByWhere(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, string whereCondition)
         {
-            return FillByCommand(new TCmnDmnDataTable(), Com_id, sqlConnectionDef, sqlTransactionDef, String.Format(SelectDmn + "WHERE {0}", whereCondition));
+            object[] nameValues;
+            string where = WhereWithParameters(whereCondition, new TCmnDmnDataTable(), out nameValues);
+            return FillByCommand(new TCmnDmnDataTable(), Com_id, sqlConnectionDef, sqlTransactionDef, String.Format(SelectDmn + "WHERE {0}", where), nameValues);
         }
 
         /// <summary>

@@ -191,10 +191,15 @@ namespace evvoDor.BLL.Dms
                 String sqlString = "SELECT     Atr_id, Atr_name, Dmn_id, Datatype_id, regExpr, Atr_hint, isActive, ts "
                                     + "FROM         TDmsAtr as mt "
                                    + "WHERE     {0}";
-                sqlString = String.Format(sqlString, whereCondition);
+                object[] nameValues;
+                sqlString = String.Format(sqlString, WhereWithParameters(whereCondition, new TDmsAtrDataTable(), out nameValues));
                 SqlCommand sqlCommand = new SqlCommand(sqlString,
                                                   sqlConnection,
                                                   sqlTransaction);
+                for (int i = 0; i < nameValues.Length; i += 2)
+                {
+                    sqlCommand.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                }
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(sqlCommand);
                 TDmsAtrDataTable ddt = new TDmsAtrDataTable();
                 dataAdapter.Fill(ddt);

@@ -231,9 +231,14 @@ namespace evvoDor.BLL.Dms
 
                 String selectCommand = "SELECT     Doctype_id, Doctype_name, namingExpr, exprAttachType, isNameModifiable, isActive, ts FROM         TDmsDoctype as mt WHERE     {0}";
 
-                selectCommand = String.Format(selectCommand, whereCondition);
+                object[] nameValues;
+                selectCommand = String.Format(selectCommand, nordetraCompany.WhereWithParameters(whereCondition, new nordetraCompany.TDmsDoctypeDataTable(), out nameValues));
 
                 SqlCommand sqlCommand = new SqlCommand(selectCommand, sqlConnection, sqlTransaction);
+                for (int i = 0; i < nameValues.Length; i += 2)
+                {
+                    sqlCommand.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                }
                 SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
                 nordetraCompany.TDmsDoctypeDataTable dataTableDoctype = new nordetraCompany.TDmsDoctypeDataTable();
                 sqlDataAdapter.Fill(dataTableDoctype);
