@@ -171,6 +171,8 @@ public XmlDocument Fldr_GetActiveSiblings(string AppSessionId, int Com_id, int U
             throw new OITException("00001");
         }
         myConnection = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+        // The rights are the session's user's.
+        Usr_id = Convert.ToInt32(OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_id"));
 
         nordetraCompany.OIT_FolderDataTable myFolderDataTable =
             TDmsFldr.GetDataByPk(Com_id, myConnection, null, Fldr_id);
@@ -196,6 +198,8 @@ public XmlDocument Fldr_GetActiveSiteCabFldrByParentForUsr(string AppSessionId, 
             throw new OITException("00001");
         }
         myConnection = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+        // The rights are the session's user's.
+        Usr_id = Convert.ToInt32(OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_id"));
 
         nordetraCompany.OIT_FolderDataTable myFolderDataTable = TDmsFldr.GetDataByPk(Com_id, myConnection, null, Fldr_id);
 
@@ -218,6 +222,11 @@ public XmlDocument Fldr_QuickFind(string AppSessionId, int Com_id, int Usr_id, S
             throw new OITException("00001");
         }
         myConnection = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+        // The rights are the session's user's: the admin flag holds for a super user only.
+        Usr_id = Convert.ToInt32(OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_id"));
+        if (OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_type") != "SU") {
+            Param_isAdmin = 0;
+        }
 
         return OITCommunicator.GetSuccessMessage(
             TDmsFldr.QuickFind(Com_id, Usr_id, Param_foldername, Param_isAdmin));
@@ -242,6 +251,11 @@ public XmlDocument Fldr_Search(string AppSessionId, int Com_ID, int User_ID, Str
         if (!OITSession.HasUserLoggedInNew(null, null, AppSessionId, Com_ID)) {
             throw new OITException("00001");
         }
+        // The rights are the session's user's: the admin flag holds for a super user only.
+        User_ID = Convert.ToInt32(OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_id"));
+        if (OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_type") != "SU") {
+            isAdmin = "N";
+        }
 
         return OITCommunicator.GetSuccessMessage(
             TDmsFldr.Search(Search_For, Having, Having_Operator, Keyword_Value, Name_Value, From_Date, To_Date,
@@ -262,6 +276,8 @@ public XmlDocument Fldr_GetActiveChildrenByParentForUsr(string AppSessionId, int
             throw new OITException("00001");
         }
         myConnection = OITDatabase.GetComConnectionForWindows(null, null, Com_id);
+        // The rights are the session's user's.
+        Usr_id = Convert.ToInt32(OITSession.GetSessionVariableValue(null, null, AppSessionId, "usr_id"));
 
         nordetraCompany.OIT_FolderDataTable myFolderDataTable =
             TDmsFldr.GetDataByPk(Com_id, myConnection, null, Fldr_id);

@@ -227,6 +227,12 @@ namespace veltevikWeb.Tests
             Assert.Contains(lintEntity.ToString(), Ids(X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 1, "Search_For", "FOLDERS",
                 "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
                 "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "1", "SessionID", mstrSid).Table()));
+            // Rights are the session's user's, whatever user and admin flag the call names.
+            Assert.Equal("Globex", Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 0, "Fldr_id", lintLetter, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
+            Assert.Contains(lintEntity.ToString(), Ids(Dms("Fldr_QuickFind", "Usr_id", 0, "Param_foldername", "Globex", "Param_isAdmin", 0).Table()));
+            Assert.Contains(lintEntity.ToString(), Ids(X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 0, "Search_For", "FOLDERS",
+                "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
+                "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "N", "SessionID", mstrSid).Table()));
             Assert.Equal("\\Erp" + mstrTag + "\\Customers\\G", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
 
             // A file captured into the entity folder.
