@@ -128,6 +128,7 @@ namespace veltevikWeb.Tests
             Assert.Equal("Invoice " + mstrTag, Dms("Doctype_GetDataByPk", "Doctype_id", lintDt).Table().Rows[0]["Doctype_name"]);
             Assert.Equal(1, Dms("Doctype_GetDataByName", "Doctype_name", "Invoice " + mstrTag).Table().Rows.Count);
             Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "Doctype_id = " + lintDt).Table().Rows.Count);
+            Assert.Equal(1, Dms("Doctype_GetDataByWhere", "whereCondition", "(isActive = 1)and(Doctype_name like 'Invoice " + mstrTag + "%')").Table().Rows.Count);
             Assert1(Dms("Doctype_GetData"));
             Assert.Equal("1", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", dt[0].ts).C());
             Assert.Equal("0", Dms("Doctype_IsExisting", "Doctype_id", lintDt, "ts", new byte[8]).C());
@@ -226,6 +227,12 @@ namespace veltevikWeb.Tests
             Assert.Contains(lintEntity.ToString(), Ids(X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 1, "Search_For", "FOLDERS",
                 "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
                 "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "1", "SessionID", mstrSid).Table()));
+            // Rights are the session's user's, whatever user and admin flag the call names.
+            Assert.Equal("Globex", Dms("Fldr_GetActiveChildrenByParentForUsr", "Usr_id", 0, "Fldr_id", lintLetter, "columnNameForSorting", "Folder_Name", "orderForSorting", 'A').Table().Rows[0]["Folder_Name"]);
+            Assert.Contains(lintEntity.ToString(), Ids(Dms("Fldr_QuickFind", "Usr_id", 0, "Param_foldername", "Globex", "Param_isAdmin", 0).Table()));
+            Assert.Contains(lintEntity.ToString(), Ids(X("OITDms", "Fldr_Search", "AppSessionId", mstrSid, "Com_ID", 1, "User_ID", 0, "Search_For", "FOLDERS",
+                "Having", "NAME", "Having_Operator", "EXACTLY AS", "Name_Value", "Globex", "Empty_Folder", "N", "LookInFolder_Rec_Id", lintSite,
+                "SearchWithin", "N", "LookInArchive", "N", "isAdmin", "N", "SessionID", mstrSid).Table()));
             Assert.Equal("\\Erp" + mstrTag + "\\Customers\\G", X("OITSecurity", "GetLoggedCompanyFolderPath", "AppSessionId", mstrSid, "lintFldId", lintEntity).C().TrimEnd('\\'));
 
             // A file captured into the entity folder.
