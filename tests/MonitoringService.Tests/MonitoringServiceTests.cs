@@ -332,16 +332,19 @@ namespace MonitoringService.Tests
             Assert.True(!lbolSink || Mailed("is not of type <Folder>"));
         }
 
-        /// <summary>Runs the service on a file written into the watched folder while it runs, until the file is gone and
-        /// lstrMail is reported (Reported); returns the event log.</summary>
-        string[] RunOnDroppedFile(string lstrName, string lstrText, string lstrMail = null, int lintMonitoringType = 2)
+        /// <summary>Runs the service on a file written into the watched folder while it runs (lintTimes times, one after
+        /// the other), until the file is gone and lstrMail is reported (Reported); returns the event log.</summary>
+        string[] RunOnDroppedFile(string lstrName, string lstrText, string lstrMail = null, int lintMonitoringType = 2, int lintTimes = 1)
         {
             bool lbolSink = lstrMail != null && SmtpSink();
             string[] larrLog = RunService(() =>
             {
                 Thread.Sleep(5000);
-                File.WriteAllText(Watched(lstrName), lstrText);
-                WaitFor(() => !File.Exists(Watched(lstrName)) && (lstrMail == null || Reported(lstrMail, lbolSink)), 60);
+                for (int i = 0; i < lintTimes; i++)
+                {
+                    File.WriteAllText(Watched(lstrName), lstrText);
+                    WaitFor(() => !File.Exists(Watched(lstrName)) && (lstrMail == null || Reported(lstrMail, lbolSink)), 60);
+                }
             }, lintMonitoringType: lintMonitoringType);
             Assert.False(File.Exists(Watched(lstrName)));
             if (lstrMail != null)
@@ -384,13 +387,21 @@ namespace MonitoringService.Tests
             int lintSite = NewFolder("SITE");
             WatchOperationFolder(lintSite, new Random().Next(1000, 1000000));
             string lstrName = "Acme " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            // A keyword for a customer that has no folder yet, then its folder.
-            RunOnDroppedFile("customers.xml", "<VELTEVIK>" + Operation("AddKeywordToDomain", "EntityId", "C1", "CategoryValue", "Region", "KeywordValue", "North") +
+            // A keyword for a customer that has no folder yet, then its folder; the same file comes twice.
+            string[] larrLog = RunOnDroppedFile("customers.xml", "<VELTEVIK>" + Operation("AddKeywordToDomain", "EntityId", "C1", "CategoryValue", "Region", "KeywordValue", "North") +
                 Operation("CreateModifyFolder_For_Entity", "EntityId", "C1", "FolderName", lstrName, "MarkAsKeyword", "0") + "</VELTEVIK>",
-                "Keyword cannot be added to the domain because EntityId does-not exist", 1);
+                "Keyword cannot be added to the domain because EntityId does-not exist", 1, 2);
             Assert.Contains("customers.xmlveltevik.xml", ErrorFiles());
-            Assert.Equal(2, ErrorFiles().Length);
+            Assert.Equal(3, ErrorFiles().Length);
+            SavedCopiesReported(larrLog, "Keyword cannot be added to the domain because EntityId does-not exist");
             Assert.Equal(0, Convert.ToInt32(Sql("oit_demo", "select count(*) from OIT_Folder where Folder_Name = '" + lstrName + "'")));
+        }
+
+        /// <summary>Each copy of a failed source in errorfiles is named in a log entry with the reason.</summary>
+        void SavedCopiesReported(string[] larrLog, string lstrReason)
+        {
+            foreach (string lstrCopy in ErrorFiles().Where(f => f != "customers.xmlveltevik.xml" && !f.EndsWith(".lck")))
+                Assert.True(larrLog.Any(l => l.Contains(lstrReason) && l.Contains(lstrCopy)), lstrCopy + ": " + string.Join("|", larrLog));
         }
 
         [Fact]
@@ -406,9 +417,10 @@ namespace MonitoringService.Tests
         {
             int lintSite = NewFolder("SITE");
             WatchXmlFolder("3", lintSite);
-            RunOnDroppedFile("customers.xml", Customer("erp", "Acme"), "Specified source database is inactive or it's entry is missing");
+            string[] larrLog = RunOnDroppedFile("customers.xml", Customer("erp", "Acme"), "Specified source database is inactive or it's entry is missing", lintTimes: 2);
             Assert.Contains("customers.xmlveltevik.xml", ErrorFiles());
-            Assert.Equal(2, ErrorFiles().Length);
+            Assert.Equal(3, ErrorFiles().Length);
+            SavedCopiesReported(larrLog, "Specified source database is inactive or it's entry is missing");
             Assert.Equal(0, FolderCount(lintSite, "Acme"));
         }
 
@@ -436,6 +448,26 @@ namespace MonitoringService.Tests
             Assert.Equal("order body", Sql("oit_demo", "select cast(File_Data as varchar(100)) from OIT_File where File_Description = '" + lstrDesc + "'"));
             // The ids of the files put in are listed for the application, in output under the XML file's name.
             Assert.Contains("<Handle>C1</Handle>", File.ReadAllText(Path.Combine(mstrRoot, "watch", "output", "orders.xml")));
+        }
+
+        [Fact]
+        public void XmlForProcessXmlNamingAFileThatNeverCame_GoesToErrorFilesEachTime()
+        {
+            WatchXmlFolder("3", NewFolder("CABINET"), true);
+            string[] larrLog = RunService(() =>
+            {
+                Thread.Sleep(5000);
+                for (int i = 0; i < 2; i++)
+                {
+                    // Written two days ago, so the file it names is no longer waited for.
+                    File.WriteAllText(Path.Combine(mstrRoot, "customers.xml"), Customer("crm", "Acme", "<attribute id=\"file\" value=\"never.txt\"/><attribute id=\"desc\" value=\"Order\"/>"));
+                    File.SetLastWriteTime(Path.Combine(mstrRoot, "customers.xml"), DateTime.Now.AddDays(-2));
+                    File.Move(Path.Combine(mstrRoot, "customers.xml"), Watched("customers.xml"));
+                    WaitFor(() => !File.Exists(Watched("customers.xml")), 60);
+                }
+            });
+            Assert.Equal(5, ErrorFiles().Length);
+            SavedCopiesReported(larrLog, "Last failed operation number <");
         }
 
         [Fact]

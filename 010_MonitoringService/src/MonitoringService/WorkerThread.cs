@@ -740,10 +740,11 @@ namespace MonitoringService
                                     System.IO.Directory.CreateDirectory(myFileInfoToBeSaved.DirectoryName + "\\errorfiles");
                                     // The timestamp "yyyy MM dd HH mm ss fff" goes before the
                                     // extension, so repeated failures of the same file name get
-                                    // distinct copies down to the millisecond.
+                                    // distinct copies down to the millisecond. The transformed copy
+                                    // keeps one name, so a later failure of the same name replaces it.
                                     lstrSavedFileNmPath = lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + DateTime.Now.ToString("yyyy MM dd HH mm ss fff") + myFileInfoToBeSaved.Extension;
                                     System.IO.File.Copy(lstrFileNmPath, lstrSavedFileNmPath);
-                                    System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + "veltevik.xml");
+                                    System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + "veltevik.xml", true);
                                 }
                                 myErrorStr = "Error:<MonitoringService.ConvertTrdToVELTEVIKXml>" + retVal + "\nOperation Error: <" +
                                     myFileInfoToBeSaved.FullName + ">.\nSaved as Error File <" + lstrSavedFileNmPath + ">";
@@ -840,7 +841,7 @@ namespace MonitoringService
                     System.IO.File.Copy(lstrFileNmPath, lstrSavedFileNmPath);
                     if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                     {
-                        System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
+                        System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml", true);
                     }
 
                 }
@@ -2007,6 +2008,8 @@ namespace MonitoringService
                     System.IO.File.Move(lstrFileNmPath, self1oitFileNmPath);
                     if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                     {
+                        // A transformed copy left by an earlier failure of the same name is replaced.
+                        System.IO.File.Delete(lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                         System.IO.File.Move(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                     }
                     string myErrorStr = "Error:<MonitoringService.ConvertTrdToVELTEVIKXml2>" + "\nLast failed operation number <" + FailedOperationNmbr + ">\n" + retVal;
@@ -2062,6 +2065,7 @@ namespace MonitoringService
                         System.IO.File.Move(lstrFileNmPath, self3oitFileNmPath);
                         if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                         {
+                            System.IO.File.Delete(lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                             System.IO.File.Move(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                         }
                         myErrorStr = myErrorStr + "\nSource file <" + lstrFileNmPath + "> saved as <" +
