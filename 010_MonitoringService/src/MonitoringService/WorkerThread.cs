@@ -37,10 +37,11 @@ namespace MonitoringService
 
         public string myType;
         /// <summary>
-        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ),
-        /// including the re-queues made from inside the processing methods.
+        /// Holds full file paths as strings. The queue is synchronized: each Enqueue, Dequeue and
+        /// Count takes its SyncRoot, which the watcher events lock to add a path, so adding from
+        /// the watcher threads is safe while this thread takes paths under lock(mQ).
         /// </summary>
-        public Queue mQ = new Queue();
+        public Queue mQ = Queue.Synchronized(new Queue());
 
         //Monitoring Operations
         private string GetParam(string ParamId, System.Collections.ArrayList cmdIds,System.Collections.ArrayList cmdValues)
@@ -2242,12 +2243,11 @@ namespace MonitoringService
             {
                 while (true)
                 {
-                    // The lock is held for the whole of each file's processing. A producer that
-                    // locks mQ to add a path waits until the current file is done.
+                    // The lock is held for the whole of each file's processing. Producers add
+                    // paths under the queue's SyncRoot, so they do not wait for it.
                     lock (mQ)
                     {
-                        // continue leaves the lock block, releasing mQ after each 5-second sleep
-                        // so producers can add paths.
+                        // continue leaves the lock block, releasing mQ after each 5-second sleep.
                         if (mQ.Count == 0)
                         {
                             System.Threading.Thread.Sleep(5000);
