@@ -471,6 +471,20 @@ namespace MonitoringService.Tests
         }
 
         [Fact]
+        public void FilesArrivingWhileTheServiceStarts_AreAllTaken()
+        {
+            WatchDataFolder("FOLDER");
+            // A backlog of empty files, which the service passes over, so that listing them at the start takes a while.
+            Process.Start(new ProcessStartInfo("sh", "-c \"seq 50000 | sed s/$/.old/ | xargs touch\"") { WorkingDirectory = Watched(""), UseShellExecute = false }).WaitForExit();
+            RunService(() =>
+            {
+                for (int i = 0; i < 300; i++) { File.WriteAllText(Watched("new" + i + ".txt"), "x"); Thread.Sleep(50); }
+                WaitFor(() => Directory.GetFiles(Watched(""), "new*").Length == 0, 120);
+            });
+            Assert.Empty(Directory.GetFiles(Watched(""), "new*"));
+        }
+
+        [Fact]
         public void NativeXmlNamingAMissingFolder_GoesToErrorFiles()
         {
             int lintFolder = NewFolder("FOLDER");

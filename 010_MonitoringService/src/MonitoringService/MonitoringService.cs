@@ -480,11 +480,15 @@ namespace MonitoringService
                     }
                 }
                 watch.IncludeSubdirectories = false;
-                watch.EnableRaisingEvents = true;
                 //add watch to the array
                 malWatchers.Add(watch);
                 //create worker thread instance and start it.
                 WorkerThread oWorker = new WorkerThread();
+                //add worker to array
+                malWorkers.Add(oWorker);
+                // Events are raised only once the watcher and its worker are both in the lists,
+                // where the handlers look the worker up.
+                watch.EnableRaisingEvents = true;
                 if (Convert.ToInt32(ldrWinFld["App_id"]) == 1)    //App is VELTEVIK data
                 {
                     oWorker.myType = "ProcessDataFile";
@@ -520,8 +524,6 @@ namespace MonitoringService
                 t.Start();
                 //add thread to array
                 malThreads.Add(t);
-                //add worker to array
-                malWorkers.Add(oWorker);
                 // The listing is taken after the watcher is enabled. A file arriving in that gap
                 // can be in this listing and also raise a Created event, so the same path may be
                 // queued twice.
@@ -600,11 +602,13 @@ namespace MonitoringService
 					watch.NotifyFilter = watch.NotifyFilter | NotifyFilters.Size;
 				}
 				watch.IncludeSubdirectories = false;
-				watch.EnableRaisingEvents = true;
 				//add watch to the array
 				malWatchers.Add(watch);
 				//create worker thread instance and start it.
 				WorkerThread oWorker = new WorkerThread();
+				//add worker to array
+				malWorkers.Add(oWorker);
+				watch.EnableRaisingEvents = true;
 				DirectoryInfo di = new DirectoryInfo(ldrWinFld["WinFld_nmpath"].ToString());
 				FileInfo[] rgFiles = di.GetFiles();
 				Array.Sort(rgFiles, new SortFileInfoByDateAsc());
@@ -627,8 +631,6 @@ namespace MonitoringService
 				t.Start();
 				//add thread to array
 				malThreads.Add(t);
-				//add worker to array
-				malWorkers.Add(oWorker);
 				for (int i = 0; i < rgFiles.Length; i++) 
 				{
 					lock (oWorker.mQ.SyncRoot) 
