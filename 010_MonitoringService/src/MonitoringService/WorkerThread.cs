@@ -37,10 +37,11 @@ namespace MonitoringService
 
         public string myType;
         /// <summary>
-        /// Holds full file paths as strings. Every Enqueue and Dequeue happens under lock(mQ),
-        /// including the re-queues made from inside the processing methods.
+        /// Holds full file paths as strings. The queue is synchronized: each Enqueue, Dequeue and
+        /// Count takes its SyncRoot, which the watcher events lock to add a path, so adding from
+        /// the watcher threads is safe while this thread takes paths under lock(mQ).
         /// </summary>
-        public Queue mQ = new Queue();
+        public Queue mQ = Queue.Synchronized(new Queue());
 
         //Monitoring Operations
         private string GetParam(string ParamId, System.Collections.ArrayList cmdIds,System.Collections.ArrayList cmdValues)
@@ -740,10 +741,11 @@ namespace MonitoringService
                                     System.IO.Directory.CreateDirectory(myFileInfoToBeSaved.DirectoryName + "\\errorfiles");
                                     // The timestamp "yyyy MM dd HH mm ss fff" goes before the
                                     // extension, so repeated failures of the same file name get
-                                    // distinct copies down to the millisecond.
+                                    // distinct copies down to the millisecond. The transformed copy
+                                    // keeps one name, so a later failure of the same name replaces it.
                                     lstrSavedFileNmPath = lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + DateTime.Now.ToString("yyyy MM dd HH mm ss fff") + myFileInfoToBeSaved.Extension;
                                     System.IO.File.Copy(lstrFileNmPath, lstrSavedFileNmPath);
-                                    System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + "veltevik.xml");
+                                    System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfoToBeSaved.Name + "veltevik.xml", true);
                                 }
                                 myErrorStr = "Error:<MonitoringService.ConvertTrdToVELTEVIKXml>" + retVal + "\nOperation Error: <" +
                                     myFileInfoToBeSaved.FullName + ">.\nSaved as Error File <" + lstrSavedFileNmPath + ">";
@@ -840,7 +842,7 @@ namespace MonitoringService
                     System.IO.File.Copy(lstrFileNmPath, lstrSavedFileNmPath);
                     if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                     {
-                        System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
+                        System.IO.File.Copy(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml", true);
                     }
 
                 }
@@ -2007,6 +2009,8 @@ namespace MonitoringService
                     System.IO.File.Move(lstrFileNmPath, self1oitFileNmPath);
                     if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                     {
+                        // A transformed copy left by an earlier failure of the same name is replaced.
+                        System.IO.File.Delete(lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                         System.IO.File.Move(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                     }
                     string myErrorStr = "Error:<MonitoringService.ConvertTrdToVELTEVIKXml2>" + "\nLast failed operation number <" + FailedOperationNmbr + ">\n" + retVal;
@@ -2062,6 +2066,7 @@ namespace MonitoringService
                         System.IO.File.Move(lstrFileNmPath, self3oitFileNmPath);
                         if (lstrVeltevikXmlFileNmPath != null && System.IO.File.Exists(lstrVeltevikXmlFileNmPath))
                         {
+                            System.IO.File.Delete(lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                             System.IO.File.Move(lstrVeltevikXmlFileNmPath, lstrDir + "\\errorfiles\\" + myFileInfo.Name + "veltevik.xml");
                         }
                         myErrorStr = myErrorStr + "\nSource file <" + lstrFileNmPath + "> saved as <" +
@@ -2238,12 +2243,11 @@ namespace MonitoringService
             {
                 while (true)
                 {
-                    // The lock is held for the whole of each file's processing. A producer that
-                    // locks mQ to add a path waits until the current file is done.
+                    // The lock is held for the whole of each file's processing. Producers add
+                    // paths under the queue's SyncRoot, so they do not wait for it.
                     lock (mQ)
                     {
-                        // continue leaves the lock block, releasing mQ after each 5-second sleep
-                        // so producers can add paths.
+                        // continue leaves the lock block, releasing mQ after each 5-second sleep.
                         if (mQ.Count == 0)
                         {
                             System.Threading.Thread.Sleep(5000);
