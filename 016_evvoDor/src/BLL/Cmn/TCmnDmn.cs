@@ -45,8 +45,9 @@ namespace evvoDor.BLL.Cmn
         public static TCmnDmnDataTable GetDataByWhere(int Com_id, SqlConnection sqlConnectionDef, SqlTransaction sqlTransactionDef, string whereCondition)
         {
             object[] nameValues;
-            string where = WhereWithParameters(whereCondition, new TCmnDmnDataTable(), out nameValues);
-            return FillByCommand(new TCmnDmnDataTable(), Com_id, sqlConnectionDef, sqlTransactionDef, String.Format(SelectDmn + "WHERE {0}", where), nameValues);
+            TCmnDmnDataTable dataTable = new TCmnDmnDataTable();
+            string where = WhereWithParameters(whereCondition, dataTable, out nameValues);
+            return FillByCommand(dataTable, Com_id, sqlConnectionDef, sqlTransactionDef, String.Format(SelectDmn + "WHERE {0}", where), nameValues);
         }
 
         /// <summary>
