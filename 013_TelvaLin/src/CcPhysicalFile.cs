@@ -848,6 +848,12 @@ namespace TelvaLin
 			// The remainder overwrites the original path, and the total is reduced inside the
 			// expression so the label shows the new count. For a 4-page file on page 2, page 2 is
 			// saved as "_Page_2 of 4", the original keeps 3 pages, and the label reads "2 / 3".
+			// Tearing the last page moves the tile, and its stored page, to the new last page.
+			if (this.mintPage > this.mintTotaPages - 1)
+			{
+				this.mintPage = this.mintTotaPages - 1;
+				enudPage_ValueChanged(sender, e);
+			}
 			this.elabPage.Text = this.mintPage + " / " + (this.mintTotaPages = this.mintTotaPages - 1);
 		}
 
@@ -893,8 +899,9 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				// Dropping a tile on itself is refused by leaving Effect at None.
-				if (lpgeMovedPage == this)
+				// Dropping a tile on itself, or merging a file that isn't a PDF, is refused by leaving
+				// Effect at None.
+				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -905,7 +912,7 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				if (lpgeMovedPage == this)
+				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -916,7 +923,7 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				if (lpgeMovedPage == this)
+				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -1297,9 +1304,9 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				// Only another tile makes the drop effect Move. Any other data leaves the effect
-				// unchanged.
-				if (lpgeMovedPage == this)
+				// Only another tile, with this one a PDF too, makes the drop effect Move. Any other
+				// data leaves the effect unchanged.
+				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}

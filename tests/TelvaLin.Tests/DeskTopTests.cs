@@ -210,6 +210,10 @@ namespace TelvaLin.Tests
             Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_3 of 3.pdf")));
             Assert.Equal(2, Pages(Path.Combine(mstrRoot, "a.pdf")));
             Assert.Equal(2, lpf.mintTotaPages);
+            // The torn page was the last, so the tile is now on the new last page, and tears it.
+            Assert.Equal("2 / 2", ((Label)lpf.GetType().GetField("elabPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lpf)).Text);
+            Click(lpf, "emitmTear");
+            Assert.Equal(1, Pages(Path.Combine(mstrRoot, "a_Page_2 of 2.pdf")));
         }
 
         [Fact]
@@ -223,6 +227,22 @@ namespace TelvaLin.Tests
             Assert.Equal(new[] { "a.pdf" }, Listed());
             string lstrGrp = null;
             Assert.False(CfDeskTop.FileOnDesktop(mstrDir, mstrDir + "b.pdf", ref lstrGrp));
+        }
+
+        [Fact]
+        public void Merge_OfAFileThatIsNotAPdf_IsRefusedWhileDragging_AndOfAPdfTaken()
+        {
+            File.WriteAllText(Path.Combine(mstrRoot, "c.txt"), "c");
+            CcPhysicalFile lpfA = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "a.pdf"));
+            CcPhysicalFile lpfB = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "b.pdf"));
+            CcPhysicalFile lpfC = Tile(mfrm.CreateGroup(mstrDir, mstrDir + "c.txt"));
+            foreach (Tuple<CcPhysicalFile, CcPhysicalFile, DragDropEffects> lcase in new[] { Tuple.Create(lpfA, lpfC, DragDropEffects.None),
+                Tuple.Create(lpfC, lpfA, DragDropEffects.None), Tuple.Create(lpfA, lpfB, DragDropEffects.Move) })
+            {
+                DragEventArgs le = new DragEventArgs(new DataObject(lcase.Item2), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+                Call(lcase.Item1.GetType().GetField("elabFileNm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lcase.Item1), "OnDragOver", le);
+                Assert.Equal(lcase.Item3, le.Effect);
+            }
         }
 
         [Fact]
