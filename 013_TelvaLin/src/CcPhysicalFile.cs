@@ -894,6 +894,13 @@ namespace TelvaLin
 			this.DoDragDrop(this, DragDropEffects.Move);
 		}
 
+		// Every merge opens both files with the PDF reader, so only another tile's PDF merges, and
+		// only into a PDF.
+		private bool Merges(CcPhysicalFile lpgeMovedPage)
+		{
+			return lpgeMovedPage != this && lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") && this.mstrNmPath.ToLower().EndsWith(".pdf");
+		}
+
 		private void elabFileNm_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
@@ -901,7 +908,7 @@ namespace TelvaLin
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
 				// Dropping a tile on itself, or merging a file that isn't a PDF, is refused by leaving
 				// Effect at None.
-				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
+				if (!Merges(lpgeMovedPage))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -912,7 +919,7 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
+				if (!Merges(lpgeMovedPage))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -923,7 +930,7 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
+				if (!Merges(lpgeMovedPage))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
@@ -1304,9 +1311,9 @@ namespace TelvaLin
 			if (e.Data.GetDataPresent(typeof(CcPhysicalFile)))
 			{
 				CcPhysicalFile lpgeMovedPage = (CcPhysicalFile) e.Data.GetData(typeof(CcPhysicalFile));
-				// Only another tile, with this one a PDF too, makes the drop effect Move. Any other
-				// data leaves the effect unchanged.
-				if (lpgeMovedPage == this || !lpgeMovedPage.mstrNmPath.ToLower().EndsWith(".pdf") || !this.mstrNmPath.ToLower().EndsWith(".pdf"))
+				// Only a tile that merges into this one makes the drop effect Move. Any other data
+				// leaves the effect unchanged.
+				if (!Merges(lpgeMovedPage))
 					return;
 				e.Effect = DragDropEffects.Move;
 			}
